@@ -1,0 +1,820 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+sealed public partial class MainForm : System.Windows.Forms.Form {
+	public bool VerifyCmsSignature (byte[] content, byte[] signature, bool detached, ref byte[] embedded, ref X509Certificate2 signer) {
+		embedded = null;
+		signer = null;
+		try {
+			ContentInfo info = null;
+			if (detached) {
+				if (content == null) {
+					throw new Exception ( kControls.McMsg.MSG_EMPTYBUF );
+				}
+				info = new ContentInfo (content);
+			}
+			if (signature == null) {
+				throw new Exception ( kControls.McMsg.MSG_EMPTYBUFS );
+			}
+			SignedCms cms = null;
+			if (detached) {
+				cms = new SignedCms (info, detached);
+			}
+			else {
+				cms = new SignedCms ();
+			}
+			cms.Decode (signature);
+			cms.CheckSignature (true);
+			if (cms.SignerInfos == null) {
+				throw new Exception ( kControls.McMsg.MSG_SIGNINFO );
+			}
+			if (cms.SignerInfos.Count == 0) {
+				throw new Exception ( kControls.McMsg.MSG_SIGNINFO );
+			}
+			signer = cms.SignerInfos[0].Certificate;
+			if (!detached) {
+				embedded = cms.ContentInfo.Content;
+			}
+			return true;
+		} catch(Exception ex) {
+			throw ex ;
+		}
+	}
+	void VerifySelectedSignature () {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			if (pane == null || !pane.IsLoaded) return ;
+			if (pane.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote) {
+				string name = pane.List.FocusedItem.Text;
+				if (name.Length > 0 && pane.List.FocusedItem.SubItems.Count > 1 && pane.List.FocusedItem.SubItems[1].Text.Length > 0) {
+					name = name + StringTable.Get ( -2119122181 ) + pane.List.FocusedItem.SubItems[1].Text ;
+				}
+				if (name != StringTable.Get ( -2119114443 ) ) {
+					string path = Path.Combine ( pane.CurrentPath , name );
+					if (File.Exists ( FileUtils.TrimSeparator ( path ) )) {
+						byte[] data = File.ReadAllBytes ( path );
+						byte[] content = null;
+						X509Certificate2 signer = null;
+						bool valid = VerifyCmsSignature ( null , data , false , ref content , ref signer );
+						if (valid) {
+							System.Windows.Forms.MessageBox.Show ( kControls.McMsg.LBL_SIGNOK );
+						}
+						else {
+							System.Windows.Forms.MessageBox.Show ( kControls.McMsg.LBL_SIGNNOOK );
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnVerifySignatureClick (object sender , System.EventArgs e) {
+		VerifySelectedSignature ( );
+	}
+	void OnLeftPaneActivated (object sender , System.EventArgs e) {
+		leftPaneActive = true ;
+	}
+	void OnRightPaneActivated (object sender , System.EventArgs e) {
+		leftPaneActive = false ;
+	}
+	void OnPaneRefresh (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			if (pane != null) {
+				OpenPath ( leftPaneActive , pane.CurrentPath );
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	public void OnTaskFinished (bool loading) {
+		isLoading = loading ;
+		if (AppSettings.ActiveOptions.PlayFinishSound) {
+			AppCore.PlaySound ( AppSettings.ActiveOptions.FinishSound );
+		}
+		RefreshPanes ( true );
+	}
+	public void OnTaskFinishedSilently (bool loading) {
+		isLoading = loading ;
+		if (AppSettings.ActiveOptions.PlayFinishSound) {
+			AppCore.PlaySound ( AppSettings.ActiveOptions.FinishSound );
+		}
+		RefreshPanes ( true );
+	}
+	List<string> CollectViewItems (string targetFolder) {
+		List<string> result = null;
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			ListView list = pane.List;
+			if (pane != null && pane.IsLoaded && pane.Kind == PaneKind.Archive) {
+				result = new List<string> ( );
+				OperationForm operation = new OperationForm ( pane.ArchiveKind );
+				FileUtils.SetOwner ( this , operation );
+				string source , name;
+				string target = targetFolder ;
+				operation.TargetPath = target ;
+				operation.SourcePath = pane.ArchivePath ;
+				if (pane.ArchivePassword != null && pane.ArchivePassword.Length > 0) {
+					operation.Password = pane.ArchivePassword ;
+				}
+				for (int index = 0 ; index < list.Items.Count ; index ++) {
+					if (FileUtils.IsMarked ( list.Items[index] ) && FileUtils.IsFileIcon ( list.Items[index].ImageIndex )) {
+						source = FileUtils.AddSlash ( pane.ArchiveFolder ) + list.Items[index].Text ;
+						name = list.Items[index].Text ;
+						if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+							source = source + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+							name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+						}
+						operation.AddItem ( source );
+						result.Add ( FileUtils.AddBackslash ( target ) + name );
+					}
+				}
+				if (operation.ItemCount ( ) == 0) {
+					foreach (ListViewItem item in list.SelectedItems) {
+						source = FileUtils.AddSlash ( pane.ArchiveFolder ) + item.Text ;
+						name = item.Text ;
+						if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+							source = source + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+							name = name + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+						}
+						if (source != StringTable.Get ( -2119114443 ) && FileUtils.IsFileIcon ( item.ImageIndex )) {
+							operation.AddItem ( source );
+							result.Add ( FileUtils.AddBackslash ( target ) + name );
+						}
+					}
+				}
+				if (operation.ItemCount ( ) > 0 && result.Count > 0 && operation.ShowDialog ( ) != DialogResult.OK) {
+					result.Clear ( );
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+		return result ;
+	}
+	void OnViewerClosed () {
+		ReloadActivePane ( );
+	}
+	void OnViewClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			ListView list = pane.List;
+			if (pane != null && pane.IsLoaded) {
+				List<string> files = null;
+				if (pane.Kind == PaneKind.Archive) {
+					string tempFolder = Path.GetTempPath ( );
+					files = CollectViewItems ( tempFolder );
+					if (files.Count > 0) {
+						kViewers.kView viewer = new kViewers.kView ( );
+						viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
+						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
+						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+						viewer.ViewList ( files , AppSettings.ViewerOptions , tempFolder , true );
+						OnRefreshClick2 ( sender , new System.EventArgs ( ) );
+					}
+				}
+				else {
+					if (pane.Kind != PaneKind.Remote) {
+						files = GetSelectedPaths ( true );
+						if (files.Count > 0) {
+							kViewers.kView viewer = new kViewers.kView ( );
+							viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
+							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
+							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+							viewer.ViewList ( files , AppSettings.ViewerOptions , pane.CurrentPath );
+							OnRefreshClick2 ( sender , new System.EventArgs ( ) );
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void StartTransfer (ImageKind kind) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null) {
+				return ;
+			}
+			if (pane.IsLoaded) {
+				string target = other.RemotePath ;
+				OptionPickerDialog dialog = new OptionPickerDialog ( );
+				if (kind == ImageKind.Upload) {
+					dialog.Text = kControls.McMsg.LBL_UPLOADING ;
+					dialog.PromptLabel.Text = kControls.McMsg.LBL_UPLOADTO + StringTable.Get ( -2119117868 );
+				}
+				else {
+					if (kind == ImageKind.RemoteMove) {
+						dialog.Text = kControls.McMsg.LBL_MOVEF ;
+						dialog.PromptLabel.Text = kControls.McMsg.LBL_MOVETOF + StringTable.Get ( -2119117868 );
+					}
+				}
+				dialog.SelectionCombo.Items.Clear ( );
+				dialog.SelectionCombo.Items.Add ( pane.CurrentPath );
+				dialog.SelectionCombo.Items.Add ( target );
+				dialog.SelectionCombo.Text = target ;
+				if (dialog.ShowDialog ( ) == DialogResult.OK) {
+					target = dialog.SelectionCombo.Text ;
+				}
+				else {
+					return ;
+				}
+				OperationForm operation = new OperationForm ( kind );
+				FileUtils.SetOwner ( this , operation );
+				operation.TargetConnection = other.Connection ;
+				operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinishedSilently ) );
+				operation.TargetPath = target ;
+				operation.SourcePath = pane.CurrentPath ;
+				string name ;
+				for (int index = 0 ; index < list.Items.Count ; index ++) {
+					if (FileUtils.IsMarked ( list.Items[index] )) {
+						name = list.Items[index].Text ;
+						if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+							name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+						}
+						operation.AddItem ( name );
+					}
+				}
+				if (operation.ItemCount ( ) == 0) {
+					foreach (ListViewItem item in list.SelectedItems) {
+						name = item.Text ;
+						if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+							name = name + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+						}
+						if (name != StringTable.Get ( -2119114443 )) {
+							operation.AddItem ( name );
+						}
+					}
+				}
+				if (operation.ItemCount ( ) > 0) {
+					operation.Show ( );
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnCopyClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null) {
+				return ;
+			}
+			if (pane.IsLoaded) {
+				string target ;
+				OptionPickerDialog dialog ;
+				if (pane.Kind == PaneKind.Archive) {
+					target = other.CurrentPath ;
+					dialog = new OptionPickerDialog ( );
+					dialog.Text = kControls.McMsg.LBL_COPYARCH ;
+					dialog.PromptLabel.Text = kControls.McMsg.LBL_COPYTO + StringTable.Get ( -2119117868 );
+					dialog.SelectionCombo.Text = target ;
+					dialog.SelectionCombo.Items.Clear ( );
+					dialog.SelectionCombo.Items.Add ( pane.CurrentPath );
+					dialog.SelectionCombo.Items.Add ( target );
+					if (dialog.ShowDialog ( ) == DialogResult.OK) {
+						target = dialog.SelectionCombo.Text ;
+					}
+					else {
+						return ;
+					}
+					OperationForm operation = new OperationForm ( pane.ArchiveKind );
+					FileUtils.SetOwner ( this , operation );
+					operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
+					operation.TargetPath = target ;
+					operation.SourcePath = pane.ArchivePath ;
+					operation.ArchiveFolder = pane.ArchiveFolder ;
+					if (pane.ArchivePassword != null && pane.ArchivePassword.Length > 0) {
+						operation.Password = pane.ArchivePassword ;
+					}
+					string source ;
+					for (int index = 0 ; index < list.Items.Count ; index ++) {
+						if (FileUtils.IsMarked ( list.Items[index] )) {
+							source = FileUtils.AddSlash ( pane.ArchiveFolder ) + list.Items[index].Text ;
+							if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+								source = source + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+							}
+							operation.AddItem ( source );
+						}
+					}
+					if (operation.ItemCount ( ) == 0) {
+						foreach (ListViewItem item in list.SelectedItems) {
+							source = FileUtils.AddSlash ( pane.ArchiveFolder ) + item.Text ;
+							if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+								source = source + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+							}
+							if (source != StringTable.Get ( -2119114443 )) {
+								operation.AddItem ( source );
+							}
+						}
+					}
+					if (operation.ItemCount ( ) > 0) {
+						operation.Show ( );
+					}
+				}
+				else {
+					if (pane.Kind == PaneKind.Remote) {
+						ImageKind kind = ImageKind.None;
+						if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+							kind = ImageKind.Download;
+						}
+						if (kind != ImageKind.None) {
+							string destination = string.Empty ;
+							if (kind == ImageKind.Download) {
+								destination = other.CurrentPath ;
+							}
+							OptionPickerDialog picker = new OptionPickerDialog ( );
+							if (kind == ImageKind.Download) {
+								picker.Text = kControls.McMsg.LBL_DOWNL ;
+								picker.PromptLabel.Text = kControls.McMsg.LBL_DOWNLTO + StringTable.Get ( -2119117868 );
+							}
+							picker.SelectionCombo.Text = destination ;
+							if (picker.ShowDialog ( ) == DialogResult.OK) {
+								destination = picker.SelectionCombo.Text ;
+							}
+							else {
+								return ;
+							}
+							OperationForm transfer = new OperationForm ( kind );
+							if (kind == ImageKind.Download) {
+								transfer.SourceConnection = pane.Connection ;
+							}
+							FileUtils.SetOwner ( this , transfer );
+							transfer.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
+							if (kind == ImageKind.Download) {
+								transfer.TargetPath = destination ;
+								transfer.SourcePath = pane.RemotePath ;
+							}
+							string remoteName ;
+							for (int index = 0 ; index < list.Items.Count ; index ++) {
+								if (FileUtils.IsMarked ( list.Items[index] )) {
+									remoteName = FileUtils.AddSlash ( transfer.SourcePath ) + list.Items[index].Text ;
+									if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+										remoteName = remoteName + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+									}
+									transfer.AddItem ( remoteName );
+								}
+							}
+							if (transfer.ItemCount ( ) == 0) {
+								foreach (ListViewItem item in list.SelectedItems) {
+									remoteName = FileUtils.AddSlash ( transfer.SourcePath ) + item.Text ;
+									if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+										remoteName = remoteName + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+									}
+									if (remoteName != StringTable.Get ( -2119114443 )) {
+										transfer.AddItem ( remoteName );
+									}
+								}
+							}
+							if (transfer.ItemCount ( ) > 0) {
+								transfer.Show ( );
+							}
+						}
+					}
+					else {
+						if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+							if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+								FileUtils.RunOperation ( ImageKind.Copy , pane.CurrentPath , other.CurrentPath , ref list );
+							}
+							else {
+								if (other.Kind == PaneKind.Remote) {
+									StartTransfer ( ImageKind.Upload );
+								}
+							}
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnMoveClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null) {
+				return ;
+			}
+			if (pane.IsLoaded) {
+				if (pane.Kind == PaneKind.Archive) {
+					OnCopyClick ( sender , e );
+				}
+				else {
+					if (pane.Kind == PaneKind.Remote) {
+						OnCopyClick ( sender , e );
+					}
+					else {
+						if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+							if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+								FileUtils.RunOperation ( ImageKind.Move , pane.CurrentPath , other.CurrentPath , ref list );
+							}
+							else {
+								if (other.Kind == PaneKind.Remote) {
+									StartTransfer ( ImageKind.RemoteMove );
+								}
+							}
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void DeleteSelected (bool left) {
+		try {
+			FilePane pane = GetActiveTab ( left );
+			FilePane other = GetActiveTab ( ! left );
+			ListView list = pane.List;
+			if (pane == null || other == null) {
+				return ;
+			}
+			if (pane.IsLoaded && pane.Kind != PaneKind.Archive) {
+				if (pane.Kind == PaneKind.Remote) {
+					DialogResult answer = System.Windows.Forms.MessageBox.Show ( kControls.McMsg.LBL_ASKDELETE + pane.RemotePath + StringTable.Get ( -2119154424 ) , kControls.McMsg.LBL_APP , MessageBoxButtons.YesNoCancel , MessageBoxIcon.Question );
+					if (answer != DialogResult.Yes) {
+						return ;
+					}
+					OperationForm operation = new OperationForm ( ImageKind.RemoteDelete );
+					operation.SourceConnection = pane.Connection ;
+					FileUtils.SetOwner ( this , operation );
+					operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinishedSilently ) );
+					operation.TargetPath = string.Empty ;
+					operation.SourcePath = pane.RemotePath ;
+					string remoteName ;
+					for (int index = 0 ; index < list.Items.Count ; index ++) {
+						if (FileUtils.IsMarked ( list.Items[index] )) {
+							remoteName = FileUtils.AddSlash ( operation.SourcePath ) + list.Items[index].Text ;
+							if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+								remoteName = remoteName + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+							}
+							operation.AddItem ( remoteName );
+						}
+					}
+					if (operation.ItemCount ( ) == 0) {
+						foreach (ListViewItem item in list.SelectedItems) {
+							remoteName = FileUtils.AddSlash ( operation.SourcePath ) + item.Text ;
+							if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+								remoteName = remoteName + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+							}
+							if (remoteName != StringTable.Get ( -2119114443 )) {
+								operation.AddItem ( remoteName );
+							}
+						}
+					}
+					if (operation.ItemCount ( ) > 0) {
+						operation.Show ( );
+					}
+				}
+				else {
+					if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+						List<string> selected = CollectSelectedPaths ( leftPaneActive , false , true , true );
+						if (selected.Count > 0) {
+							FileUtils.RunOperation ( ImageKind.Delete , pane.CurrentPath , other.CurrentPath , ref list );
+						}
+						StartWatchers ( );
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnDeleteClick (object sender , System.EventArgs e) {
+		DeleteSelected ( leftPaneActive );
+	}
+	void OnNewFolderClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null) {
+				return ;
+			}
+			if (pane.IsLoaded && pane.Kind != PaneKind.Archive) {
+				if (pane.Kind == PaneKind.Remote) {
+					OptionPickerDialog dialog = new OptionPickerDialog ( );
+					dialog.Text = kControls.McMsg.LBL_NEWFOLDER ;
+					dialog.PromptLabel.Text = kControls.McMsg.LBL_NAME + StringTable.Get ( -2119117868 );
+					if (dialog.ShowDialog ( ) == DialogResult.OK) {
+						string folder = FileUtils.AddSlash ( pane.RemotePath ) + dialog.SelectionCombo.Text ;
+						pane.Connection.CreateDirectory ( folder );
+						ReloadActivePane ( );
+					}
+				}
+				else {
+					if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+						if (FileUtils.RunOperation ( ImageKind.NewFolder , pane.CurrentPath , other.CurrentPath , ref list )) {
+							int focusedIndex = 0;
+							if (pane.List.FocusedItem != null) {
+								focusedIndex = pane.List.FocusedItem.Index;
+							}
+							ReloadActivePane ( );
+							if (FileUtils.LastCreatedName.Length > 0) {
+								string created = FileUtils.AddBackslash ( pane.CurrentPath ) + FileUtils.LastCreatedName ;
+								bool found = false ;
+								foreach (ListViewItem item in pane.List.Items) {
+									if (item.Text == FileUtils.LastCreatedName && Directory.Exists ( FileUtils.TrimSeparator ( created ) ) && (File.GetAttributes ( created ) & FileAttributes.Directory) > 0) {
+										item.Selected = true ;
+										item.Focused = true ;
+										item.EnsureVisible ( );
+										found = true ;
+										break;
+									}
+								}
+								if ( ! found && pane.List.Items.Count > 0) {
+									pane.List.Items[focusedIndex].Focused = true ;
+									pane.List.Items[focusedIndex].Selected = true ;
+									pane.List.Items[focusedIndex].EnsureVisible ( );
+								}
+							}
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnRefreshClick (object sender , System.EventArgs e) {
+		RefreshAll ( );
+	}
+	void OnMarkInvalidClick (object sender , System.EventArgs e) {
+		MarkInvalidItems ( leftPaneActive );
+	}
+	void MarkInvalidItems (bool left) {
+		try {
+			FilePane pane = GetActiveTab ( left );
+			if (pane == null) {
+				return ;
+			}
+			if (pane.IsLoaded) {
+				pane.List.BeginUpdate ( );
+				for (int index = 0 ; index < pane.List.Items.Count ; index ++) {
+					if (pane.List.Items[index].Text != StringTable.Get ( -2119114443 ) && ! FileUtils.IsMarked ( pane.List.Items[index] )) {
+						pane.List.Items[index].ForeColor = AppSettings.ActiveOptions.InvalidColor ;
+						pane.List.Items[index].Tag = StringTable.Get ( -2119153897 ) ;
+					}
+				}
+				pane.List.EndUpdate ( );
+				UpdateSelectionStatus ( left );
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnPackClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null || ! pane.IsLoaded || ! other.IsLoaded) {
+				return ;
+			}
+			if (pane.Kind != PaneKind.Archive && other.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote && other.Kind != PaneKind.Remote) {
+				NewArchiveDialog dialog = new NewArchiveDialog ( );
+				int markedCount = 0;
+				for (int index = 0 ; index < list.Items.Count ; index ++) {
+					if (FileUtils.IsMarked ( list.Items[index] )) {
+						markedCount ++ ;
+					}
+				}
+				string archiveName = Path.GetFileNameWithoutExtension ( FileUtils.TrimSeparator ( pane.CurrentPath ) );
+				if (markedCount <= 0 && list.FocusedItem != null && list.FocusedItem.Text.Length > 0) {
+					archiveName = list.FocusedItem.Text ;
+				}
+				dialog.TargetFolder = other.CurrentPath ;
+				dialog.ArchiveName = archiveName ;
+				dialog.PathBox.Text = FileUtils.AddBackslash ( other.CurrentPath ) + archiveName ;
+				if (dialog.ShowDialog ( ) == DialogResult.OK) {
+					if (dialog.ArchiveKind == ImageKind.Rar || dialog.ArchiveKind == ImageKind.SevenZip) {
+						if (dialog.ArchiveKind == ImageKind.Rar) {
+							if (File.Exists ( AppSettings.RarPath )) {
+								List<string> files = GetSelectedPaths ( false );
+								string program = StringTable.Get ( -2119122421 ) + AppSettings.RarPath + StringTable.Get ( -2119122421 );
+								string arguments = StringTable.Get ( -2119154401 ) + dialog.PathBox.Text + StringTable.Get ( -2119154411 );
+								foreach (string file in files) {
+									arguments = arguments + StringTable.Get ( -2119122421 ) + file + StringTable.Get ( -2119154411 );
+								}
+								bool started = FileUtils.RunExternal ( program , arguments , dialog.TargetFolder );
+								if (started && FileUtils.LastProcess != null) {
+									StartWatchers ( );
+								}
+							}
+							else {
+								kControls.ExMsgBox.Show ( kControls.McMsg.MSG_PATHRAR , true );
+							}
+						}
+						else {
+							if (dialog.ArchiveKind == ImageKind.SevenZip) {
+								if (File.Exists ( AppSettings.SevenZipPath )) {
+									List<string> files = GetSelectedPaths ( false );
+									string program = StringTable.Get ( -2119122421 ) + AppSettings.SevenZipPath + StringTable.Get ( -2119122421 );
+									string arguments = StringTable.Get ( -2119154401 ) + dialog.PathBox.Text + StringTable.Get ( -2119154411 );
+									foreach (string file in files) {
+										arguments = arguments + StringTable.Get ( -2119122421 ) + file + StringTable.Get ( -2119154411 );
+									}
+									bool started = FileUtils.RunExternal ( program , arguments , dialog.TargetFolder );
+									if (started && FileUtils.LastProcess != null) {
+										StartWatchers ( );
+									}
+								}
+								else {
+									kControls.ExMsgBox.Show ( kControls.McMsg.MSG_PATH7ZIP , true );
+								}
+							}
+						}
+					}
+					else {
+						OperationForm operation = new OperationForm ( dialog.ArchiveKind );
+						FileUtils.SetOwner ( this , operation );
+						operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
+						operation.TargetPath = dialog.PathBox.Text ;
+						operation.SourcePath = pane.CurrentPath ;
+						string name ;
+						string fullPath ;
+						for (int index = 0 ; index < list.Items.Count ; index ++) {
+							if (FileUtils.IsMarked ( list.Items[index] )) {
+								name = list.Items[index].Text ;
+								if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+									name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+								}
+								fullPath = Path.Combine ( pane.CurrentPath , name );
+								bool filesOnly = false ;
+								if (dialog.ArchiveKind == ImageKind.BZip2 || dialog.ArchiveKind == ImageKind.GZip) {
+									filesOnly = true ;
+								}
+								if (filesOnly) {
+									if (File.Exists ( fullPath )) {
+										operation.AddItem ( name );
+									}
+								}
+								else {
+									operation.AddItem ( name );
+								}
+							}
+						}
+						if (operation.ItemCount ( ) == 0) {
+							foreach (ListViewItem item in list.SelectedItems) {
+								name = item.Text ;
+								if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+									name = name + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+								}
+								if (name != StringTable.Get ( -2119114443 )) {
+									fullPath = Path.Combine ( pane.CurrentPath , name );
+									bool filesOnly = false ;
+									if (dialog.ArchiveKind == ImageKind.BZip2 || dialog.ArchiveKind == ImageKind.GZip) {
+										filesOnly = true ;
+									}
+									if (filesOnly) {
+										if (File.Exists ( fullPath )) {
+											operation.AddItem ( name );
+										}
+									}
+									else {
+										operation.AddItem ( name );
+									}
+								}
+							}
+						}
+						if (operation.ItemCount ( ) > 0) {
+							operation.Show ( );
+						}
+					}
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnUnpackClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			FilePane other = GetActiveTab ( ! leftPaneActive );
+			ListView list = pane.List;
+			if (pane == null || other == null || ! pane.IsLoaded || ! other.IsLoaded) {
+				return ;
+			}
+			if (pane.Kind != PaneKind.Archive && other.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote && other.Kind != PaneKind.Remote) {
+				string target = other.CurrentPath ;
+				bool deleteAfter = false ;
+				OptionPickerDialog dialog = new OptionPickerDialog ( true );
+				dialog.Text = kControls.McMsg.LBL_UNPACK ;
+				dialog.PromptLabel.Text = kControls.McMsg.LBL_UNPACKTO + StringTable.Get ( -2119117868 );
+				dialog.SelectionCombo.Text = target ;
+				dialog.SelectionCombo.Items.Clear ( );
+				dialog.SelectionCombo.Items.Add ( pane.CurrentPath );
+				dialog.SelectionCombo.Items.Add ( target );
+				dialog.OptionCheck.Text = kControls.McMsg.LBL_DELETEAFTEDDECOMPRESS ;
+				if (dialog.ShowDialog ( ) == DialogResult.OK) {
+					target = dialog.SelectionCombo.Text ;
+					deleteAfter = dialog.OptionCheck.Checked ;
+				}
+				else {
+					return ;
+				}
+				OperationForm operation = new OperationForm ( ImageKind.Unpack );
+				FileUtils.SetOwner ( this , operation );
+				operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
+				operation.TargetPath = target ;
+				operation.SourcePath = pane.CurrentPath ;
+				operation.DeleteSource = deleteAfter ;
+				if (pane.ArchivePassword != null && pane.ArchivePassword.Length > 0) {
+					operation.Password = pane.ArchivePassword ;
+				}
+				string name , fullPath;
+				for (int index = 0 ; index < list.Items.Count ; index ++) {
+					if (FileUtils.IsMarked ( list.Items[index] )) {
+						name = list.Items[index].Text ;
+						if (list.Items[index].SubItems.Count > 1 && list.Items[index].SubItems[1].Text.Length > 0) {
+							name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
+						}
+						fullPath = Path.Combine ( pane.CurrentPath , name );
+						if (FileUtils.IsArchive ( FileUtils.TrimSeparator ( fullPath ) )) {
+							operation.AddItem ( name );
+						}
+					}
+				}
+				if (operation.ItemCount ( ) == 0) {
+					foreach (ListViewItem item in list.SelectedItems) {
+						name = item.Text ;
+						if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0) {
+							name = name + StringTable.Get ( -2119122181 ) + item.SubItems[1].Text ;
+						}
+						if (name != StringTable.Get ( -2119114443 )) {
+							fullPath = Path.Combine ( pane.CurrentPath , name );
+							if (FileUtils.IsArchive ( FileUtils.TrimSeparator ( fullPath ) )) {
+								operation.AddItem ( name );
+							}
+						}
+					}
+				}
+				if (operation.ItemCount ( ) > 0) {
+					operation.Show ( );
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnChangeFolderClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			if (pane == null) {
+				return ;
+			}
+			FolderBrowserDialog browser = new FolderBrowserDialog ( );
+			string selected = null ;
+			browser.Description = kControls.McMsg.LBL_SHOWNEWLOC + StringTable.Get ( -2119117868 );
+			browser.SelectedPath = FileUtils.TrimSeparator ( pane.CurrentPath );
+			if (browser.ShowDialog ( ) == DialogResult.OK) {
+				selected = browser.SelectedPath ;
+			}
+			if (selected != null) {
+				pane.CurrentPath = FileUtils.AddBackslash ( selected );
+				RegisterRootPath ( pane.CurrentPath );
+				if ( ! FileUtils.FillList ( pane.CurrentPath , pane.List , leftPaneActive , ref smallIcons , ref largeIcons , pane.SortColumn , pane.SortDescending , pane.ShowHidden ) && pane.ResetPath ( )) {
+					RefreshPane ( leftPaneActive );
+				}
+				this.driveListReady = false ;
+				if (leftPaneActive) {
+					this.leftDriveBox.SelectedIndex = this.leftDriveBox.FindString ( Path.GetPathRoot ( pane.CurrentPath ) );
+				}
+				else {
+					this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString ( Path.GetPathRoot ( pane.CurrentPath ) );
+				}
+				this.driveListReady = true ;
+				ShowTabLocation ( leftPaneActive , ref pane );
+				if (pane.List.Items.Count > 0) {
+					pane.List.Items[0].Focused = true ;
+					pane.List.Items[0].Selected = true ;
+					pane.List.Items[0].EnsureVisible ( );
+				}
+			}
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+	void OnReloadClick (object sender , System.EventArgs e) {
+		ReloadActivePane ( );
+	}
+	void OnOpenClick (object sender , System.EventArgs e) {
+		try {
+			FilePane pane = GetActiveTab ( leftPaneActive );
+			ApplyListLayout ( ref pane );
+		} catch(Exception ex) {
+			kControls.ExMsgBox.Show ( ex );
+		}
+	}
+}

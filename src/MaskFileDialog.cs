@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+
+public sealed class MaskFileDialog : Form {
+    private bool CL_CHANGED;
+    private IContainer components;
+    private Label label1;
+    private Label label2;
+    private ListBox listBox1;
+    private Button buttonCancel;
+    private Button buttonOk;
+    public ComboBox MaskCombo;
+    private Button buttonAdd;
+    private Button buttonRemove;
+
+    public MaskFileDialog() {
+        InitializeComponent();
+        CL_CHANGED=false;
+    }
+    protected override void Dispose(bool disposing) {
+        if (disposing && components != null) {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent() {
+        this.label1=new Label();
+        this.MaskCombo=new ComboBox();
+        this.label2=new Label();
+        this.listBox1=new ListBox();
+        this.buttonCancel=new Button();
+        this.buttonOk=new Button();
+        this.buttonAdd=new Button();
+        this.buttonRemove=new Button();
+        this.SuspendLayout();
+        //
+        // label1
+        //
+        this.label1.AutoSize=true;
+        this.label1.Location=new System.Drawing.Point(12, 9);
+        this.label1.Name="label1";
+        this.label1.Size=new System.Drawing.Size(90, 13);
+        this.label1.TabIndex=0;
+        this.label1.Text="Specify file mask:";
+        //
+        // MaskCombo
+        //
+        this.MaskCombo.Anchor=((AnchorStyles)(((AnchorStyles.Top|AnchorStyles.Left)
+                    |AnchorStyles.Right)));
+        this.MaskCombo.FormattingEnabled=true;
+        this.MaskCombo.Location=new System.Drawing.Point(15, 25);
+        this.MaskCombo.Name="comboMask";
+        this.MaskCombo.Size=new System.Drawing.Size(317, 21);
+        this.MaskCombo.TabIndex=1;
+        //
+        // label2
+        //
+        this.label2.AutoSize=true;
+        this.label2.Location=new System.Drawing.Point(12, 59);
+        this.label2.Name="label2";
+        this.label2.Size=new System.Drawing.Size(153, 13);
+        this.label2.TabIndex=2;
+        this.label2.Text="Or select one from the stored:";
+        //
+        // listBox1
+        //
+        this.listBox1.Anchor=((AnchorStyles)(((AnchorStyles.Top|AnchorStyles.Left)
+                    |AnchorStyles.Right)));
+        this.listBox1.FormattingEnabled=true;
+        this.listBox1.Items.AddRange(new object[] {
+        "Build File base64 encoded (*.b64)=*.b64",
+        "Epub (e-book) files(*.epub)=*.epub",
+        "Excel Spreadsheet 97-2003 (*.xls;*.xlt)=*.xls?;*.xlt",
+        "Excel Spreadsheet 2007-2011 (*.xlsx;*.xlsm;*.xltx;*.xltm)=*.xls?;*.xlt?",
+        "Flash movie (*.swf)=*.swf",
+        "HTML base64 encoded (*.html)=*.html",
+        "HTML Documents (*.html;*.htm)=*.htm?",
+        "Md5 check sums (*.md5)=*.md5",
+        "Music files (*.mp3;*.mp2;*.ac3;*.wav)=*.mp3;*.mp2;*.ac3;*.wav",
+        "*.msg - possible mail* messages (Outlook)=*.msg",
+        "Photo Files (*.jpg;*.png;*.gif;*.bmp)=*.png;*.jpg;*.jpeg;*.gif;*.tif;*.tiff;*.ico;*." +
+            "bmp;*.webp",
+        "Possible mail messages (*.emlx)=*.emlx",
+        "PostScript documents (*.spf)=*.spf",
+        "Presentations (*.pptm;*.pptx;*.ppsx;*.ppsm;*.potx;*.potm)=*.pp*"
+        });
+        this.listBox1.Location=new System.Drawing.Point(15, 75);
+        this.listBox1.Name="listBox1";
+        this.listBox1.Size=new System.Drawing.Size(317, 147);
+        this.listBox1.TabIndex=3;
+        this.listBox1.SelectedIndexChanged+=new System.EventHandler(this.listBox1_SelectedIndexChanged);
+        this.listBox1.DoubleClick+=new System.EventHandler(this.buttonOk_Click);
+        //
+        // buttonCancel
+        //
+        this.buttonCancel.Anchor=((AnchorStyles)((AnchorStyles.Bottom|AnchorStyles.Right)));
+        this.buttonCancel.DialogResult=System.Windows.Forms.DialogResult.Cancel;
+        this.buttonCancel.Location=new System.Drawing.Point(257, 232);
+        this.buttonCancel.Name="buttonCancel";
+        this.buttonCancel.Size=new System.Drawing.Size(75, 23);
+        this.buttonCancel.TabIndex=4;
+        this.buttonCancel.Text="C&ANCEL";
+        this.buttonCancel.UseVisualStyleBackColor=true;
+        //
+        // buttonOk
+        //
+        this.buttonOk.Anchor=((AnchorStyles)((AnchorStyles.Bottom|AnchorStyles.Right)));
+        this.buttonOk.DialogResult=System.Windows.Forms.DialogResult.OK;
+        this.buttonOk.Location=new System.Drawing.Point(176, 232);
+        this.buttonOk.Name="buttonOk";
+        this.buttonOk.Size=new System.Drawing.Size(75, 23);
+        this.buttonOk.TabIndex=5;
+        this.buttonOk.Text="&OK";
+        this.buttonOk.UseVisualStyleBackColor=true;
+        this.buttonOk.Click+=new System.EventHandler(this.buttonOk_Click_1);
+        //
+        // buttonAdd
+        //
+        this.buttonAdd.Location=new System.Drawing.Point(15, 232);
+        this.buttonAdd.Name="buttonAdd";
+        this.buttonAdd.Size=new System.Drawing.Size(75, 23);
+        this.buttonAdd.TabIndex=6;
+        this.buttonAdd.Text="&Add";
+        this.buttonAdd.UseVisualStyleBackColor=true;
+        this.buttonAdd.Click+=new System.EventHandler(this.buttonAdd_Click);
+        //
+        // buttonRemove
+        //
+        this.buttonRemove.Location=new System.Drawing.Point(96, 232);
+        this.buttonRemove.Name="buttonRemove";
+        this.buttonRemove.Size=new System.Drawing.Size(75, 23);
+        this.buttonRemove.TabIndex=7;
+        this.buttonRemove.Text="&Del";
+        this.buttonRemove.UseVisualStyleBackColor=true;
+        this.buttonRemove.Click+=new System.EventHandler(this.buttonRemove_Click);
+        //
+        // frmFileMaskEdit
+        //
+        this.AcceptButton=this.buttonOk;
+        this.AutoScaleDimensions=new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.Font;
+        this.CancelButton=this.buttonCancel;
+        this.CausesValidation=false;
+        this.ClientSize=new System.Drawing.Size(347, 267);
+        this.Controls.Add(this.buttonRemove);
+        this.Controls.Add(this.buttonAdd);
+        this.Controls.Add(this.buttonOk);
+        this.Controls.Add(this.buttonCancel);
+        this.Controls.Add(this.listBox1);
+        this.Controls.Add(this.label2);
+        this.Controls.Add(this.MaskCombo);
+        this.Controls.Add(this.label1);
+        this.FormBorderStyle=System.Windows.Forms.FormBorderStyle.FixedDialog;
+        this.MaximizeBox=false;
+        this.MinimizeBox=false;
+        this.Name="frmFileMaskEdit";
+        this.ShowIcon=false;
+        this.ShowInTaskbar=false;
+        this.StartPosition=System.Windows.Forms.FormStartPosition.CenterParent;
+        this.Text="File mask selection";
+        this.Load+=new System.EventHandler(this.frmFileMaskEdit_Load);
+        this.FormClosing+=new System.Windows.Forms.FormClosingEventHandler(this.frmFileMaskEdit_FormClosing);
+        this.KeyDown+=new System.Windows.Forms.KeyEventHandler(this.frmFileMaskEdit_KeyDown);
+        this.ResumeLayout(false);
+        this.PerformLayout();
+    }
+    private void listBox1_SelectedIndexChanged(object sender, EventArgs e) {
+        string z = listBox1.SelectedIndex>=0 ? (string)listBox1.Items[listBox1.SelectedIndex] : string.Empty;
+        if (z.Length>0) {
+            int i = z.IndexOf("=");
+            int x = z.IndexOf(";*.");
+            if (i>=0 && x>=0 && i<x) {
+                MaskCombo.Text=z.Substring(i+1, x-i-1);
+            }
+        }
+        MaskCombo.Focus();
+        return;
+    }
+    private void buttonOk_Click(object sender, EventArgs e) {
+        if (listBox1.SelectedIndex>=0 && listBox1.SelectedIndex<listBox1.Items.Count) {
+            DialogResult=DialogResult.OK;
+            Close();
+        }
+    }
+    private void buttonOk_Click_1(object sender, EventArgs e) {
+    }
+    private void frmFileMaskEdit_KeyDown(object sender, KeyEventArgs e) {
+    }
+
+    private void buttonAdd_Click(object sender, EventArgs e) {
+        try {
+            string z = MaskCombo.Text;
+            if (z.Length==0) {
+                kControls.ExMsgBox.Show(kControls.McMsg.MSG_NOFILEMASK, true);
+                return;
+
+            }
+            OptionPickerDialog dlg = new OptionPickerDialog();
+            dlg.Text=kControls.McMsg.LBL_SAVEFILEMASK;
+            dlg.PromptLabel.Text=kControls.McMsg.LBL_MASKNAME+":";
+            if (dlg.ShowDialog()==DialogResult.OK) {
+                string y = dlg.SelectionCombo.Text.Trim();
+                if (y.Length>0) {
+                    string x = y+"="+z+";*.";
+                    listBox1.Items.Add(x);
+                    CL_CHANGED=true;
+                }
+            }
+        } catch {
+        }
+    }
+    private void frmFileMaskEdit_FormClosing(object sender, FormClosingEventArgs e) {
+        e.Cancel=false;
+        SaveList();
+    }
+
+    private void buttonRemove_Click(object sender, EventArgs e) {
+        try {
+            if (listBox1.SelectedIndex>=0 && listBox1.SelectedIndex<listBox1.Items.Count) {
+                listBox1.Items.RemoveAt(listBox1.SelectedIndex);
+                CL_CHANGED=true;
+            }
+        } catch {
+        }
+    }
+
+    private void frmFileMaskEdit_Load(object sender, EventArgs e) {
+        if (AppSettings.ActiveOptions.CurrentArchiveType!=null && !AppSettings.ActiveOptions.CurrentArchiveType.ToLower().StartsWith("zip")) {
+            listBox1.Items.Clear();
+        }
+        this.Text=kControls.McMsg.LBL_MASKFILESELECTION;
+        label1.Text=kControls.McMsg.LBL_SPECIFYMASK+":";
+        label2.Text=kControls.McMsg.LBL_ORSELECTMASK+":";
+        buttonAdd.Text=kControls.McMsg.BTN_ADD;
+        buttonRemove.Text=kControls.McMsg.BTN_REMOVE;
+        buttonOk.Text=kControls.McMsg.BTN_OK;
+        buttonCancel.Text=kControls.McMsg.BTN_CANCEL;
+        LoadList();
+        MaskCombo.Focus();
+    }
+    private void LoadList() {
+        try {
+            string exedir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+            string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
+            if (File.Exists(fn)) {
+                listBox1.Items.Clear();
+                string[] ss = File.ReadAllLines(fn, Encoding.Unicode);
+                foreach (string s in ss) {
+                    string z = s.Trim();
+                    if (!z.StartsWith(";")) {
+                        listBox1.Items.Add(z);
+                    }
+                }
+            }
+        } catch {
+        }
+    }
+    private void SaveList() {
+        if (!CL_CHANGED) return;
+        try {
+            string exedir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+            string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
+            StreamWriter sw = new StreamWriter(fn, false, Encoding.Unicode);
+            sw.WriteLine("; Mask added by user ["+kControls.McMsg.LBL_MUSTBEUNICODE);
+            foreach (object s in listBox1.Items) {
+                string z = s.ToString();
+                sw.WriteLine(z);
+            }
+            sw.Close();
+        } catch {
+        }
+    }
+}

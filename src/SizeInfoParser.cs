@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+
+public sealed class SizeInfoParser
+{
+    struct TaggedSegment
+    {
+        public string Tag; // tag
+        public string Text; // value
+        public TaggedSegment( string tag, string text )
+        {
+            Tag = tag;
+            Text = text;
+        }
+    }
+
+    List<TaggedSegment> TagArray;
+
+    public SizeInfoParser()
+    {
+        TagArray = new List<TaggedSegment>();
+    }
+
+    static string[] L2Tags = new string[]
+    {
+        StringTable.abg( -2119171803 ),
+        StringTable.abg( -2119171607 ),
+        StringTable.abg( -2119171669 ),
+        StringTable.abg( -2119171689 ),
+        StringTable.abg( -2119168419 ),
+        StringTable.abg( -2119168274 ),
+        StringTable.abg( -2119168310 ),
+        StringTable.abg( -2119168326 ),
+        StringTable.abg( -2119168364 ),
+        StringTable.abg( -2119168184 )
+    };
+
+    public static Match MatchSizePattern( string s )
+    {
+        Regex re;
+        Match m;
+        for ( int i = 0; i <= L2Tags.Length - 1; i++ )
+        {
+            re = new Regex( L2Tags[i] );
+            m = re.Match( s );
+            if ( m.Success )
+                return m;
+        }
+        return null;
+    }
+
+    public void ParseTaggedSegments( string X )
+    {
+        int index = 0, l = X.Length;
+        char ch;
+        bool Opened = false, Closed = false;
+        int Cnt = 0;
+        string n = string.Empty, v = string.Empty;
+
+        while ( index < l )
+        {
+            ch = X[index++];
+            if ( !Opened ) // Search start of tag
+            {
+                if ( ch == '<' ) // Start tag found. Value 
+                {
+                    Cnt++;
+                    n = string.Empty; v = string.Empty;
+                    n += ch;
+                    Opened = true;
+                }
+            }
+            else
+            {
+                if ( ch == '<' ) // Nested tag
+                {
+                    if ( Closed && Cnt == 0 )
+                    {
+                        TagArray.Add( new TaggedSegment( n, v ) );
+                        Closed = false;
+                    }
+                    if ( Cnt == 0 ) { n = string.Empty; v = string.Empty; }
+                    n += ch;
+                    Cnt++;
+
+                }
+                else if ( ch == '>' )
+                {
+                    if ( Cnt > 0 )
+                    {
+                        n += ch;
+                        Cnt--;
+                        Closed = true;
+                    }
+                    else v += ch;
+                }
+                else
+                {
+                    if ( Cnt > 0 ) // Inside Nested tag
+                        n += ch;
+                    else
+                        v += ch;
+                }
+            }
+            if ( index == l )
+                if ( Closed && Cnt == 0 )
+                    TagArray.Add( new TaggedSegment( n, v ) );
+        }
+    }
+
+    public List<FileEntry> ParseSizeEntries()
+    {
+        List<FileEntry> L = new List<FileEntry>();
+        for ( int i = 0; i < TagArray.Count; i++ )
+        {
+            TaggedSegment t = TagArray[i];
+            string tag = t.Text.Trim();
+            if ( ( t.Tag.ToLower().StartsWith( "<!--" ) || t.Tag.ToLower().StartsWith( "<?xml" ) ) )
+                if ( tag.Length > 0 )
+                {
+                    FileEntry l2dr = new FileEntry();
+                    bool addTag = false;
+                    if ( ( t.Tag.IndexOf( tag ) >= 0 ) && ( t.Tag.IndexOf( "<{SRV" + tag ) == -1 ) )
+                    {
+                        l2dr.Tag = t.Text;
+                        l2dr.IgnoreCase = false;
+                        addTag = true;
+                        if ( ( t.Tag.IndexOf( tag + "*" ) >= 0 ) || ( t.Tag.IndexOf( tag + @"\" ) >= 0 ) )
+                            l2dr.IgnoreCase = true;
+                        if ( i + 1 < TagArray.Count )
+                        {
+                            string newValue = TagArray[i + 1].Text.Trim( new char[] { ' ', '.', '\n', '\r' } );
+                            if ( newValue.Length > 0 )
+                            {
+                                while ( newValue.IndexOf( "&quot;" ) >= 0 )
+                                    newValue = newValue.Replace( "&quot;", "\"" );
+                                Match m = MatchSizePattern( newValue );
+                                if ( m != null )
+                                {
+                                    string description = m.Groups[StringTable.abg( -2119113303 )].Value;
+                                    string val = m.Groups[StringTable.abg( -2119122285 )].Value.ToUpper();
+                                    l2dr.Description = FileUtils.U2C( description );
+                                    int k1 = val.IndexOf( "MB" );
+                                    int k2 = val.IndexOf( StringTable.abg( -2119111830 ) );
+                                    if ( k1 >= 0 || k2 >= 0 )
+                                    {
+                                        val = val.Replace( "MB", string.Empty );
+                                        val = val.Replace( StringTable.abg( -2119111830 ), string.Empty );
+                                        long ln = 0;
+                                        try { ln = Convert.ToInt64( val ); }
+                                        catch { }
+                                        l2dr.Value = 1048576L * ln;
+                                    }
+                                    else
+                                    {
+                                        k1 = val.IndexOf( "KB" );
+                                        k2 = val.IndexOf( StringTable.abg( -2119171794 ) );
+                                        if ( k1 >= 0 || k2 >= 0 )
+                                        {
+                                            val = val.Replace( "KB", string.Empty );
+                                            val = val.Replace( StringTable.abg( -2119171794 ), string.Empty );
+                                            long ln = 0;
+                                            try { ln = Convert.ToInt64( val ); }
+                                            catch { }
+                                            l2dr.Value = 1024L * ln;
+                                        }
+                                        else
+                                        {
+                                            k1 = 0;
+                                            k2 = val.IndexOf( "B" );
+                                            if ( k1 >= 0 || k2 >= 0 )
+                                            {
+                                                val = val.Replace( "B", string.Empty );
+                                                long ln = 0;
+                                                try { ln = Convert.ToInt64( val ); }
+                                                catch { }
+                                                l2dr.Value = ln;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    if ( addTag )
+                    {
+                        bool found = false;
+                        foreach ( FileEntry p in L )
+                        {
+                            if ( p.Tag == l2dr.Tag )
+                            {
+                                if ( l2dr.IgnoreCase == true && p.IgnoreCase == false )
+                                {
+                                    p.IgnoreCase = l2dr.IgnoreCase;
+                                    p.Description = l2dr.Description;
+                                    if ( l2dr.Value > 0 ) p.Value = l2dr.Value;
+                                }
+                                found = true;
+                                break;
+                            }
+                        }
+                        if ( !found && l2dr.Tag.IndexOf( "*" ) == -1 )
+                            L.Add( l2dr );
+                    }
+                }
+        }
+        return L;
+    }
+}
