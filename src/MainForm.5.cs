@@ -1024,7 +1024,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
   /// </summary>
   /// <param name="sender">Base object.</param>
   /// <param name="e">Event args.</param>
-  private void OnLeftKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+  private void OnLeftTabsKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
   {
   }
   private void OnAddressBoxSelected(object sender, System.EventArgs e)

@@ -1,0 +1,8 @@
+using System;
+
+/// <summary>
+/// The event data of TransferEventHandler (mcmman_title.cs); no handler reads a member of it.
+/// </summary>
+public sealed class TransferEventArgs : EventArgs
+{
+}

@@ -1,0 +1,7 @@
+namespace kControls
+{
+	public static class Constants
+	{
+		public const string vbCrLf = "\r\n";
+	}
+}
