@@ -28,6 +28,16 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
         this.TBS = new List<string>();
     }
 
+    public void AddFile(string fileName)
+    {
+        this.TBS.Add(fileName);
+    }
+
+    public int GetFileCount()
+    {
+        return this.TBS.Count;
+    }
+
     /// <summary>
     /// clean up
     /// </summary>

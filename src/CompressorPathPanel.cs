@@ -139,8 +139,9 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
     private void btnBrowseRar_Click(object sender, System.EventArgs e)
     {
         OpenFileDialog dlgOpen = new OpenFileDialog();
-        dlgOpen.InitialDirectory = Path.GetDirectoryName(FileUtils.ExpandPath(this.rarPathTextBox.Text));
-        dlgOpen.FileName = FileUtils.ExpandPath(this.rarPathTextBox.Text);
+        if (this.rarPathTextBox.Text.Length > 0)
+            dlgOpen.InitialDirectory = Path.GetDirectoryName(Environment.ExpandEnvironmentVariables(this.rarPathTextBox.Text));
+        dlgOpen.FileName = Environment.ExpandEnvironmentVariables(this.rarPathTextBox.Text);
         dlgOpen.Filter = McMsg.LBL_FLTAPPLST;
         dlgOpen.FilterIndex = 0;
         if (dlgOpen.ShowDialog() == DialogResult.OK)
@@ -156,8 +157,9 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
     private void btnBrowseZip_Click(object sender, System.EventArgs e)
     {
         OpenFileDialog dlgOpen = new OpenFileDialog();
-        dlgOpen.InitialDirectory = Path.GetDirectoryName(FileUtils.ExpandPath(this.zipPathTextBox.Text));
-        dlgOpen.FileName = FileUtils.ExpandPath(this.zipPathTextBox.Text);
+        if (this.zipPathTextBox.Text.Length > 0)
+            dlgOpen.InitialDirectory = Path.GetDirectoryName(Environment.ExpandEnvironmentVariables(this.zipPathTextBox.Text));
+        dlgOpen.FileName = Environment.ExpandEnvironmentVariables(this.zipPathTextBox.Text);
         dlgOpen.Filter = McMsg.LBL_FLTAPPLST;
         dlgOpen.FilterIndex = 0;
         if (dlgOpen.ShowDialog() == DialogResult.OK)
@@ -165,7 +167,7 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
             this.zipPathTextBox.Text = dlgOpen.FileName;
             if (File.Exists(this.zipPathTextBox.Text))
             {
-                AppSettings.ZipPath = this.zipPathTextBox.Text;
+                AppSettings.SevenZipPath = this.zipPathTextBox.Text;
             }
         }
     }
@@ -174,7 +176,7 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
     {
         RefreshTexts();
         this.rarPathTextBox.Text = AppSettings.RarPath;
-        this.zipPathTextBox.Text = AppSettings.ZipPath;
+        this.zipPathTextBox.Text = AppSettings.SevenZipPath;
     }
 
     private void RefreshTexts()

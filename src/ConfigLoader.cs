@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -11,7 +12,25 @@ public sealed class ConfigLoader
 		Configure(path);
 	}
 
+	// Reads the settings file into AppSettings; a missing or broken file leaves the defaults.
 	public void Configure(string path)
 	{
+		try
+		{
+			if (!File.Exists(path))
+			{
+				return;
+			}
+			AppSettings.SavedState state;
+			XmlSerializer serializer = new XmlSerializer(typeof(AppSettings.SavedState));
+			using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+			{
+				state = (AppSettings.SavedState)serializer.Deserialize(stream);
+			}
+			state.Apply();
+		}
+		catch
+		{
+		}
 	}
 }

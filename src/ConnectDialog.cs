@@ -47,16 +47,16 @@ public sealed class ConnectDialog : Form
 
     private void PopulateComboWithFavs()
     {
-        int countfavs = AppSettings.Favorites.GetCount();
+        int countfavs = AppSettings.Proxies.GetCount();
         this.cb_proxyselect.Items.Clear();
         for (int i = 0; i < countfavs; i++)
         {
-            cb_proxyselect.Items.Add(AppSettings.Favorites.GetItem(i));
+            cb_proxyselect.Items.Add(AppSettings.Proxies.GetItem(i));
         }
 
-        if (AppSettings.SelectedFavoriteIndex >= 0 && AppSettings.SelectedFavoriteIndex < cb_proxyselect.Items.Count)
+        if (AppSettings.SelectedProxy >= 0 && AppSettings.SelectedProxy < cb_proxyselect.Items.Count)
         {
-            cb_proxyselect.SelectedIndex = AppSettings.SelectedFavoriteIndex;
+            cb_proxyselect.SelectedIndex = AppSettings.SelectedProxy;
         }
     }
 
@@ -103,9 +103,9 @@ public sealed class ConnectDialog : Form
     private void cb_proxyselect_SelectedIndexChanged(object sender, EventArgs e)
     {
         int selindex = cb_proxyselect.SelectedIndex;
-        if (selindex >= 0 && selindex < cb_proxyselect.Items.Count && selindex < AppSettings.Favorites.GetCount())
+        if (selindex >= 0 && selindex < cb_proxyselect.Items.Count && selindex < AppSettings.Proxies.GetCount())
         {
-            AppSettings.SelectedFavoriteIndex = selindex;
+            AppSettings.SelectedProxy = selindex;
         }
     }
 

@@ -16,6 +16,21 @@ public sealed partial class DualCheckPanel : System.Windows.Forms.UserControl
         InitializeComponent();          
     }
 
+    private void DualCheckPanel_Load(object sender, System.EventArgs e)
+    {
+        gbxSercret.Text = "Mouse";
+        cbxSecretComp.Text = "Mark files with the right mouse button";
+        cbxSecretService.Text = "Open the context menu by holding the right mouse button";
+        cbxSecretComp.Checked = SettingsDialog.Options.MarkWithRightClick;
+        cbxSecretService.Checked = SettingsDialog.Options.DelayedContextMenu;
+    }
+
+    private void CheckBoxClick(object sender, System.EventArgs e)
+    {
+        SettingsDialog.Options.MarkWithRightClick = cbxSecretComp.Checked;
+        SettingsDialog.Options.DelayedContextMenu = cbxSecretService.Checked;
+    }
+
     /// <summary> 
     /// Clean up any resources being used.
     /// </summary>

@@ -182,7 +182,7 @@ public sealed partial class EncryptionDialog : Form
     {
         FolderBrowserDialog dialogFolderBrowse = new FolderBrowserDialog();
         dialogFolderBrowse.Description = McMsg.LBL_SHOWNEWLOC + StringTable.abg(-2119117868);
-        dialogFolderBrowse.SelectedPath = FileUtils.dai(destinationBox.Text);
+        dialogFolderBrowse.SelectedPath = FileUtils.TrimTrailingSlash(destinationBox.Text);
         if (dialogFolderBrowse.ShowDialog() == DialogResult.OK)
         {
             destinationBox.Text = dialogFolderBrowse.SelectedPath;
@@ -197,7 +197,7 @@ public sealed partial class EncryptionDialog : Form
         try
         {
             Byte[] bytesFileData = null;
-            String file_Dest = Path.Combine(destinationBox.Text, p_fileSource) + StringTable.abg(-2119122181) + AppSettings.aah;
+            String file_Dest = Path.Combine(destinationBox.Text, p_fileSource) + StringTable.abg(-2119122181) + AppSettings.Base64Extension;
             String file_Source = Path.Combine(this.sourceDirectory, p_fileSource);
             bytesFileData = File.ReadAllBytes(file_Source);
             String strFileData = Convert.ToBase64String(bytesFileData);
@@ -249,7 +249,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoDES.Mode = CipherMode.CBC;
                 _keySize = cryptoDES.KeySize / 8;
                 _blockSize = cryptoDES.BlockSize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.aai;
+                ext = StringTable.abg(-2119122181) + AppSettings.DesExtension;
             }
             else if (alg == CipherAlgorithm.TripleDes)
             {
@@ -258,7 +258,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoTDES.Mode = CipherMode.CBC;
                 _keySize = cryptoTDES.KeySize / 8;
                 _blockSize = cryptoTDES.BlockSize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.aaj;
+                ext = StringTable.abg(-2119122181) + AppSettings.TripleDesExtension;
             }
             else if (alg == CipherAlgorithm.RijndaelAES128)
             {
@@ -269,7 +269,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoAES.BlockSize = 128;
                 _keySize = cryptoAES.KeySize / 8;
                 _blockSize = cryptoAES.KeySize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.aak;
+                ext = StringTable.abg(-2119122181) + AppSettings.Aes128Extension;
             }
             else if (alg == CipherAlgorithm.RijndaelAES256)
             {
@@ -280,7 +280,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoAES.BlockSize = 256;
                 _keySize = cryptoAES.KeySize / 8;
                 _blockSize = cryptoAES.KeySize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.aal;
+                ext = StringTable.abg(-2119122181) + AppSettings.Aes256Extension;
             }
             String path = Path.Combine(destinationBox.Text, p_fileSource) + ext;
 
@@ -533,23 +533,23 @@ public sealed partial class EncryptionDialog : Form
 					{
 						ext_File = ext_File.Remove(0, 1);
 					}
-					if (ext_File == AppSettings.aah)
+					if (ext_File == AppSettings.Base64Extension)
 					{
 						DecryptBase64(lstFiles[n]);
 					}
-					else if (ext_File == AppSettings.aai)
+					else if (ext_File == AppSettings.DesExtension)
 					{
 						DecryptSym(lstFiles[n], CipherAlgorithm.DES);
 					}
-					else if (ext_File == AppSettings.aaj)
+					else if (ext_File == AppSettings.TripleDesExtension)
 					{
 						DecryptSym(lstFiles[n], CipherAlgorithm.TripleDes);
 					}
-					else if (ext_File == AppSettings.aak)
+					else if (ext_File == AppSettings.Aes128Extension)
 					{
 						DecryptSym(lstFiles[n], CipherAlgorithm.RijndaelAES128);
 					}
-					else if (ext_File == AppSettings.aal)
+					else if (ext_File == AppSettings.Aes256Extension)
 					{
 						DecryptSym(lstFiles[n], CipherAlgorithm.RijndaelAES256);
 					}

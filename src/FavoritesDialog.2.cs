@@ -62,11 +62,11 @@ public partial class FavoritesDialog : Form
         {
             System.Windows.Forms.FolderBrowserDialog browse = new System.Windows.Forms.FolderBrowserDialog();
             browse.Description = kControls.McMsg.LBL_SHOWNEWLOC + Application.ProductName + ")";
-            browse.SelectedPath = FileUtils.cnvrToWin32NoBackslash(favoritesList.FocusedItem.SubItems[1].Text);
+            browse.SelectedPath = FileUtils.TrimTrailingSlash(favoritesList.FocusedItem.SubItems[1].Text);
             if (browse.ShowDialog() == DialogResult.OK)
             {
-                favoritesList.FocusedItem.Text = System.IO.Path.GetFileName(FileUtils.cnvrToWin32NoBackslash(browse.SelectedPath));
-                favoritesList.FocusedItem.SubItems[1].Text = FileUtils.cnvrToGecko(browse.SelectedPath);
+                favoritesList.FocusedItem.Text = System.IO.Path.GetFileName(FileUtils.TrimTrailingSlash(browse.SelectedPath));
+                favoritesList.FocusedItem.SubItems[1].Text = FileUtils.AddTrailingSlash(browse.SelectedPath);
             }
         }
     }

@@ -69,7 +69,7 @@ public sealed class FileCompareForm: Form
     lastLeftIndex  = -1;
     lastRightIndex = -1;
 
-    currentDiffLine = 0;
+    currentDiffLine = -1;
     currentDiffByte = -1;
     compareLength   = 0;
   }
@@ -86,7 +86,7 @@ public sealed class FileCompareForm: Form
     hasDifferences = true;
     textMode       = true;
 
-    currentDiffLine =  0;
+    currentDiffLine = -1;
     currentDiffByte = -1;
     compareLength   =  0;
 
@@ -106,7 +106,7 @@ public sealed class FileCompareForm: Form
     hasDifferences  = true;
     textMode        = true;
 
-    currentDiffLine =  0;
+    currentDiffLine = -1;
     currentDiffByte = -1;
     compareLength   =  0;
 
@@ -189,8 +189,8 @@ public sealed class FileCompareForm: Form
     l                      = leftComboBox.Text;
     p                      = rightComboBox.Text;
 
-    lsize                  = FileUtils.daz(l);
-    rsize                  = FileUtils.daz(p);
+    lsize                  = FileUtils.GetFileSize(l);
+    rsize                  = FileUtils.GetFileSize(p);
 
     if (lsize > 500000 || rsize > 500000)
     {
@@ -262,7 +262,7 @@ public sealed class FileCompareForm: Form
 
             leftPath              = leftComboBox.Text;
 
-            if (FileUtils.daz(leftPath) > 500000)
+            if (FileUtils.GetFileSize(leftPath) > 500000)
             {
               textMode            = false;
               modeButton.Text     = McMsg.BTN_TEXTMODE;
@@ -300,7 +300,7 @@ public sealed class FileCompareForm: Form
 
             rightPath             = rightComboBox.Text;
 
-            if (FileUtils.daz(rightPath) > 500000)
+            if (FileUtils.GetFileSize(rightPath) > 500000)
             {
               textMode            = false;
               modeButton.Text     = McMsg.BTN_TEXTMODE;
@@ -352,8 +352,8 @@ public sealed class FileCompareForm: Form
       Cursor lastcsr        = Cursor.Current;
       Cursor.Current        = Cursors.WaitCursor;
 
-      long lsize            = FileUtils.daz(l);
-      long rsize            = FileUtils.daz(p);
+      long lsize            = FileUtils.GetFileSize(l);
+      long rsize            = FileUtils.GetFileSize(p);
 
       if (textMode)
       {
@@ -648,7 +648,7 @@ public sealed class FileCompareForm: Form
 
         this.Refresh();
 
-        currentDiffLine        = 0;
+        currentDiffLine        = -1;
         currentDiffByte        = -1;
 
         CompareFiles();
@@ -667,7 +667,7 @@ public sealed class FileCompareForm: Form
 
         this.Refresh();
 
-        currentDiffLine        = 0;
+        currentDiffLine        = -1;
         currentDiffByte        = -1;
 
         CompareFiles();

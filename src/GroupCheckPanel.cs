@@ -15,6 +15,18 @@ public sealed partial class GroupCheckPanel : System.Windows.Forms.UserControl
         InitializeComponent();            
     }
 
+    private void GroupCheckPanel_Load(object sender, System.EventArgs e)
+    {
+        gbxNetwork.Text = kControls.McMsg.LBL_PROXY;
+        cbxNetworkEnable.Text = kControls.McMsg.LBL_USEPROXY;
+        cbxNetworkEnable.Checked = SettingsDialog.Options.UseProxy;
+    }
+
+    private void CheckBoxClick(object sender, System.EventArgs e)
+    {
+        SettingsDialog.Options.UseProxy = cbxNetworkEnable.Checked;
+    }
+
     /// <summary> 
     /// Clean up any resources being used.
     /// </summary>

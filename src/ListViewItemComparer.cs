@@ -76,7 +76,7 @@ internal sealed class ListViewItemComparer : IComparer
 			string rightPath = string.Empty;
 			if (this.useImageIndex)
 			{
-				if (((ListViewItem)i).ImageIndex == AppSettings.ze || ((ListViewItem)i).ImageIndex == AppSettings.zd || ((ListViewItem)i).ImageIndex == AppSettings.zl)
+				if (((ListViewItem)i).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)i).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)i).ImageIndex == AppSettings.UpIconIndex)
 				{
 					leftIsFolder = true;
 				}
@@ -88,14 +88,14 @@ internal sealed class ListViewItemComparer : IComparer
 				{
 					leftPath = leftPath + StringTable.abg(-2119122181) + ((ListViewItem)i).SubItems[1].Text;
 				}
-				if (System.IO.Directory.Exists(FileUtils.dai(leftPath)) && (System.IO.File.GetAttributes(leftPath) & System.IO.FileAttributes.Directory) != 0)
+				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(leftPath)) && (System.IO.File.GetAttributes(leftPath) & System.IO.FileAttributes.Directory) != 0)
 				{
 					leftIsFolder = true;
 				}
 			}
 			if (this.useImageIndex)
 			{
-				if (((ListViewItem)x).ImageIndex == AppSettings.ze || ((ListViewItem)x).ImageIndex == AppSettings.zd || ((ListViewItem)x).ImageIndex == AppSettings.zl)
+				if (((ListViewItem)x).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.UpIconIndex)
 				{
 					rightIsFolder = true;
 				}
@@ -107,7 +107,7 @@ internal sealed class ListViewItemComparer : IComparer
 				{
 					rightPath = rightPath + StringTable.abg(-2119122181) + ((ListViewItem)x).SubItems[1].Text;
 				}
-				if (System.IO.Directory.Exists(FileUtils.dai(rightPath)) && (System.IO.File.GetAttributes(rightPath) & System.IO.FileAttributes.Directory) != 0)
+				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(rightPath)) && (System.IO.File.GetAttributes(rightPath) & System.IO.FileAttributes.Directory) != 0)
 				{
 					rightIsFolder = true;
 				}

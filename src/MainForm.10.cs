@@ -24,12 +24,12 @@ public sealed partial class MainForm : Form
 		
 		if (i == true)
 		{
-			McMsg.SetLang(AppSettings.ActiveOptions.asy);
+			McMsg.SetLang(AppSettings.ActiveOptions.LanguageFile);
 		}
 		ApplyMenuTexts();
-		contentPanel.Visible = AppSettings.ActiveOptions.apx;
-		StatusBar.Visible = AppSettings.ActiveOptions.apx;
-		if (AppSettings.ActiveOptions.aqh == true)
+		contentPanel.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		StatusBar.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		if (AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
 			PathLabel.Visible = true;
 			addressBox.Visible = true;
@@ -39,17 +39,17 @@ public sealed partial class MainForm : Form
 			PathLabel.Visible = false;
 			addressBox.Visible = false;
 		}
-		if (AppSettings.ActiveOptions.apx == true && AppSettings.ActiveOptions.aqh == true)
+		if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
 			leftPanel.Visible = true;
 			leftPanel.Height = addressBox.Height + 8 + StatusBar.Height;
 		}
-		else if (AppSettings.ActiveOptions.apx == false && AppSettings.ActiveOptions.aqh == true)
+		else if (AppSettings.ActiveOptions.ShowFunctionKeys == false && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
 			leftPanel.Visible = true;
 			leftPanel.Height = addressBox.Height + 8;
 		}
-		else if (AppSettings.ActiveOptions.apx == true && AppSettings.ActiveOptions.aqh == false)
+		else if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == false)
 		{
 			leftPanel.Visible = true;
 			leftPanel.Height = StatusBar.Height;
@@ -58,95 +58,95 @@ public sealed partial class MainForm : Form
 		{
 			leftPanel.Visible = false;
 		}
-		LeftDriveToolStrip.Visible = AppSettings.ActiveOptions.apy;
-		RightDriveToolStrip.Visible = AppSettings.ActiveOptions.apy;
-		if (AppSettings.ActiveOptions.aqi < 16)
+		LeftDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
+		RightDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
+		if (AppSettings.ActiveOptions.DriveListIconSize < 16)
 		{
-			AppSettings.ActiveOptions.aqi = 16;
+			AppSettings.ActiveOptions.DriveListIconSize = 16;
 		}
-		if (AppSettings.ActiveOptions.aqi > 64)
+		if (AppSettings.ActiveOptions.DriveListIconSize > 64)
 		{
-			AppSettings.ActiveOptions.aqi = 64;
+			AppSettings.ActiveOptions.DriveListIconSize = 64;
 		}
-		LeftDriveToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.aqi,AppSettings.ActiveOptions.aqi);
-		RightDriveToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.aqi,AppSettings.ActiveOptions.aqi);
-		if (AppSettings.ActiveOptions.aqj < 16)
+		LeftDriveToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.DriveListIconSize,AppSettings.ActiveOptions.DriveListIconSize);
+		RightDriveToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.DriveListIconSize,AppSettings.ActiveOptions.DriveListIconSize);
+		if (AppSettings.ActiveOptions.ToolBarIconSize < 16)
 		{
-			AppSettings.ActiveOptions.aqj = 16;
+			AppSettings.ActiveOptions.ToolBarIconSize = 16;
 		}
-		if (AppSettings.ActiveOptions.aqj > 64)
+		if (AppSettings.ActiveOptions.ToolBarIconSize > 64)
 		{
-			AppSettings.ActiveOptions.aqj = 64;
+			AppSettings.ActiveOptions.ToolBarIconSize = 64;
 		}
-		mainToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.aqj,AppSettings.ActiveOptions.aqj);
-		mainToolStrip.Size = new System.Drawing.Size(mainToolStrip.Size.Width,AppSettings.ActiveOptions.aqj+7);
-		secondaryToolStrip.Visible = AppSettings.ActiveOptions.apz;
-		navigationToolStrip.Visible = AppSettings.ActiveOptions.apz;
+		mainToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.ToolBarIconSize,AppSettings.ActiveOptions.ToolBarIconSize);
+		mainToolStrip.Size = new System.Drawing.Size(mainToolStrip.Size.Width,AppSettings.ActiveOptions.ToolBarIconSize+7);
+		secondaryToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
+		navigationToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
 		FilePane cvi = null;
 		if (LeftTabs != null && RightTabs != null)
 		{
 			FontStyle fsf = FontStyle.Regular;
-			if (AppSettings.ActiveOptions.aqv == true)
+			if (AppSettings.ActiveOptions.ListFontBold == true)
 			{
 				fsf |= FontStyle.Bold;
 			}
-			if (AppSettings.ActiveOptions.aqw == true)
+			if (AppSettings.ActiveOptions.ListFontItalic == true)
 			{
 				fsf |= FontStyle.Italic;
 			}
-			if (AppSettings.ActiveOptions.aqx == true)
+			if (AppSettings.ActiveOptions.ListFontUnderline == true)
 			{
 				fsf |= FontStyle.Underline;
 			}
 			FontStyle fss = FontStyle.Regular;
-			if (AppSettings.ActiveOptions.ara == true)
+			if (AppSettings.ActiveOptions.TreeFontBold == true)
 			{
 				fss |= FontStyle.Bold;
 			}
-			if (AppSettings.ActiveOptions.arb == true)
+			if (AppSettings.ActiveOptions.TreeFontItalic == true)
 			{
 				fss |= FontStyle.Italic;
 			}
-			if (AppSettings.ActiveOptions.arc == true)
+			if (AppSettings.ActiveOptions.TreeFontUnderline == true)
 			{
 				fss |= FontStyle.Underline;
 			}
 			FontStyle fsb = FontStyle.Regular;
-			if (AppSettings.ActiveOptions.arf == true)
+			if (AppSettings.ActiveOptions.MenuFontBold == true)
 			{
 				fsb |=  FontStyle.Bold;
 			}
-			if (AppSettings.ActiveOptions.arg == true)
+			if (AppSettings.ActiveOptions.MenuFontItalic == true)
 			{
 				fsb |= FontStyle.Italic;
 			}
-			if (AppSettings.ActiveOptions.arh == true)
+			if (AppSettings.ActiveOptions.MenuFontUnderline == true)
 			{
 				fsb |= FontStyle.Underline;
 			}
 			FontStyle fst = FontStyle.Regular;
-			if (AppSettings.ActiveOptions.ark == true)
+			if (AppSettings.ActiveOptions.ShortcutFontBold == true)
 			{
 				fst |= FontStyle.Bold;
 			}
-			if (AppSettings.ActiveOptions.arl == true)
+			if (AppSettings.ActiveOptions.ShortcutFontItalic == true)
 			{
 				fst |= FontStyle.Italic;
 			}
-			if (AppSettings.ActiveOptions.arm == true)
+			if (AppSettings.ActiveOptions.ShortcutFontUnderline == true)
 			{
 				fst |= FontStyle.Underline;
 			}
 			FontStyle fsm = FontStyle.Regular;
-			if (AppSettings.ActiveOptions.arp == true)
+			if (AppSettings.ActiveOptions.DriveListFontBold == true)
 			{
 				fsm |= FontStyle.Bold;
 			}
-			if (AppSettings.ActiveOptions.arq == true)
+			if (AppSettings.ActiveOptions.DriveListFontItalic == true)
 			{
 				fsm |= FontStyle.Italic;
 			}
-			if (AppSettings.ActiveOptions.arr == true)
+			if (AppSettings.ActiveOptions.DriveListFontUnderline == true)
 			{
 				fsm |= FontStyle.Underline;
 			}
@@ -159,46 +159,46 @@ public sealed partial class MainForm : Form
 						if (pc is FilePane)
 						{
 							cvi = (FilePane)pc;
-							cvi.cth.Visible = AppSettings.ActiveOptions.aqa;
-							cvi.cti.Visible = AppSettings.ActiveOptions.aqf;
-							cvi.ctl.Visible = AppSettings.ActiveOptions.aqf && (AppSettings.ActiveOptions.aqb || AppSettings.ActiveOptions.aqc);
-							cvi.ctk.Visible = AppSettings.ActiveOptions.aqb;
-							cvi.ctj.Visible = AppSettings.ActiveOptions.aqc;
-							cvi.ctm.Visible = AppSettings.ActiveOptions.aqd;
-							cvi.cto.Visible = AppSettings.ActiveOptions.aqe;
-							cvi.ctn.Visible = (AppSettings.ActiveOptions.aqf || AppSettings.ActiveOptions.aqb || AppSettings.ActiveOptions.aqc) && (AppSettings.ActiveOptions.aqd || AppSettings.ActiveOptions.aqe);
-							if (AppSettings.ActiveOptions.aqg == true)
+							cvi.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
+							cvi.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
+							cvi.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
+							cvi.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
+							cvi.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
+							cvi.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
+							cvi.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
+							cvi.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
+							if (AppSettings.ActiveOptions.ShowColumnHeaders == true)
 							{
-								cvi.csv.HeaderStyle = ColumnHeaderStyle.Clickable;
+								cvi.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
 							}
 							else
 							{
-								cvi.csv.HeaderStyle = ColumnHeaderStyle.None;
+								cvi.FileList.HeaderStyle = ColumnHeaderStyle.None;
 							}
-							cvi.BackColor = AppSettings.ActiveOptions.asg;
-							cvi.csv.BackColor = AppSettings.ActiveOptions.ars;
-							cvi.ctb.BackColor = AppSettings.ActiveOptions.art;
-							cvi.cso.ForeColor = AppSettings.ActiveOptions.asl;
-							cvi.cso.BackColor = AppSettings.ActiveOptions.ask;
-							cvi.ctt.ForeColor = AppSettings.ActiveOptions.asl;
-							cvi.ctt.BackColor = AppSettings.ActiveOptions.ask;
-							if (cvi.ctb.Controls[0] is TreeView)
+							cvi.BackColor = AppSettings.ActiveOptions.MainBackColor;
+							cvi.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
+							cvi.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
+							cvi.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							cvi.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							cvi.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							if (cvi.TreePanel.Controls[0] is TreeView)
 							{
-								cvi.ctb.Controls.Clear();
-								cvi.ctb.Controls.Add(CreateFolderTree());
+								cvi.TreePanel.Controls.Clear();
+								cvi.TreePanel.Controls.Add(CreateFolderTree());
 							}
-							cvi.csv.Font = FileUtils.atg(AppSettings.ActiveOptions.aqt, AppSettings.ActiveOptions.aqu, fsf);
-							cvi.ctb.Font = FileUtils.atg(AppSettings.ActiveOptions.aqy, AppSettings.ActiveOptions.aqz, fss);
-							if (AppSettings.ActiveOptions.asr == true)
+							cvi.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, fsf);
+							cvi.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, fss);
+							if (AppSettings.ActiveOptions.UseListBackgroundImages == true)
 							{
-								cvi.csv.BackgroundImage = FileUtils.dan(AppSettings.ActiveOptions.ass);
+								cvi.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.LeftBackgroundImage);
 							}
 							else
 							{
-								cvi.csv.BackgroundImage = null;
+								cvi.FileList.BackgroundImage = null;
 							}
-							cvi.csv.GridLines = AppSettings.ActiveOptions.aqo;
-							cvi.cub();
+							cvi.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
+							cvi.ApplyColumns();
 						}
 					}
 				}
@@ -209,80 +209,81 @@ public sealed partial class MainForm : Form
 						if (pc is FilePane)
 						{
 							cvi = (FilePane)pc;
-							cvi.cth.Visible = AppSettings.ActiveOptions.aqa;
-							cvi.cti.Visible = AppSettings.ActiveOptions.aqf;
-							cvi.ctl.Visible = AppSettings.ActiveOptions.aqf && (AppSettings.ActiveOptions.aqb || AppSettings.ActiveOptions.aqc);
-							cvi.ctk.Visible = AppSettings.ActiveOptions.aqb;
-							cvi.ctj.Visible = AppSettings.ActiveOptions.aqc;
-							cvi.ctm.Visible = AppSettings.ActiveOptions.aqd;
-							cvi.cto.Visible = AppSettings.ActiveOptions.aqe;
-							cvi.ctn.Visible = (AppSettings.ActiveOptions.aqf || AppSettings.ActiveOptions.aqb || AppSettings.ActiveOptions.aqc) && (AppSettings.ActiveOptions.aqd || AppSettings.ActiveOptions.aqe);
-							if (AppSettings.ActiveOptions.aqg == true)
+							cvi.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
+							cvi.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
+							cvi.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
+							cvi.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
+							cvi.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
+							cvi.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
+							cvi.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
+							cvi.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
+							if (AppSettings.ActiveOptions.ShowColumnHeaders == true)
 							{
-								cvi.csv.HeaderStyle = ColumnHeaderStyle.Clickable;
+								cvi.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
 							}
 							else
 							{
-								cvi.csv.HeaderStyle = ColumnHeaderStyle.None;
+								cvi.FileList.HeaderStyle = ColumnHeaderStyle.None;
 							}
-							cvi.BackColor = AppSettings.ActiveOptions.asg;
-							cvi.csv.BackColor = AppSettings.ActiveOptions.ars;
-							cvi.ctb.BackColor = AppSettings.ActiveOptions.art;
-							cvi.cso.ForeColor = AppSettings.ActiveOptions.asl;
-							cvi.cso.BackColor = AppSettings.ActiveOptions.ask;
-							cvi.ctt.ForeColor = AppSettings.ActiveOptions.asl;
-							cvi.ctt.BackColor = AppSettings.ActiveOptions.ask;
-							if (cvi.ctb.Controls[0] is TreeView)
+							cvi.BackColor = AppSettings.ActiveOptions.MainBackColor;
+							cvi.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
+							cvi.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
+							cvi.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							cvi.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							cvi.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							if (cvi.TreePanel.Controls[0] is TreeView)
 							{
-								cvi.ctb.Controls.Clear();
-								cvi.ctb.Controls.Add(CreateFolderTree());
+								cvi.TreePanel.Controls.Clear();
+								cvi.TreePanel.Controls.Add(CreateFolderTree());
 							}
-							cvi.csv.Font = FileUtils.atg(AppSettings.ActiveOptions.aqt, AppSettings.ActiveOptions.aqu, fsf);
-							cvi.ctb.Font = FileUtils.atg(AppSettings.ActiveOptions.aqy, AppSettings.ActiveOptions.aqz, fss);
-							if (AppSettings.ActiveOptions.asr == true)
+							cvi.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, fsf);
+							cvi.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, fss);
+							if (AppSettings.ActiveOptions.UseListBackgroundImages == true)
 							{
-								cvi.csv.BackgroundImage = FileUtils.dan(AppSettings.ActiveOptions.ast);
+								cvi.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.RightBackgroundImage);
 							}
 							else
 							{
-								cvi.csv.BackgroundImage = null;
+								cvi.FileList.BackgroundImage = null;
 							}
-							cvi.csv.GridLines = AppSettings.ActiveOptions.aqo;
-							cvi.cub();
+							cvi.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
+							cvi.ApplyColumns();
 						}
 					}
 				}
-				this.BackColor = AppSettings.ActiveOptions.asg;
-				rightPanel.BackColor = AppSettings.ActiveOptions.asg;
-				bottomPanel.BackColor = AppSettings.ActiveOptions.asg;
-				rightSidePanel.BackColor = AppSettings.ActiveOptions.asg;
-				primaryStatusStrip.BackColor = AppSettings.ActiveOptions.asg;
-				secondaryStatusStrip.BackColor = AppSettings.ActiveOptions.asg;
-				mainMenu.BackColor = AppSettings.ActiveOptions.asa;
-				mainMenu.ForeColor = AppSettings.ActiveOptions.arx;
-				mainMenu.Font = FileUtils.atg(AppSettings.ActiveOptions.ard, AppSettings.ActiveOptions.are, fsb);
-				LeftDriveToolStrip.BackColor = AppSettings.ActiveOptions.ase;
-				LeftDriveToolStrip.ForeColor = AppSettings.ActiveOptions.asf;
-				RightDriveToolStrip.BackColor = AppSettings.ActiveOptions.ase;
-				RightDriveToolStrip.ForeColor = AppSettings.ActiveOptions.asf;
-				LeftDriveToolStrip.Font = FileUtils.atg(AppSettings.ActiveOptions.arn, AppSettings.ActiveOptions.aro, fsm);
-				RightDriveToolStrip.Font = FileUtils.atg(AppSettings.ActiveOptions.arn, AppSettings.ActiveOptions.aro, fsm);
-				secondaryToolStrip.BackColor = AppSettings.ActiveOptions.asc;
-				secondaryToolStrip.ForeColor = AppSettings.ActiveOptions.asd;
-				navigationToolStrip.BackColor = AppSettings.ActiveOptions.asc;
-				navigationToolStrip.ForeColor = AppSettings.ActiveOptions.asd;
-				leftPanel.BackColor = AppSettings.ActiveOptions.asg;
-				leftPanel.ForeColor = AppSettings.ActiveOptions.asj;
-				PathLabel.BackColor = AppSettings.ActiveOptions.asg;
-				PathLabel.ForeColor = AppSettings.ActiveOptions.asj;
-				mainToolStrip.BackColor = AppSettings.ActiveOptions.asb;
-				addressBox.BackColor = AppSettings.ActiveOptions.ash;
-				addressBox.ForeColor = AppSettings.ActiveOptions.asj;
-				StatusBar.ForeColor = AppSettings.ActiveOptions.ary;
-				StatusBar.BackColor = AppSettings.ActiveOptions.arz;
-				StatusBar.Font = FileUtils.atg(AppSettings.ActiveOptions.ari, AppSettings.ActiveOptions.arj, fst);
+				this.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				bottomPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightSidePanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				primaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				secondaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				mainMenu.BackColor = AppSettings.ActiveOptions.MenuStripBKColor;
+				mainMenu.ForeColor = AppSettings.ActiveOptions.MenuColor;
+				mainMenu.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.MenuFontName, AppSettings.ActiveOptions.MenuFontSize, fsb);
+				LeftDriveToolStrip.BackColor = AppSettings.ActiveOptions.DriveListBkColor;
+				LeftDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
+				RightDriveToolStrip.BackColor = AppSettings.ActiveOptions.DriveListBkColor;
+				RightDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
+				LeftDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
+				RightDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
+				secondaryToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				secondaryToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				navigationToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				navigationToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				leftPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				leftPanel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				PathLabel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				PathLabel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				mainToolStrip.BackColor = AppSettings.ActiveOptions.ToolStripBKColor;
+				addressBox.BackColor = AppSettings.ActiveOptions.CommandLineBKColor;
+				addressBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				StatusBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
+				StatusBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
+				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
 				StatusBar.Refresh();
-				bnv();
+				ReloadPane(true);
+				ReloadPane(false);
 				if (x == true)
 				{
 					ReloadDriveList();
@@ -429,7 +430,7 @@ public sealed partial class MainForm : Form
 			toolButton17.Text = McMsg.TBS_SYNC;
 			toolButton16.Text = McMsg.TBS_COMPARE;
 			toolButton14.Text = McMsg.TBS_PROCS;
-			if (AppSettings.zo == AppSettings.ViewKind.dds && listIconList.Images.Count > 4)
+			if (AppSettings.ToolbarIconStyle == AppSettings.ViewKind.Modern && listIconList.Images.Count > 4)
 			{
 				toolButton01.Image = listIconList.Images[0];
 				detailsMenuItem.Image = listIconList.Images[0];
@@ -455,15 +456,15 @@ public sealed partial class MainForm : Form
 			FilePane cvi = GetActiveTab(leftPaneActive);
 			if (cvi != null)
 			{
-				if (cvi.crp == true)
+				if (cvi.IsReady == true)
 				{
-					if (cvi.crr == FilePane.PaneKind.ckx || cvi.crr == FilePane.PaneKind.cky)
+					if (cvi.Kind == FilePane.PaneKind.Local || cvi.Kind == FilePane.PaneKind.Network)
 					{
 						List<string> lstr = GetSelectedPaths(true);
 						string filename = StringTable.abg(-2119154261);
 						if(lstr.Count > 1)
 						{
-							filename = Path.GetFileNameWithoutExtension(FileUtils.dai(cvi.crj)) + StringTable.abg(-2119154244);
+							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(cvi.CurrentPath)) + StringTable.abg(-2119154244);
 						}
 						else
 						{
@@ -476,10 +477,10 @@ public sealed partial class MainForm : Form
 						if(lstr.Count > 0)
 						{
 							ChecksumDialog bvs = new ChecksumDialog();
-							string resfile = Path.Combine(cvi.crj,filename);
+							string resfile = Path.Combine(cvi.CurrentPath,filename);
 							bool utf8 = false;
 							bool txt = false;
-							bvs.ChecksumName = Path.GetFileNameWithoutExtension(FileUtils.dai(cvi.crj));
+							bvs.ChecksumName = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(cvi.CurrentPath));
 							bvs.FilePathBox.Text = resfile;
 							if(bvs.ShowDialog() == DialogResult.OK)
 							{
@@ -505,7 +506,7 @@ public sealed partial class MainForm : Form
 									{
 										res.Append(Path.GetFileName(str));
 										res.Append("    ");
-										res.Append(FileUtils.ats(str));
+										res.Append(FileUtils.ComputeSha256(str));
 										res.Append("\r\n");
 									}
 									StreamWriter sw = new StreamWriter(resfile);
@@ -516,7 +517,7 @@ public sealed partial class MainForm : Form
 								{
 									foreach(string str in lstr)
 									{
-										res.Append(FileUtils.att(str));
+										res.Append(FileUtils.ComputeMd5(str));
 										res.Append("  *");
 										res.Append(Path.GetFileName(str));
 										res.Append("\r\n");
@@ -540,7 +541,7 @@ public sealed partial class MainForm : Form
 											resfileMulti =  str + StringTable.abg(-2119154244);
 										}
 										StreamWriter sw = new StreamWriter(resfileMulti);
-										string sh = FileUtils.ats(str);
+										string sh = FileUtils.ComputeSha256(str);
 										string resh = "SHA256    " + Path.GetFileName(str) + "    " +  sh + "\r\n";
 										sw.Write(resh);
 										sw.Close();
@@ -557,7 +558,7 @@ public sealed partial class MainForm : Form
 											resfileMulti =  str + StringTable.abg(-2119155110);
 										}
 										StreamWriter sw = new StreamWriter(resfileMulti);
-										string sh = FileUtils.att(str);
+										string sh = FileUtils.ComputeMd5(str);
 										string resh = sh + "  *" + Path.GetFileName(str) + "\r\n";
 										sw.Write(resh);
 										sw.Close();
@@ -565,7 +566,8 @@ public sealed partial class MainForm : Form
 								}
 							}
 							Cursor.Current = cr;
-							bnx(true);
+							ReloadPane(true);
+							ReloadPane(false);
 						}
 					}
 				}

@@ -233,13 +233,13 @@ public sealed partial class MainForm : Form
             {
                 case PlatformID.Win32Windows:
                     {
-                        FileUtils.RunTool(kControls.GlobalConstants.K_EXEC_WINXP);
+                        FileUtils.OpenFile(kControls.GlobalConstants.K_EXEC_WINXP);
                         break;
                     }
 
                 case PlatformID.Win32NT:
                     {
-                        FileUtils.RunTool(kControls.GlobalConstants.K_EXEC_WIN7);
+                        FileUtils.OpenFile(kControls.GlobalConstants.K_EXEC_WIN7);
                         break;
                     }
             }
@@ -422,7 +422,7 @@ public sealed partial class MainForm : Form
                         var fl = string.Empty;
                         foreach (var @in in files)
                         {
-                            fl += FileUtils.NormalizePath(@in);
+                            fl += FileUtils.TrimTrailingSlash(@in);
                             fl += kControls.Constants.vbCrLf;
                         }
 
@@ -434,9 +434,9 @@ public sealed partial class MainForm : Form
                                 var dl = new FileOperation();
                                 dl.Caption = kControls.McMsg.LBL_APP;
                                 dl.Mode = AppOptions.OverwriteMode.Move;
-                                dl.Target = FileUtils.NormalizePath(target);
-                                dl.Sources = FileUtils.NormalizePath(fl);
-                                dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                                dl.Target = FileUtils.TrimTrailingSlash(target);
+                                dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                                dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                                 var th = new Thread(dl.Run);
                                 th.Start();
                             }
@@ -445,9 +445,9 @@ public sealed partial class MainForm : Form
                                 var dl = new FileOperation();
                                 dl.Caption = kControls.McMsg.LBL_APP;
                                 dl.Mode = AppOptions.OverwriteMode.Copy;
-                                dl.Target = FileUtils.NormalizePath(target);
-                                dl.Sources = FileUtils.NormalizePath(fl);
-                                dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                                dl.Target = FileUtils.TrimTrailingSlash(target);
+                                dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                                dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                                 var th = new Thread(dl.Run);
                                 th.Start();
                             }
@@ -475,7 +475,7 @@ public sealed partial class MainForm : Form
                                 var fl = string.Empty;
                                 foreach (var @in in files)
                                 {
-                                    fl += FileUtils.NormalizePath(@in);
+                                    fl += FileUtils.TrimTrailingSlash(@in);
                                     fl += kControls.Constants.vbCrLf;
                                 }
 
@@ -503,9 +503,9 @@ public sealed partial class MainForm : Form
                                             var dl = new FileOperation();
                                             dl.Caption = kControls.McMsg.LBL_APP;
                                             dl.Mode = AppOptions.OverwriteMode.Move;
-                                            dl.Target = FileUtils.NormalizePath(src);
-                                            dl.Sources = FileUtils.NormalizePath(fl);
-                                            dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                                            dl.Target = FileUtils.TrimTrailingSlash(src);
+                                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                                             var th = new Thread(dl.Run);
                                             th.Start();
                                         }
@@ -514,9 +514,9 @@ public sealed partial class MainForm : Form
                                             var dl = new FileOperation();
                                             dl.Caption = kControls.McMsg.LBL_APP;
                                             dl.Mode = AppOptions.OverwriteMode.Copy;
-                                            dl.Target = FileUtils.NormalizePath(src);
-                                            dl.Sources = FileUtils.NormalizePath(fl);
-                                            dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                                            dl.Target = FileUtils.TrimTrailingSlash(src);
+                                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                                             var th = new Thread(dl.Run);
                                             th.Start();
                                         }
@@ -532,7 +532,7 @@ public sealed partial class MainForm : Form
                     var fl = string.Empty;
                     foreach (var @in1 in files)
                     {
-                        fl += FileUtils.NormalizePath(@in1);
+                        fl += FileUtils.TrimTrailingSlash(@in1);
                         fl += kControls.Constants.vbCrLf;
                     }
                     if (fl.Length > 0)
@@ -543,9 +543,9 @@ public sealed partial class MainForm : Form
                             var dl = new FileOperation();
                             dl.Caption = kControls.McMsg.LBL_APP;
                             dl.Mode = AppOptions.OverwriteMode.Move;
-                            dl.Target = FileUtils.NormalizePath(target);
-                            dl.Sources = FileUtils.NormalizePath(fl);
-                            dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                            dl.Target = FileUtils.TrimTrailingSlash(target);
+                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                             var th = new Thread(dl.Run);
                             th.Start();
                         }
@@ -554,9 +554,9 @@ public sealed partial class MainForm : Form
                             var dl = new FileOperation();
                             dl.Caption = kControls.McMsg.LBL_APP;
                             dl.Mode = AppOptions.OverwriteMode.Copy;
-                            dl.Target = FileUtils.NormalizePath(target);
-                            dl.Sources = FileUtils.NormalizePath(fl);
-                            dl.SetCallback(new FileOperation.FileOperationCallback(RefreshSide));
+                            dl.Target = FileUtils.TrimTrailingSlash(target);
+                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
+                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
                             var th = new Thread(dl.Run);
                             th.Start();
                         }
@@ -582,7 +582,7 @@ public sealed partial class MainForm : Form
 
             var new_di = new FolderPropertiesForm();
             new_di.FolderPath = de.CurrentPath;
-            FileUtils.ApplyOwner(this, new_di);
+            FileUtils.CenterForm(this, new_di);
             new_di.Show();
         }
         catch (Exception ex)
@@ -662,7 +662,7 @@ public sealed partial class MainForm : Form
                 return;
             }
 
-            if (ds.Kind != FilePane.PaneKind.Computer && ms.Kind != FilePane.PaneKind.Computer && ds.Kind != FilePane.PaneKind.Virtual && ms.Kind != FilePane.PaneKind.Virtual)
+            if (ds.Kind != FilePane.PaneKind.Remote && ms.Kind != FilePane.PaneKind.Remote && ds.Kind != FilePane.PaneKind.Archive && ms.Kind != FilePane.PaneKind.Archive)
             {
                 var q = 0;
                 for (int i1 = 0, loopTo = lvl.Items.Count - 1; i1 <= loopTo; i1++)
@@ -671,7 +671,7 @@ public sealed partial class MainForm : Form
                         q += 1;
                 }
 
-                var filename = Path.GetFileNameWithoutExtension(FileUtils.NormalizePath(ds.CurrentPath));
+                var filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(ds.CurrentPath));
                 if (q <= 0)
                 {
                     if (lvl.FocusedItem is not null)
@@ -690,11 +690,11 @@ public sealed partial class MainForm : Form
                 if (rs.ShowDialog() == DialogResult.OK)
                 {
                     var task = new OperationForm(FileUtils.ImageKind.Asn1);
-                    FileUtils.ApplyOwner(this, task);
+                    FileUtils.CenterForm(this, task);
                     task.SetCallback(new OperationForm.ItemCallback(OnTaskFinished));
-                    task.OutputPath = rs.PathBox.Text;
+                    task.TargetPath = rs.PathBox.Text;
                     task.VolumeName = rs.NameBox.Text;
-                    task.SourceFolder = ds.CurrentPath;
+                    task.SourcePath = ds.CurrentPath;
                     for (int i1 = 0, loopTo1 = lvl.Items.Count - 1; i1 <= loopTo1; i1++)
                     {
                         if (FileUtils.IsMarked(lvl.Items[i1]))
@@ -703,11 +703,11 @@ public sealed partial class MainForm : Form
                             if (lvl.Items[i1].SubItems.Count > 1 && lvl.Items[i1].SubItems[1].Text.Length > 0)
                                 fname = fname + kControls.Constants.vbCrLf + lvl.Items[i1].SubItems[1].Text;
                             var filebase = Path.Combine(ds.CurrentPath, fname);
-                            task.AddFile(filebase);
+                            task.AddItem(filebase);
                         }
                     }
 
-                    if (task.FileCount() == 0)
+                    if (task.ItemCount() == 0)
                     {
                         foreach (ListViewItem li in lvl.SelectedItems)
                         {
@@ -717,12 +717,12 @@ public sealed partial class MainForm : Form
                             if (fname != "<..>")
                             {
                                 var filebase = Path.Combine(ds.CurrentPath, fname);
-                                task.AddFile(filebase);
+                                task.AddItem(filebase);
                             }
                         }
                     }
 
-                    if (task.FileCount() > 0)
+                    if (task.ItemCount() > 0)
                     {
                         task.Show();
                     }
@@ -743,7 +743,7 @@ public sealed partial class MainForm : Form
             {
                 return;
             }
-            if (ds.Kind != FilePane.PaneKind.Virtual && ds.Kind != FilePane.PaneKind.Computer)
+            if (ds.Kind != FilePane.PaneKind.Archive && ds.Kind != FilePane.PaneKind.Remote)
             {
                 var di = new DriveInfo(Path.GetPathRoot(ds.CurrentPath));
                 var sa = new OptionPickerDialog();
@@ -752,15 +752,15 @@ public sealed partial class MainForm : Form
                 if (sa.ShowDialog() == DialogResult.OK)
                 {
                     di.VolumeLabel = sa.SelectionCombo.Text;
-                    RefreshSide(true);
-                    RefreshSide(false);
+                    ReloadPane(true);
+                    ReloadPane(false);
                 }
             }
         }
         catch (Exception)
         {
             _ = MessageBox.Show(kControls.McMsg.MSG_LABELEDIT, kControls.McMsg.MSG_WARNING, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            if (FileUtils.IsNotEmpty(kControls.GlobalConstants.K_LBL_COMPUTER))
+            if (!string.IsNullOrEmpty(kControls.GlobalConstants.K_LBL_COMPUTER))
             {
                 leftDriveBox.SelectedIndex = leftDriveBox.FindString(kControls.GlobalConstants.K_LBL_COMPUTER);
             }
@@ -778,7 +778,7 @@ public sealed partial class MainForm : Form
             {
                 return;
             }
-            if (ds.Kind != FilePane.PaneKind.Computer && ms.Kind != FilePane.PaneKind.Computer && ds.Kind != FilePane.PaneKind.Virtual && ms.Kind != FilePane.PaneKind.Virtual)
+            if (ds.Kind != FilePane.PaneKind.Remote && ms.Kind != FilePane.PaneKind.Remote && ds.Kind != FilePane.PaneKind.Archive && ms.Kind != FilePane.PaneKind.Archive)
             {
                 var l = CollectSelectedPaths(leftPaneActive, true, true, false);
                 if (l.Count > 0)
@@ -808,7 +808,7 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            FileUtils.RunTool(kControls.GlobalConstants.K_EXEC_WIN32);
+            FileUtils.OpenFile(kControls.GlobalConstants.K_EXEC_WIN32);
         }
         catch (Exception ex)
         {
@@ -970,7 +970,7 @@ public sealed partial class MainForm : Form
                     }
                     else if (dname.Length > 0)
                     {
-                        if (FileUtils.NormalizePath(dname).ToLower() == FileUtils.NormalizePath(ds.CurrentPath).ToLower())
+                        if (FileUtils.TrimTrailingSlash(dname).ToLower() == FileUtils.TrimTrailingSlash(ds.CurrentPath).ToLower())
                         {
                             fname = Path.GetFileName(s);
                         }
@@ -1013,7 +1013,7 @@ public sealed partial class MainForm : Form
 
                                 if (found)
                                 {
-                                    li.ForeColor = AppSettings.ActiveOptions.MarkColor;
+                                    li.ForeColor = AppSettings.ActiveOptions.MarkedColor;
                                     li.Tag = kControls.GlobalConstants.K_ESCAPEDELIM_STD;
                                 }
                             }
@@ -1043,13 +1043,13 @@ public sealed partial class MainForm : Form
     private void ShowHelpFile()
     {
         var lang = kControls.GlobalConstants.K_HELP_EN;
-        if (AppSettings.ActiveOptions.Language is not null)
+        if (AppSettings.ActiveOptions.LanguageFile is not null)
         {
-            if (AppSettings.ActiveOptions.Language.ToLower().StartsWith("es"))
+            if (AppSettings.ActiveOptions.LanguageFile.ToLower().StartsWith("es"))
             {
                 lang = kControls.GlobalConstants.K_HELP_ES;
             }
-            else if (AppSettings.ActiveOptions.Language.ToLower().StartsWith("catala"))
+            else if (AppSettings.ActiveOptions.LanguageFile.ToLower().StartsWith("catala"))
             {
                 lang = kControls.GlobalConstants.K_HELP_CA;
             }
@@ -1086,7 +1086,7 @@ public sealed partial class MainForm : Form
     {
         if (altKeyNavigating)
         {
-            OpenDriveFromCombo(true);
+            SelectDrive(true);
         }
     }
     private void OnComboMouseDown(object sender, MouseEventArgs e)
@@ -1096,7 +1096,7 @@ public sealed partial class MainForm : Form
     {
         if (altKeyNavigating)
         {
-            OpenDriveFromCombo(false);
+            SelectDrive(false);
         }
     }
 

@@ -9,8 +9,8 @@ public sealed partial class MainForm : Form {
     private void OpenHelpLink(Object sender, EventArgs e) {
         try {
             String url = StringTable.Get(-2119154877);
-            if (AppSettings.ActiveOptions.InternetStatus != null) {
-                if (AppSettings.ActiveOptions.InternetStatus.ToLower().StartsWith(StringTable.Get(-2119155070))) {
+            if (AppSettings.ActiveOptions.LanguageFile != null) {
+                if (AppSettings.ActiveOptions.LanguageFile.ToLower().StartsWith(StringTable.Get(-2119155070))) {
                     url = StringTable.Get(-2119154877);
                 } else {
                     url = StringTable.Get(-2119154893);
@@ -35,7 +35,7 @@ public sealed partial class MainForm : Form {
                 return;
             }
 
-            if (tab.Kind != FilePane.PaneKind.Iso && tab.Kind != FilePane.PaneKind.SevenZip) { //ISO sau 7z
+            if (tab.Kind != FilePane.PaneKind.Archive && tab.Kind != FilePane.PaneKind.Remote) { //ISO sau 7z
                 List<String> folders = CollectSelectedPaths(leftPaneActive, false, false, true);
                 BurnUtils.BurnFrm bbfrm = new BurnUtils.BurnFrm();
 
@@ -68,12 +68,12 @@ public sealed partial class MainForm : Form {
     }
 
     private void OnCommandTwoClick(Object sender, EventArgs e) {
-        ExecuteCommandTwo();
+        OpenToolConnection();
     }
 
     private void OnCommandThreeClick(Object sender, EventArgs e) {
         try {
-            ExecuteCommandThree();
+            ShowNetworkInfo();
         } catch (Exception exc) {
             ExMsgBox.Show(exc);
         }

@@ -3,6 +3,8 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using kControls;
+using PaneKind = FilePane.PaneKind;
+using IconSize = FilePane.IconSize;
 
 public sealed partial class MainForm : Form {
 	#region *** Global event handlers ***
@@ -47,12 +49,12 @@ public sealed partial class MainForm : Form {
 			if(filePane1 == null) {
 				return;
 			}
-			filePane1.SetMiniStatus();
+			filePane1.UpdateStatus();
 			FilePane filePane2 = GetActiveTab(!leftPaneActive);
 			if(filePane2 == null) {
 				return;
 			}
-			filePane2.SetMiniStatus();
+			filePane2.UpdateStatus();
 		}
 		catch(Exception e) {
 			ExMsgBox.Show(e);
@@ -63,10 +65,10 @@ public sealed partial class MainForm : Form {
 	#region *** Last paths per drive ***
 	private void RegisterRootPath(string i_Path) {
 		int iFound = -1;
-		string sRoot = Path.GetPathRoot(FileUtils.PathEndSeparator(i_Path)).ToLower();
+		string sRoot = Path.GetPathRoot(FileUtils.AddTrailingSlash(i_Path)).ToLower();
 		for(int i = 0; i < navigationHistory.Count; i++) {
 			NavigationEntry entry = navigationHistory[i];
-			string sEntryRoot = FileUtils.PathEndSeparator(entry.First).ToLower();
+			string sEntryRoot = FileUtils.AddTrailingSlash(entry.First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -82,9 +84,9 @@ public sealed partial class MainForm : Form {
 	}
 	private string ResolveRootPath(string i_Path) {
 		int iFound = -1;
-		string sRoot = FileUtils.PathEndSeparator(i_Path).ToLower();
+		string sRoot = FileUtils.AddTrailingSlash(i_Path).ToLower();
 		for(int i = 0; i < navigationHistory.Count; i++) {
-			string sEntryRoot = FileUtils.PathEndSeparator(navigationHistory[i].First).ToLower();
+			string sEntryRoot = FileUtils.AddTrailingSlash(navigationHistory[i].First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -107,20 +109,20 @@ public sealed partial class MainForm : Form {
 	private void RebuildFolderButtons() {
 		int iCount = openFolders.Count;
 		for(int i = 0; i < iCount; i++) {
-			string sFolderPath = openFolders[i].GetPath();
+			string sFolderPath = openFolders[i].GetAddress();
 
 			ToolStripButton tsButton = new ToolStripButton(IconList.Images[18]);
 			tsButton.Text = StringTable.Get(-2119118560) + Convert.ToString(i);
 			tsButton.ToolTipText = sFolderPath;
 			tsButton.Tag = StringTable.Get(-2119118560);
-			tsButton.Click += new EventHandler(tsbLeftDrive_Click);
+			tsButton.Click += new EventHandler(OnLeftDriveButtonClick);
 			LeftDriveToolStrip.Items.Add(tsButton);
 
 			tsButton = new ToolStripButton(IconList.Images[18]);
 			tsButton.Text = StringTable.Get(-2119118560) + Convert.ToString(i);
 			tsButton.Tag = StringTable.Get(-2119118560);
 			tsButton.ToolTipText = sFolderPath;
-			tsButton.Click += new EventHandler(tsbRightDrive_Click);
+			tsButton.Click += new EventHandler(OnRightDriveButtonClick);
 			RightDriveToolStrip.Items.Add(tsButton);
 
 			string sKey = StringTable.Get(-2119153793) + Convert.ToString(i);
@@ -197,14 +199,14 @@ public sealed partial class MainForm : Form {
 				tsItem.Text = di.Name;
 				tsItem.Tag = StringTable.Get(-2119153843);
 				tsItem.ToolTipText = sDriveTitle;
-				tsItem.Click += new EventHandler(tsbLeftDrive_Click);
+				tsItem.Click += new EventHandler(OnLeftDriveButtonClick);
 				LeftDriveToolStrip.Items.Add(tsItem);
 
 				tsItem = new ToolStripButton(IconList.Images[iIcon]);
 				tsItem.Text = di.Name;
 				tsItem.Tag = StringTable.Get(-2119153843);
 				tsItem.ToolTipText = sDriveTitle;
-				tsItem.Click += new EventHandler(tsbRightDrive_Click);
+				tsItem.Click += new EventHandler(OnRightDriveButtonClick);
 				RightDriveToolStrip.Items.Add(tsItem);
 
 				leftDriveBox.Items.Add(new DriveComboItem(di.Name, di.Name + StringTable.Get(-2119153801) + sDriveTitle));
@@ -215,14 +217,14 @@ public sealed partial class MainForm : Form {
 			tsItem.Text = StringTable.Get(-2119117225);
 			tsItem.Tag = StringTable.Get(-2119153853);
 			tsItem.ToolTipText = McMsg.LBL_NETNGB;
-			tsItem.Click += new EventHandler(tsbLeftDrive_Click);
+			tsItem.Click += new EventHandler(OnLeftDriveButtonClick);
 			LeftDriveToolStrip.Items.Add(tsItem);
 
 			tsItem = new ToolStripButton(IconList.Images[17]);
 			tsItem.Text = StringTable.Get(-2119117225);
 			tsItem.Tag = StringTable.Get(-2119153853);
 			tsItem.ToolTipText = McMsg.LBL_NETNGB;
-			tsItem.Click += new EventHandler(tsbRightDrive_Click);
+			tsItem.Click += new EventHandler(OnRightDriveButtonClick);
 			RightDriveToolStrip.Items.Add(tsItem);
 
 			leftDriveBox.Items.Add(new DriveComboItem(StringTable.Get(-2119117225), StringTable.Get(-2119153831) + McMsg.LBL_NETNGB));
@@ -319,39 +321,39 @@ public sealed partial class MainForm : Form {
 		try {
 			string sTitle = string.Empty;
 			string sLocation = string.Empty;
-			if(i_Pane.Kind == PaneKind.Directory) {
-				sTitle = Path.GetFileName(FileUtils.TrimEndSeparator(i_Pane.Path));
-				sLocation = i_Pane.Path;
+			if(i_Pane.Kind == PaneKind.Local) {
+				sTitle = Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.CurrentPath));
+				sLocation = i_Pane.CurrentPath;
 			}
 			else if(i_Pane.Kind == PaneKind.Network) {
-				sTitle = Path.GetFileName(FileUtils.TrimEndSeparator(i_Pane.Path));
-				sLocation = i_Pane.Path;
+				sTitle = Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.CurrentPath));
+				sLocation = i_Pane.CurrentPath;
 			}
-			else if(i_Pane.Kind == PaneKind.ShellFolder) {
-				sTitle = Path.GetFileName(FileUtils.RemoveEndSeparator(i_Pane.FolderPath));
-				sLocation = FileUtils.RemoveEndSeparator(i_Pane.Folder.GetPath()) + i_Pane.FolderPath;
+			else if(i_Pane.Kind == PaneKind.Remote) {
+				sTitle = Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.RemotePath));
+				sLocation = FileUtils.TrimTrailingSlash(i_Pane.Connection.GetAddress()) + i_Pane.RemotePath;
 				if(sTitle.Length == 0) {
-					sTitle = i_Pane.FolderPath;
+					sTitle = i_Pane.RemotePath;
 				}
 			}
 			else if(i_Pane.Kind == PaneKind.Archive) {
-				sTitle = Path.GetFileName(FileUtils.RemoveEndSeparator(i_Pane.ArchivePath));
-				sLocation = i_Pane.Path + Path.GetFileName(FileUtils.TrimEndSeparator(i_Pane.ArchiveFile));
-				if(i_Pane.ArchivePath.Length > 0) {
-					sLocation = sLocation + StringTable.Get(-2119153885) + i_Pane.ArchivePath + StringTable.Get(-2119153863);
+				sTitle = Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.ArchiveFolder));
+				sLocation = i_Pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.ArchiveFile));
+				if(i_Pane.ArchiveFolder.Length > 0) {
+					sLocation = sLocation + StringTable.Get(-2119153885) + i_Pane.ArchiveFolder + StringTable.Get(-2119153863);
 				}
 				if(sTitle.Length == 0) {
-					sTitle = Path.GetFileName(FileUtils.TrimEndSeparator(i_Pane.ArchiveFile));
+					sTitle = Path.GetFileName(FileUtils.TrimTrailingSlash(i_Pane.ArchiveFile));
 				}
 			}
 			if(sTitle == null || sTitle == string.Empty) {
-				sTitle = i_Pane.Path;
+				sTitle = i_Pane.CurrentPath;
 			}
 			UpdateSelectionStatus(i_Left);
 			SetTabTitle(i_Left, sTitle);
 			i_Pane.SetAddress(sLocation);
 			PathLabel.Text = sLocation + StringTable.Get(-2119153871);
-			RefreshPaneHeader(i_Left);
+			HighlightDriveButton(i_Left);
 			if(i_Pane.TreePanel.Visible && i_Pane.TreePanel.Controls.Count > 0 && i_Pane.TreePanel.Controls[0] is TreeView) {
 				if(lastSelectedNode != null) {
 					if(lastSelectedNode.Nodes.Count > 0) {
@@ -381,7 +383,7 @@ public sealed partial class MainForm : Form {
 			int iSelectedFiles = 0;
 			long lSelectedSize = 0L;
 			long lTotalSize = 0L;
-			foreach(ListViewItem lvi in filePane.FilesListView.Items) {
+			foreach(ListViewItem lvi in filePane.FileList.Items) {
 				if(lvi.ImageIndex != AppSettings.UpIconIndex && lvi.ImageIndex != AppSettings.ShareIconIndex &&
 					lvi.ImageIndex != AppSettings.NetworkIconIndex && lvi.ImageIndex != AppSettings.ComputerIconIndex &&
 					lvi.ImageIndex != AppSettings.DriveIconIndex) {
@@ -465,10 +467,10 @@ public sealed partial class MainForm : Form {
 			if(filePane == null) {
 				return;
 			}
-			filePane.Kind = PaneKind.Directory;
-			filePane.ChangePath = true;
-			filePane.ResetListing();
-			string sOldRoot = Path.GetPathRoot(filePane.Path);
+			filePane.Kind = PaneKind.Local;
+			filePane.Reloading = true;
+			filePane.Reset();
+			string sOldRoot = Path.GetPathRoot(filePane.CurrentPath);
 			bool bNavigated = false;
 			if(i_Left) {
 				if(!FileUtils.IsDriveReady(GetSelectedDrive(ref leftDriveBox))) {
@@ -482,9 +484,9 @@ public sealed partial class MainForm : Form {
 					DriveInfo di = new DriveInfo(GetSelectedDrive(ref leftDriveBox));
 					LeftVolumeLabel.Text = FormatVolumeInfo(di);
 					if(i_Load) {
-						filePane.Path = ResolveRootPath(GetSelectedDrive(ref leftDriveBox));
+						filePane.CurrentPath = ResolveRootPath(GetSelectedDrive(ref leftDriveBox));
 						if(GetSelectedDrive(ref leftDriveBox) != GetSelectedDrive(ref rightDriveBox)) {
-							FileUtils.FillListView(filePane.Path, filePane.FilesListView, true, ref smallIcons, ref largeIcons, filePane.ViewOptions, filePane.SortColumn, filePane.SortOrder);
+							FileUtils.FillFileList(filePane.CurrentPath, filePane.FileList, true, ref smallIcons, ref largeIcons, filePane.ShowHidden, filePane.SortColumn, filePane.SortDescending);
 						}
 						else {
 							CopyPaneState(i_Left, false);
@@ -510,9 +512,9 @@ public sealed partial class MainForm : Form {
 					DriveInfo di = new DriveInfo(GetSelectedDrive(ref rightDriveBox));
 					RightVolumeLabel.Text = FormatVolumeInfo(di);
 					if(i_Load) {
-						filePane.Path = ResolveRootPath(GetSelectedDrive(ref rightDriveBox));
+						filePane.CurrentPath = ResolveRootPath(GetSelectedDrive(ref rightDriveBox));
 						if(GetSelectedDrive(ref leftDriveBox) != GetSelectedDrive(ref rightDriveBox)) {
-							FileUtils.FillListView(filePane.Path, filePane.FilesListView, false, ref smallIcons, ref largeIcons, filePane.ViewOptions, filePane.SortColumn, filePane.SortOrder);
+							FileUtils.FillFileList(filePane.CurrentPath, filePane.FileList, false, ref smallIcons, ref largeIcons, filePane.ShowHidden, filePane.SortColumn, filePane.SortDescending);
 						}
 						else {
 							CopyPaneState(i_Left, false);
@@ -531,10 +533,10 @@ public sealed partial class MainForm : Form {
 				if(filePane != null) {
 					filePane.Focus();
 					filePane.FocusControl();
-					if(filePane.FilesListView.Items.Count > 0) {
-						filePane.FilesListView.Items[0].Focused = true;
-						filePane.FilesListView.Items[0].Selected = true;
-						filePane.FilesListView.Items[0].EnsureVisible();
+					if(filePane.FileList.Items.Count > 0) {
+						filePane.FileList.Items[0].Focused = true;
+						filePane.FileList.Items[0].Selected = true;
+						filePane.FileList.Items[0].EnsureVisible();
 					}
 				}
 			}
@@ -589,7 +591,7 @@ public sealed partial class MainForm : Form {
 				}
 				tnTemp = tn;
 				while(tnTemp.Name != McMsg.LBL_COMPUTER) {
-					sPath = FileUtils.PathEndSeparator(tnTemp.Text) + sPath;
+					sPath = FileUtils.AddTrailingSlash(tnTemp.Text) + sPath;
 					tnTemp = tnTemp.Parent;
 				}
 
@@ -633,21 +635,22 @@ public sealed partial class MainForm : Form {
 			TreeNode tnTreeNode = tvTreeView.SelectedNode;
 			if(tnTreeNode != null && tnTreeNode.Text.Length > 0) {
 				string sPath = GetNodePath(tnTreeNode);
+				lastSelectedNode = tnTreeNode;
 				try {
 					if(Directory.Exists(sPath)) {
-						if(filePane.TreeMode == IconSize.Left) {
-							filePane.Path			= sPath;
-							filePane.Kind			= PaneKind.Directory;
+						if(filePane.IconMode == IconSize.Left) {
+							filePane.CurrentPath			= sPath;
+							filePane.Kind			= PaneKind.Local;
 							filePane.ArchiveFile	= string.Empty;
-							filePane.Listing.GetCurrentDirInfo().Clear();
+							filePane.ClearHistory();
 							OpenPath(leftPaneActive);
 						}
-						else if(filePane.TreeMode == IconSize.Right) {
+						else if(filePane.IconMode == IconSize.Right) {
 							filePane = GetActiveTab(!leftPaneActive);
-							filePane.Path			= sPath;
-							filePane.Kind			= PaneKind.Directory;
+							filePane.CurrentPath			= sPath;
+							filePane.Kind			= PaneKind.Local;
 							filePane.ArchiveFile	= string.Empty;
-							filePane.Listing.GetCurrentDirInfo().Clear();
+							filePane.ClearHistory();
 							OpenPath(!leftPaneActive);
 						}
 					}
@@ -720,9 +723,9 @@ public sealed partial class MainForm : Form {
 		if(filePane == null) {
 			return;
 		}
-		SyncViewMenuItem.Checked	= filePane.TreeMode == IconSize.Sync;
-		LeftViewMenuItem.Checked	= filePane.TreeMode == IconSize.Left;
-		RightViewMenuItem.Checked	= filePane.TreeMode == IconSize.Right;
+		SyncViewMenuItem.Checked	= filePane.IconMode == IconSize.Sync;
+		LeftViewMenuItem.Checked	= filePane.IconMode == IconSize.Left;
+		RightViewMenuItem.Checked	= filePane.IconMode == IconSize.Right;
 	}
 	private void OnTreeDragOver(object sender, DragEventArgs e) {
 		if(e.Data.GetDataPresent(DataFormats.FileDrop)) {
@@ -754,12 +757,12 @@ public sealed partial class MainForm : Form {
 					return string.Empty;
 				}
 				else if(tnTempNode.Name == McMsg.LBL_DESKTOP) {
-					sTargetPath = FileUtils.GetSpecialFolder(System.Environment.SpecialFolder.Desktop);
+					sTargetPath = Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
 				}
 				else {
 					do {
 						if(tnTempNode != null) {
-							string sTempPath = FileUtils.PathEndSeparator(tnTempNode.Text);
+							string sTempPath = FileUtils.AddTrailingSlash(tnTempNode.Text);
 							sTargetPath = sTempPath + sTargetPath;
 							tnTempNode = tnTempNode.Parent;
 						}
@@ -778,7 +781,7 @@ public sealed partial class MainForm : Form {
 			return;
 		}
 		if(e.Item is TreeNode) {
-			string sTargetPath = FileUtils.PathEndSeparator(GetNodePath((TreeNode)e.Item));
+			string sTargetPath = FileUtils.AddTrailingSlash(GetNodePath((TreeNode)e.Item));
 
 			string [] aFiles = new string[1];
 			aFiles[0] = sTargetPath;

@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form
                         SetTabTitle(left, title);
                         RegisterRootPath(pane.CurrentPath);
                         if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                        { pane.CurrentPath = previousPath; NavigateBack(left); }
+                        { pane.CurrentPath = previousPath; ReloadPane(left); }
                         ShowTabLocation(left, ref pane);
                         lastPath = pane.CurrentPath;
                         if (pane.FileList.Items.Count > 0)
@@ -44,7 +44,7 @@ public sealed partial class MainForm : Form
                 {
                     if (pane.Kind == FilePane.PaneKind.Network)
                     {
-                        if (path == StringTable.Get(-2119153681)) { ShowNetworkRoot(left); }
+                        if (path == StringTable.Get(-2119153681)) { OpenPicker(left); }
                         else
                         {
                             string serverPath = string.Empty;
@@ -56,13 +56,13 @@ public sealed partial class MainForm : Form
                                 else serverPath += path[n];
                             }
                             string server = FileUtils.TrimTrailingSlash(serverPath);
-                            if (server.IndexOf('\\') == -1) ShowServerShares(left, pane.CurrentPath);
+                            if (server.IndexOf('\\') == -1) ShowShares(left, pane.CurrentPath);
                             else
                             {
                                 pane.Reloading = true;
                                 RegisterRootPath(pane.CurrentPath);
                                 if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                                { if (pane.CanGoBack()) NavigateBack(left); }
+                                { if (pane.RestorePreviousPath()) ReloadPane(left); }
                                 ShowTabLocation(left, ref pane);
                                 if (pane.FileList.Items.Count > 0)
                                 {
@@ -89,7 +89,7 @@ public sealed partial class MainForm : Form
                         SetTabTitle(left, title);
                         RegisterRootPath(pane.CurrentPath);
                         if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                        { if (pane.CanGoBack()) NavigateBack(left); }
+                        { if (pane.RestorePreviousPath()) ReloadPane(left); }
                         ShowTabLocation(left, ref pane);
                         lastPath = pane.CurrentPath;
                         if (pane.FileList.Items.Count > 0)
@@ -104,7 +104,7 @@ public sealed partial class MainForm : Form
                 {
                     if (pane.Kind == FilePane.PaneKind.Network)
                     {
-                        if (path == StringTable.Get(-2119153681)) { ShowNetworkRoot(left); }
+                        if (path == StringTable.Get(-2119153681)) { OpenPicker(left); }
                         else
                         {
                             string serverPath = string.Empty;
@@ -116,13 +116,13 @@ public sealed partial class MainForm : Form
                                 else serverPath += path[n];
                             }
                             string server = FileUtils.TrimTrailingSlash(serverPath);
-                            if (server.IndexOf('\\') == -1) ShowServerShares(left, pane.CurrentPath);
+                            if (server.IndexOf('\\') == -1) ShowShares(left, pane.CurrentPath);
                             else
                             {
                                 pane.Reloading = true;
                                 RegisterRootPath(pane.CurrentPath);
                                 if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                                { if (pane.CanGoBack()) NavigateBack(left); }
+                                { if (pane.RestorePreviousPath()) ReloadPane(left); }
                                 ShowTabLocation(left, ref pane);
                                 if (pane.FileList.Items.Count > 0)
                                 {
@@ -138,7 +138,7 @@ public sealed partial class MainForm : Form
 
             pane.ToggleUpdates();
 
-            UpdatePaneInfo(left);
+            pane.UpdateStatus();
 
             driveListReady = false;
 
@@ -174,6 +174,59 @@ public sealed partial class MainForm : Form
         { ExMsgBox.Show(notFound); }
         catch (Exception error)
         { ExMsgBox.Show(error); }
+    }
+
+    private bool paneReloading;
+
+    // Lists the pane of a side again at its current location, whatever it shows, and keeps the focused item.
+    public void ReloadPane(bool left)
+    {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new Action<bool>(ReloadPane), left);
+            return;
+        }
+        FilePane pane = GetActiveTab(left);
+        if (pane == null || paneReloading) return;
+        paneReloading = true;
+        try
+        {
+            string focusedName = null, focusedExtension = string.Empty;
+            if (pane.FileList.FocusedItem != null)
+            {
+                focusedName = pane.FileList.FocusedItem.Text;
+                if (pane.FileList.FocusedItem.SubItems.Count > 1) focusedExtension = pane.FileList.FocusedItem.SubItems[1].Text;
+            }
+
+            if (pane.Kind == FilePane.PaneKind.Archive)
+            {
+                if (LoadArchiveFolder(left)) ShowTabLocation(left, ref pane);
+            }
+            else if (pane.Kind == FilePane.PaneKind.Remote)
+            {
+                if (LoadDirectory(left, pane.RemotePath)) ShowTabLocation(left, ref pane);
+            }
+            else OpenPath(left);
+
+            if (focusedName != null)
+            {
+                foreach (ListViewItem entry in pane.FileList.Items)
+                {
+                    if (entry.Text == focusedName && (entry.SubItems.Count < 2 || entry.SubItems[1].Text == focusedExtension))
+                    {
+                        pane.FileList.SelectedItems.Clear();
+                        entry.Selected = true;
+                        entry.Focused = true;
+                        entry.EnsureVisible();
+                        break;
+                    }
+                }
+            }
+        }
+        catch (Exception error)
+        { ExMsgBox.Show(error); }
+        finally
+        { paneReloading = false; }
     }
 
     private void ActivateSelectedItem(bool left)
@@ -214,7 +267,7 @@ public sealed partial class MainForm : Form
                         SetTabTitle(left, title);
                         RegisterRootPath(pane.CurrentPath);
                         if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                        { pane.CurrentPath = previousPath; NavigateBack(left); }
+                        { pane.CurrentPath = previousPath; ReloadPane(left); }
                         ShowTabLocation(left, ref pane);
                         lastPath = pane.CurrentPath;
                         bool found = false;
@@ -264,12 +317,12 @@ public sealed partial class MainForm : Form
                                 else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
                                 { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 
-                                if (OpenArchive(left, target, archiveKind))
+                                if (LoadArchive(left, target, archiveKind))
                                 {
-                                    pane.Kind = FilePane.PaneKind.Archive; pane.ArchiveImage = imageKind; pane.ArchiveFolder = string.Empty; pane.ArchivePath = target; pane.ArchiveType = archiveKind;
-                                    if (!LoadArchive(left))
+                                    pane.Kind = FilePane.PaneKind.Archive; pane.ArchiveImage = imageKind; pane.ArchiveFolder = string.Empty; pane.ArchiveFile = target; pane.ArchiveType = archiveKind;
+                                    if (!LoadArchiveFolder(left))
                                     {
-                                        pane.Kind = FilePane.PaneKind.Local; pane.ArchivePath = string.Empty; pane.History.GetEntries().Clear(); OpenPath(left);
+                                        pane.Kind = FilePane.PaneKind.Local; pane.ArchiveFile = string.Empty; pane.ClearHistory(); OpenPath(left);
                                         ShowTabLocation(left, ref pane);
                                         FileUtils.OpenFile(target, pane.CurrentPath);
                                     }
@@ -290,12 +343,12 @@ public sealed partial class MainForm : Form
                         }
                         else
                         {
-                            if (extension == AppSettings.SpecialExtension1 || extension == AppSettings.SpecialExtension2 || extension == AppSettings.SpecialExtension3 || extension == AppSettings.SpecialExtension4 || extension == AppSettings.SpecialExtension5 || extension == AppSettings.SpecialExtension6)
+                            if (extension == AppSettings.Base64Extension || extension == AppSettings.DesExtension || extension == AppSettings.TripleDesExtension || extension == AppSettings.Aes128Extension || extension == AppSettings.Aes256Extension || extension == AppSettings.EncryptedExtension)
                                 MoveSelected();
                             else
                             {
                                 if (extension == StringTable.Get(-2119154586))
-                                    FileUtils.ExecuteFile(target);
+                                    FileUtils.OpenFile(target, pane.CurrentPath);
                                 else
                                 {
                                     if (extension == StringTable.Get(-2119154564))
@@ -303,7 +356,7 @@ public sealed partial class MainForm : Form
                                     else
                                     {
                                         if (extension == StringTable.Get(-2119154574) || extension == StringTable.Get(-2119154616))
-                                            VerifyChecksumFile(pane.CurrentPath, target);
+                                            ShowChecksumReport(pane.CurrentPath, new List<string> { target });
                                         else
                                             FileUtils.OpenFile(target, pane.CurrentPath);
                                     }
@@ -332,7 +385,7 @@ public sealed partial class MainForm : Form
                             if (target.Length == 0) target = StringTable.Get(-2119122381);
                         }
 
-                        if (item.ImageIndex == AppSettings.FolderIcon || item.ImageIndex == AppSettings.FolderLinkIcon || item.ImageIndex == AppSettings.DriveIcon)
+                        if (item.ImageIndex == AppSettings.FolderIconIndex || item.ImageIndex == AppSettings.HiddenFolderIconIndex || item.ImageIndex == AppSettings.UpIconIndex)
                         {
                             if (!target.EndsWith(StringTable.Get(-2119122381))) target += StringTable.Get(-2119122381);
                             if (LoadDirectory(left, target)) pane.RemotePath = target;
@@ -341,7 +394,7 @@ public sealed partial class MainForm : Form
                             foreach (ListViewItem entry in pane.FileList.Items)
                             {
                                 if (entry.Text.ToLower() == Path.GetFileName(FileUtils.TrimTrailingSlash(returnFolder)).ToLower())
-                                { if (entry.ImageIndex == AppSettings.FolderIcon || entry.ImageIndex == AppSettings.FolderLinkIcon || entry.ImageIndex == AppSettings.DriveIcon) { entry.Selected = true; entry.Focused = true; entry.EnsureVisible(); found = true; break; } }
+                                { if (entry.ImageIndex == AppSettings.FolderIconIndex || entry.ImageIndex == AppSettings.HiddenFolderIconIndex || entry.ImageIndex == AppSettings.UpIconIndex) { entry.Selected = true; entry.Focused = true; entry.EnsureVisible(); found = true; break; } }
                             }
                             if (!found && pane.FileList.Items.Count > 0)
                             {
@@ -369,9 +422,9 @@ public sealed partial class MainForm : Form
                                 string folder = pane.ArchiveFolder; folder = FileUtils.CollapseParent(folder); pane.ArchiveFolder = folder;
                                 if (pane.ArchiveFolder.Length == 0 && atRoot)
                                 {
-                                    string archiveName = Path.GetFileNameWithoutExtension(pane.ArchivePath), archiveExtension = Path.GetExtension(pane.ArchivePath);
+                                    string archiveName = Path.GetFileNameWithoutExtension(pane.ArchiveFile), archiveExtension = Path.GetExtension(pane.ArchiveFile);
                                     if (archiveExtension.IndexOf(StringTable.Get(-2119122181)) == 0) archiveExtension = archiveExtension.Remove(0, 1);
-                                    pane.Kind = FilePane.PaneKind.Local; pane.ArchivePath = string.Empty; pane.History.GetEntries().Clear(); OpenPath(left);
+                                    pane.Kind = FilePane.PaneKind.Local; pane.ArchiveFile = string.Empty; pane.ClearHistory(); OpenPath(left);
                                     ShowTabLocation(left, ref pane);
                                     foreach (ListViewItem entry in pane.FileList.Items)
                                     { if (entry.Text == archiveName && entry.SubItems.Count > 1 && entry.SubItems[1].Text == archiveExtension) { entry.Selected = true; entry.Focused = true; entry.EnsureVisible(); break; } }
@@ -379,7 +432,7 @@ public sealed partial class MainForm : Form
                                 else
                                 {
                                     bool found = false;
-                                    if (!LoadArchive(left))
+                                    if (!LoadArchiveFolder(left))
                                         pane.ArchiveFolder = previousFolder;
                                     else
                                     {
@@ -396,7 +449,7 @@ public sealed partial class MainForm : Form
                             }
                             else
                             {
-                                if (!LoadArchive(left))
+                                if (!LoadArchiveFolder(left))
                                     pane.ArchiveFolder = previousFolder;
                                 else
                                 {
@@ -414,7 +467,7 @@ public sealed partial class MainForm : Form
                         {
                             if (pane.Kind == FilePane.PaneKind.Network)
                             {
-                                if (target == StringTable.Get(-2119153681)) { ShowNetworkRoot(left); }
+                                if (target == StringTable.Get(-2119153681)) { OpenPicker(left); }
                                 else
                                 {
                                     string serverPath = string.Empty;
@@ -429,7 +482,7 @@ public sealed partial class MainForm : Form
                                     if (server.IndexOf('\\') == -1)
                                     {
                                         pane.CurrentPath = FileUtils.AddTrailingSlash(target);
-                                        ShowServerShares(left, pane.CurrentPath);
+                                        ShowShares(left, pane.CurrentPath);
                                     }
                                     else
                                     {
@@ -439,7 +492,7 @@ public sealed partial class MainForm : Form
                                             pane.CurrentPath = FileUtils.AddTrailingSlash(target);
                                             RegisterRootPath(pane.CurrentPath);
                                             if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                                            { if (pane.CanGoBack()) NavigateBack(leftPaneActive); }
+                                            { if (pane.RestorePreviousPath()) ReloadPane(leftPaneActive); }
                                             if (pane.FileList.Items.Count > 0)
                                             {
                                                 pane.FileList.Items[0].Focused = true;
@@ -473,12 +526,12 @@ public sealed partial class MainForm : Form
                                                     else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
                                                     { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 
-                                                    if (OpenArchive(left, target, archiveKind))
+                                                    if (LoadArchive(left, target, archiveKind))
                                                     {
-                                                        pane.Kind = FilePane.PaneKind.Archive; pane.ArchiveImage = imageKind; pane.ArchiveFolder = string.Empty; pane.ArchivePath = target; pane.ArchiveType = archiveKind;
-                                                        if (!LoadArchive(left))
+                                                        pane.Kind = FilePane.PaneKind.Archive; pane.ArchiveImage = imageKind; pane.ArchiveFolder = string.Empty; pane.ArchiveFile = target; pane.ArchiveType = archiveKind;
+                                                        if (!LoadArchiveFolder(left))
                                                         {
-                                                            pane.Kind = FilePane.PaneKind.Local; pane.ArchivePath = string.Empty; pane.History.GetEntries().Clear(); OpenPath(left);
+                                                            pane.Kind = FilePane.PaneKind.Local; pane.ArchiveFile = string.Empty; pane.ClearHistory(); OpenPath(left);
                                                             ShowTabLocation(left, ref pane);
                                                             FileUtils.OpenFile(target, pane.CurrentPath);
                                                         }
@@ -499,12 +552,12 @@ public sealed partial class MainForm : Form
                                             }
                                             else
                                             {
-                                                if (extension == AppSettings.SpecialExtension1 || extension == AppSettings.SpecialExtension2 || extension == AppSettings.SpecialExtension3 || extension == AppSettings.SpecialExtension4 || extension == AppSettings.SpecialExtension5 || extension == AppSettings.SpecialExtension6)
+                                                if (extension == AppSettings.Base64Extension || extension == AppSettings.DesExtension || extension == AppSettings.TripleDesExtension || extension == AppSettings.Aes128Extension || extension == AppSettings.Aes256Extension || extension == AppSettings.EncryptedExtension)
                                                     MoveSelected();
                                                 else
                                                 {
                                                     if (extension == StringTable.Get(-2119154586))
-                                                        FileUtils.ExecuteFile(target);
+                                                        FileUtils.OpenFile(target, pane.CurrentPath);
                                                     else
                                                     {
                                                         if (extension == StringTable.Get(-2119154564))
@@ -512,7 +565,7 @@ public sealed partial class MainForm : Form
                                                         else
                                                         {
                                                             if (extension == StringTable.Get(-2119154574) || extension == StringTable.Get(-2119154616))
-                                                                VerifyChecksumFile(pane.CurrentPath, target);
+                                                                ShowChecksumReport(pane.CurrentPath, new List<string> { target });
                                                             else
                                                                 FileUtils.OpenFile(target, pane.CurrentPath);
                                                         }
@@ -531,7 +584,7 @@ public sealed partial class MainForm : Form
 
             pane.ToggleUpdates();
 
-            UpdatePaneInfo(left);
+            pane.UpdateStatus();
         }
         catch (FileNotFoundException notFound)
         { ExMsgBox.Show(notFound); }
@@ -555,10 +608,10 @@ public sealed partial class MainForm : Form
                     if (isLoading) break;
                 }
             }
-            RefreshPanes();
+            ReloadPane(true); ReloadPane(false);
         }
         catch
-        { FileUtils.OpenWithShell(fileName); }
+        { FileUtils.OpenFile(fileName); }
     }
 
     private void MarkItems(bool left, string mask, bool mark)
@@ -580,12 +633,35 @@ public sealed partial class MainForm : Form
                     if (FileUtils.IsExcluded(pane.FileList.Items[n]) == false)
                     {
                         if (mark == true) { pane.FileList.Items[n].ForeColor = AppSettings.ActiveOptions.MarkedColor; pane.FileList.Items[n].Tag = StringTable.Get(-2119153897); }
-                        else { pane.FileList.Items[n].ForeColor = AppSettings.ActiveOptions.NormalColor; pane.FileList.Items[n].Tag = string.Empty; }
+                        else { pane.FileList.Items[n].ForeColor = AppSettings.ActiveOptions.ListForeColor; pane.FileList.Items[n].Tag = string.Empty; }
                     }
             }
         }
         pane.FileList.EndUpdate();
         pane.FileList.Refresh();
         UpdateSelectionStatus(leftPaneActive);
+    }
+
+    // Insert, Space, Shift+arrows, right click: marks or unmarks the focused item; moveNext then focuses the next one.
+    private void ToggleFocusedMark(bool left, bool moveNext)
+    {
+        FilePane pane = GetActiveTab(left);
+        if (pane == null || pane.FileList.FocusedItem == null) return;
+
+        ListViewItem item = pane.FileList.FocusedItem;
+        if (item.Text != StringTable.Get(-2119114443))
+        {
+            if (FileUtils.IsMarked(item)) { item.ForeColor = AppSettings.ActiveOptions.ListForeColor; item.Tag = string.Empty; }
+            else { item.ForeColor = AppSettings.ActiveOptions.MarkedColor; item.Tag = StringTable.Get(-2119153897); }
+        }
+        if (moveNext && item.Index + 1 < pane.FileList.Items.Count)
+        {
+            ListViewItem next = pane.FileList.Items[item.Index + 1];
+            item.Selected = false;
+            next.Selected = true;
+            next.Focused = true;
+            next.EnsureVisible();
+        }
+        UpdateSelectionStatus(left);
     }
 }

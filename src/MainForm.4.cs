@@ -60,14 +60,14 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				case Keys.Space:
-					if (leftPane.IsFileSystem && leftPane.Kind != FilePane.PaneKind.Archive && leftPane.Kind != FilePane.PaneKind.Remote && leftList.FocusedItem.Text != StringTable.Get(-2119114443))
+					if (leftPane.IsReady && leftPane.Kind != FilePane.PaneKind.Archive && leftPane.Kind != FilePane.PaneKind.Remote && leftList.FocusedItem.Text != StringTable.Get(-2119114443))
 					{
 						string text = Path.Combine(leftPane.CurrentPath, leftList.FocusedItem.Text);
 						if (leftList.FocusedItem.SubItems.Count > 1 && leftList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
 							text = text + StringTable.Get(-2119122181) + leftList.FocusedItem.SubItems[1].Text;
 						}
-						text = FileUtils.EnsureTrailingSlash(text);
+						text = FileUtils.AddTrailingSlash(text);
 						if (Directory.Exists(text))
 						{
 							long num = 0L;
@@ -80,7 +80,7 @@ public sealed partial class MainForm : Form
 							}
 							if (num >= 0L)
 							{
-								if (AppSettings.ActiveOptions.SizeDisplayMode == 0)
+								if (AppSettings.ActiveOptions.SizeUnit == 0)
 								{
 									if (num >= 1048576L)
 									{
@@ -95,15 +95,15 @@ public sealed partial class MainForm : Form
 										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
 									}
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 1)
+								else if (AppSettings.ActiveOptions.SizeUnit == 1)
 								{
 									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 2)
+								else if (AppSettings.ActiveOptions.SizeUnit == 2)
 								{
 									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 3)
+								else if (AppSettings.ActiveOptions.SizeUnit == 3)
 								{
 									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
 								}
@@ -178,7 +178,7 @@ public sealed partial class MainForm : Form
 				case Keys.S:
 					if (e.Control)
 					{
-						this.SaveSelectionList(true);
+						this.ExportSelection(false, false);
 					}
 					break;
 				case Keys.V:
@@ -221,7 +221,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				case Keys.F4:
-					if (e.Shift && leftPane.IsFileSystem)
+					if (e.Shift && leftPane.IsReady)
 					{
 						this.CreateNewFolder(leftPane.CurrentPath);
 					}
@@ -306,14 +306,14 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				case Keys.Space:
-					if (rightPane.IsFileSystem && rightPane.Kind != FilePane.PaneKind.Archive && rightPane.Kind != FilePane.PaneKind.Remote && rightList.FocusedItem.Text != StringTable.Get(-2119114443))
+					if (rightPane.IsReady && rightPane.Kind != FilePane.PaneKind.Archive && rightPane.Kind != FilePane.PaneKind.Remote && rightList.FocusedItem.Text != StringTable.Get(-2119114443))
 					{
 						string text = Path.Combine(rightPane.CurrentPath, rightList.FocusedItem.Text);
 						if (rightList.FocusedItem.SubItems.Count > 1 && rightList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
 							text = text + StringTable.Get(-2119122181) + rightList.FocusedItem.SubItems[1].Text;
 						}
-						text = FileUtils.EnsureTrailingSlash(text);
+						text = FileUtils.AddTrailingSlash(text);
 						if (Directory.Exists(text))
 						{
 							long num = 0L;
@@ -326,7 +326,7 @@ public sealed partial class MainForm : Form
 							}
 							if (num > 0L)
 							{
-								if (AppSettings.ActiveOptions.SizeDisplayMode == 0)
+								if (AppSettings.ActiveOptions.SizeUnit == 0)
 								{
 									if (num >= 1048576L)
 									{
@@ -341,15 +341,15 @@ public sealed partial class MainForm : Form
 										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
 									}
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 1)
+								else if (AppSettings.ActiveOptions.SizeUnit == 1)
 								{
 									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 2)
+								else if (AppSettings.ActiveOptions.SizeUnit == 2)
 								{
 									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
 								}
-								else if (AppSettings.ActiveOptions.SizeDisplayMode == 3)
+								else if (AppSettings.ActiveOptions.SizeUnit == 3)
 								{
 									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
 								}
@@ -424,7 +424,7 @@ public sealed partial class MainForm : Form
 				case Keys.S:
 					if (e.Control)
 					{
-						this.SaveSelectionList(false);
+						this.ExportSelection(false, false);
 					}
 					break;
 				case Keys.V:
@@ -467,7 +467,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				case Keys.F4:
-					if (e.Shift && rightPane.IsFileSystem)
+					if (e.Shift && rightPane.IsReady)
 					{
 						this.CreateNewFolder(rightPane.CurrentPath);
 					}
@@ -540,7 +540,7 @@ public sealed partial class MainForm : Form
 					string proxyUsername;
 					string proxyPassword;
 					folder.Proxy = new WebProxy(entry.Category, true);
-					AppSettings.CredentialStore.Lookup(entry.Category, out proxyUsername, out proxyPassword);
+					AppSettings.Proxies.Lookup(entry.Category, out proxyUsername, out proxyPassword);
 					if (proxyUsername.Length > 0 || proxyPassword.Length > 0)
 					{
 						folder.Proxy.Credentials = new NetworkCredential(proxyUsername, proxyPassword);
@@ -551,14 +551,14 @@ public sealed partial class MainForm : Form
 				Cursor.Current = Cursors.WaitCursor;
 				if (folder != null)
 				{
-					pane.RemoteFolder = folder;
+					pane.Connection = folder;
 					string text = entry.Checksum;
 					if (this.LoadDirectory(this.leftPaneActive, text))
 					{
 						this.openFolders.Add(folder);
-						pane.ShowRemoteView();
+						pane.HideBusyPanel();
 						pane.RemotePath = text;
-						pane.RemoteFolder.ChangeDirectory(pane.RemotePath);
+						pane.Connection.ChangeDirectory(pane.RemotePath);
 						this.ReloadDriveList();
 						int value = this.openFolders.IndexOf(folder);
 						string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
@@ -572,13 +572,13 @@ public sealed partial class MainForm : Form
 							this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString(text2);
 						}
 						this.ShowTabLocation(this.leftPaneActive, ref pane);
-						this.RefreshPane(!this.leftPaneActive);
+						this.ReloadPane(!this.leftPaneActive);
 						this.driveListReady = true;
 					}
 					else
 					{
 						this.RemoveTab(ref folder);
-						pane.ProgressPanel.Visible = false;
+						pane.BusyPanel.Visible = false;
 					}
 				}
 				Cursor.Current = current;
@@ -650,15 +650,15 @@ public sealed partial class MainForm : Form
 					{
 						text += StringTable.Get(-2119153889);
 						FileOperation operation = new FileOperation();
-						operation.Title = McMsg.LBL_APP;
+						operation.Caption = McMsg.LBL_APP;
 						operation.Mode = AppOptions.OverwriteMode.Copy;
 						if (!this.copyMode)
 						{
 							operation.Mode = AppOptions.OverwriteMode.Move;
 						}
-						operation.Destination = FileUtils.TrimTrailingSlash(pane.CurrentPath);
-						operation.Source = FileUtils.TrimTrailingSlash(text);
-						operation.SetCallback(new FileOperation.FileOperationCallback(this.OnOperationFinished));
+						operation.Target = FileUtils.TrimTrailingSlash(pane.CurrentPath);
+						operation.Sources = FileUtils.TrimTrailingSlash(text);
+						operation.SetCallback(new FileOperation.FileOperationCallback(this.OnTaskFinished));
 						ThreadStart start = new ThreadStart(operation.Run);
 						Thread thread = new Thread(start);
 						thread.Start();
@@ -670,7 +670,7 @@ public sealed partial class MainForm : Form
 					{
 						string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text3);
 						string extension = Path.GetExtension(text3);
-						string text4 = FileUtils.EnsureTrailingSlash(pane.CurrentPath);
+						string text4 = FileUtils.AddTrailingSlash(pane.CurrentPath);
 						string text5 = text4 + fileNameWithoutExtension + extension;
 						if (File.Exists(text5))
 						{
@@ -705,15 +705,15 @@ public sealed partial class MainForm : Form
 							break;
 						}
 						FileOperation operation2 = new FileOperation();
-						operation2.Title = McMsg.LBL_APP;
+						operation2.Caption = McMsg.LBL_APP;
 						operation2.Mode = AppOptions.OverwriteMode.Copy;
 						if (!this.copyMode)
 						{
 							operation2.Mode = AppOptions.OverwriteMode.Move;
 						}
-						operation2.Destination = FileUtils.TrimTrailingSlash(text5);
-						operation2.Source = FileUtils.TrimTrailingSlash(text3);
-						operation2.SetCallback(new FileOperation.FileOperationCallback(this.OnOperationFinished));
+						operation2.Target = FileUtils.TrimTrailingSlash(text5);
+						operation2.Sources = FileUtils.TrimTrailingSlash(text3);
+						operation2.SetCallback(new FileOperation.FileOperationCallback(this.OnTaskFinished));
 						ThreadStart start2 = new ThreadStart(operation2.Run);
 						Thread thread2 = new Thread(start2);
 						thread2.Start();
@@ -835,17 +835,17 @@ public sealed partial class MainForm : Form
 						}
 						catch
 						{
-							this.OpenNetworkPath(this.leftPaneActive, FileUtils.EnsureTrailingSlash(text4));
+							this.ShowShares(this.leftPaneActive, FileUtils.AddTrailingSlash(text4));
 							return;
 						}
 					}
 					if (pane != null && text4 != null && text4.Length > 0 && text4.ToLower() != pane.CurrentPath.ToLower())
 					{
-						pane.CurrentPath = FileUtils.EnsureTrailingSlash(text4);
+						pane.CurrentPath = FileUtils.AddTrailingSlash(text4);
 						this.RegisterRootPath(pane.CurrentPath);
-						if (!FileUtils.LoadListing(pane.CurrentPath, pane.FileList, this.leftPaneActive, ref this.smallIcons, ref this.largeIcons, pane.ListOptions, pane.SortColumn, pane.SortAscending) && pane.CanGoBack())
+						if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, this.leftPaneActive, ref this.smallIcons, ref this.largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending) && pane.RestorePreviousPath())
 						{
-							this.GoBack(this.leftPaneActive);
+							this.ReloadPane(this.leftPaneActive);
 						}
 						this.ShowTabLocation(this.leftPaneActive, ref pane);
 						if (pane.FileList.Items.Count > 0)
@@ -858,7 +858,7 @@ public sealed partial class MainForm : Form
 				}
 				else if (!FileUtils.TryRunInternal(text2, text3, this.lastPath))
 				{
-					FileUtils.RunCommand(text2, text3, this.lastPath);
+					FileUtils.RunExternal(text2, text3, this.lastPath);
 				}
 			}
 			if (pane != null)
@@ -870,6 +870,12 @@ public sealed partial class MainForm : Form
 		{
 			ExMsgBox.Show(ex);
 		}
+	}
+
+	private void ExecuteCommand(string command)
+	{
+		this.addressBox.Text = command;
+		this.ExecuteAddressBar();
 	}
 
 	private void OnAddressBoxKeyDown(object sender, KeyEventArgs e)
@@ -911,9 +917,9 @@ public sealed partial class MainForm : Form
 			}
 			else if (pane.Kind == FilePane.PaneKind.Remote)
 			{
-				if (pane.RemoteFolder != null)
+				if (pane.Connection != null)
 				{
-					text = FileUtils.FormatAddress(pane.RemoteFolder.GetAddress()) + pane.RemotePath;
+					text = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
 				}
 				else
 				{
@@ -923,9 +929,9 @@ public sealed partial class MainForm : Form
 			else if (pane.Kind == FilePane.PaneKind.Archive)
 			{
 				text = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
-				if (pane.ArchivePath.Length > 0)
+				if (pane.ArchiveFolder.Length > 0)
 				{
-					text = text + StringTable.Get(-2119153885) + pane.ArchivePath + StringTable.Get(-2119153863);
+					text = text + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
 				}
 			}
 			this.PathLabel.Text = text + StringTable.Get(-2119153871);
@@ -949,9 +955,9 @@ public sealed partial class MainForm : Form
 			}
 			else if (pane.Kind == FilePane.PaneKind.Remote)
 			{
-				if (pane.RemoteFolder != null)
+				if (pane.Connection != null)
 				{
-					text = FileUtils.FormatAddress(pane.RemoteFolder.GetAddress()) + pane.RemotePath;
+					text = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
 				}
 				else
 				{
@@ -961,9 +967,9 @@ public sealed partial class MainForm : Form
 			else if (pane.Kind == FilePane.PaneKind.Archive)
 			{
 				text = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
-				if (pane.ArchivePath.Length > 0)
+				if (pane.ArchiveFolder.Length > 0)
 				{
-					text = text + StringTable.Get(-2119153885) + pane.ArchivePath + StringTable.Get(-2119153863);
+					text = text + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
 				}
 			}
 			this.PathLabel.Text = text + StringTable.Get(-2119153871);
@@ -981,7 +987,7 @@ public sealed partial class MainForm : Form
 		{
 			if (this.GetSelectedDrive(ref this.rightDriveBox) == StringTable.Get(-2119117225))
 			{
-				this.OpenSpecialDrive(false);
+				this.OpenPicker(false);
 				return;
 			}
 			if (this.GetSelectedDrive(ref this.rightDriveBox).IndexOf(StringTable.Get(-2119118560)) == 0 || this.GetSelectedDrive(ref this.rightDriveBox).IndexOf(StringTable.Get(-2119153793)) == 0)
@@ -996,7 +1002,7 @@ public sealed partial class MainForm : Form
 		{
 			if (this.GetSelectedDrive(ref this.leftDriveBox) == StringTable.Get(-2119117225))
 			{
-				this.OpenSpecialDrive(true);
+				this.OpenPicker(true);
 				return;
 			}
 			if (this.GetSelectedDrive(ref this.leftDriveBox).IndexOf(StringTable.Get(-2119118560)) == 0 || this.GetSelectedDrive(ref this.leftDriveBox).IndexOf(StringTable.Get(-2119153793)) == 0)
@@ -1029,15 +1035,15 @@ public sealed partial class MainForm : Form
 		FolderItem2 folder = this.openFolders[index];
 		if (pane != null)
 		{
-			pane.ResetSource();
+			pane.Reset();
 			pane.Kind = FilePane.PaneKind.Remote;
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
-			pane.RemoteFolder = folder;
+			pane.Connection = folder;
 		}
 		if (this.LoadDirectory(true, pane.RemotePath))
 		{
-			pane.ShowRemoteView();
-			pane.RemoteFolder.ChangeDirectory(pane.RemotePath);
+			pane.HideBusyPanel();
+			pane.Connection.ChangeDirectory(pane.RemotePath);
 			this.ShowTabLocation(this.leftPaneActive, ref pane);
 			int value = this.openFolders.IndexOf(folder);
 			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
@@ -1047,7 +1053,7 @@ public sealed partial class MainForm : Form
 			return;
 		}
 		this.RemoveTab(ref folder);
-		pane.ProgressPanel.Visible = false;
+		pane.BusyPanel.Visible = false;
 	}
 
 	private void OnRightDriveChanged(object sender, EventArgs e)
@@ -1070,15 +1076,15 @@ public sealed partial class MainForm : Form
 		FolderItem2 folder = this.openFolders[index];
 		if (pane != null)
 		{
-			pane.ResetSource();
+			pane.Reset();
 			pane.Kind = FilePane.PaneKind.Remote;
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
-			pane.RemoteFolder = folder;
+			pane.Connection = folder;
 		}
 		if (this.LoadDirectory(false, pane.RemotePath))
 		{
-			pane.ShowRemoteView();
-			pane.RemoteFolder.ChangeDirectory(pane.RemotePath);
+			pane.HideBusyPanel();
+			pane.Connection.ChangeDirectory(pane.RemotePath);
 			this.ShowTabLocation(this.leftPaneActive, ref pane);
 			int value = this.openFolders.IndexOf(folder);
 			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
@@ -1088,7 +1094,7 @@ public sealed partial class MainForm : Form
 			return;
 		}
 		this.RemoveTab(ref folder);
-		pane.ProgressPanel.Visible = false;
+		pane.BusyPanel.Visible = false;
 	}
 
 	private void OnLeftItemCommand(object sender, EventArgs e)
@@ -1115,6 +1121,7 @@ public sealed partial class MainForm : Form
 				text = FileUtils.GetParentPath(text);
 				text = FileUtils.TrimTrailingSlash(text);
 			}
+			this.ActivateSelectedItem(true);
 		}
 		catch (Exception ex)
 		{

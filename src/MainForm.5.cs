@@ -51,9 +51,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       // Item is the Parent Directory item.
       else
       {
-        path = FileUtils.StripTrailingSeparator(path);
+        path = FileUtils.TrimTrailingSlash(path);
         path = FileUtils.GetParentPath(path);
       }
+      ActivateSelectedItem(false);
     }
     catch (System.Exception ex)
     {
@@ -106,11 +107,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           pane.SortDescending = false;
         }
         bool archiveView = false;
-        if (pane.Kind==FilePane.PaneKind.OPENED)
+        if (pane.Kind==FilePane.PaneKind.Archive)
         {
           archiveView = true;
         }
-        if (pane.Kind==FilePane.PaneKind.MASTERED)
+        if (pane.Kind==FilePane.PaneKind.Remote)
         {
           archiveView = true;
         }
@@ -170,11 +171,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           pane.SortDescending = false;
         }
         bool archiveView = false;
-        if (pane.Kind==FilePane.PaneKind.OPENED)
+        if (pane.Kind==FilePane.PaneKind.Archive)
         {
           archiveView = true;
         }
-        if (pane.Kind==FilePane.PaneKind.MASTERED)
+        if (pane.Kind==FilePane.PaneKind.Remote)
         {
           archiveView = true;
         }
@@ -253,7 +254,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       {
         return;
       }
-      pane.Kind = FilePane.PaneKind.SYNTHESIZED;
+      pane.Kind = FilePane.PaneKind.Network;
       pane.CurrentPath = path;
       pane.ExplorerMode = false;
       driveListReady = false;
@@ -278,16 +279,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           case kCommander.ShareType.Special:
           case kCommander.ShareType.Device:
           case kCommander.ShareType.IPC:
-            imageIndex = AppSettings.IconNetwork;
+            imageIndex = AppSettings.NetworkIconIndex;
             break;
           case kCommander.ShareType.Disk:
-            imageIndex = AppSettings.IconShare;
+            imageIndex = AppSettings.ShareIconIndex;
             break;
           case kCommander.ShareType.Printer:
-            imageIndex = AppSettings.IconPrinter;
+            imageIndex = AppSettings.ShareIconIndex;
             break;
           default:
-            imageIndex = AppSettings.IconGeneric;
+            imageIndex = AppSettings.UnknownIconIndex;
             break;
         }
         name = share.GetName();
@@ -359,7 +360,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       System.Windows.Forms.ListView list = pane.FileList;
       if (items!=null && items.Length>0)
       {
-        pane.Kind = FilePane.PaneKind.SYNTHESIZED;
+        pane.Kind = FilePane.PaneKind.Network;
         pane.CurrentPath = StringTable.Get(-2119153681);
         pane.ExplorerMode = false;
         list.SuspendLayout();
@@ -419,21 +420,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
               name = Path.GetFileName(node.Data().Name);
               extension = string.Empty;
-              imageIndex = AppSettings.IconFolder;
+              imageIndex = AppSettings.FolderIconIndex;
               if ((node.Data().Attributes&System.IO.FileAttributes.Hidden)>0 ||
                 (node.Data().Attributes&System.IO.FileAttributes.System)>0)
               {
-                imageIndex = AppSettings.IconHiddenFolder;
+                imageIndex = AppSettings.HiddenFolderIconIndex;
               }
             }
-            else if (extension==AppSettings.ExecutableExt1 || extension==AppSettings.ExecutableExt2 || extension==AppSettings.ExecutableExt3 || extension==AppSettings.ExecutableExt4 || extension==AppSettings.ExecutableExt5)
+            else if (extension==AppSettings.Base64Extension || extension==AppSettings.DesExtension || extension==AppSettings.TripleDesExtension || extension==AppSettings.Aes128Extension || extension==AppSettings.Aes256Extension)
             {
-              imageIndex = AppSettings.IconExecutable;
+              imageIndex = AppSettings.SpecialIconIndex;
             }
             else if (extension==StringTable.Get(-2119153690) || extension==StringTable.Get(-2119153668) || extension==StringTable.Get(-2119153720) ||
               extension==StringTable.Get(-2119153697) || extension==StringTable.Get(-2119153678) || extension==StringTable.Get(-2119153707) || FileUtils.IsArchiveExtension(extension))
             {
-              imageIndex = AppSettings.IconArchive;
+              imageIndex = AppSettings.ArchiveIconIndex;
             }
             else
             {
@@ -443,16 +444,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 cachedIndex = FileUtils.IconCache.AddIcon(node.Data().Name, extension, ref smallIcons, ref largeIcons);
                 if (cachedIndex==-1)
                 {
-                  imageIndex = AppSettings.IconFile;
+                  imageIndex = AppSettings.UnknownIconIndex;
                 }
                 else
                 {
-                  imageIndex = cachedIndex+AppSettings.IconBase;
+                  imageIndex = cachedIndex+AppSettings.FileIconOffset;
                 }
               }
               else
               {
-                imageIndex = cachedIndex+AppSettings.IconBase;
+                imageIndex = cachedIndex+AppSettings.FileIconOffset;
               }
             }
             items[index] = new ListViewItem(name, imageIndex);
@@ -494,7 +495,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           }
           list.Items.Clear();
           System.IO.FileInfo archiveFile = new System.IO.FileInfo(pane.ArchiveFile);
-          System.Windows.Forms.ListViewItem upItem = new ListViewItem(StringTable.Get(-2119114443), AppSettings.IconUp);
+          System.Windows.Forms.ListViewItem upItem = new ListViewItem(StringTable.Get(-2119114443), AppSettings.UpIconIndex);
           upItem.SubItems.Add(string.Empty);
           upItem.SubItems.Add(StringTable.Get(-2119154388)+kControls.McMsg.LBL_UP+StringTable.Get(-2119153871));
           upItem.SubItems.Add(archiveFile.LastWriteTime.ToString());
@@ -513,7 +514,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       {
         list.Items.Clear();
         System.IO.FileInfo archiveFile = new System.IO.FileInfo(pane.ArchiveFile);
-        System.Windows.Forms.ListViewItem upItem = new ListViewItem(StringTable.Get(-2119114443), AppSettings.IconUp);
+        System.Windows.Forms.ListViewItem upItem = new ListViewItem(StringTable.Get(-2119114443), AppSettings.UpIconIndex);
         upItem.SubItems.Add(string.Empty);
         upItem.SubItems.Add(StringTable.Get(-2119154388)+kControls.McMsg.LBL_UP+StringTable.Get(-2119153871));
         upItem.SubItems.Add(archiveFile.LastWriteTime.ToString());
@@ -547,7 +548,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     if (folder==null || folder.Length==0)
     {
       PasswordDialog dialog = new PasswordDialog(PasswordDialog.FormMode.UNPACKLOCATION);
-      FileUtils.PositionDialog(this, dialog);
+      FileUtils.CenterForm(this, dialog);
       if (dialog.ShowDialog()==System.Windows.Forms.DialogResult.OK)
       {
         e.Value = dialog.passwordTextBox.Text;
@@ -592,7 +593,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       }
       archivePath = path;
       pane.ArchiveTree.Children().Clear();
-      if (kind==FilePane.ArchiveKind.ZIP)
+      if (kind==FilePane.ArchiveKind.Zip)
       {
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
         ICSharpCode.SharpZipLib.Zip.ZipFile zip = new ZipFile(System.IO.File.OpenRead(path));
@@ -609,7 +610,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         pane.ArchiveTree = tree;
         loaded = true;
       }
-      else if (kind==FilePane.ArchiveKind.TAR)
+      else if (kind==FilePane.ArchiveKind.Tar)
       {
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
         ICSharpCode.SharpZipLib.Tar.TarInputStream input = new ICSharpCode.SharpZipLib.Tar.TarInputStream(System.IO.File.OpenRead(path));
@@ -627,7 +628,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         pane.ArchiveTree = tree;
         loaded = true;
       }
-      else if (kind==FilePane.ArchiveKind.GZ)
+      else if (kind==FilePane.ArchiveKind.GZip)
       {
         System.IO.FileStream file = System.IO.File.Open(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
         ICSharpCode.SharpZipLib.GZip.GZipInputStream input = new ICSharpCode.SharpZipLib.GZip.GZipInputStream(file);
@@ -653,7 +654,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         pane.ArchiveTree = tree;
         loaded = true;
       }
-      else if (kind==FilePane.ArchiveKind.BZ2)
+      else if (kind==FilePane.ArchiveKind.BZip2)
       {
         System.IO.FileStream file = System.IO.File.Open(path, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
         ICSharpCode.SharpZipLib.BZip2.BZip2InputStream input = new ICSharpCode.SharpZipLib.BZip2.BZip2InputStream(file);
@@ -731,7 +732,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         System.Windows.Forms.Cursor.Current = cursor;
         loaded = true;
       }
-      else if (kind==FilePane.ArchiveKind.SZIP)
+      else if (kind==FilePane.ArchiveKind.SevenZip)
       {
         SevenZipExtractor extractor = new SevenZipExtractor(path);
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
@@ -882,7 +883,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         leftDriveBox.SelectedIndex = leftDriveBox.FindString(button.Text.Replace
           (StringTable.Get(-2119118560), StringTable.Get(-2119153793)));
         driveListReady = true;
-        LoadLeftDrive();
+        OpenLeftConnection();
       }
     }
     catch (System.Exception ex)
@@ -931,7 +932,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         rightDriveBox.SelectedIndex = rightDriveBox.FindString(button.Text.Replace
           (StringTable.Get(-2119118560), StringTable.Get(-2119153793)));
         driveListReady = true;
-        LoadRightDrive();
+        OpenRightConnection();
       }
     }
     catch (System.Exception ex)
@@ -1062,10 +1063,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
         menuItem33.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
-        SyncViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P0;
-        LeftViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P1;
-        RightViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P2;
-        SyncPaneControls(true);
+        SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
+        LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
+        RightViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
+        ShowTabLocation(true, ref pane);
       }
     }
     catch (System.Exception ex)
@@ -1105,10 +1106,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
         menuItem33.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
-        SyncViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P0;
-        LeftViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P1;
-        RightViewMenuItem.Checked = pane.IconSizing==FilePane.IconSize.P2;
-        SyncPaneControls(false);
+        SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
+        LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
+        RightViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
+        ShowTabLocation(false, ref pane);
       }
     }
     catch (System.Exception ex)

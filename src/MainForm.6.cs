@@ -26,7 +26,7 @@ public sealed partial class MainForm : Form
                     if (LeftTabs.TabPages[iTabs].Controls[iControls] is FilePane)
                     {
                         dcs = (FilePane)LeftTabs.TabPages[iTabs].Controls[iControls];
-                        AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.Filter));
+                        AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.ShowHidden));
                     }
                 }
             }
@@ -38,7 +38,7 @@ public sealed partial class MainForm : Form
                     if (RightTabs.TabPages[iTabs].Controls[iControls] is FilePane)
                     {
                         dcs = (FilePane)RightTabs.TabPages[iTabs].Controls[iControls];
-                        AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.Filter));
+                        AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.ShowHidden));
                     }
                 }
             }
@@ -125,11 +125,11 @@ public sealed partial class MainForm : Form
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
             RightViewMenuItem.Checked = false;
-            if (dcs.IconMode == FilePane.IconSize.None) 
+            if (dcs.IconMode == FilePane.IconSize.Sync) 
                 SyncViewMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Name)
+            else if (dcs.IconMode == FilePane.IconSize.Left)
                 LeftViewMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Size)
+            else if (dcs.IconMode == FilePane.IconSize.Right)
                 RightViewMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !isRefreshPending && !copyPending)
                 ActivateSelectedItem(true);
@@ -155,11 +155,11 @@ public sealed partial class MainForm : Form
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
             RightViewMenuItem.Checked = false;
-            if (dcs.IconMode == FilePane.IconSize.None) 
+            if (dcs.IconMode == FilePane.IconSize.Sync) 
                 SyncViewMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Name)
+            else if (dcs.IconMode == FilePane.IconSize.Left)
                 LeftViewMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Size)
+            else if (dcs.IconMode == FilePane.IconSize.Right)
                 RightViewMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !deletePending && !isClosing)
                 ActivateSelectedItem(false);
@@ -236,16 +236,20 @@ public sealed partial class MainForm : Form
     #region Tabs
     public void AddTab(bool left)
     {
+        // check if tabcontrol's tab pages and active tab page have been setup.
+        FilePane dcs = GetActiveTab(left);
+        if (dcs == null)
+            return;
+        AddTab(left, dcs.CurrentPath);
+    }
+    // add a tab with a new pane on the folder to a side and list it.
+    public void AddTab(bool left, string path)
+    {
         try
         {
-            // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(left);
-            if (dcs == null)
-                return;
             driveListReady = false;
             DraggableTabControl tabs = left ? LeftTabs : RightTabs;
-            string path = dcs.CurrentPath;
-            string title = Path.GetFileName(FileUtils.ResolvePath(path));
+            string title = Path.GetFileName(FileUtils.TrimTrailingSlash(path));
             if (title == null || title == string.Empty)
                 title = path;
             tabs.TabPages.Add(title);
@@ -258,11 +262,12 @@ public sealed partial class MainForm : Form
             lv.LargeImageList = largeIcons;
             pane.SetColumnSortHandler(new FilePane.ColumnSortHandler(OnPaneColumnSort));
             pane.SetItemActivateHandler(new FilePane.ItemActivateHandler(OnPaneItemActivate));
+            pane.ResetSource(new FilePane.PaneChangedHandler(OnPaneChanged));
             if (left)
             {
-                lv.SelectedIndexChanged += OnLeftSelectionChanged;
-                lv.DoubleClick += OnLeftDoubleClick;
-                lv.Enter += OnLeftListEnter;
+                lv.SelectedIndexChanged += OnItemSelectionChanged;
+                lv.DoubleClick += OnLeftItemCommand;
+                lv.Enter += OnLeftEnter;
                 lv.KeyDown += OnLeftListKeyDown;
                 lv.ColumnClick += OnLeftColumnClick;
                 lv.Click += OnLeftItemClick;
@@ -272,9 +277,9 @@ public sealed partial class MainForm : Form
             }
             else
             {
-                lv.SelectedIndexChanged += OnRightSelectionChanged;
-                lv.DoubleClick += OnRightDoubleClick;
-                lv.Enter += OnRightListEnter;
+                lv.SelectedIndexChanged += OnItemSelectionChanged;
+                lv.DoubleClick += OnRightItemActivate;
+                lv.Enter += OnRightEnter;
                 lv.KeyDown += OnRightListKeyDown;
                 lv.ColumnClick += OnRightColumnClick;
                 lv.Click += OnRightItemClick;
@@ -301,7 +306,7 @@ public sealed partial class MainForm : Form
                 lv.HeaderStyle = ColumnHeaderStyle.Clickable;
             else
                 lv.HeaderStyle = ColumnHeaderStyle.None;
-            pane.BackColor = options.PaneBackColor;
+            pane.BackColor = options.MainBackColor;
             lv.BackColor = options.ListBackColor;
             pane.TreePanel.BackColor = options.TreeBackColor;
 
@@ -329,8 +334,8 @@ public sealed partial class MainForm : Form
                 rightTabIndex = index;
             tabs.TabPages[index].Controls.Add(pane);
             RegisterRootPath(pane.CurrentPath);
-            if (!FileUtils.LoadListing(pane.CurrentPath, pane.FileList, true, ref smallIcons, ref largeIcons, pane.Filter, pane.SortColumn, pane.SortDescending) && pane.IsMissing())
-                ResetPane(leftPaneActive);
+            if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, true, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending) && pane.RestorePreviousPath())
+                ReloadPane(leftPaneActive);
             if (lv.Items.Count > 0)
             {
                 lv.Items[0].Focused = true;
@@ -339,10 +344,9 @@ public sealed partial class MainForm : Form
             }
             tabs.SelectedIndex = index;
             driveListReady = true;
-            pane.IconMode = FilePane.IconSize.None;
+            pane.IconMode = FilePane.IconSize.Sync;
             lv.Dock = DockStyle.Fill;
             lv.Visible = true;
-            pane.PreviewPanel.Visible = false;
             pane.TreePanel.Visible = false;
             lv.GridLines = options.ShowGridLines;
             SyncViewMenuItem.Checked = true;
@@ -415,6 +419,75 @@ public sealed partial class MainForm : Form
     {
         RemoveTab(false);
     }
+    // open the saved tabs of a side (or one tab on the home folder) and select the saved one.
+    private void RestoreTabs(bool left, List<AppSettings.TabSnapshot> states, int selected)
+    {
+        DraggableTabControl tabs = left ? LeftTabs : RightTabs;
+        string home = FileUtils.AddTrailingSlash(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+        driveListReady = false;
+        tabs.TabPages.Clear();
+        driveListReady = true;
+        List<AppSettings.TabSnapshot> restore = new List<AppSettings.TabSnapshot>(states);
+        if (restore.Count == 0)
+            restore.Add(new AppSettings.TabSnapshot(home, FilePane.IconSize.Sync, 0, false));
+        foreach (AppSettings.TabSnapshot state in restore)
+        {
+            string path = state.Path;
+            if (path == null || !Directory.Exists(path))
+                path = home;
+            AddTab(left, FileUtils.AddTrailingSlash(path));
+            FilePane dcs = GetActiveTab(left);
+            if (dcs == null)
+                continue;
+            dcs.ShowHidden = state.ShowHidden;
+            dcs.SortColumn = state.SortColumn;
+            if (state.IconMode == FilePane.IconSize.Left)
+                ApplySplitLayout(ref dcs);
+            else if (state.IconMode == FilePane.IconSize.Right)
+                ApplyPreviewLayout(ref dcs);
+            OpenPath(left);
+        }
+        if (selected < 0 || selected >= tabs.TabCount)
+            selected = 0;
+        if (left)
+            leftTabIndex = selected;
+        else
+            rightTabIndex = selected;
+        tabs.SelectedIndex = selected;
+    }
+    #endregion
+
+    #region Pane callbacks
+    // the pane's own path bar changed what it shows.
+    private void OnPaneChanged(FilePane pane)
+    {
+        bool left = LeftTabs.Contains(pane);
+        leftPaneActive = left;
+        ReloadPane(left);
+    }
+    private void OnPaneColumnSort(FilePane pane, int column)
+    {
+        SortByColumn(LeftTabs.Contains(pane), column);
+    }
+    private void OnPaneItemActivate(FilePane pane)
+    {
+        ActivateSelectedItem(LeftTabs.Contains(pane));
+    }
+    // a released Shift or Ctrl no longer blocks the single-click activation.
+    private void OnFileListKeyUp(object sender, KeyEventArgs e)
+    {
+        copyPending = e.Shift;
+        isRefreshPending = e.Control;
+        isClosing = e.Shift;
+        deletePending = e.Control;
+    }
+    // files changed outside while the window was inactive: list both panes again.
+    private void RefreshChangedPanes()
+    {
+        driveNotFound = false;
+        ReloadPane(true);
+        ReloadPane(false);
+    }
     #endregion
 
     #region Events
@@ -454,7 +527,7 @@ public sealed partial class MainForm : Form
                         leftDriveBox.SelectedIndex = idx;
                     else
                         driveNotFound = true;
-                    TabPageReselector(true);
+                    HighlightDriveButton(true);
                     driveListReady = true;
                 }
                 dcs = GetActiveTab(false);
@@ -467,23 +540,23 @@ public sealed partial class MainForm : Form
                         rightDriveBox.SelectedIndex = idx;
                     else
                         driveNotFound = true;
-                    TabPageReselector(false);
+                    HighlightDriveButton(false);
                     driveListReady = true;
                 }
             }
             if (driveNotFound)
             {
-                fJumpSource();   
+                RefreshChangedPanes();   
             }
             else if (!driveListLoading)
             {
                 string wt = GetSelectedDrive(ref leftDriveBox);
-                if (wt.Length == 0 && FileUtils.DirectoryExists(StringTable.Get(-2119122800)))
+                if (wt.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
                 {
                     leftDriveBox.SelectedIndex = leftDriveBox.FindString(StringTable.Get(-2119122800));
                 }
                 wt = GetSelectedDrive(ref rightDriveBox);
-                if (wt.Length == 0 && FileUtils.DirectoryExists(StringTable.Get(-2119122800)))
+                if (wt.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
                 {
                     rightDriveBox.SelectedIndex = rightDriveBox.FindString(StringTable.Get(-2119122800)); 
                 }
@@ -567,7 +640,7 @@ public sealed partial class MainForm : Form
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         FileUtils.SetAttributes(paths, dlg.RecurseSubdirsCheckBox.Checked, dlg.ArchiveCheckBox.CheckState, dlg.ReadOnlyCheckBox.CheckState, dlg.HiddenCheckBox.CheckState, dlg.SystemCheckBox.CheckState, dlg.StartDatePicker.Checked, dlg.StartDatePicker.Value, dlg.TimePicker.Checked, dlg.TimePicker.Value);
-                        RefreshPanes(true);
+                        ReloadPane(true); ReloadPane(false);
                     }
                 }
             }
@@ -621,7 +694,7 @@ public sealed partial class MainForm : Form
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
             if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
             {
-                RefreshPanes(true);
+                ReloadPane(true); ReloadPane(false);
             }
         }
         catch (Exception err)
@@ -657,7 +730,7 @@ public sealed partial class MainForm : Form
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
             if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
             {
-                RefreshPanes(true);
+                ReloadPane(true); ReloadPane(false);
             }
         }
         catch (Exception err)
@@ -680,7 +753,7 @@ public sealed partial class MainForm : Form
             {
                 string fnam = GetItemFileName(lvc.Items[j]);
                 string truefnam = Path.Combine(dcs.CurrentPath, fnam);
-                if (File.Exists(FileUtils.ResolvePath(truefnam)))
+                if (File.Exists(FileUtils.TrimTrailingSlash(truefnam)))
                 {
                     addFile(fnam);
                 }
@@ -694,7 +767,7 @@ public sealed partial class MainForm : Form
                 if (fnam != StringTable.Get(-2119114443))
                 {
                     string truefnam = Path.Combine(dcs.CurrentPath, fnam);
-                    if (File.Exists(FileUtils.ResolvePath(truefnam)))
+                    if (File.Exists(FileUtils.TrimTrailingSlash(truefnam)))
                     {
                         addFile(fnam);
                     }

@@ -4,6 +4,8 @@ using System.IO;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
+using ImageKind = FileUtils.ImageKind;
+using PaneKind = FilePane.PaneKind;
 sealed public partial class MainForm : System.Windows.Forms.Form {
 	public bool VerifyCmsSignature (byte[] content, byte[] signature, bool detached, ref byte[] embedded, ref X509Certificate2 signer) {
 		embedded = null;
@@ -46,15 +48,15 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void VerifySelectedSignature () {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			if (pane == null || !pane.IsLoaded) return ;
+			if (pane == null || !pane.IsReady) return ;
 			if (pane.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote) {
-				string name = pane.List.FocusedItem.Text;
-				if (name.Length > 0 && pane.List.FocusedItem.SubItems.Count > 1 && pane.List.FocusedItem.SubItems[1].Text.Length > 0) {
-					name = name + StringTable.Get ( -2119122181 ) + pane.List.FocusedItem.SubItems[1].Text ;
+				string name = pane.FileList.FocusedItem.Text;
+				if (name.Length > 0 && pane.FileList.FocusedItem.SubItems.Count > 1 && pane.FileList.FocusedItem.SubItems[1].Text.Length > 0) {
+					name = name + StringTable.Get ( -2119122181 ) + pane.FileList.FocusedItem.SubItems[1].Text ;
 				}
 				if (name != StringTable.Get ( -2119114443 ) ) {
 					string path = Path.Combine ( pane.CurrentPath , name );
-					if (File.Exists ( FileUtils.TrimSeparator ( path ) )) {
+					if (File.Exists ( FileUtils.TrimTrailingSlash ( path ) )) {
 						byte[] data = File.ReadAllBytes ( path );
 						byte[] content = null;
 						X509Certificate2 signer = null;
@@ -85,39 +87,42 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			if (pane != null) {
-				OpenPath ( leftPaneActive , pane.CurrentPath );
+				OpenSearch ( leftPaneActive , pane.CurrentPath );
 			}
 		} catch(Exception ex) {
 			kControls.ExMsgBox.Show ( ex );
 		}
+	}
+	// Alt+F7: the file search in a folder; the search job fills it in.
+	void OpenSearch (bool left , string folder) {
 	}
 	public void OnTaskFinished (bool loading) {
 		isLoading = loading ;
 		if (AppSettings.ActiveOptions.PlayFinishSound) {
 			AppCore.PlaySound ( AppSettings.ActiveOptions.FinishSound );
 		}
-		RefreshPanes ( true );
+		ReloadPane ( true ); ReloadPane ( false );
 	}
 	public void OnTaskFinishedSilently (bool loading) {
 		isLoading = loading ;
 		if (AppSettings.ActiveOptions.PlayFinishSound) {
 			AppCore.PlaySound ( AppSettings.ActiveOptions.FinishSound );
 		}
-		RefreshPanes ( true );
+		ReloadPane ( true ); ReloadPane ( false );
 	}
 	List<string> CollectViewItems (string targetFolder) {
 		List<string> result = null;
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			ListView list = pane.List;
-			if (pane != null && pane.IsLoaded && pane.Kind == PaneKind.Archive) {
+			ListView list = pane.FileList;
+			if (pane != null && pane.IsReady && pane.Kind == PaneKind.Archive) {
 				result = new List<string> ( );
-				OperationForm operation = new OperationForm ( pane.ArchiveKind );
-				FileUtils.SetOwner ( this , operation );
+				OperationForm operation = new OperationForm ( pane.ArchiveImage );
+				FileUtils.CenterForm ( this , operation );
 				string source , name;
 				string target = targetFolder ;
 				operation.TargetPath = target ;
-				operation.SourcePath = pane.ArchivePath ;
+				operation.SourcePath = pane.ArchiveFile ;
 				if (pane.ArchivePassword != null && pane.ArchivePassword.Length > 0) {
 					operation.Password = pane.ArchivePassword ;
 				}
@@ -130,7 +135,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 							name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
 						}
 						operation.AddItem ( source );
-						result.Add ( FileUtils.AddBackslash ( target ) + name );
+						result.Add ( FileUtils.AddTrailingSlash ( target ) + name );
 					}
 				}
 				if (operation.ItemCount ( ) == 0) {
@@ -143,7 +148,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						}
 						if (source != StringTable.Get ( -2119114443 ) && FileUtils.IsFileIcon ( item.ImageIndex )) {
 							operation.AddItem ( source );
-							result.Add ( FileUtils.AddBackslash ( target ) + name );
+							result.Add ( FileUtils.AddTrailingSlash ( target ) + name );
 						}
 					}
 				}
@@ -157,13 +162,13 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		return result ;
 	}
 	void OnViewerClosed () {
-		ReloadActivePane ( );
+		ReloadPane ( leftPaneActive );
 	}
 	void OnViewClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			ListView list = pane.List;
-			if (pane != null && pane.IsLoaded) {
+			ListView list = pane.FileList;
+			if (pane != null && pane.IsReady) {
 				List<string> files = null;
 				if (pane.Kind == PaneKind.Archive) {
 					string tempFolder = Path.GetTempPath ( );
@@ -171,8 +176,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					if (files.Count > 0) {
 						kViewers.kView viewer = new kViewers.kView ( );
 						viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
-						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
-						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (ScanDrives);
+						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (RegisterRootPath);
 						viewer.ViewList ( files , AppSettings.ViewerOptions , tempFolder , true );
 						OnRefreshClick2 ( sender , new System.EventArgs ( ) );
 					}
@@ -183,8 +188,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						if (files.Count > 0) {
 							kViewers.kView viewer = new kViewers.kView ( );
 							viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
-							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
-							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (ScanDrives);
+							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (RegisterRootPath);
 							viewer.ViewList ( files , AppSettings.ViewerOptions , pane.CurrentPath );
 							OnRefreshClick2 ( sender , new System.EventArgs ( ) );
 						}
@@ -199,11 +204,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
+			ListView list = pane.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
-			if (pane.IsLoaded) {
+			if (pane.IsReady) {
 				string target = other.RemotePath ;
 				OptionPickerDialog dialog = new OptionPickerDialog ( );
 				if (kind == ImageKind.Upload) {
@@ -227,7 +232,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					return ;
 				}
 				OperationForm operation = new OperationForm ( kind );
-				FileUtils.SetOwner ( this , operation );
+				FileUtils.CenterForm ( this , operation );
 				operation.TargetConnection = other.Connection ;
 				operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinishedSilently ) );
 				operation.TargetPath = target ;
@@ -265,11 +270,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
+			ListView list = pane.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
-			if (pane.IsLoaded) {
+			if (pane.IsReady) {
 				string target ;
 				OptionPickerDialog dialog ;
 				if (pane.Kind == PaneKind.Archive) {
@@ -287,11 +292,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					else {
 						return ;
 					}
-					OperationForm operation = new OperationForm ( pane.ArchiveKind );
-					FileUtils.SetOwner ( this , operation );
+					OperationForm operation = new OperationForm ( pane.ArchiveImage );
+					FileUtils.CenterForm ( this , operation );
 					operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
 					operation.TargetPath = target ;
-					operation.SourcePath = pane.ArchivePath ;
+					operation.SourcePath = pane.ArchiveFile ;
 					operation.ArchiveFolder = pane.ArchiveFolder ;
 					if (pane.ArchivePassword != null && pane.ArchivePassword.Length > 0) {
 						operation.Password = pane.ArchivePassword ;
@@ -324,7 +329,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				else {
 					if (pane.Kind == PaneKind.Remote) {
 						ImageKind kind = ImageKind.None;
-						if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+						if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
 							kind = ImageKind.Download;
 						}
 						if (kind != ImageKind.None) {
@@ -348,7 +353,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 							if (kind == ImageKind.Download) {
 								transfer.SourceConnection = pane.Connection ;
 							}
-							FileUtils.SetOwner ( this , transfer );
+							FileUtils.CenterForm ( this , transfer );
 							transfer.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
 							if (kind == ImageKind.Download) {
 								transfer.TargetPath = destination ;
@@ -381,8 +386,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						}
 					}
 					else {
-						if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
-							if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+						if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
+							if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
 								FileUtils.RunOperation ( ImageKind.Copy , pane.CurrentPath , other.CurrentPath , ref list );
 							}
 							else {
@@ -402,11 +407,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
+			ListView list = pane.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
-			if (pane.IsLoaded) {
+			if (pane.IsReady) {
 				if (pane.Kind == PaneKind.Archive) {
 					OnCopyClick ( sender , e );
 				}
@@ -415,8 +420,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						OnCopyClick ( sender , e );
 					}
 					else {
-						if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
-							if (other.Kind == PaneKind.Folder || other.Kind == PaneKind.Network) {
+						if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
+							if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
 								FileUtils.RunOperation ( ImageKind.Move , pane.CurrentPath , other.CurrentPath , ref list );
 							}
 							else {
@@ -436,11 +441,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( left );
 			FilePane other = GetActiveTab ( ! left );
-			ListView list = pane.List;
+			ListView list = pane.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
-			if (pane.IsLoaded && pane.Kind != PaneKind.Archive) {
+			if (pane.IsReady && pane.Kind != PaneKind.Archive) {
 				if (pane.Kind == PaneKind.Remote) {
 					DialogResult answer = System.Windows.Forms.MessageBox.Show ( kControls.McMsg.LBL_ASKDELETE + pane.RemotePath + StringTable.Get ( -2119154424 ) , kControls.McMsg.LBL_APP , MessageBoxButtons.YesNoCancel , MessageBoxIcon.Question );
 					if (answer != DialogResult.Yes) {
@@ -448,7 +453,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					}
 					OperationForm operation = new OperationForm ( ImageKind.RemoteDelete );
 					operation.SourceConnection = pane.Connection ;
-					FileUtils.SetOwner ( this , operation );
+					FileUtils.CenterForm ( this , operation );
 					operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinishedSilently ) );
 					operation.TargetPath = string.Empty ;
 					operation.SourcePath = pane.RemotePath ;
@@ -478,7 +483,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					}
 				}
 				else {
-					if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+					if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
 						List<string> selected = CollectSelectedPaths ( leftPaneActive , false , true , true );
 						if (selected.Count > 0) {
 							FileUtils.RunOperation ( ImageKind.Delete , pane.CurrentPath , other.CurrentPath , ref list );
@@ -498,11 +503,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
+			ListView list = pane.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
-			if (pane.IsLoaded && pane.Kind != PaneKind.Archive) {
+			if (pane.IsReady && pane.Kind != PaneKind.Archive) {
 				if (pane.Kind == PaneKind.Remote) {
 					OptionPickerDialog dialog = new OptionPickerDialog ( );
 					dialog.Text = kControls.McMsg.LBL_NEWFOLDER ;
@@ -510,22 +515,22 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					if (dialog.ShowDialog ( ) == DialogResult.OK) {
 						string folder = FileUtils.AddSlash ( pane.RemotePath ) + dialog.SelectionCombo.Text ;
 						pane.Connection.CreateDirectory ( folder );
-						ReloadActivePane ( );
+						ReloadPane ( leftPaneActive );
 					}
 				}
 				else {
-					if (pane.Kind == PaneKind.Folder || pane.Kind == PaneKind.Network) {
+					if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
 						if (FileUtils.RunOperation ( ImageKind.NewFolder , pane.CurrentPath , other.CurrentPath , ref list )) {
 							int focusedIndex = 0;
-							if (pane.List.FocusedItem != null) {
-								focusedIndex = pane.List.FocusedItem.Index;
+							if (pane.FileList.FocusedItem != null) {
+								focusedIndex = pane.FileList.FocusedItem.Index;
 							}
-							ReloadActivePane ( );
+							ReloadPane ( leftPaneActive );
 							if (FileUtils.LastCreatedName.Length > 0) {
-								string created = FileUtils.AddBackslash ( pane.CurrentPath ) + FileUtils.LastCreatedName ;
+								string created = FileUtils.AddTrailingSlash ( pane.CurrentPath ) + FileUtils.LastCreatedName ;
 								bool found = false ;
-								foreach (ListViewItem item in pane.List.Items) {
-									if (item.Text == FileUtils.LastCreatedName && Directory.Exists ( FileUtils.TrimSeparator ( created ) ) && (File.GetAttributes ( created ) & FileAttributes.Directory) > 0) {
+								foreach (ListViewItem item in pane.FileList.Items) {
+									if (item.Text == FileUtils.LastCreatedName && Directory.Exists ( FileUtils.TrimTrailingSlash ( created ) ) && (File.GetAttributes ( created ) & FileAttributes.Directory) > 0) {
 										item.Selected = true ;
 										item.Focused = true ;
 										item.EnsureVisible ( );
@@ -533,10 +538,10 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 										break;
 									}
 								}
-								if ( ! found && pane.List.Items.Count > 0) {
-									pane.List.Items[focusedIndex].Focused = true ;
-									pane.List.Items[focusedIndex].Selected = true ;
-									pane.List.Items[focusedIndex].EnsureVisible ( );
+								if ( ! found && pane.FileList.Items.Count > 0) {
+									pane.FileList.Items[focusedIndex].Focused = true ;
+									pane.FileList.Items[focusedIndex].Selected = true ;
+									pane.FileList.Items[focusedIndex].EnsureVisible ( );
 								}
 							}
 						}
@@ -548,7 +553,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		}
 	}
 	void OnRefreshClick (object sender , System.EventArgs e) {
-		RefreshAll ( );
+		RefreshAll ( sender , e );
 	}
 	void OnMarkInvalidClick (object sender , System.EventArgs e) {
 		MarkInvalidItems ( leftPaneActive );
@@ -559,15 +564,15 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			if (pane == null) {
 				return ;
 			}
-			if (pane.IsLoaded) {
-				pane.List.BeginUpdate ( );
-				for (int index = 0 ; index < pane.List.Items.Count ; index ++) {
-					if (pane.List.Items[index].Text != StringTable.Get ( -2119114443 ) && ! FileUtils.IsMarked ( pane.List.Items[index] )) {
-						pane.List.Items[index].ForeColor = AppSettings.ActiveOptions.InvalidColor ;
-						pane.List.Items[index].Tag = StringTable.Get ( -2119153897 ) ;
+			if (pane.IsReady) {
+				pane.FileList.BeginUpdate ( );
+				for (int index = 0 ; index < pane.FileList.Items.Count ; index ++) {
+					if (pane.FileList.Items[index].Text != StringTable.Get ( -2119114443 ) && ! FileUtils.IsMarked ( pane.FileList.Items[index] )) {
+						pane.FileList.Items[index].ForeColor = AppSettings.ActiveOptions.MarkedColor ;
+						pane.FileList.Items[index].Tag = StringTable.Get ( -2119153897 ) ;
 					}
 				}
-				pane.List.EndUpdate ( );
+				pane.FileList.EndUpdate ( );
 				UpdateSelectionStatus ( left );
 			}
 		} catch(Exception ex) {
@@ -578,8 +583,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
-			if (pane == null || other == null || ! pane.IsLoaded || ! other.IsLoaded) {
+			ListView list = pane.FileList;
+			if (pane == null || other == null || ! pane.IsReady || ! other.IsReady) {
 				return ;
 			}
 			if (pane.Kind != PaneKind.Archive && other.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote && other.Kind != PaneKind.Remote) {
@@ -590,13 +595,13 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						markedCount ++ ;
 					}
 				}
-				string archiveName = Path.GetFileNameWithoutExtension ( FileUtils.TrimSeparator ( pane.CurrentPath ) );
+				string archiveName = Path.GetFileNameWithoutExtension ( FileUtils.TrimTrailingSlash ( pane.CurrentPath ) );
 				if (markedCount <= 0 && list.FocusedItem != null && list.FocusedItem.Text.Length > 0) {
 					archiveName = list.FocusedItem.Text ;
 				}
 				dialog.TargetFolder = other.CurrentPath ;
 				dialog.ArchiveName = archiveName ;
-				dialog.PathBox.Text = FileUtils.AddBackslash ( other.CurrentPath ) + archiveName ;
+				dialog.PathBox.Text = FileUtils.AddTrailingSlash ( other.CurrentPath ) + archiveName ;
 				if (dialog.ShowDialog ( ) == DialogResult.OK) {
 					if (dialog.ArchiveKind == ImageKind.Rar || dialog.ArchiveKind == ImageKind.SevenZip) {
 						if (dialog.ArchiveKind == ImageKind.Rar) {
@@ -638,7 +643,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					}
 					else {
 						OperationForm operation = new OperationForm ( dialog.ArchiveKind );
-						FileUtils.SetOwner ( this , operation );
+						FileUtils.CenterForm ( this , operation );
 						operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
 						operation.TargetPath = dialog.PathBox.Text ;
 						operation.SourcePath = pane.CurrentPath ;
@@ -702,8 +707,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.List;
-			if (pane == null || other == null || ! pane.IsLoaded || ! other.IsLoaded) {
+			ListView list = pane.FileList;
+			if (pane == null || other == null || ! pane.IsReady || ! other.IsReady) {
 				return ;
 			}
 			if (pane.Kind != PaneKind.Archive && other.Kind != PaneKind.Archive && pane.Kind != PaneKind.Remote && other.Kind != PaneKind.Remote) {
@@ -725,7 +730,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					return ;
 				}
 				OperationForm operation = new OperationForm ( ImageKind.Unpack );
-				FileUtils.SetOwner ( this , operation );
+				FileUtils.CenterForm ( this , operation );
 				operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
 				operation.TargetPath = target ;
 				operation.SourcePath = pane.CurrentPath ;
@@ -741,7 +746,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 							name = name + StringTable.Get ( -2119122181 ) + list.Items[index].SubItems[1].Text ;
 						}
 						fullPath = Path.Combine ( pane.CurrentPath , name );
-						if (FileUtils.IsArchive ( FileUtils.TrimSeparator ( fullPath ) )) {
+						if (FileUtils.IsArchive ( FileUtils.TrimTrailingSlash ( fullPath ) )) {
 							operation.AddItem ( name );
 						}
 					}
@@ -754,7 +759,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						}
 						if (name != StringTable.Get ( -2119114443 )) {
 							fullPath = Path.Combine ( pane.CurrentPath , name );
-							if (FileUtils.IsArchive ( FileUtils.TrimSeparator ( fullPath ) )) {
+							if (FileUtils.IsArchive ( FileUtils.TrimTrailingSlash ( fullPath ) )) {
 								operation.AddItem ( name );
 							}
 						}
@@ -777,15 +782,15 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			FolderBrowserDialog browser = new FolderBrowserDialog ( );
 			string selected = null ;
 			browser.Description = kControls.McMsg.LBL_SHOWNEWLOC + StringTable.Get ( -2119117868 );
-			browser.SelectedPath = FileUtils.TrimSeparator ( pane.CurrentPath );
+			browser.SelectedPath = FileUtils.TrimTrailingSlash ( pane.CurrentPath );
 			if (browser.ShowDialog ( ) == DialogResult.OK) {
 				selected = browser.SelectedPath ;
 			}
 			if (selected != null) {
-				pane.CurrentPath = FileUtils.AddBackslash ( selected );
+				pane.CurrentPath = FileUtils.AddTrailingSlash ( selected );
 				RegisterRootPath ( pane.CurrentPath );
-				if ( ! FileUtils.FillList ( pane.CurrentPath , pane.List , leftPaneActive , ref smallIcons , ref largeIcons , pane.SortColumn , pane.SortDescending , pane.ShowHidden ) && pane.ResetPath ( )) {
-					RefreshPane ( leftPaneActive );
+				if ( ! FileUtils.FillFileList ( pane.CurrentPath , pane.FileList , leftPaneActive , ref smallIcons , ref largeIcons , pane.ShowHidden , pane.SortColumn , pane.SortDescending ) && pane.RestorePreviousPath ( )) {
+					ReloadPane ( leftPaneActive );
 				}
 				this.driveListReady = false ;
 				if (leftPaneActive) {
@@ -796,10 +801,10 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				}
 				this.driveListReady = true ;
 				ShowTabLocation ( leftPaneActive , ref pane );
-				if (pane.List.Items.Count > 0) {
-					pane.List.Items[0].Focused = true ;
-					pane.List.Items[0].Selected = true ;
-					pane.List.Items[0].EnsureVisible ( );
+				if (pane.FileList.Items.Count > 0) {
+					pane.FileList.Items[0].Focused = true ;
+					pane.FileList.Items[0].Selected = true ;
+					pane.FileList.Items[0].EnsureVisible ( );
 				}
 			}
 		} catch(Exception ex) {
@@ -807,7 +812,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		}
 	}
 	void OnReloadClick (object sender , System.EventArgs e) {
-		ReloadActivePane ( );
+		ReloadPane ( leftPaneActive );
 	}
 	void OnOpenClick (object sender , System.EventArgs e) {
 		try {

@@ -19,21 +19,21 @@ public sealed partial class MainForm : Form
         if (i == null)
             return;
 
-        if (i.ViewMode != FilePane.IconSize.Panels)
+        if (i.IconMode != FilePane.IconSize.Sync)
         {
             i.FileList.Dock = DockStyle.None;
             i.FileList.Visible = false;
             i.ListSplitter.Dock = DockStyle.Left;
             i.ListSplitter.Visible = false;
-            i.PreviewPanel.Dock = DockStyle.None;
-            i.PreviewPanel.Visible = false;
+            i.TreePanel.Dock = DockStyle.None;
+            i.TreePanel.Visible = false;
 
-            i.ViewMode = FilePane.IconSize.Panels;
+            i.IconMode = FilePane.IconSize.Sync;
 
             i.FileList.Dock = DockStyle.Fill;
             i.FileList.Visible = true;
             i.ListSplitter.Visible = false;
-            i.PreviewPanel.Visible = false;
+            i.TreePanel.Visible = false;
 
             SyncViewMenuItem.Checked = true;
             LeftViewMenuItem.Checked = false;
@@ -60,23 +60,23 @@ public sealed partial class MainForm : Form
         if (i == null)
             return;
 
-        if (i.ViewMode != FilePane.IconSize.Text)
+        if (i.IconMode != FilePane.IconSize.Left)
         {
-            i.ViewMode = FilePane.IconSize.Text;
+            i.IconMode = FilePane.IconSize.Left;
 
             i.FileList.Dock = DockStyle.None;
             i.FileList.Visible = false;
             i.ListSplitter.Dock = DockStyle.Left;
             i.ListSplitter.Visible = false;
-            i.PreviewPanel.Dock = DockStyle.None;
-            i.PreviewPanel.Visible = false;
+            i.TreePanel.Dock = DockStyle.None;
+            i.TreePanel.Visible = false;
 
             i.FileList.Dock = DockStyle.Right;
             i.FileList.Visible = true;
             i.ListSplitter.Dock = DockStyle.Right;
             i.ListSplitter.Visible = true;
-            i.PreviewPanel.Dock = DockStyle.Fill;
-            i.PreviewPanel.Visible = true;
+            i.TreePanel.Dock = DockStyle.Fill;
+            i.TreePanel.Visible = true;
 
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = true;
@@ -103,21 +103,21 @@ public sealed partial class MainForm : Form
         if (i == null)
             return;
 
-        if (i.ViewMode != FilePane.IconSize.Html)
+        if (i.IconMode != FilePane.IconSize.Right)
         {
             i.FileList.Dock = DockStyle.None;
             i.FileList.Visible = false;
             i.ListSplitter.Dock = DockStyle.Left;
             i.ListSplitter.Visible = false;
-            i.PreviewPanel.Dock = DockStyle.None;
-            i.PreviewPanel.Visible = false;
+            i.TreePanel.Dock = DockStyle.None;
+            i.TreePanel.Visible = false;
 
-            i.ViewMode = FilePane.IconSize.Html;
+            i.IconMode = FilePane.IconSize.Right;
 
             i.FileList.Visible = false;
             i.ListSplitter.Visible = false;
-            i.PreviewPanel.Dock = DockStyle.Fill;
-            i.PreviewPanel.Visible = true;
+            i.TreePanel.Dock = DockStyle.Fill;
+            i.TreePanel.Visible = true;
 
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
@@ -142,7 +142,7 @@ public sealed partial class MainForm : Form
 
             kxs = this.GetSelectedPaths(true);
 
-            if (kxs.Count > 0 && y.Kind != FilePane.PaneKind.Html && y.Kind != FilePane.PaneKind.Img)
+            if (kxs.Count > 0 && y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
             {
                 kView f = new kView();
                 f.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
@@ -178,7 +178,7 @@ public sealed partial class MainForm : Form
                 {
                     if (y.FileList.Items[j].Text != StringTable.Get(-2119114443) && FileUtils.IsMarked(y.FileList.Items[j]))
                     {
-                        y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.NormalColor;
+                        y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         y.FileList.Items[j].Tag = string.Empty;
                     }
                 }
@@ -244,12 +244,12 @@ public sealed partial class MainForm : Form
 
             // dodaj nazwę tylko dla plików tekstowych
             if (y.FileList != null && y.FileList.FocusedItem != null &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.ParentImageIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.NetworkImageIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.FolderImageIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.SpecialImageIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.DriveImageIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.ArchiveImageIndex)
+                y.FileList.FocusedItem.ImageIndex != AppSettings.UpIconIndex &&
+                y.FileList.FocusedItem.ImageIndex != AppSettings.NetworkIconIndex &&
+                y.FileList.FocusedItem.ImageIndex != AppSettings.FolderIconIndex &&
+                y.FileList.FocusedItem.ImageIndex != AppSettings.SpecialIconIndex &&
+                y.FileList.FocusedItem.ImageIndex != AppSettings.DriveIconIndex &&
+                y.FileList.FocusedItem.ImageIndex != AppSettings.ArchiveIconIndex)
             {
                 rgo.NameTextBox.Text = y.FileList.FocusedItem.Text;
 
@@ -264,7 +264,7 @@ public sealed partial class MainForm : Form
                 if (rgo.NameTextBox.Text.Length > 0)
                 {
                     string path;
-                    path = FileUtils.EnsureTrailingSlash(i);
+                    path = FileUtils.AddTrailingSlash(i);
                     path = path + rgo.NameTextBox.Text;
 
                     kViewers.kView.xEditType edtT;
@@ -416,7 +416,7 @@ public sealed partial class MainForm : Form
                             bool match = FileUtils.MatchesMask(name, mask);
                             if (match && FileUtils.IsMarked(y.FileList.Items[j]))
                             {
-                                y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.NormalColor;
+                                y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                                 y.FileList.Items[j].Tag = string.Empty;
                             }
                         }
@@ -456,7 +456,7 @@ public sealed partial class MainForm : Form
                     {
                         if (FileUtils.IsMarked(y.FileList.Items[j]))
                         {
-                            y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.NormalColor;
+                            y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                             y.FileList.Items[j].Tag = string.Empty;
                         }
                         else
@@ -536,25 +536,25 @@ public sealed partial class MainForm : Form
 
             if (x)
             {
-                if (z.Kind == FilePane.PaneKind.Arc || z.Kind == FilePane.PaneKind.Txt || z.Kind == FilePane.PaneKind.Html)
+                if (z.Kind == FilePane.PaneKind.Local || z.Kind == FilePane.PaneKind.Network || z.Kind == FilePane.PaneKind.Archive)
                 {
-                    if (y.Kind == FilePane.PaneKind.Img)
-                        y.ImageViewer.Visible = false;
+                    if (y.Kind == FilePane.PaneKind.Remote)
+                        y.BusyPanel.Visible = false;
                     y.Kind = z.Kind;
 
-                    if (z.Kind == FilePane.PaneKind.Html)
+                    if (z.Kind == FilePane.PaneKind.Archive)
                     {
-                        y.HtmlUrl = z.HtmlUrl;
-                        y.HtmlTitle = z.HtmlTitle;
-                        y.HtmlHistory = z.HtmlHistory;
-                        y.HtmlPosition = z.HtmlPosition;
+                        y.ArchiveFile = z.ArchiveFile;
+                        y.ArchiveFolder = z.ArchiveFolder;
+                        y.ArchiveTree = z.ArchiveTree;
+                        y.ArchiveImage = z.ArchiveImage;
                     }
                 }
             }
             else
             {
-                if (z.Kind == FilePane.PaneKind.Img || z.Kind == FilePane.PaneKind.Html)
-                    y.Kind = FilePane.PaneKind.Arc;
+                if (z.Kind == FilePane.PaneKind.Remote || z.Kind == FilePane.PaneKind.Archive)
+                    y.Kind = FilePane.PaneKind.Local;
                 else
                     y.Kind = z.Kind;
             }
@@ -649,7 +649,7 @@ public sealed partial class MainForm : Form
 
             string tl = string.Empty;
 
-            if (y.Kind == FilePane.PaneKind.Arc || y.Kind == FilePane.PaneKind.Txt)
+            if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
             {
                 if (t1.FocusedItem.Text != StringTable.Get(-2119114443))
                 {
@@ -682,7 +682,7 @@ public sealed partial class MainForm : Form
             string csq, csk;
 
             csq = string.Empty;
-            if (y.Kind == FilePane.PaneKind.Arc || y.Kind == FilePane.PaneKind.Txt)
+            if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
             {
                 // skopiuj zaznaczone pliki
                 for (int j = 0; j < t1.Items.Count; j++)
@@ -827,6 +827,30 @@ public sealed partial class MainForm : Form
             else
                 this.ShowContextMenu(Cursor.Position);
         }
+    }
+    private void OnFileListMouseDown(object i, MouseEventArgs x)
+    {
+        if (x.Button == MouseButtons.Right)
+        {
+            this.dragInProgress = true;
+            this.idleTicks = 0L;
+            this.loadTimer.Start();
+        }
+    }
+    private void OnListMouseUp(object i, MouseEventArgs x)
+    {
+        this.dragInProgress = false;
+        this.loadTimer.Stop();
+    }
+    // Apps key: the point below the focused item of the pane, else the middle of the pane.
+    private Point GetPopupLocation(FilePane i, Form x)
+    {
+        ListView t1 = i.FileList;
+
+        if (t1.FocusedItem != null)
+            return t1.PointToScreen(new Point(t1.FocusedItem.Bounds.Left + 16, t1.FocusedItem.Bounds.Bottom));
+
+        return i.PointToScreen(new Point(i.Width / 2, i.Height / 2));
     }
     private void ShowContextMenu(Point i)
     {
@@ -1044,7 +1068,7 @@ public sealed partial class MainForm : Form
             if (y.IsReady == false || z.IsReady == false)
                 return;
 
-            if (y.Kind != FilePane.PaneKind.Html && y.Kind != FilePane.PaneKind.Img)
+            if (y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
             {
                 List<string> kxs;
                 kxs = this.GetSelectedPaths(true);
@@ -1099,7 +1123,7 @@ public sealed partial class MainForm : Form
             if (y.IsReady == false || z.IsReady == false)
                 return;
 
-            if (y.Kind != FilePane.PaneKind.Html && y.Kind != FilePane.PaneKind.Img)
+            if (y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
             {
                 List<string> kxs;
                 List<string> kxt;
@@ -1108,7 +1132,7 @@ public sealed partial class MainForm : Form
                 kxs = this.GetSelectedPaths(true);
                 kxt = new List<string>();
 
-                if (kxs.Count > 0 && y.Kind == FilePane.PaneKind.Arc)
+                if (kxs.Count > 0 && y.Kind == FilePane.PaneKind.Local)
                 {
                     foreach (string l in kxs)
                     {
@@ -1191,7 +1215,7 @@ public sealed partial class MainForm : Form
         if (y == null)
             return;
 
-        if (y.TryReload())
+        if (y.RestorePreviousPath())
             this.ReloadPane(leftPaneActive);
     }
     private void TryRefreshActivePaneState()
@@ -1226,9 +1250,9 @@ public sealed partial class MainForm : Form
             if (y == null || z == null)
                 return;
 
-            if (y.IsReady && y.Kind != FilePane.PaneKind.Html && y.Kind != FilePane.PaneKind.Img)
+            if (y.IsReady && y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
             {
-                if (y.Kind == FilePane.PaneKind.Arc || y.Kind == FilePane.PaneKind.Txt)
+                if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
                 {
                     FileUtils.RunOperation(FileUtils.ImageKind.Attributes, y.CurrentPath, z.CurrentPath, ref lv);
                 }

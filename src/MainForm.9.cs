@@ -14,14 +14,14 @@ public sealed partial class MainForm : Form
             FilePane l_McPanel = GetActiveTab(leftPaneActive);
             if (l_McPanel == null) return;
             ListView l_ListViewTemp = l_McPanel.FileList;
-            if (l_McPanel.IsValid && l_McPanel.Kind != FilePane.PaneKind.Network && l_McPanel.Kind != FilePane.PaneKind.Drives)
+            if (l_McPanel.IsReady && l_McPanel.Kind != FilePane.PaneKind.Remote && l_McPanel.Kind != FilePane.PaneKind.Archive)
             {
                 RenameForm l_SelectionController = new RenameForm();
                 l_SelectionController.BaseDirectory = l_McPanel.CurrentPath;
                 string l_sFilename;
                 for (int n = 0; n < l_ListViewTemp.Items.Count; n++)
                 {
-                    if (FileUtils.IsItemMarked(l_ListViewTemp.Items[n]))
+                    if (FileUtils.IsMarked(l_ListViewTemp.Items[n]))
                     {
                         l_sFilename = l_ListViewTemp.Items[n].Text;
                         if (l_ListViewTemp.Items[n].SubItems.Count > 1 && l_ListViewTemp.Items[n].SubItems[1].Text.Length > 0) l_sFilename += StringTable.GetString(-2119122181) + l_ListViewTemp.Items[n].SubItems[1].Text;
@@ -40,7 +40,7 @@ public sealed partial class MainForm : Form
                 if (l_SelectionController.GetFileCount() > 0)
                 {
                     l_SelectionController.ShowDialog();
-                    RefreshPanes(true);
+                    ReloadPane(true); ReloadPane(false);
                 }
             }
         }
@@ -63,7 +63,7 @@ public sealed partial class MainForm : Form
             String l_sPath = string.Empty;
             if (l_GotoPathDialog.ShowDialog() == DialogResult.OK)
             {
-                l_sPath = FileUtils.NormalizePath(l_GotoPathDialog.SelectionCombo.Text);
+                l_sPath = FileUtils.AddTrailingSlash(l_GotoPathDialog.SelectionCombo.Text);
                 if (l_sPath == StringTable.GetString(-2119114443))
                 {
                     l_sPath = FileUtils.GetParentPath(l_Panel.CurrentPath);
@@ -94,15 +94,15 @@ public sealed partial class MainForm : Form
                     }
                     catch
                     {
-                        OpenNetworkPath(leftPaneActive, l_sPath);
+                        ShowShares(leftPaneActive, l_sPath);
                         return;
                     }
                 }
                 if (l_sPath != null && l_sPath.Length > 0 && l_sPath.ToLower() != l_Panel.CurrentPath.ToLower())
                 {
-                    l_Panel.CurrentPath = FileUtils.NormalizePath(l_sPath);
+                    l_Panel.CurrentPath = FileUtils.AddTrailingSlash(l_sPath);
                     RegisterRootPath(l_Panel.CurrentPath);
-                    if (!FileUtils.LoadFolder(l_Panel.CurrentPath, l_Panel.FileList, leftPaneActive, ref smallIcons, ref largeIcons, l_Panel.SortDescending, l_Panel.SortColumn, l_Panel.ShowHidden) && l_Panel.RestorePreviousPath())
+                    if (!FileUtils.FillFileList(l_Panel.CurrentPath, l_Panel.FileList, leftPaneActive, ref smallIcons, ref largeIcons, l_Panel.ShowHidden, l_Panel.SortColumn, l_Panel.SortDescending) && l_Panel.RestorePreviousPath())
                     {
                         ReloadPane(leftPaneActive);
                     }
@@ -135,7 +135,7 @@ public sealed partial class MainForm : Form
         {
             string l_sName = System.IO.Path.GetFileNameWithoutExtension(l_sFilepath);
             string l_sExt = System.IO.Path.GetExtension(l_sFilepath).ToLower();
-            string l_sPath = FileUtils.NormalizePath(FileUtils.GetDirectoryName(l_sFilepath));
+            string l_sPath = FileUtils.AddTrailingSlash(System.IO.Path.GetDirectoryName(l_sFilepath));
             l_Panel.CurrentPath = l_sPath;
             OpenPath(leftPaneActive);
             Boolean l_bPathAlreadyNavigated = false;
@@ -196,32 +196,32 @@ public sealed partial class MainForm : Form
 
     private void SortByName(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, 0);
+        SortByColumn(leftPaneActive, 0);
     }
 
     private void SortByExtension(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, 1);
+        SortByColumn(leftPaneActive, 1);
     }
 
     private void SortBySize(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, 2);
+        SortByColumn(leftPaneActive, 2);
     }
 
     private void SortByDate(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, 3);
+        SortByColumn(leftPaneActive, 3);
     }
 
     private void SortByType(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, 4);
+        SortByColumn(leftPaneActive, 4);
     }
 
     private void SortByStoredColumn(object sender, EventArgs e)
     {
-        SortPane(leftPaneActive, (leftPaneActive ? leftSortColumn : rightSortColumn));
+        SortByColumn(leftPaneActive, (leftPaneActive ? leftSortColumn : rightSortColumn));
     }
 
     private void ViewFile(object sender, EventArgs e)
@@ -298,18 +298,18 @@ public sealed partial class MainForm : Form
     private void DeselectAll(object sender, EventArgs e)
     {
         ExportSelection(false, true);
-        UpdateSelectionInfo();
+        UpdateSelectionStatus(leftPaneActive);
     }
 
     private void ToggleSelection(object sender, EventArgs e)
     {
         ExportSelection(false, false);
-        UpdateSelectionInfo();
+        UpdateSelectionStatus(leftPaneActive);
     }
 
     private void RefreshIfNeeded(bool changed)
     {
-        if (changed) RefreshPanes(true);
+        if (changed) { ReloadPane(true); ReloadPane(false); }
     }
 
     private void CompareFolders(object sender, EventArgs e)
@@ -318,8 +318,8 @@ public sealed partial class MainForm : Form
         {
             FilePane l_Panel1 = GetActiveTab(true);
             FilePane l_Panel2 = GetActiveTab(false);
-            if (l_Panel1 == null || l_Panel2 == null || !l_Panel1.IsValid || !l_Panel2.IsValid) return;
-            if (l_Panel1.Kind != FilePane.PaneKind.Drives && l_Panel2.Kind != FilePane.PaneKind.Drives && l_Panel1.Kind != FilePane.PaneKind.Network && l_Panel2.Kind != FilePane.PaneKind.Network)
+            if (l_Panel1 == null || l_Panel2 == null || !l_Panel1.IsReady || !l_Panel2.IsReady) return;
+            if (l_Panel1.Kind != FilePane.PaneKind.Archive && l_Panel2.Kind != FilePane.PaneKind.Archive && l_Panel1.Kind != FilePane.PaneKind.Remote && l_Panel2.Kind != FilePane.PaneKind.Remote)
             {
                 CompareDialog l_MoveDirectoryForm = new CompareDialog();
                 l_MoveDirectoryForm.LeftPathBox.Text = l_Panel1.CurrentPath;
@@ -361,8 +361,8 @@ public sealed partial class MainForm : Form
                         // Item is found
                         l_bItemFound = true;
                         // Date of the item
-                        l_dtTemp1 = FileUtils.GetLastWriteTime(System.IO.Path.Combine(l_sPanel1Path, l_sItemName1), false);
-                        l_dtTemp2 = FileUtils.GetLastWriteTime(System.IO.Path.Combine(l_sPanel2Path, l_sItemName2), false);
+                        l_dtTemp1 = FileUtils.GetFileTime(System.IO.Path.Combine(l_sPanel1Path, l_sItemName1), false);
+                        l_dtTemp2 = FileUtils.GetFileTime(System.IO.Path.Combine(l_sPanel2Path, l_sItemName2), false);
                         if (l_dtTemp1 > l_dtTemp2)
                         {
                             l_bItemFound = false;
@@ -393,7 +393,7 @@ public sealed partial class MainForm : Form
                     {
                         if (l_ListViewItemTemp != null && l_ListViewItemTemp.Text.ToLower() == l_sItemName && l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.ToLower() == l_sExt)
                         {
-                            l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.DifferentItemColor;
+                            l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.MarkedColor;
                             l_ListViewItemTemp.Tag = StringTable.GetString(-2119153897);
                             l_bThereIsAnyDifference = true;
                         }
@@ -410,8 +410,8 @@ public sealed partial class MainForm : Form
                         // Item is found
                         l_bItemFound = true;
                         // Date of the item
-                        l_dtTemp1 = FileUtils.GetLastWriteTime(System.IO.Path.Combine(l_sPanel1Path, l_sItemName1), false);
-                        l_dtTemp2 = FileUtils.GetLastWriteTime(System.IO.Path.Combine(l_sPanel2Path, l_sItemName2), false);
+                        l_dtTemp1 = FileUtils.GetFileTime(System.IO.Path.Combine(l_sPanel1Path, l_sItemName1), false);
+                        l_dtTemp2 = FileUtils.GetFileTime(System.IO.Path.Combine(l_sPanel2Path, l_sItemName2), false);
                         if (l_dtTemp2 > l_dtTemp1)
                         {
                             l_bItemFound = false;
@@ -442,7 +442,7 @@ public sealed partial class MainForm : Form
                     {
                         if (l_ListViewItemTemp != null && l_ListViewItemTemp.Text.ToLower() == l_sItemName && l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.ToLower() == l_sExt)
                         {
-                            l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.DifferentItemColor;
+                            l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.MarkedColor;
                             l_ListViewItemTemp.Tag = StringTable.GetString(-2119153897);
                             l_bThereIsAnyDifference = true;
                         }
@@ -470,11 +470,11 @@ public sealed partial class MainForm : Form
         {
             FilePane l_Panel = GetActiveTab(leftPaneActive);
             if (l_Panel == null) return;
-            if (l_Panel.IsValid && l_Panel.Kind == FilePane.PaneKind.Computer)
+            if (l_Panel.IsReady && l_Panel.Kind == FilePane.PaneKind.Local)
             {
                 SessionInfo l_ShareDirForm = new SessionInfo();
-                l_ShareDirForm.PathBox.Text = FileUtils.RemoveTrailingSlash(l_Panel.CurrentPath);
-                l_ShareDirForm.ShareNameBox.Text = System.IO.Path.GetFileName(FileUtils.RemoveTrailingSlash(l_Panel.CurrentPath));
+                l_ShareDirForm.PathBox.Text = FileUtils.TrimTrailingSlash(l_Panel.CurrentPath);
+                l_ShareDirForm.ShareNameBox.Text = System.IO.Path.GetFileName(FileUtils.TrimTrailingSlash(l_Panel.CurrentPath));
                 l_ShareDirForm.MaxUsersBox.Value = new decimal(4);
                 SharedFolder l_WNetShare = SharedFolder.GetByName(l_ShareDirForm.ShareNameBox.Text);
                 if (l_WNetShare != null)
@@ -487,7 +487,7 @@ public sealed partial class MainForm : Form
                     l_WNetShare = SharedFolder.GetByName(l_ShareDirForm.ShareNameBox.Text);
                     if (l_WNetShare == null)
                     {
-                        SharedFolder.ShareResult l_ErrorCode = SharedFolder.Create(FileUtils.RemoveTrailingSlash(l_ShareDirForm.PathBox.Text), l_ShareDirForm.ShareNameBox.Text, SharedFolder.ShareType.DiskDrive, (uint)l_ShareDirForm.MaxUsersBox.Value, l_ShareDirForm.DescriptionBox.Text, l_ShareDirForm.ShareAccess);
+                        SharedFolder.ShareResult l_ErrorCode = SharedFolder.Create(FileUtils.TrimTrailingSlash(l_ShareDirForm.PathBox.Text), l_ShareDirForm.ShareNameBox.Text, SharedFolder.ShareType.DiskDrive, (uint)l_ShareDirForm.MaxUsersBox.Value, l_ShareDirForm.DescriptionBox.Text, l_ShareDirForm.ShareAccess);
                         switch (l_ErrorCode)
                         {
                             case SharedFolder.ShareResult.ReadOnly:
@@ -542,9 +542,9 @@ public sealed partial class MainForm : Form
         {
             FilePane l_Panel = GetActiveTab(leftPaneActive);
             if (l_Panel == null) return;
-            if (l_Panel.IsValid && l_Panel.Kind == FilePane.PaneKind.Computer)
+            if (l_Panel.IsReady && l_Panel.Kind == FilePane.PaneKind.Local)
             {
-                SharedFolder l_WShare = SharedFolder.GetByPath(FileUtils.RemoveTrailingSlash(l_Panel.CurrentPath));
+                SharedFolder l_WShare = SharedFolder.GetByPath(FileUtils.TrimTrailingSlash(l_Panel.CurrentPath));
                 if (l_WShare == null)
                 {
                     MessageBox.Show(kControls.McMsg.MSG_ALRDSHARED, kControls.McMsg.LBL_WARN, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -587,7 +587,7 @@ public sealed partial class MainForm : Form
                 l_Panel.Disconnect();
                 if (l_Panel.FileList.Columns.Count >= 5 && l_Panel.FileList.Columns[4].Width != 50) l_Panel.FileList.Columns[4].Width = 50;
                 ReloadPane(leftPaneActive);
-                SyncPane(!leftPaneActive);
+                ReloadPane(!leftPaneActive);
             }
         }
         catch (Exception exc)
@@ -640,13 +640,13 @@ public sealed partial class MainForm : Form
         {
             FilePane l_Panel = GetActiveTab(left);
             if (l_Panel == null) return false;
-            if (l_Panel.Kind == FilePane.PaneKind.Network)
+            if (l_Panel.Kind == FilePane.PaneKind.Remote)
             {
                 System.Windows.Forms.Cursor l_OpigCursorState = System.Windows.Forms.Cursor.Current;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 ListViewItem l_ListViewItemUpLevel = null;
                 l_ListViewItemUpLevel = new ListViewItem(StringTable.GetString(-2119114443), AppSettings.UpIconIndex);
-                l_ListViewItemUpLevel.ForeColor = AppSettings.ActiveOptions.ItemColor;
+                l_ListViewItemUpLevel.ForeColor = AppSettings.ActiveOptions.ListForeColor;
                 l_ListViewItemUpLevel.Tag = string.Empty;
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
                 l_ListViewItemUpLevel.SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_UP + StringTable.GetString(-2119153871));
@@ -673,7 +673,7 @@ public sealed partial class MainForm : Form
                     {
                         // Drawing a directory icon
                         l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetName(), AppSettings.FolderIconIndex);
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ItemColor;
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].Tag = string.Empty;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(string.Empty);
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_DIR + StringTable.GetString(-2119153871));
@@ -685,7 +685,7 @@ public sealed partial class MainForm : Form
                     {
                         // Drawing a file icon
                         l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetBaseName(), AppSettings.FileIconOffset);
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ItemColor;
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].Tag = string.Empty;
                         string l_sExt = l_ClassList[l_nListViewItemTempIndex].GetExtension().ToLower();
                         int l_iAssociatedIconFound = 1;
@@ -694,7 +694,7 @@ public sealed partial class MainForm : Form
                         {
                             l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.UnknownIconIndex;
                         }
-                        else if (l_sExt == AppSettings.SpecialExtension1 || l_sExt == AppSettings.SpecialExtension2 || l_sExt == AppSettings.SpecialExtension3 || l_sExt == AppSettings.SpecialExtension4 || l_sExt == AppSettings.SpecialExtension5)
+                        else if (l_sExt == AppSettings.Base64Extension || l_sExt == AppSettings.DesExtension || l_sExt == AppSettings.TripleDesExtension || l_sExt == AppSettings.Aes128Extension || l_sExt == AppSettings.Aes256Extension)
                         {
                             l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.SpecialIconIndex;
                         }
@@ -828,7 +828,7 @@ public sealed partial class MainForm : Form
                     }
                 }
                 CPanel.IsAnonymous = connectDialog.anonymousCheck.Checked;
-                CPanel.Kind = FilePane.PaneKind.Network;
+                CPanel.Kind = FilePane.PaneKind.Remote;
                 CPanel.SetCloseHandler(RemoveTab);
                 AppSettings.AddRecentConnection(connectDialog.nameCombo.Text); // Insert it in the connections list
                 FolderItem2 l_Connection = new FolderItem2(connectDialog.nameCombo.Text, l_sUsername, l_sPassword, l_bTransparent, l_bLocalMachineRead);
@@ -839,7 +839,7 @@ public sealed partial class MainForm : Form
                     AppSettings.Proxies.GetProxy(AppSettings.SelectedProxy, out l_sProxyAddress, out l_sProxyUsername, out l_sProxyPassword);
                     l_Connection.Proxy = new System.Net.WebProxy(l_sProxyAddress, true);
                     if( l_sProxyUsername.Length > 0 || l_sProxyPassword.Length > 0) l_Connection.Proxy.Credentials = new System.Net.NetworkCredential(l_sProxyUsername, l_sProxyPassword);
-                    l_Connection.SetUseProxy(true);
+                    l_Connection.EnableProxy(true);
                 }
                 System.Windows.Forms.Cursor l_OpigCursorState = System.Windows.Forms.Cursor.Current;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -851,8 +851,8 @@ public sealed partial class MainForm : Form
                     {
                         openFolders.Add(l_Connection);
                         CPanel.HideBusyPanel();
-                        CPanel.RootPath = l_sPath;
-                        CPanel.Connection.SetCurrentDirectory(CPanel.RootPath);
+                        CPanel.RemotePath = l_sPath;
+                        CPanel.Connection.ChangeDirectory(CPanel.RemotePath);
                         ReloadDriveList();
                         int l_iDrivesCount = openFolders.IndexOf(l_Connection);
                         string l_sDrivesCount = StringTable.GetString(-2119153793) + Convert.ToString(l_iDrivesCount);
@@ -860,7 +860,7 @@ public sealed partial class MainForm : Form
                         if (leftPaneActive) leftDriveBox.SelectedIndex = leftDriveBox.FindString(l_sDrivesCount);
                         else rightDriveBox.SelectedIndex = rightDriveBox.FindString(l_sDrivesCount);
                         ShowTabLocation(leftPaneActive, ref CPanel);
-                        SyncPane(!leftPaneActive);
+                        ReloadPane(!leftPaneActive);
                         driveListReady = true;
                     }
                     else
@@ -890,7 +890,12 @@ public sealed partial class MainForm : Form
 
     private void RefreshAll(object sender, EventArgs e)
     {
-        ReloadPane();
+        RenameFocusedItem();
+    }
+
+    // F2: renames the focused item; the rename job fills it in.
+    private void RenameFocusedItem()
+    {
     }
 
     private void MoveFiles(object sender, EventArgs e)
@@ -959,7 +964,7 @@ public sealed partial class MainForm : Form
         leftPaneActive = true;
         FilePane l_Panel = GetActiveTab(leftPaneActive);
         if (l_Panel == null || l_Panel.FileList.Items.Count == 0) return;
-        l_Panel.CurrentPath = FileUtils.NormalizePath(System.IO.Path.GetPathRoot(l_Panel.CurrentPath));
+        l_Panel.CurrentPath = FileUtils.AddTrailingSlash(System.IO.Path.GetPathRoot(l_Panel.CurrentPath));
         OpenPath(leftPaneActive);
     }
 
@@ -968,7 +973,7 @@ public sealed partial class MainForm : Form
         leftPaneActive = false;
         FilePane l_Panel = GetActiveTab(leftPaneActive);
         if (l_Panel == null || l_Panel.FileList.Items.Count == 0) return;
-        l_Panel.CurrentPath = FileUtils.NormalizePath(System.IO.Path.GetPathRoot(l_Panel.CurrentPath));
+        l_Panel.CurrentPath = FileUtils.AddTrailingSlash(System.IO.Path.GetPathRoot(l_Panel.CurrentPath));
         OpenPath(leftPaneActive);
     }
 

@@ -278,6 +278,27 @@ public sealed partial class MainForm : Form
         archivePath = string.Empty;
         passwordArchivePath = string.Empty;
     }
+    private void OnFormLoad(object sender, System.EventArgs e) {
+        try {
+            new ConfigLoader(AppSettings.SettingsFile);
+            FileUtils.MainWindow = this;
+            ApplyViewSettings(true, false);
+            ReloadDriveList();
+            LoadAddressHistory();
+            RestoreTabs(true, AppSettings.LeftTabStates, AppSettings.LeftTabIndex);
+            RestoreTabs(false, AppSettings.RightTabStates, AppSettings.RightTabIndex);
+            ApplyLayout(true);
+            refreshTimer.Start();
+            leftPaneActive = true;
+            FilePane pane = GetActiveTab(true);
+            if (pane != null) {
+                pane.FocusControl();
+            }
+        }
+        catch (System.Exception error) {
+            ExMsgBox.Show(error);
+        }
+    }
     protected override void Dispose(bool disposing) {
         if (disposing && components != null) {
             components.Dispose();

@@ -177,7 +177,7 @@ private void btnBrowse_Click( object sender, EventArgs e )
 FolderBrowserDialog BrDial = new FolderBrowserDialog();
 
 BrDial.Description = McMsg.LBL_SHOWNEWLOC + ":";
-BrDial.SelectedPath = FileUtils.GetDir(SearchFolder);
+BrDial.SelectedPath = FileUtils.TrimTrailingSlash(SearchFolder);
 if ( BrDial.ShowDialog() == DialogResult.OK ) 
   {
   SearchFolder = BrDial.SelectedPath;
@@ -465,7 +465,7 @@ if(privProp.usePropertyFilter)
 
   if(bMatch && privProp.dateOperator > 0)
     {
-    DateTime fileDate = FileUtils.GetFileDate(path, isDirectory);
+    DateTime fileDate = FileUtils.GetFileTime(path, isDirectory);
     switch( privProp.dateOperator )
     {
     case 1:
@@ -644,7 +644,7 @@ public bool SearchDirectory( string folder, string fileMask, string dirMask, boo
 {
 bool bResult = true;
 if(tFoundDirs == 0 && tFoundFiles == 0) SetStatus(folder);
-string dirPath = FileUtils.AddDirSeparator(folder);
+string dirPath = FileUtils.AddTrailingSlash(folder);
 string[] subDirs = null;
 try
   {
@@ -657,7 +657,7 @@ if(subDirs != null)
   {
   foreach( string subDir in subDirs )
     {
-    string subDirPath = dirPath + FileUtils.GetFileName(subDir) + "";
+    string subDirPath = dirPath + Path.GetFileName(subDir) + "";
     try
       {
       DirectoryInfo dirInfo = new DirectoryInfo(subDirPath);
@@ -672,7 +672,7 @@ if(subDirs != null)
       {
       dirMask = dirMask.Trim();
       if(!dirMask.StartsWith("") && !dirMask.EndsWith("")) dirMask = "" + dirMask + "";
-      if(FileUtils.MatchesMask(FileUtils.GetFileName(subDir), dirMask))
+      if(FileUtils.MatchesMask(Path.GetFileName(subDir), dirMask))
         {
         appendSearchResult();
         tTotalDirs++;
@@ -702,7 +702,7 @@ if(!searchDirs)
     {
     foreach( string file in files )
       {
-      string filePath = dirPath + FileUtils.GetFileName(file);
+      string filePath = dirPath + Path.GetFileName(file);
       appendSearchResult();
       tTotalFiles++;
       if(MatchesFilters(false, filePath))
@@ -1180,10 +1180,10 @@ try
                                          MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     if( TstResult != DialogResult.Yes ) return;
     OperationForm fDialog = new OperationForm(FileUtils.ImageKind.Delete);
-    FileUtils.ShowDialogAtParent(this, fDialog);
-    fDialog.Txt1 = String.Empty; fDialog.Txt2 = String.Empty;
-    fDialog.addTxt1((string)lbFiles.Items[lbFilesSelIndex]);
-    if(fDialog.RadTxtCount() > 0) fDialog.Show();
+    FileUtils.CenterForm(this, fDialog);
+    fDialog.TargetPath = String.Empty; fDialog.SourcePath = String.Empty;
+    fDialog.AddItem((string)lbFiles.Items[lbFilesSelIndex]);
+    if(fDialog.ItemCount() > 0) fDialog.Show();
     lbFiles.Items.RemoveAt(lbFilesSelIndex);
     if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, true);
     } //End of the 'if(lbFilesSelIndex >= 0 && lbFilesSelIndex < lbFiles.Items.Count)' block
@@ -1207,13 +1207,13 @@ try
                                          MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     if( TstResult != DialogResult.Yes ) return;
     OperationForm fDialog = new OperationForm(FileUtils.ImageKind.Delete);
-    FileUtils.ShowDialogAtParent(this, fDialog);
-    fDialog.Txt1 = String.Empty; fDialog.Txt2 = String.Empty;
+    FileUtils.CenterForm(this, fDialog);
+    fDialog.TargetPath = String.Empty; fDialog.SourcePath = String.Empty;
     for(int i=0; i<lbFiles.Items.Count; i++)
       {
-      fDialog.addTxt1((string)lbFiles.Items[i]);
+      fDialog.AddItem((string)lbFiles.Items[i]);
       }
-    if(fDialog.RadTxtCount() > 0) fDialog.Show();
+    if(fDialog.ItemCount() > 0) fDialog.Show();
     lbFiles.Items.Clear();
     if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, true);
     } //End of the 'if(lbFiles.Items.Count > 0)' block

@@ -229,14 +229,14 @@ public sealed class NetworkInfoForm : Form
                 {
                     adapterNode.Nodes.Add(kControls.McMsg.LBL_RECEIVEONLY, kControls.McMsg.LBL_RECEIVEONLY, 2);
                 }
-                string speedText = FileUtils.atg(adapter.Speed, 1, StringTable.abg(-2119112781));
+                string speedText = FileUtils.FormatSize(adapter.Speed, 1, StringTable.abg(-2119112781));
                 if (adapter.Speed >= (1024 * 1024))
                 {
-                    speedText = FileUtils.atg(adapter.Speed, (1024 * 1024), StringTable.abg(-2119112823));
+                    speedText = FileUtils.FormatSize(adapter.Speed, (1024 * 1024), StringTable.abg(-2119112823));
                 }
                 else
                 {
-                    speedText = FileUtils.atg(adapter.Speed, 1024, StringTable.abg(-2119112802));
+                    speedText = FileUtils.FormatSize(adapter.Speed, 1024, StringTable.abg(-2119112802));
                 }
                 adapterNode.Nodes.Add(System.Convert.ToString(adapter.Speed), speedText, 2);
                 var properties = adapter.GetIPProperties();
@@ -354,9 +354,9 @@ public sealed class NetworkInfoForm : Form
 
                 var statistics = adapter.GetIPv4Statistics();
 
-                string statisticsText = kControls.McMsg.LBL_RECEIVED + StringTable.abg(-2119122372) + FileUtils.atg(statistics.BytesReceived, 1, kControls.McMsg.LBL_BYTES);
+                string statisticsText = kControls.McMsg.LBL_RECEIVED + StringTable.abg(-2119122372) + FileUtils.FormatSize(statistics.BytesReceived, 1, kControls.McMsg.LBL_BYTES);
                 statisticsNode.Nodes.Add(statisticsText, statisticsText, 2, 2);
-                statisticsText = kControls.McMsg.LBL_SENT + StringTable.abg(-2119122372) + FileUtils.atg(statistics.BytesSent, 1, kControls.McMsg.LBL_BYTES);
+                statisticsText = kControls.McMsg.LBL_SENT + StringTable.abg(-2119122372) + FileUtils.FormatSize(statistics.BytesSent, 1, kControls.McMsg.LBL_BYTES);
                 statisticsNode.Nodes.Add(statisticsText, statisticsText, 2, 2);
             }
         }

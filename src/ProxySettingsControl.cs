@@ -52,16 +52,16 @@ public sealed class ProxySettingsControl : UserControl
 
 	private void RefreshProxyList()
 	{
-		Int32 count = AppSettings.aar.dad();
+		Int32 count = AppSettings.Proxies.GetCount();
 
 		proxyListView.Items.Clear();
 
 		for (Int32 index = 0; index < count; ++index)
 		{
-			proxyListView.Items.Add(AppSettings.aar.apb(index));
+			proxyListView.Items.Add(AppSettings.Proxies.GetItem(index));
 		}
 
-		defaultIndex = AppSettings.aas;
+		defaultIndex = AppSettings.SelectedProxy;
 
 		if (defaultIndex >= 0 && defaultIndex < proxyListView.Items.Count)
 		{
@@ -90,7 +90,7 @@ public sealed class ProxySettingsControl : UserControl
 
 	private void AddButton_Click(Object sender, EventArgs e)
 	{
-		AppSettings.aar.apb(proxyUrlTextBox.Text, Username.Text, Password.Text);
+		AppSettings.Proxies.Add(proxyUrlTextBox.Text, Username.Text, Password.Text);
 
 		RefreshProxyList();
 	}
@@ -102,9 +102,9 @@ public sealed class ProxySettingsControl : UserControl
 
 		Int32 index = proxyListView.FocusedItem.Index;
 
-		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.aar.dad())
+		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.Proxies.GetCount())
 		{
-			AppSettings.aar.apb(index, proxyUrlTextBox.Text, Username.Text, Password.Text);
+			AppSettings.Proxies.SetProxy(index, proxyUrlTextBox.Text, Username.Text, Password.Text);
 
 			RefreshProxyList();
 		}
@@ -117,11 +117,11 @@ public sealed class ProxySettingsControl : UserControl
 
 		Int32 index = proxyListView.FocusedItem.Index;
 
-		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.aar.dad())
+		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.Proxies.GetCount())
 		{
 			String url, username, password;
 
-			AppSettings.aar.apb(index, out url, out username, out password);
+			AppSettings.Proxies.GetProxy(index, out url, out username, out password);
 
 			proxyUrlTextBox.Text	= url;
 			Username.Text			= username;
@@ -136,9 +136,9 @@ public sealed class ProxySettingsControl : UserControl
 
 		Int32 index = proxyListView.FocusedItem.Index;
 
-		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.aar.dad())
+		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.Proxies.GetCount())
 		{
-			AppSettings.aar.dae(index);
+			AppSettings.Proxies.Remove(index);
 
 			proxyUrlTextBox.Text	= String.Empty;
 			Username.Text			= String.Empty;
@@ -155,9 +155,9 @@ public sealed class ProxySettingsControl : UserControl
 
 		Int32 index = proxyListView.FocusedItem.Index;
 
-		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.aar.dad())
+		if (index >= 0 && index < proxyListView.Items.Count && index < AppSettings.Proxies.GetCount())
 		{
-			AppSettings.aas = index;
+			AppSettings.SelectedProxy = index;
 
 			RefreshProxyList();
 		}

@@ -676,7 +676,7 @@ public sealed class RenameForm : Form
     filesGrid.Items.Clear();
     foreach (string fileName in files)
       {
-      string fullPath = FileUtils.ati(BaseDirectory) + fileName;
+      string fullPath = FileUtils.AddTrailingSlash(BaseDirectory) + fileName;
       bool isDirectory = Directory.Exists(fullPath);
       bool isFile = File.Exists(fullPath);
       if (isFile || isDirectory)
@@ -703,21 +703,21 @@ public sealed class RenameForm : Form
           FileInfo info = new FileInfo(fullPath);
           if (info.Length >= 1024)
             {
-            item.SubItems.Add(FileUtils.atg(info.Length, 1024, " Kg"));
+            item.SubItems.Add(FileUtils.FormatSize(info.Length, 1024, " Kg"));
             }
           else
             {
-            item.SubItems.Add(FileUtils.atg(info.Length, 1, " f"));
+            item.SubItems.Add(FileUtils.FormatSize(info.Length, 1, " f"));
             }
-          DateTime fileDate = FileUtils.atg(fullPath, false);
-          item.SubItems.Add(fileDate.ToString(AppSettings.aaf));
+          DateTime fileDate = FileUtils.GetFileTime(fullPath, false);
+          item.SubItems.Add(fileDate.ToString(AppSettings.DateFormat));
           }
         else
           {
           string dirLabel = "<" + McMsg.LBL_DIR + ">";
           item.SubItems.Add(dirLabel);
-          DateTime dirDate = FileUtils.atg(fullPath, true);
-          item.SubItems.Add(dirDate.ToString(AppSettings.aaf));
+          DateTime dirDate = FileUtils.GetFileTime(fullPath, true);
+          item.SubItems.Add(dirDate.ToString(AppSettings.DateFormat));
           }
         filesGrid.Items.Add(item);
         }
@@ -867,7 +867,7 @@ public sealed class RenameForm : Form
       {
       try
         {
-        ShellPropertyReader summary = new ShellPropertyReader(FileUtils.dai(fullPath));
+        ShellPropertyReader summary = new ShellPropertyReader(FileUtils.TrimTrailingSlash(fullPath));
         result = result.Replace("[-SComments-]", summary.Comments);
         result = result.Replace("[-STitle-]", summary.Title);
         result = result.Replace("[-SCategory-]", summary.Category);
@@ -885,7 +885,7 @@ public sealed class RenameForm : Form
       {
       try
         {
-        FileVersionInfo version = FileVersionInfo.GetVersionInfo(FileUtils.dai(fullPath));
+        FileVersionInfo version = FileVersionInfo.GetVersionInfo(FileUtils.TrimTrailingSlash(fullPath));
         result = result.Replace("[-VcompanyName-]", version.CompanyName);
         result = result.Replace("[-Vcomments-]", version.Comments);
         result = result.Replace("[-VfileDescription-]", version.FileDescription);
@@ -1108,7 +1108,7 @@ public sealed class RenameForm : Form
       string newExt = string.Empty;
       string name = item.Text;
       string ext = string.Empty;
-      string fullPath = FileUtils.ati(BaseDirectory) + name;
+      string fullPath = FileUtils.AddTrailingSlash(BaseDirectory) + name;
       if (item.SubItems.Count > 0 && item.SubItems[1].Text.Length > 0)
         {
         ext = item.SubItems[1].Text;
@@ -1124,11 +1124,11 @@ public sealed class RenameForm : Form
           {
           FileInfo info = new FileInfo(fullPath);
           size = info.Length;
-          date = FileUtils.atg(fullPath, false);
+          date = FileUtils.GetFileTime(fullPath, false);
           }
         else if (isDirectory)
           {
-          date = FileUtils.atg(fullPath, true);
+          date = FileUtils.GetFileTime(fullPath, true);
           }
         string namePattern = editName.Text;
         newName = BuildName(namePattern, name, ext, size, date, counter.ToString(format), fullPath);
@@ -1458,7 +1458,7 @@ public sealed class RenameForm : Form
       {
       name = item.Text;
       ext = string.Empty;
-      oldPath = FileUtils.ati(BaseDirectory) + name;
+      oldPath = FileUtils.AddTrailingSlash(BaseDirectory) + name;
       if (item.SubItems.Count > 0)
         {
         if (item.SubItems[1].Text.Length > 0)
@@ -1468,7 +1468,7 @@ public sealed class RenameForm : Form
           }
         if (item.SubItems.Count > 2)
           {
-          newPath = FileUtils.ati(BaseDirectory) + item.SubItems[2].Text;
+          newPath = FileUtils.AddTrailingSlash(BaseDirectory) + item.SubItems[2].Text;
           }
         renameItem = new RenameItem();
         renameItem.originalPath = oldPath;

@@ -50,15 +50,15 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 	}
 	private void LoadProxies()
 	{
-		int count = AppSettings.aar.dad();
+		int count = AppSettings.Proxies.GetCount();
 		this.proxyComboBox.Items.Clear();
 		for (int index = 0; index < count; index++)
 		{
-			this.proxyComboBox.Items.Add(AppSettings.aar.apb(index));
+			this.proxyComboBox.Items.Add(AppSettings.Proxies.GetItem(index));
 		}
-		if (AppSettings.aas >= 0 && AppSettings.aas < this.proxyComboBox.Items.Count)
+		if (AppSettings.SelectedProxy >= 0 && AppSettings.SelectedProxy < this.proxyComboBox.Items.Count)
 		{
-			this.proxyComboBox.SelectedIndex = AppSettings.aas;
+			this.proxyComboBox.SelectedIndex = AppSettings.SelectedProxy;
 		}
 	}
 	private void ServerProfileForm_Load(object sender, System.EventArgs e)

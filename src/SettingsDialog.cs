@@ -25,10 +25,12 @@ public sealed partial class SettingsDialog : Form
 
     public static OptionsData Options = new OptionsData();
 
+    public static string ImageDialogTitle { get { return McMsg.LBL_BACKGROUNDIMAGES; } }
+
     private void SettingsDialog_Load(object sender, EventArgs e)
     {
         LocalizeTexts();
-        Options.atb(AppSettings.ActiveOptions);
+        Options.CopyFrom(AppSettings.ActiveOptions);
         settingsTree.ExpandAll();
     }
 
@@ -105,8 +107,8 @@ public sealed partial class SettingsDialog : Form
 
     private void SaveButton_Click(object sender, EventArgs e)
     {
-        AppSettings.ActiveOptions.atb(Options);
-        AppSettings.aay();
+        AppSettings.ActiveOptions.CopyFrom(Options);
+        AppSettings.Save();
         DialogResult = DialogResult.OK;
         Close();
     }
@@ -188,12 +190,12 @@ public sealed partial class SettingsDialog : Form
 
     private void ApplyButton_Click(object sender, EventArgs e)
     {
-        AppSettings.ActiveOptions.atb(Options);
-        FileUtils.atd.bnu(true, true);
+        AppSettings.ActiveOptions.CopyFrom(Options);
+        FileUtils.MainWindow.ApplyViewSettings(true, true);
         LanguageSelectionPanel languagePanel;
         foreach (Control control in contentPanel.Controls)
         {
-            if (control is not null && control is LanguageSelectionPanel)
+            if (control != null && control is LanguageSelectionPanel)
             {
                 languagePanel = (LanguageSelectionPanel)control;
                 languagePanel.PopulateLanguages();
@@ -211,7 +213,7 @@ public sealed partial class SettingsDialog : Form
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && components is not null)
+        if (disposing && components != null)
         {
             components.Dispose();
         }
@@ -228,7 +230,7 @@ public sealed partial class SettingsDialog : Form
         TreeNode soundsNode = new TreeNode(StringTable.abg(-2119111720));
         TreeNode columnsNode = new TreeNode(StringTable.abg(-2119111240));
         TreeNode toolbarNode = new TreeNode(StringTable.abg(-2119111773));
-        TreeNode lookNode = new TreeNode(StringTable.abg(-2119116811), new TreeNode[] { fontsNode, colorsNode, backgroundsNode, iconsNode, soundsNode, columnsNode });
+        TreeNode lookNode = new TreeNode(StringTable.abg(-2119116811), new TreeNode[] { fontsNode, colorsNode, backgroundsNode, iconsNode, soundsNode, columnsNode, toolbarNode });
         TreeNode compressorsNode = new TreeNode(StringTable.abg(-2119114980));
         TreeNode fileOperationsNode = new TreeNode(StringTable.abg(-2119117116), new TreeNode[] { compressorsNode });
         TreeNode proxyNode = new TreeNode(StringTable.abg(-2119118443));

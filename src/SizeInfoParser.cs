@@ -109,9 +109,9 @@ public sealed class SizeInfoParser
         }
     }
 
-    public List<FileEntry> ParseSizeEntries()
+    public List<SizeEntry> ParseSizeEntries()
     {
-        List<FileEntry> L = new List<FileEntry>();
+        List<SizeEntry> L = new List<SizeEntry>();
         for ( int i = 0; i < TagArray.Count; i++ )
         {
             TaggedSegment t = TagArray[i];
@@ -119,7 +119,7 @@ public sealed class SizeInfoParser
             if ( ( t.Tag.ToLower().StartsWith( "<!--" ) || t.Tag.ToLower().StartsWith( "<?xml" ) ) )
                 if ( tag.Length > 0 )
                 {
-                    FileEntry l2dr = new FileEntry();
+                    SizeEntry l2dr = new SizeEntry();
                     bool addTag = false;
                     if ( ( t.Tag.IndexOf( tag ) >= 0 ) && ( t.Tag.IndexOf( "<{SRV" + tag ) == -1 ) )
                     {
@@ -186,7 +186,7 @@ public sealed class SizeInfoParser
                     if ( addTag )
                     {
                         bool found = false;
-                        foreach ( FileEntry p in L )
+                        foreach ( SizeEntry p in L )
                         {
                             if ( p.Tag == l2dr.Tag )
                             {

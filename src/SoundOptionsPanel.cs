@@ -87,7 +87,7 @@ public sealed class SoundOptionsPanel : System.Windows.Forms.UserControl
 
 	private void fauxClick(object sender, System.EventArgs e)
 	{
-		SettingsDialog.Options.m_fUseSounds = cbxUseSounds.Checked;
+		SettingsDialog.Options.PlayFinishSound = cbxUseSounds.Checked;
 	}
 
 	private void loadLocalize()
@@ -99,6 +99,6 @@ public sealed class SoundOptionsPanel : System.Windows.Forms.UserControl
 	private void McSoundsLoad(object sender, System.EventArgs e)
 	{
 		loadLocalize();
-		cbxUseSounds.Checked = SettingsDialog.Options.m_fUseSounds;
+		cbxUseSounds.Checked = SettingsDialog.Options.PlayFinishSound;
 	}
 }

@@ -462,9 +462,9 @@ public sealed class ThemeSettingsPanel : UserControl
 	{
 		this.listViewPreview.BackColor = this.colorComboBoxMain.SelectedColor;
 
-		SettingsDialog.Options.MainColor = this.colorComboBoxMain.SelectedColor;
-		
 		SettingsDialog.Options.ListBackColor = this.colorComboBoxMain.SelectedColor;
+		
+		SettingsDialog.Options.TreeBackColor = this.colorComboBoxMain.SelectedColor;
 
 		if ((this.comboBox1.Items.Count > 0) && (this.comboBox1.SelectedIndex == 0))
 		{
@@ -558,7 +558,7 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.listViewPreview.Items[2].ForeColor = this.colorComboBoxMarkedList.SelectedColor;
 		this.listViewPreview.Items[4].ForeColor = this.colorComboBoxMarkedList.SelectedColor;
 
-		SettingsDialog.Options.ListSelectedColor = this.colorComboBoxMarkedList.SelectedColor;
+		SettingsDialog.Options.MarkedColor = this.colorComboBoxMarkedList.SelectedColor;
 
 		if ((this.comboBox1.Items.Count > 2) && (this.comboBox1.SelectedIndex == 2))
 		{
@@ -599,7 +599,7 @@ public sealed class ThemeSettingsPanel : UserControl
 		{
             case 0:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.MainColor;
+					this.colorComboBox4.SelectedColor = SettingsDialog.Options.ListBackColor;
 					break;
 				}
             case 1:
@@ -609,12 +609,12 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 2:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.ListSelectedColor;
+                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.MarkedColor;
 					break;
 				}
             case 3:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.ElementMainPanel;
+                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.TreeForeColor;
 					break;
 				}
             case 4:
@@ -703,7 +703,7 @@ public sealed class ThemeSettingsPanel : UserControl
 		{
             case 0:
 				{
-                    SettingsDialog.Options.MainColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ListBackColor = this.colorComboBox4.SelectedColor;
 
                     this.colorComboBoxMain.SelectedColor = this.colorComboBox4.SelectedColor;
                     
@@ -725,7 +725,7 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 2:
 				{
-                    SettingsDialog.Options.ListSelectedColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.MarkedColor = this.colorComboBox4.SelectedColor;
 
                     this.colorComboBoxMarkedList.SelectedColor = this.colorComboBox4.SelectedColor;
                     
@@ -736,7 +736,7 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 3:
 				{
-                    SettingsDialog.Options.ElementMainPanel = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.TreeForeColor = this.colorComboBox4.SelectedColor;
 					break;
 				}
             case 4:
@@ -839,17 +839,17 @@ public sealed class ThemeSettingsPanel : UserControl
 	{
 		this.SetResources();
 
-        this.colorComboBoxMain.SelectedColor = SettingsDialog.Options.MainColor;
+        this.colorComboBoxMain.SelectedColor = SettingsDialog.Options.ListBackColor;
         this.colorComboBoxMain.Refresh();
-		this.ColorComboBoxMainColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MainColor));
+		this.ColorComboBoxMainColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListBackColor));
 
         this.colorComboBoxList.SelectedColor = SettingsDialog.Options.ListForeColor;
         this.colorComboBoxList.Refresh();
 		this.ColorComboBoxListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListForeColor));
 
-        this.colorComboBoxMarkedList.SelectedColor = SettingsDialog.Options.ListSelectedColor;
+        this.colorComboBoxMarkedList.SelectedColor = SettingsDialog.Options.MarkedColor;
         this.colorComboBoxMarkedList.Refresh();
-		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListSelectedColor));
+		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MarkedColor));
 
         this.colorComboBox6.SelectedColor = SettingsDialog.Options.ShortcutText;
         this.colorComboBox6.Refresh();
@@ -950,11 +950,11 @@ public sealed class ThemeSettingsPanel : UserControl
 
 	private void ButtonDefaultClick(object sender, EventArgs e)
 	{
-        SettingsDialog.Options.MainColor = Color.Teal;
         SettingsDialog.Options.ListBackColor = Color.Teal;
+        SettingsDialog.Options.TreeBackColor = Color.Teal;
         SettingsDialog.Options.ListForeColor = Color.Black;
-        SettingsDialog.Options.ListSelectedColor = Color.Red;
-        SettingsDialog.Options.ElementMainPanel = Color.Black;
+        SettingsDialog.Options.MarkedColor = Color.Red;
+        SettingsDialog.Options.TreeForeColor = Color.Black;
         SettingsDialog.Options.MenuColor = Color.Black;
         SettingsDialog.Options.ShortcutText = Color.Black;
 
@@ -972,17 +972,17 @@ public sealed class ThemeSettingsPanel : UserControl
         SettingsDialog.Options.CurrentPathBackColor = Color.LightSteelBlue;
         SettingsDialog.Options.CurrentPathTextColor = Color.Black;
 		
-		this.colorComboBoxMain.SelectedColor = SettingsDialog.Options.MainColor;
+		this.colorComboBoxMain.SelectedColor = SettingsDialog.Options.ListBackColor;
 		this.colorComboBoxMain.Refresh();
-		this.ColorComboBoxMainColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MainColor));
+		this.ColorComboBoxMainColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListBackColor));
 		
 		this.colorComboBoxList.SelectedColor = SettingsDialog.Options.ListForeColor;
 		this.colorComboBoxList.Refresh();
 		this.ColorComboBoxListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListForeColor));
 		
-		this.colorComboBoxMarkedList.SelectedColor = SettingsDialog.Options.ListSelectedColor;
+		this.colorComboBoxMarkedList.SelectedColor = SettingsDialog.Options.MarkedColor;
 		this.colorComboBoxMarkedList.Refresh();
-		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ListSelectedColor));
+		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MarkedColor));
 		
 		this.colorComboBox6.SelectedColor = SettingsDialog.Options.ShortcutText;
 		this.colorComboBox6.Refresh();

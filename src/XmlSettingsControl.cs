@@ -24,8 +24,8 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
     {
         ApplyLanguage();
 
-        if (SettingsDialog.Options.asz != null && SettingsDialog.Options.asz.Length > 0)
-            textBoxCommon.Text = SettingsDialog.Options.asz;
+        if (SettingsDialog.Options.ToolbarFile != null && SettingsDialog.Options.ToolbarFile.Length > 0)
+            textBoxCommon.Text = SettingsDialog.Options.ToolbarFile;
     }
 
     private void ApplyLanguage()
@@ -36,8 +36,9 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
     private void buttonBrowse_Click(object sender, EventArgs e)
     {
         OpenFileDialog dialog = new OpenFileDialog();
-        dialog.InitialDirectory = Path.GetDirectoryName(FileUtils.dai(textBoxCommon.Text));
-        dialog.FileName = FileUtils.dai(textBoxCommon.Text);
+        if (textBoxCommon.Text.Length > 0)
+            dialog.InitialDirectory = Path.GetDirectoryName(FileUtils.TrimTrailingSlash(textBoxCommon.Text));
+        dialog.FileName = FileUtils.TrimTrailingSlash(textBoxCommon.Text);
         dialog.Filter = kControls.McMsg.LBL_FILTERXML;
         dialog.FilterIndex = 0;
 
@@ -47,7 +48,7 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
 
             if (File.Exists(textBoxCommon.Text))
             {
-                SettingsDialog.Options.asz = textBoxCommon.Text;
+                SettingsDialog.Options.ToolbarFile = textBoxCommon.Text;
                 ReloadFile();
             }
         }

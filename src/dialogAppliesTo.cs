@@ -46,6 +46,11 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
         axPreset = null;
     }
 
+    public ToolEntry GetSelectedItem()
+    {
+        return axPreset;
+    }
+
     /// <summary> 
     /// Clean up any resources being used.
     /// </summary>

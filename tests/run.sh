@@ -3,5 +3,8 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/Tests.csproj -nologo -v q
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-	tests/bin/Debug/net48/Tests.dll -parallel none "$@"
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# the program reads and writes its settings under $HOME: the tests get a home of their own
+home=$(mktemp -d)
+trap 'rm -rf "$home"' EXIT
+HOME="$home" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none "$@"

@@ -1,0 +1,4 @@
+namespace kControls
+{
+	public delegate void ColorChangedHandler(object sender, ColorChangeArgs e);
+}
