@@ -373,8 +373,8 @@ public sealed class FileCompareForm: Form
         leftHexBox.Visible            = false;
         rightHexBox.Visible           = false;
 
-        leftListView.SuspendLayout();
-        rightListView.SuspendLayout();
+        leftListView.BeginUpdate();
+        rightListView.BeginUpdate();
 
         leftListView.Items.Clear();
         rightListView.Items.Clear();
@@ -517,8 +517,8 @@ public sealed class FileCompareForm: Form
             diffLines[j]       = false;
         }
 
-        leftListView.ResumeLayout();
-        rightListView.ResumeLayout();
+        leftListView.EndUpdate();
+        rightListView.EndUpdate();
 
         if( !hasDifferences )
         {

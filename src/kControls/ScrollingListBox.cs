@@ -14,6 +14,7 @@ namespace kControls
 		private const int WM_MOUSEWHEEL = 0x020A;
 
 		private int scrollPosition;
+		private bool applyPending;
 
 		public event ScrollEventHandler onScroll;
 
@@ -23,10 +24,21 @@ namespace kControls
 			set
 			{
 				scrollPosition = value;
-				if (Items.Count > 0)
+				// Moved once the caller is done: the form steps it line by line until it matches the other list.
+				if (!applyPending && IsHandleCreated)
 				{
-					TopItem = Items[Math.Max(0, Math.Min(value, Items.Count - 1))];
+					applyPending = true;
+					BeginInvoke(new MethodInvoker(ApplyScrollPosition));
 				}
+			}
+		}
+
+		private void ApplyScrollPosition()
+		{
+			applyPending = false;
+			if (Items.Count > 0)
+			{
+				TopItem = Items[Math.Max(0, Math.Min(scrollPosition, Items.Count - 1))];
 			}
 		}
 
