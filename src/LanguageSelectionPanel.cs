@@ -142,7 +142,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         }
         else
         {
-            string strCurrent = AppSettings.ActiveOptions.LanguageFile;
+            string strCurrent = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), StringTable.GetString(-2119118954), AppSettings.ActiveOptions.LanguageFile);
             if (!string.IsNullOrEmpty(strCurrent) && File.Exists(strCurrent))
             {
                 kViewers.kView frmView = new kViewers.kView();

@@ -287,6 +287,7 @@ public sealed partial class MainForm : Form
             LoadAddressHistory();
             RestoreTabs(true, AppSettings.LeftTabStates, AppSettings.LeftTabIndex);
             RestoreTabs(false, AppSettings.RightTabStates, AppSettings.RightTabIndex);
+            ApplyViewSettings(false, false);
             ApplyLayout(true);
             refreshTimer.Start();
             leftPaneActive = true;
