@@ -61,7 +61,7 @@ public static class AppSettings
 	public static int NewFileTypeIndex = 0;
 	public static bool BrowseArchives = true;
 	public static string DateFormat = "yyyy-MM-dd HH:mm";
-	public static bool ViewerOptions = false;
+	public static bool ViewerOptions = true;
 	public static long DriveSizeUnit = 1048576L;
 	public static long SelectionSizeUnit = 1024L;
 

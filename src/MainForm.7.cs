@@ -164,6 +164,19 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void OnViewerClosed () {
 		ReloadPane ( leftPaneActive );
 	}
+	// the viewer's File > Download a file...: the download-from-URL dialog
+	void DownloadFromViewer () {
+		ShowFolderProperties ( this , new System.EventArgs ( ) );
+	}
+	// the viewer's File > Show in panel: the file's folder in the active pane (an archive or FTP pane turns local), the file focused
+	void TranslateFromViewer (string path) {
+		FilePane pane = GetActiveTab ( leftPaneActive );
+		if (pane != null && pane.Kind != PaneKind.Local) {
+			pane.Kind = PaneKind.Local ;
+			pane.Reset ( );
+		}
+		LocateFile ( path );
+	}
 	void OnViewClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
@@ -176,8 +189,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					if (files.Count > 0) {
 						kViewers.kView viewer = new kViewers.kView ( );
 						viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
-						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (ScanDrives);
-						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (RegisterRootPath);
+						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
+						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
 						viewer.ViewList ( files , AppSettings.ViewerOptions , tempFolder , true );
 						OnRefreshClick2 ( sender , new System.EventArgs ( ) );
 					}
@@ -188,8 +201,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						if (files.Count > 0) {
 							kViewers.kView viewer = new kViewers.kView ( );
 							viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
-							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (ScanDrives);
-							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (RegisterRootPath);
+							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
+							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
 							viewer.ViewList ( files , AppSettings.ViewerOptions , pane.CurrentPath );
 							OnRefreshClick2 ( sender , new System.EventArgs ( ) );
 						}

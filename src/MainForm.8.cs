@@ -146,8 +146,8 @@ public sealed partial class MainForm : Form
             {
                 kView f = new kView();
                 f.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
-                f.OnDownloadThis += new kView.DownloadThis(this.ScanDrives);
-                f.OnTranslateThis += new kView.TranslateThis(this.RegisterRootPath);
+                f.OnDownloadThis += new kView.DownloadThis(this.DownloadFromViewer);
+                f.OnTranslateThis += new kView.TranslateThis(this.TranslateFromViewer);
                 f.ViewList(kxs, false, y.CurrentPath);
 
                 this.OnRefreshClick2(i, new EventArgs());
@@ -307,8 +307,8 @@ public sealed partial class MainForm : Form
                                 kView view;
                                 view = new kView();
                                 view.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
-                                view.OnDownloadThis += new kView.DownloadThis(this.ScanDrives);
-                                view.OnTranslateThis += new kView.TranslateThis(this.RegisterRootPath);
+                                view.OnDownloadThis += new kView.DownloadThis(this.DownloadFromViewer);
+                                view.OnTranslateThis += new kView.TranslateThis(this.TranslateFromViewer);
                                 view.SetDefaultEncoding(def);
                                 view.View(path, false, i, edtT);
                             }
