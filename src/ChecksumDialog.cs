@@ -127,7 +127,7 @@ public sealed class ChecksumDialog : Form {
             FilePathBox.Text=Path.ChangeExtension(FilePathBox.Text, ".md5");
 
         } else {
-            FilePathBox.Text=Path.ChangeExtension(FilePathBox.Text, ".sha");
+            FilePathBox.Text=Path.ChangeExtension(FilePathBox.Text, ".sfv");
 
         }
     }
@@ -136,7 +136,7 @@ public sealed class ChecksumDialog : Form {
     private void checkEach_Click(object sender, EventArgs e) {
         if (ChecksumName.Length>0 && FilePathBox.Text.Length>0) {
             string z = string.Empty;
-            int i = FilePathBox.Text.LastIndexOf(@"\");
+            int i = FilePathBox.Text.LastIndexOf(Path.DirectorySeparatorChar);
             if (i>=0) {
                 z=FilePathBox.Text.Substring(0, i+1);
             }

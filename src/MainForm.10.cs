@@ -466,7 +466,7 @@ public sealed partial class MainForm : Form
 						{
 							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(cvi.CurrentPath)) + StringTable.abg(-2119154244);
 						}
-						else
+						else if(lstr.Count > 0)
 						{
 							filename = Path.ChangeExtension(lstr[0],StringTable.abg(-2119154244));
 							if (lstr[0].ToLower() == filename.ToLower())
@@ -506,7 +506,7 @@ public sealed partial class MainForm : Form
 									{
 										res.Append(Path.GetFileName(str));
 										res.Append("    ");
-										res.Append(FileUtils.ComputeSha256(str));
+										res.Append(FileUtils.ComputeCrc32(str));
 										res.Append("\r\n");
 									}
 									StreamWriter sw = new StreamWriter(resfile);
@@ -541,8 +541,8 @@ public sealed partial class MainForm : Form
 											resfileMulti =  str + StringTable.abg(-2119154244);
 										}
 										StreamWriter sw = new StreamWriter(resfileMulti);
-										string sh = FileUtils.ComputeSha256(str);
-										string resh = "SHA256    " + Path.GetFileName(str) + "    " +  sh + "\r\n";
+										string sh = FileUtils.ComputeCrc32(str);
+										string resh = Path.GetFileName(str) + "    " +  sh + "\r\n";
 										sw.Write(resh);
 										sw.Close();
 									}
