@@ -450,8 +450,14 @@ public sealed partial class EncryptionDialog : Form
             fsIn.Close();
             CryptoStream csDecrypt = new CryptoStream(fsOut, decrypto, CryptoStreamMode.Write);
             csDecrypt.Write(inbuf, 0, inbuf.Length);
-            csDecrypt.Close();
-            fsOut.Close();
+            try
+            {
+                csDecrypt.Close();
+            }
+            finally
+            {
+                fsOut.Close();
+            }
         }
         catch (Exception ex)
         {
