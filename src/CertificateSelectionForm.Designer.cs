@@ -81,6 +81,7 @@ public sealed partial class CertificateSelectionForm
         this.btnOk.TabIndex = 2;
         this.btnOk.Text = "OK";
         this.btnOk.UseVisualStyleBackColor = true;
+        this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
         // 
         // btnCancel
         // 
@@ -109,6 +110,7 @@ public sealed partial class CertificateSelectionForm
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Certificates";
+        this.Load += new System.EventHandler(this.CertificateSelectionForm_Load);
         this.ResumeLayout(false);
         this.PerformLayout();
     }

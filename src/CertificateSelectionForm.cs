@@ -1,12 +1,17 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 
 public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
 {
     private List<X509Certificate2> col;
     private List<string> TBS;
+    // the caller (MainForm "File > Sign") puts the folder of the files to sign here...
     public string SelectedSubject;
+    // ...and the folder the signed files (name + ".p7m") are written to here
     public string SelectedIssuer;
 
     private System.ComponentModel.IContainer components;
@@ -36,6 +41,67 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
     public int GetFileCount()
     {
         return this.TBS.Count;
+    }
+
+    /// <summary>
+    /// lists the certificates of the current user's personal store
+    /// </summary>
+    private void CertificateSelectionForm_Load(object sender, EventArgs e)
+    {
+        this.Text = kControls.McMsg.MNU_FILE_SIGN.Replace("&", string.Empty);
+        this.btnOk.Text = kControls.McMsg.BTN_OK;
+        this.btnCancel.Text = kControls.McMsg.BTN_CANCEL;
+        this.col = new List<X509Certificate2>();
+        try
+        {
+            X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            foreach (X509Certificate2 cert in store.Certificates)
+            {
+                ListViewItem item = new ListViewItem(cert.GetNameInfo(X509NameType.SimpleName, false));
+                item.SubItems.Add(cert.GetNameInfo(X509NameType.SimpleName, true));
+                item.SubItems.Add(cert.FriendlyName);
+                item.SubItems.Add(cert.NotAfter.ToShortDateString());
+                item.SubItems.Add(cert.PublicKey.Key.KeySize.ToString());
+                this.lsvWindowsCert.Items.Add(item);
+                this.col.Add(cert);
+            }
+            store.Close();
+        }
+        catch (Exception ex)
+        {
+            kControls.ExMsgBox.Show(ex);
+        }
+        if (this.lsvWindowsCert.Items.Count > 0)
+        {
+            this.lsvWindowsCert.Items[0].Selected = true;
+        }
+    }
+
+    /// <summary>
+    /// signs every file with the chosen certificate (CMS/PKCS #7, content attached)
+    /// </summary>
+    private void btnOk_Click(object sender, EventArgs e)
+    {
+        if (this.lsvWindowsCert.SelectedIndices.Count == 0)
+        {
+            this.DialogResult = DialogResult.None;
+            return;
+        }
+        X509Certificate2 cert = this.col[this.lsvWindowsCert.SelectedIndices[0]];
+        try
+        {
+            foreach (string fileName in this.TBS)
+            {
+                SignedCms cms = new SignedCms(new ContentInfo(File.ReadAllBytes(Path.Combine(this.SelectedSubject, fileName))), false);
+                cms.ComputeSignature(new CmsSigner(cert));
+                File.WriteAllBytes(Path.Combine(this.SelectedIssuer, fileName + ".p7m"), cms.Encode());
+            }
+        }
+        catch (Exception ex)
+        {
+            kControls.ExMsgBox.Show(ex);
+        }
     }
 
     /// <summary>
