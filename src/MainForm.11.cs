@@ -794,7 +794,7 @@ public sealed partial class MainForm : Form
                     {
                         foreach (var fl in l)
                             FileUtils.ExportAsn1(fl, ds.CurrentPath, sa.SelectionCombo.Text);
-                        ReloadPane(true);
+                        ReloadPane(true); ReloadPane(false);
                     }
                 }
             }
