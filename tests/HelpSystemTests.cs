@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// Help > Licence and About, Tools > Burn CD/DVD, Directory > Edit volume label and the delayed shell menu, each
+// through the handler its menu item, key or mouse event is wired to on the real MainForm. Modal dialogs are read
+// and closed from Application.Idle.
+public class HelpSystemTests : IDisposable
+{
+    private readonly string root = Path.Combine(Path.GetTempPath(), "kc-help-" + Guid.NewGuid().ToString("N"));
+    private readonly MainForm form;
+
+    public HelpSystemTests()
+    {
+        Directory.CreateDirectory(Path.Combine(root, "folder"));
+        File.WriteAllText(Path.Combine(root, "a.txt"), "a");
+        File.WriteAllText(Path.Combine(root, "b.txt"), "b");
+        string start = root + Path.DirectorySeparatorChar;
+        AppSettings.LeftTabStates.Clear();
+        AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(start, FilePane.IconSize.Sync, 0, false));
+        AppSettings.RightTabStates.Clear();
+        AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(start, FilePane.IconSize.Sync, 0, false));
+        form = new MainForm();
+        form.Show();
+        Application.DoEvents();
+    }
+
+    public void Dispose()
+    {
+        form.Dispose();
+        AppSettings.ActiveOptions.CopyFrom(new OptionsData());
+        Directory.Delete(root, true);
+    }
+
+    private static object Call(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+    }
+
+    private static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+    }
+
+    // calls the handler; once a visible form of type T is up, 'read' gets it, then it is closed
+    private static T RunModal<T>(Action handler, Action<T> read) where T : Form
+    {
+        T seen = null;
+        Exception error = null;
+        EventHandler idle = null;
+        idle = (sender, e) =>
+        {
+            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
+            if (dialog == null)
+                return;
+            Application.Idle -= idle;
+            seen = dialog;
+            try
+            {
+                read(dialog);
+            }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
+            if (dialog.DialogResult == DialogResult.None)
+                dialog.Close();
+        };
+        Application.Idle += idle;
+        handler();
+        Application.Idle -= idle;
+        if (error != null)
+            throw error;
+        Assert.NotNull(seen);
+        return seen;
+    }
+
+    [Fact]
+    public void LicenceMenuShowsTheLicenceText()
+    {
+        RunModal<OptionsForm>(() => Call(form, "ShowOptionsDialog", null, EventArgs.Empty), dialog =>
+        {
+            Assert.Equal(kControls.McMsg.MNU_HELP_LICENCE.Replace("&", ""), dialog.Text);
+            Assert.Contains("kCommander", Field<TextBox>(dialog, "licenceTextBox").Text);
+        });
+    }
+
+    [Fact]
+    public void AboutMenuShowsNameAndVersion()
+    {
+        RunModal<AboutDialog>(() => Call(form, "ShowAbout", null, EventArgs.Empty), dialog =>
+        {
+            Assert.Equal("kCommander", Field<Label>(dialog, "nameLabel").Text);
+            Assert.EndsWith(typeof(MainForm).Assembly.GetName().Version.ToString(), Field<Label>(dialog, "versionLabel").Text);
+        });
+    }
+
+    // the marked file and folder (not the focused, unmarked one) go to the burner form; the marks are cleared
+    [Fact]
+    public void BurnListsTheMarkedFilesAndFoldersAndUnmarksThem()
+    {
+        FilePane pane = (FilePane)Call(form, "GetActiveTab", true);
+        foreach (string name in new[] { "folder", "a" })
+        {
+            pane.FileList.Items.Cast<ListViewItem>().First(i => i.Text == name).Focused = true;
+            Call(form, "ToggleFocusedMark", true, false);
+        }
+        pane.FileList.Items.Cast<ListViewItem>().First(i => i.Text == "b").Focused = true;
+
+        Call(form, "OnBurnClicked", null, EventArgs.Empty);
+        using (BurnUtils.BurnFrm burn = Application.OpenForms.OfType<BurnUtils.BurnFrm>().Single())
+        {
+            string[] listed = Field<ListView>(burn, "itemListView").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            Assert.Equal(new[] { Path.Combine(root, "folder"), Path.Combine(root, "a.txt") }, listed);
+            Assert.Same(form, burn.Owner);
+        }
+        Assert.DoesNotContain(pane.FileList.Items.Cast<ListViewItem>(), FileUtils.IsMarked);
+    }
+
+    // a label the system refuses (Mono cannot set one) is reported with MSG_LABELEDIT
+    [Fact]
+    public void VolumeLabelThatCannotBeSetIsReported()
+    {
+        string caption = null;
+        EventHandler idle = null;
+        idle = (sender, e) =>
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != form && !(f is OptionPickerDialog));
+            if (box == null)
+                return;
+            Application.Idle -= idle;
+            caption = box.Text;
+            box.Close();
+        };
+        RunModal<OptionPickerDialog>(() => Call(form, "RenameVolumeLabel", null, EventArgs.Empty), picker =>
+        {
+            picker.SelectionCombo.Text = "DATA";
+            picker.DialogResult = DialogResult.OK;
+            Application.Idle += idle;
+        });
+        Application.Idle -= idle;
+        Assert.Equal(kControls.McMsg.MSG_WARNING, caption);
+    }
+
+    // right button held in a list: loadTimer runs; on the fourth tick the shell menu is asked for (Explorer's menu
+    // over COM, which fails under Mono and is passed over), and the timer stops
+    [Fact]
+    public void HeldRightButtonOpensTheDelayedShellMenu()
+    {
+        AppSettings.ActiveOptions.DelayedContextMenu = true;
+        FilePane pane = (FilePane)Call(form, "GetActiveTab", true);
+        Timer loadTimer = Field<Timer>(form, "loadTimer");
+
+        Call(form, "OnFileListMouseDown", pane.FileList, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
+        Assert.True(loadTimer.Enabled);
+        for (int tick = 0; tick < 3; tick++)
+            Call(form, "OnPollTimerTick", loadTimer, EventArgs.Empty);
+        Assert.True(loadTimer.Enabled);
+        Assert.True(Field<bool>(form, "dragInProgress"));
+
+        Call(form, "OnPollTimerTick", loadTimer, EventArgs.Empty);
+        Assert.False(loadTimer.Enabled);
+        Assert.False(Field<bool>(form, "dragInProgress"));
+    }
+}
