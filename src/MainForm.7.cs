@@ -93,8 +93,36 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			kControls.ExMsgBox.Show ( ex );
 		}
 	}
-	// Alt+F7: the file search in a folder; the search job fills it in.
+	// Alt+F7: the file search in a folder; Locate goes to the found file in the active pane.
 	void OpenSearch (bool left , string folder) {
+		SearchForm search = new SearchForm ( );
+		search.SearchFolder = folder ;
+		search.AddResultListener ( new SearchForm.ResultHandler (OnSearchResult) );
+		search.AddItemsListener ( new SearchForm.ItemsHandler (OnSearchItems) );
+		FileUtils.CenterForm ( this , search );
+		search.Show ( );
+	}
+	void OnSearchResult (bool selected , string file , bool changed) {
+		if (selected) {
+			LocateFile ( file );
+		}
+		if (changed) {
+			ReloadPane ( true ); ReloadPane ( false );
+		}
+	}
+	// the search's Edit button: the found files in the editor
+	void OnSearchItems (ListBox.ObjectCollection items) {
+		List<string> files = new List<string> ( );
+		foreach (object item in items) {
+			if (File.Exists ( (string) item )) {
+				files.Add ( (string) item );
+			}
+		}
+		if (files.Count > 0) {
+			kViewers.kView viewer = new kViewers.kView ( );
+			viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
+			viewer.ViewList ( files , false , Path.GetDirectoryName ( files [0] ) );
+		}
 	}
 	public void OnTaskFinished (bool loading) {
 		isLoading = loading ;

@@ -335,7 +335,7 @@ if(tFoundDirs > 0)
   tNoOfDirs = tFoundDirs.ToString();
   tTotalDirsTxt = tTotalDirs.ToString();
   tNoOfDirsTxt = McMsg.LBL_DIRS;
-  tDirWord = ""+McMsg.LBL_FROM+" "+tTotalDirsTxt+"";
+  tDirWord = " "+McMsg.LBL_FROM+" "+tTotalDirsTxt+"";
   if( !privProp.usePropertyFilter && !privProp.useTextFilter )
     {
     tDirWord = String.Empty;
@@ -362,7 +362,7 @@ if((tFoundFiles > 0) || (tFoundDirs > 0))
   tNoOfFils = tFoundFiles.ToString();
   tTotalFilsTxt = tTotalFiles.ToString();
   tNoOfFilsTxt = McMsg.LBL_FILES;
-  tFilsWord = ""+McMsg.LBL_FROM+" "+tTotalFilsTxt+"";
+  tFilsWord = " "+McMsg.LBL_FROM+" "+tTotalFilsTxt+"";
   if( !privProp.usePropertyFilter && !privProp.useTextFilter )
     {
     tFilsWord = String.Empty;
@@ -671,7 +671,7 @@ if(subDirs != null)
     if(searchDirs)
       {
       dirMask = dirMask.Trim();
-      if(!dirMask.StartsWith("") && !dirMask.EndsWith("")) dirMask = "" + dirMask + "";
+      if(!dirMask.StartsWith("*") && !dirMask.EndsWith("*")) dirMask = "*" + dirMask + "*";
       if(FileUtils.MatchesMask(Path.GetFileName(subDir), dirMask))
         {
         appendSearchResult();
@@ -692,7 +692,7 @@ if(!searchDirs)
   try
     {
     fileMask = fileMask.Trim();
-    if(!fileMask.StartsWith("") && !fileMask.EndsWith("")) fileMask = "" + fileMask + "";
+    if(!fileMask.StartsWith("*") && !fileMask.EndsWith("*")) fileMask = "*" + fileMask + "*";
     files = Directory.GetFiles(dirPath, fileMask);
     }
   catch
@@ -824,6 +824,15 @@ foreach( string FMSSeaStringItem in cbLookIn.Items )
 this.Close();
 
 } //End of the 'btnCancel_Click' method
+
+
+//Stop the search when the form closes
+private void SearchForm_FormClosing( object sender, FormClosingEventArgs e )
+{
+if(tWorkingThread != null)
+  if(tWorkingThread.IsAlive) tWorkingThread.Abort();
+
+} //End of the 'SearchForm_FormClosing' method
 
 
 //Select and use a file
@@ -1828,6 +1837,7 @@ this.Name = "McFileSearch";
 this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 this.Text = "Select file";
 this.Load += new System.EventHandler(this.SearchForm_Load);
+this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SearchForm_FormClosing);
 this.tcFileSearch.ResumeLayout(false);
 this.tSearchMask.ResumeLayout(false);
 this.tSearchMask.PerformLayout();
