@@ -551,6 +551,8 @@ public sealed class FileCompareForm: Form
 
         DynamicFileByteProvider dynamicFileByteProvider;
 
+        ReleaseFile( leftHexBox );
+        ReleaseFile( rightHexBox );
         dynamicFileByteProvider       = new DynamicFileByteProvider( l, true );
         leftHexBox.OnSelectBrushColor += new HexBox.BrushSelector( leftHexBox_SelectBrushColor );
 
@@ -1118,8 +1120,23 @@ public sealed class FileCompareForm: Form
     }
   }
 
+  // the hex views keep their files open: close them when the views get other files or the form goes
+  static void ReleaseFile(HexBox hexBox)
+  {
+    IDisposable provider = hexBox.ByteProvider as IDisposable;
+    if (provider != null)
+    {
+      provider.Dispose();
+    }
+  }
+
   protected override void Dispose(bool i)
   {
+    if (i)
+    {
+      ReleaseFile(leftHexBox);
+      ReleaseFile(rightHexBox);
+    }
     if (i && (components != null))
     {
       components.Dispose();
