@@ -116,7 +116,7 @@ public sealed class CompareDialog : Form
             }
             resultListView.EndUpdate();
             Cursor.Current = current;
-            statusLabel.Text = resultListView.Items.Count == 0 ? kControls.McMsg.LBL_DIREQ : kControls.McMsg.LBL_FOUND + ": " + resultListView.Items.Count;
+            statusLabel.Text = resultListView.Items.Count == 0 ? kControls.McMsg.LBL_FILEEQ : kControls.McMsg.LBL_FOUND + ": " + resultListView.Items.Count;
             syncButton.Enabled = resultListView.Items.Count > 0;
         }
         catch ( Exception ex )
