@@ -64,7 +64,7 @@ public sealed partial class MainForm : Form
             if (l_GotoPathDialog.ShowDialog() == DialogResult.OK)
             {
                 l_sPath = FileUtils.AddTrailingSlash(l_GotoPathDialog.SelectionCombo.Text);
-                if (l_sPath == StringTable.GetString(-2119114443))
+                if (FileUtils.TrimTrailingSlash(l_sPath) == StringTable.GetString(-2119114443))
                 {
                     l_sPath = FileUtils.GetParentPath(l_Panel.CurrentPath);
                 }

@@ -85,7 +85,7 @@ public sealed class OptionsData
 	public string FinishSound = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), "Media", "tada.wav");
 
 	// behaviour
-	public bool AutoRefresh = true;
+	public bool AutoRefresh = false;
 	public bool DateColumnAscending = false;
 	public bool ShowSortArrows = true;
 	public int SizeUnit = 0;
