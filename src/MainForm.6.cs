@@ -268,6 +268,7 @@ public sealed partial class MainForm : Form
                 lv.SelectedIndexChanged += OnItemSelectionChanged;
                 lv.DoubleClick += OnLeftItemCommand;
                 lv.Enter += OnLeftEnter;
+                lv.Enter += OnLeftLocationChanged;
                 lv.KeyDown += OnLeftListKeyDown;
                 lv.ColumnClick += OnLeftColumnClick;
                 lv.Click += OnLeftItemClick;
@@ -280,6 +281,7 @@ public sealed partial class MainForm : Form
                 lv.SelectedIndexChanged += OnItemSelectionChanged;
                 lv.DoubleClick += OnRightItemActivate;
                 lv.Enter += OnRightEnter;
+                lv.Enter += OnRightLocationChanged;
                 lv.KeyDown += OnRightListKeyDown;
                 lv.ColumnClick += OnRightColumnClick;
                 lv.Click += OnRightItemClick;
@@ -379,6 +381,7 @@ public sealed partial class MainForm : Form
                         LeftTabs.TabPages.Remove(page);
                         driveListReady = true;
                         LeftTabs.SelectedIndex = leftTabIndex;
+                        LeftTabs.SelectedTab.Show();
                     }
                 }
                 else
@@ -398,6 +401,7 @@ public sealed partial class MainForm : Form
                     RightTabs.TabPages.Remove(page);
                     driveListReady = true;
                     RightTabs.SelectedIndex = rightTabIndex;
+                    RightTabs.SelectedTab.Show();
                 }
             }
             else
