@@ -175,7 +175,7 @@ public sealed class MaskFileDialog : Form {
         string z = listBox1.SelectedIndex>=0 ? (string)listBox1.Items[listBox1.SelectedIndex] : string.Empty;
         if (z.Length>0) {
             int i = z.IndexOf("=");
-            int x = z.IndexOf(";*.");
+            int x = z.EndsWith(";*.") ? z.Length-3 : z.Length;
             if (i>=0 && x>=0 && i<x) {
                 MaskCombo.Text=z.Substring(i+1, x-i-1);
             }
