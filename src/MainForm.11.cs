@@ -982,12 +982,12 @@ public sealed partial class MainForm : Form
 
                     if (fname is object)
                     {
-                        var found = false;
                         var ext = Path.GetExtension(fname);
                         var bn = Path.GetFileNameWithoutExtension(fname);
                         var lvl = (ListView)ds.FileList;
                         foreach (ListViewItem li in lvl.Items)
                         {
+                            var found = false;
                             if (li.Text == bn)
                             {
                                 if (ext.Length > 0)
@@ -995,9 +995,9 @@ public sealed partial class MainForm : Form
                                     var li_ext = string.Empty;
                                     if (li.SubItems.Count > 1)
                                     {
-                                        li_ext = kControls.Constants.vbCrLf + li.SubItems[1].Text.ToLower();
+                                        li_ext = "." + li.SubItems[1].Text.ToLower();
                                     }
-                                    if (ext == li_ext)
+                                    if (ext.ToLower() == li_ext)
                                     {
                                         found = true;
                                     }
@@ -1020,6 +1020,7 @@ public sealed partial class MainForm : Form
                         }
                     }
                 }
+                UpdateSelectionStatus(leftPaneActive);
             }
         }
         catch (Exception ex)
