@@ -35,13 +35,13 @@ public class MainWindowTests : IDisposable
     {
         Application.Idle -= CloseMessageBoxes;
         AppSettings.ActiveOptions.ShowSortArrows = true;
-        Assert.Empty(messages);
         if (form != null)
         {
             form.Dispose();
         }
         File.Delete(AppSettings.SettingsFile);
         Directory.Delete(root, true);
+        Assert.Empty(messages);
     }
 
     private static object Call(object target, string name, params object[] args)
