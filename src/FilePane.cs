@@ -274,7 +274,6 @@ public class FilePane : UserControl
     /// <summary>The archive format as the task kind of an OperationForm.</summary>
     public FileUtils.ImageKind ArchiveImage { get; set; }
     public string ArchivePassword { get; set; }
-    public string ExtractPath { get; set; }
     public FileTree<FileEntry> ArchiveTree { get; set; }
     #endregion
 
@@ -321,7 +320,6 @@ public class FilePane : UserControl
         ArchiveFolder = string.Empty;
         ArchiveTree = new FileTree<FileEntry>();
         ArchivePassword = null;
-        ExtractPath = null;
         ExplorerMode = true;
         HideBusyPanel();
     }

@@ -684,7 +684,7 @@ public sealed partial class MainForm : Form
                 }
 
                 var rs = new Asn1ExportDialog();
-                rs.PathBox.Text = Path.Combine(ms.CurrentPath, filename) + ".asn1";
+                rs.PathBox.Text = Path.Combine(ms.CurrentPath, filename) + ".iso";
                 rs.NameBox.Text = filename.ToUpper();
 
                 if (rs.ShowDialog() == DialogResult.OK)
@@ -701,7 +701,7 @@ public sealed partial class MainForm : Form
                         {
                             var fname = lvl.Items[i1].Text;
                             if (lvl.Items[i1].SubItems.Count > 1 && lvl.Items[i1].SubItems[1].Text.Length > 0)
-                                fname = fname + kControls.Constants.vbCrLf + lvl.Items[i1].SubItems[1].Text;
+                                fname = fname + StringTable.Get(-2119122181) + lvl.Items[i1].SubItems[1].Text;
                             var filebase = Path.Combine(ds.CurrentPath, fname);
                             task.AddItem(filebase);
                         }
@@ -713,8 +713,8 @@ public sealed partial class MainForm : Form
                         {
                             var fname = li.Text;
                             if (li.SubItems.Count > 1 && li.SubItems[1].Text.Length > 0)
-                                fname = fname + kControls.Constants.vbCrLf + li.SubItems[1].Text;
-                            if (fname != "<..>")
+                                fname = fname + StringTable.Get(-2119122181) + li.SubItems[1].Text;
+                            if (fname != StringTable.Get(-2119114443))
                             {
                                 var filebase = Path.Combine(ds.CurrentPath, fname);
                                 task.AddItem(filebase);

@@ -314,6 +314,10 @@ public sealed partial class MainForm : Form
                                 { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.ImageKind.BZip2; }
                                 else if (extension == StringTable.Get(-2119153707))
                                 { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.ImageKind.Xz; }
+                                else if (extension == StringTable.Get(-2119153758))
+                                { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.ImageKind.GZip; }
+                                else if (extension == StringTable.Get(-2119153776))
+                                { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.ImageKind.Tar; }
                                 else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
                                 { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 
@@ -523,6 +527,10 @@ public sealed partial class MainForm : Form
                                                     { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.ImageKind.BZip2; }
                                                     else if (extension == StringTable.Get(-2119153707))
                                                     { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.ImageKind.Xz; }
+                                                    else if (extension == StringTable.Get(-2119153758))
+                                                    { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.ImageKind.GZip; }
+                                                    else if (extension == StringTable.Get(-2119153776))
+                                                    { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.ImageKind.Tar; }
                                                     else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
                                                     { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 

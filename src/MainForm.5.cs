@@ -543,7 +543,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     string folder = null;
     if (pane!=null && passwordArchivePath==archivePath)
     {
-      folder = pane.ExtractPath;
+      folder = pane.ArchivePassword;
     }
     if (folder==null || folder.Length==0)
     {
@@ -555,7 +555,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         e.Accepted = true;
         if (pane!=null)
         {
-          pane.ExtractPath = dialog.passwordTextBox.Text;
+          pane.ArchivePassword = dialog.passwordTextBox.Text;
           passwordArchivePath = archivePath;
         }
       }
@@ -698,7 +698,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         file.Close();
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
         FileEntry entry = new FileEntry();
-        entry.Name = Path.ChangeExtension(path, StringTable.Get(-2119115860));
+        entry.Name = Path.ChangeExtension(Path.GetFileName(path), StringTable.Get(-2119115860));
         entry.Attributes = System.IO.FileAttributes.Archive;
         entry.Size = total;
         entry.Modified = FileUtils.GetFileTime(path, false);
@@ -732,7 +732,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         System.Windows.Forms.Cursor.Current = cursor;
         loaded = true;
       }
-      else if (kind==FilePane.ArchiveKind.SevenZip)
+      else if (kind==FilePane.ArchiveKind.SevenZip || kind==FilePane.ArchiveKind.Rar || kind==FilePane.ArchiveKind.Xz)
       {
         SevenZipExtractor extractor = new SevenZipExtractor(path);
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
@@ -758,7 +758,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       FilePane failedPane = GetActiveTab(left);
       if (failedPane!=null)
       {
-        failedPane.ExtractPath = null;
+        failedPane.ArchivePassword = null;
       }
       kControls.ExMsgBox.Show(ex);
     }

@@ -867,7 +867,8 @@ public sealed class OperationForm : Form
         }
         else if ( format == ImageKind.GZip || format == ImageKind.BZip2 )
         {
-            string name = MapEntry( Path.GetFileNameWithoutExtension( archive ) );
+            // a .tgz holds NAME.tar, as the archive pane lists it
+            string name = MapEntry( Path.GetExtension( archive ).ToLower() == ".tgz" ? Path.ChangeExtension( Path.GetFileName( archive ), ".tar" ) : Path.GetFileNameWithoutExtension( archive ) );
             if ( name != null )
             {
                 using ( FileStream file = File.OpenRead( archive ) )
