@@ -469,7 +469,7 @@ public sealed partial class MainForm : Form
                                 var dname = dropItem.Text;
                                 if (dropItem.SubItems.Count > 1 && dropItem.SubItems[1].Text.Length > 0)
                                 {
-                                    dname = dname + kControls.Constants.vbCrLf + dropItem.SubItems[1].Text;
+                                    dname = dname + StringTable.Get(-2119122181) + dropItem.SubItems[1].Text;
                                 }
                                 var src = Path.Combine(target, dname);
                                 var fl = string.Empty;
@@ -568,6 +568,19 @@ public sealed partial class MainForm : Form
         {
             kControls.ExMsgBox.Show(ex);
         }
+    }
+
+    // files dropped on a pane's list go into its folder, or into the folder item they are dropped on.
+    private void OnListDragDrop(object sender, DragEventArgs e)
+    {
+        var lv = (ListView)sender;
+        var point = lv.PointToClient(new System.Drawing.Point(e.X, e.Y));
+        var item = lv.GetItemAt(point.X, point.Y);
+        if (item is not null && item.ImageIndex != AppSettings.UpIconIndex && item.ImageIndex != AppSettings.FolderIconIndex && item.ImageIndex != AppSettings.HiddenFolderIconIndex)
+        {
+            item = null;
+        }
+        StartFileOperation((string[])e.Data.GetData(DataFormats.FileDrop), GetActiveTab(lv == GetActiveTab(true).FileList).CurrentPath, e.Effect == DragDropEffects.Move, item is not null, item);
     }
 
     private void ShowFolderProperties(object sender, EventArgs e)
@@ -879,7 +892,7 @@ public sealed partial class MainForm : Form
                             }
                             else if (File.Exists(fl))
                             {
-                                var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text) + Path.GetFileNameWithoutExtension(fl);
+                                var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text) + Path.GetFileName(fl);
 
                                 NativeMethods.CreateSymbolicLink(fulldn, fl, 0);
                                 RefreshMarks(leftPaneActive);

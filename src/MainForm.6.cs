@@ -291,6 +291,10 @@ public sealed partial class MainForm : Form
             lv.MouseClick += OnFileListMouseUp;
             lv.MouseDown += OnFileListMouseDown;
             lv.MouseUp += OnListMouseUp;
+            lv.AllowDrop = true;
+            lv.DragEnter += OnTreeDragEnter;
+            lv.DragOver += OnTreeDragOver;
+            lv.DragDrop += OnListDragDrop;
             pane.TreePanel.Controls.Add(CreateFolderTree());
 
             var options = AppSettings.ActiveOptions;
@@ -566,17 +570,42 @@ public sealed partial class MainForm : Form
         {
         }
     }
+    // in-place rename of a list item (its name without the extension): not "..", only in a folder pane.
     private void OnLabelEditBefore(object sender, LabelEditEventArgs e)
     {
+        CheckLabelEdit(true, (ListView)sender, e);
     }
     private void OnLabelEditAfter(object sender, LabelEditEventArgs e)
     {
+        RenameEditedItem(true, (ListView)sender, e);
     }
     private void OnLabelEditCheck(object sender, LabelEditEventArgs e)
     {
+        CheckLabelEdit(false, (ListView)sender, e);
     }
     private void OnLabelEditDone(object sender, LabelEditEventArgs e)
     {
+        RenameEditedItem(false, (ListView)sender, e);
+    }
+    private void CheckLabelEdit(bool left, ListView lv, LabelEditEventArgs e)
+    {
+        FilePane dcs = GetActiveTab(left);
+        e.CancelEdit = dcs == null || !dcs.IsReady || (dcs.Kind != FilePane.PaneKind.Local && dcs.Kind != FilePane.PaneKind.Network) || lv.Items[e.Item].Text == StringTable.Get(-2119114443);
+    }
+    // the edited label is the new name and the item keeps its extension; RenameListItem lists the pane again.
+    private void RenameEditedItem(bool left, ListView lv, LabelEditEventArgs e)
+    {
+        e.CancelEdit = true;
+        if (e.Label == null) return;
+        try
+        {
+            ListViewItem lvi = lv.Items[e.Item];
+            RenameListItem(left, lvi, e.Label, lvi.SubItems.Count > 1 ? lvi.SubItems[1].Text : string.Empty);
+        }
+        catch (Exception err)
+        {
+            ExMsgBox.Show(err);
+        }
     }
     private void OnOptionsClick(object sender, EventArgs e)
     {

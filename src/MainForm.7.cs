@@ -531,6 +531,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 								bool found = false ;
 								foreach (ListViewItem item in pane.FileList.Items) {
 									if (item.Text == FileUtils.LastCreatedName && Directory.Exists ( FileUtils.TrimTrailingSlash ( created ) ) && (File.GetAttributes ( created ) & FileAttributes.Directory) > 0) {
+										pane.FileList.SelectedItems.Clear ( );
 										item.Selected = true ;
 										item.Focused = true ;
 										item.EnsureVisible ( );

@@ -893,9 +893,45 @@ public sealed partial class MainForm : Form
         RenameFocusedItem();
     }
 
-    // F2: renames the focused item; the rename job fills it in.
+    // F2: renames the focused item of the active pane in the rename dialog (name and extension apart).
     private void RenameFocusedItem()
     {
+        try
+        {
+            FilePane l_Panel = GetActiveTab(leftPaneActive);
+            if (l_Panel == null || !l_Panel.IsReady || (l_Panel.Kind != FilePane.PaneKind.Local && l_Panel.Kind != FilePane.PaneKind.Network)) return;
+            ListViewItem l_Item = l_Panel.FileList.FocusedItem;
+            if (l_Item == null || l_Item.Text == StringTable.GetString(-2119114443)) return;
+            RenameDialog l_RenameDialog = new RenameDialog();
+            l_RenameDialog.pathTextBox.Text = l_Panel.CurrentPath;
+            l_RenameDialog.newNameTextBox.Text = l_Item.Text;
+            l_RenameDialog.extensionTextBox.Text = l_Item.SubItems.Count > 1 ? l_Item.SubItems[1].Text : string.Empty;
+            if (l_RenameDialog.ShowDialog() == DialogResult.OK)
+            {
+                RenameListItem(leftPaneActive, l_Item, l_RenameDialog.newNameTextBox.Text, l_RenameDialog.extensionTextBox.Text);
+            }
+        }
+        catch (Exception exc)
+        {
+            kControls.ExMsgBox.Show(exc);
+        }
+    }
+
+    // renames a listed item to name (+ "." + extension); an empty name changes nothing. The pane is listed again
+    // with the renamed item focused.
+    private void RenameListItem(bool left, ListViewItem item, string name, string extension)
+    {
+        FilePane l_Panel = GetActiveTab(left);
+        name = name.Trim();
+        extension = extension.Trim();
+        if (name.Length == 0) return;
+        string l_sSource = Path.Combine(l_Panel.CurrentPath, GetItemFileName(item));
+        string l_sTarget = Path.Combine(l_Panel.CurrentPath, extension.Length > 0 ? name + StringTable.GetString(-2119122181) + extension : name);
+        if (Directory.Exists(l_sSource)) Directory.Move(l_sSource, l_sTarget);
+        else File.Move(l_sSource, l_sTarget);
+        item.Text = name;
+        if (item.SubItems.Count > 1) item.SubItems[1].Text = extension;
+        ReloadPane(left);
     }
 
     private void MoveFiles(object sender, EventArgs e)
