@@ -281,7 +281,7 @@ public sealed class RenameForm : Form
     baseValueEditBox.Text = "Numeration";
     digits.DropDownStyle = ComboBoxStyle.DropDownList;
     digits.FormattingEnabled = true;
-    digits.Items.AddRange(new object[] { "0 to 99", "00 to 99", "00 to 999", "000 to 999", "0 to 999", "00000 to 99999", "0000 to 9999", "000 to 99999999", "00 to 99999999", "X to 99999999" });
+    digits.Items.AddRange(new object[] { "0 to 9", "00 to 99", "000 to 999", "0000 to 9999", "00000 to 99999", "000000 to 999999", "0000000 to 9999999", "00000000 to 99999999", "000000000 to 999999999", "0000000000 to 9999999999" });
     digits.Location = new Point(8, 150);
     digits.Name = "digits";
     digits.Size = new Size(121, 21);
