@@ -75,7 +75,6 @@ public sealed class CopyOptionsDialog : Form
     {
         Text = kControls.McMsg.MNU_FILE_CDPCONVERT.Replace( "&", string.Empty );
         targetLabel.Text = kControls.McMsg.LBL_DSTDIR + ":";
-        sourcePageLabel.Text = kControls.McMsg.LBL_FROM + ":";
         btnOK.Text = kControls.McMsg.BTN_OK;
         btnCancel.Text = kControls.McMsg.BTN_CANCEL;
     }
@@ -116,6 +115,7 @@ public sealed class CopyOptionsDialog : Form
         // 
         this.TargetBox.Location = new System.Drawing.Point(15, 25);
         this.TargetBox.Name = "TargetBox";
+        this.TargetBox.ReadOnly = true;
         this.TargetBox.Size = new System.Drawing.Size(400, 20);
         this.TargetBox.TabIndex = 1;
         // 
