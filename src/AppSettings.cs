@@ -199,6 +199,7 @@ public static class AppSettings
 		public ProxyList Proxies = new ProxyList();
 		public int SelectedProxy = AppSettings.SelectedProxy;
 		public List<string> RecentConnections = new List<string>();
+		public List<ToolEntry> ServerProfiles = new List<ToolEntry>();
 		public List<string> SearchFolders = new List<string>();
 		public string RarPath = AppSettings.RarPath;
 		public string SevenZipPath = AppSettings.SevenZipPath;
@@ -220,6 +221,7 @@ public static class AppSettings
 			state.Proxies = AppSettings.Proxies;
 			state.SelectedProxy = AppSettings.SelectedProxy;
 			state.RecentConnections.AddRange(AppSettings.RecentConnections);
+			state.ServerProfiles.AddRange(ToolEntry.Entries);
 			state.SearchFolders.AddRange(tFMSearchStringItems);
 			state.RarPath = AppSettings.RarPath;
 			state.SevenZipPath = AppSettings.SevenZipPath;
@@ -242,6 +244,7 @@ public static class AppSettings
 			AppSettings.Proxies = Proxies;
 			AppSettings.SelectedProxy = SelectedProxy;
 			AppSettings.RecentConnections = RecentConnections;
+			ToolEntry.Entries = ServerProfiles;
 			tFMSearchStringItems = SearchFolders;
 			AppSettings.RarPath = RarPath;
 			AppSettings.SevenZipPath = SevenZipPath;

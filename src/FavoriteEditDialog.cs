@@ -21,6 +21,8 @@ public sealed class FavoriteEditDialog : Form
     {
         Text = kControls.McMsg.LBL_PROXYLIST;
         btnClose.Text = kControls.McMsg.BTN_CLOSE;
+        // the list fills the scaled dialog above the button (its anchored buttons follow the size)
+        proxySettings.Size = new Size( ClientSize.Width, btnClose.Top - 6 );
     }
 
     void FavoriteEditDialog_FormClosed( object sender, FormClosedEventArgs e )

@@ -263,6 +263,15 @@ public class FilePane : UserControl
     {
         closeHandler = handler;
     }
+    /// <summary>The tab of the pane closes: the close handler drops its FTP connection.</summary>
+    public void CloseConnection()
+    {
+        if (Kind == PaneKind.Remote && Connection != null && closeHandler != null)
+        {
+            FolderItem2 folder = Connection;
+            closeHandler(ref folder);
+        }
+    }
     #endregion
 
     #region Archive

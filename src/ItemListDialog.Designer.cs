@@ -32,6 +32,7 @@ public sealed partial class ItemListDialog
         this.lsbApplies.Name = "lsbApplies";
         this.lsbApplies.Size = new System.Drawing.Size(300, 225);
         this.lsbApplies.TabIndex = 1;
+        this.lsbApplies.DoubleClick += new System.EventHandler(this.lsbApplies_DoubleClick);
         // 
         // btnAdd
         // 
@@ -41,6 +42,7 @@ public sealed partial class ItemListDialog
         this.btnAdd.TabIndex = 2;
         this.btnAdd.Text = "Add";
         this.btnAdd.UseVisualStyleBackColor = true;
+        this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
         // 
         // btnRemove
         // 
@@ -50,6 +52,7 @@ public sealed partial class ItemListDialog
         this.btnRemove.TabIndex = 3;
         this.btnRemove.Text = "Remove";
         this.btnRemove.UseVisualStyleBackColor = true;
+        this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
         // 
         // btnClear
         // 
@@ -59,6 +62,7 @@ public sealed partial class ItemListDialog
         this.btnClear.TabIndex = 4;
         this.btnClear.Text = "Clear";
         this.btnClear.UseVisualStyleBackColor = true;
+        this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
         // 
         // btnSetAsDef
         // 
@@ -68,6 +72,7 @@ public sealed partial class ItemListDialog
         this.btnSetAsDef.TabIndex = 5;
         this.btnSetAsDef.Text = "Default";
         this.btnSetAsDef.UseVisualStyleBackColor = true;
+        this.btnSetAsDef.Click += new System.EventHandler(this.btnSetAsDef_Click);
         // 
         // btnImg
         // 
@@ -77,6 +82,7 @@ public sealed partial class ItemListDialog
         this.btnImg.TabIndex = 6;
         this.btnImg.Text = "Edit";
         this.btnImg.UseVisualStyleBackColor = true;
+        this.btnImg.Click += new System.EventHandler(this.btnImg_Click);
         // 
         // btnApply
         // 
@@ -87,6 +93,7 @@ public sealed partial class ItemListDialog
         this.btnApply.TabIndex = 7;
         this.btnApply.Text = "Connect";
         this.btnApply.UseVisualStyleBackColor = true;
+        this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
         // 
         // ItemListDialog
         // 
@@ -109,6 +116,7 @@ public sealed partial class ItemListDialog
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "FTP sites";
+        this.Load += new System.EventHandler(this.ItemListDialog_Load);
         this.ResumeLayout(false);
     }
 

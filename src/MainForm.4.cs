@@ -534,6 +534,7 @@ public sealed partial class MainForm : Form
 				pane.ToolEnabled = entry.IsEnabled;
 				pane.Kind = FilePane.PaneKind.Remote;
 				pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
+				pane.SetCloseHandler(new FilePane.CloseHandler(this.RemoveTab));
 				FolderItem2 folder = new FolderItem2(entry.Description, entry.ExecutablePath, entry.Arguments, entry.IsDefault, entry.IsHidden);
 				if (entry.IsInstalled)
 				{
@@ -552,7 +553,7 @@ public sealed partial class MainForm : Form
 				if (folder != null)
 				{
 					pane.Connection = folder;
-					string text = entry.Checksum;
+					string text = FileUtils.AddSlash(entry.Checksum);
 					if (this.LoadDirectory(this.leftPaneActive, text))
 					{
 						this.openFolders.Add(folder);

@@ -372,6 +372,7 @@ public sealed partial class MainForm : Form
                     TabPage page = LeftTabs.TabPages[leftTabIndex];
                     if (page != null)
                     {
+                        GetActiveTab(true).CloseConnection();
                         driveListReady = false;
                         leftTabIndex--;
                         if (leftTabIndex < 0)
@@ -391,6 +392,7 @@ public sealed partial class MainForm : Form
                 TabPage page = RightTabs.TabPages[rightTabIndex];
                 if (page != null)
                 {
+                    GetActiveTab(false).CloseConnection();
                     driveListReady = false;
                     rightTabIndex--;
                     if (rightTabIndex < 0)

@@ -51,6 +51,114 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
         return axPreset;
     }
 
+    private void ItemListDialog_Load(object sender, System.EventArgs e)
+    {
+        this.Text = kControls.McMsg.MNU_NET_FTPLIST.Replace("&", string.Empty);
+        this.lblDef.Text = kControls.McMsg.LBL_FTPPROFILE + StringTable.Get(-2119117868);
+        this.btnAdd.Text = kControls.McMsg.BTN_ADD;
+        this.btnRemove.Text = kControls.McMsg.BTN_REMOVE;
+        this.btnSetAsDef.Text = kControls.McMsg.BTN_DEFAULT;
+        this.btnImg.Text = kControls.McMsg.BTN_EDIT;
+        FillList(0);
+    }
+
+    // the saved server profiles, the one at index selected
+    private void FillList(int selected)
+    {
+        this.lsbApplies.Items.Clear();
+        foreach (ToolEntry entry in ToolEntry.Entries)
+        {
+            this.lsbApplies.Items.Add(entry);
+        }
+        if (selected >= 0 && selected < this.lsbApplies.Items.Count)
+        {
+            this.lsbApplies.SelectedIndex = selected;
+        }
+    }
+
+    private void SaveList(int selected)
+    {
+        FillList(selected);
+        try
+        {
+            AppSettings.Save();
+        }
+        catch (System.Exception ex)
+        {
+            kControls.ExMsgBox.Show(ex);
+        }
+    }
+
+    private void btnAdd_Click(object sender, System.EventArgs e)
+    {
+        ServerProfileForm form = new ServerProfileForm();
+        if (form.ShowDialog(this) == DialogResult.OK && form.GetProfile() != null)
+        {
+            ToolEntry.Entries.Add(form.GetProfile());
+            SaveList(ToolEntry.Entries.Count - 1);
+        }
+    }
+
+    private void btnImg_Click(object sender, System.EventArgs e)
+    {
+        int index = this.lsbApplies.SelectedIndex;
+        if (index < 0)
+        {
+            return;
+        }
+        ServerProfileForm form = new ServerProfileForm();
+        form.SetProfile(ToolEntry.Entries[index]);
+        if (form.ShowDialog(this) == DialogResult.OK && form.GetProfile() != null)
+        {
+            ToolEntry.Entries[index] = form.GetProfile();
+            SaveList(index);
+        }
+    }
+
+    private void btnRemove_Click(object sender, System.EventArgs e)
+    {
+        int index = this.lsbApplies.SelectedIndex;
+        if (index >= 0)
+        {
+            ToolEntry.Entries.RemoveAt(index);
+            SaveList(System.Math.Min(index, ToolEntry.Entries.Count - 1));
+        }
+    }
+
+    private void btnClear_Click(object sender, System.EventArgs e)
+    {
+        ToolEntry.Entries.Clear();
+        SaveList(-1);
+    }
+
+    // the default profile is the first one, selected when the list opens
+    private void btnSetAsDef_Click(object sender, System.EventArgs e)
+    {
+        int index = this.lsbApplies.SelectedIndex;
+        if (index > 0)
+        {
+            ToolEntry entry = ToolEntry.Entries[index];
+            ToolEntry.Entries.RemoveAt(index);
+            ToolEntry.Entries.Insert(0, entry);
+            SaveList(0);
+        }
+    }
+
+    // the chosen profile connects the active pane
+    private void btnApply_Click(object sender, System.EventArgs e)
+    {
+        axPreset = this.lsbApplies.SelectedItem as ToolEntry;
+    }
+
+    private void lsbApplies_DoubleClick(object sender, System.EventArgs e)
+    {
+        if (this.lsbApplies.SelectedItem != null)
+        {
+            btnApply_Click(sender, e);
+            this.DialogResult = DialogResult.OK;
+        }
+    }
+
     /// <summary> 
     /// Clean up any resources being used.
     /// </summary>
