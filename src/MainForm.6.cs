@@ -378,6 +378,7 @@ public sealed partial class MainForm : Form
                     TabPage page = LeftTabs.TabPages[leftTabIndex];
                     if (page != null)
                     {
+                        GetActiveTab(true).CloseConnection();
                         driveListReady = false;
                         leftTabIndex--;
                         if (leftTabIndex < 0)
@@ -398,6 +399,7 @@ public sealed partial class MainForm : Form
                 TabPage page = RightTabs.TabPages[rightTabIndex];
                 if (page != null)
                 {
+                    GetActiveTab(false).CloseConnection();
                     driveListReady = false;
                     rightTabIndex--;
                     if (rightTabIndex < 0)
