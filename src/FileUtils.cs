@@ -861,7 +861,7 @@ public static class FileUtils
 		else
 		{
 			string caption = kind == ImageKind.Attributes ? McMsg.MNU_FILE_WIPEOUT : McMsg.LBL_APP;
-			if (MessageBox.Show(McMsg.LBL_ASKDELETE + source + StringTable.Get(-2119154424), caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes)
+			if (MessageBox.Show(McMsg.LBL_ASKDELETE + (paths.Count == 1 ? paths[0] : source) + StringTable.Get(-2119154424), caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes)
 			{
 				return false;
 			}
