@@ -11,6 +11,7 @@ using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static Reflect;
 
 // The archive jobs through the real MainForm: Enter on an archive (browse), F5 out of an archive pane (extract),
 // Alt+F5 (pack), Alt+F9 (unpack) and File > Create ISO image, on archives made here (SharpZipLib, the 7zz program,
@@ -36,12 +37,6 @@ public class ArchiveTests : IDisposable
     public void Dispose()
     {
         Directory.Delete(root, true);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
     }
 
     private static string[] Names(FilePane pane)

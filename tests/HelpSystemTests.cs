@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // Help > Licence and About, Tools > Burn CD/DVD, Directory > Edit volume label and the delayed shell menu, each
 // through the handler its menu item, key or mouse event is wired to on the real MainForm. Modal dialogs are read
@@ -33,17 +34,6 @@ public class HelpSystemTests : IDisposable
         form.Dispose();
         AppSettings.ActiveOptions.CopyFrom(new OptionsData());
         Directory.Delete(root, true);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     // calls the handler; once a visible form of type T is up, 'read' gets it, then it is closed

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // The main window's jobs (drives, go to, address box, refresh, history, tabs, views and sorting, marking, names and
 // paths, save and restore, auto-refresh), each run through the handler its menu item, button or key is wired to, on
@@ -42,18 +43,6 @@ public class MainWindowTests : IDisposable
         File.Delete(AppSettings.SettingsFile);
         Directory.Delete(root, true);
         Assert.Empty(messages);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-        return method.Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     // Runs a handler wired as (object sender, EventArgs e).

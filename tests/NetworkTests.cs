@@ -6,23 +6,13 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // The network jobs through MainForm's own handlers, against servers started here on 127.0.0.1 (pyftpdlib, Python's
 // http.server). The dialogs the code opens modally are filled and closed by a timer, in the order they come.
 public class NetworkTests
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length
-            && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok)).Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, Any).GetValue(target);
-    }
 
     private static string[] Names(FilePane pane)
     {

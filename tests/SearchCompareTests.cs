@@ -6,13 +6,13 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // Search (Alt+F7), processes, compare files, compare and synchronise folders, each run through the MainForm
 // handler its menu item is wired to, on folders made here: a (x.txt, note.txt, big.bin, sub/hello.md) and
 // b (x.txt changed, onlyb.txt). The left pane shows a, the right pane b.
 public class SearchCompareTests : IDisposable
 {
-    private const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-search-" + Guid.NewGuid().ToString("N"));
     private readonly string a, b;
     private readonly MainForm form;
@@ -45,17 +45,6 @@ public class SearchCompareTests : IDisposable
             open.Dispose();
         form.Dispose();
         Directory.Delete(root, true);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length)
-            .Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, All).GetValue(target);
     }
 
     private static T Opened<T>() where T : Form

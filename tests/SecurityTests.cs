@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // Checksums, encryption and signatures (issue 11), run through the real MainForm on folders made here: the left
 // pane shows L, the right pane R. Files are marked with Insert and the menu or key handlers are called; the modal
@@ -41,16 +42,6 @@ public class SecurityTests : IDisposable
     {
         form.Dispose();
         Directory.Delete(root, true);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, Any).GetValue(target);
     }
 
     private FilePane Pane(bool isLeft)

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // Options > Settings as the menu item runs it: MainForm.OnOptionsClick shows SettingsDialog modally; the dialog is
 // driven from Application.Idle (a page is picked in the tree, its controls clicked, then Save, Apply or Cancel).
@@ -29,17 +30,6 @@ public class SettingsTests : IDisposable
         AppSettings.ActiveOptions.CopyFrom(new OptionsData());
         kControls.McMsg.SetLang("English.lng");
         Directory.Delete(root, true);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
-    }
-
-    private static void Call(object target, string name, params object[] args)
-    {
-        target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
     }
 
     // a user's click on a check box: it toggles and raises Click

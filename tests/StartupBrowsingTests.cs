@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // Starts the real MainForm through its own start-up (OnFormLoad) on a folder made here, opens a subfolder with
 // Enter and goes back up with Backspace, and checks what the left pane lists each time. Start-up reads the saved
@@ -11,13 +12,6 @@ using Xunit;
 // tabs do not replace the ones set here.
 public class StartupBrowsingTests
 {
-    private static object Call(object target, string name, params object[] args)
-    {
-        MethodInfo method = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length);
-        return method.Invoke(target, args);
-    }
-
     private static string[] Names(FilePane pane)
     {
         return pane.FileList.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();

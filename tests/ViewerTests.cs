@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static Reflect;
 
 // The viewer jobs as the program runs them: the real MainForm on a folder made here, the handler each key or menu
 // item is wired to, and the non-modal kView window found in Application.OpenForms. Modal dialogs are filled and
@@ -33,17 +34,6 @@ public class ViewerTests : IDisposable
         if (form != null)
             form.Dispose();
         Directory.Delete(root, true);
-    }
-
-    private static object Call(object target, string name, params object[] args)
-    {
-        return target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     private FilePane Start()
