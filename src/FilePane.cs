@@ -388,14 +388,10 @@ public class FilePane : UserControl
         }
         statusLabel.Text = status;
     }
-    /// <summary>Suspends the status updates while MainForm changes the folder; the second call resumes them and updates the status.</summary>
+    /// <summary>Suspends the status updates while MainForm changes the folder; the second call resumes them (MainForm then updates the status).</summary>
     public void ToggleUpdates()
     {
         updatesSuspended = !updatesSuspended;
-        if (!updatesSuspended)
-        {
-            UpdateStatus();
-        }
     }
     // Docked beside the tree panel (the list-and-tree layout), the list takes half the pane.
     private void OnContentLayout(object sender, LayoutEventArgs e)

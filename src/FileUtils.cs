@@ -155,8 +155,6 @@ public static class FileUtils
 	/// <summary>The process started by the last RunExternal.</summary>
 	public static Process LastProcess;
 
-	private static uint[] crcTable;
-
 	// ---- paths ----
 
 	public static string TrimTrailingSlash(string path)
@@ -303,15 +301,16 @@ public static class FileUtils
 	private static string FormatFileSize(long size)
 	{
 		int unit = AppSettings.ActiveOptions.SizeUnit;
+		long divisor = 1048576L;
 		if (unit == 1 || (unit == 0 && size < 1024L))
 		{
-			return FormatSize(size, 1L, StringTable.Get(-2119110988));
+			divisor = 1L;
 		}
-		if (unit == 2 || (unit == 0 && size < 1048576L))
+		else if (unit == 2 || (unit == 0 && size < 1048576L))
 		{
-			return FormatSize(size, 1024L, StringTable.Get(-2119110979));
+			divisor = 1024L;
 		}
-		return FormatSize(size, 1048576L, StringTable.Get(-2119111830));
+		return FormatSize(size, divisor, AppSettings.GetSizeFormat(divisor));
 	}
 
 	public static long GetFileSize(string path)
@@ -501,7 +500,12 @@ public static class FileUtils
 		{
 			return false;
 		}
-		string ext = Path.GetExtension(path).ToLower().TrimStart('.');
+		return IsArchiveType(Path.GetExtension(path).ToLower().TrimStart('.'));
+	}
+
+	// zip, rar, 7z, gz, bz2, xz and the tar group
+	private static bool IsArchiveType(string ext)
+	{
 		return ext == StringTable.Get(-2119153690) || ext == StringTable.Get(-2119153668) || ext == StringTable.Get(-2119153720) || ext == StringTable.Get(-2119153678) || ext == StringTable.Get(-2119153697) || ext == StringTable.Get(-2119153707) || IsArchiveExtension(ext);
 	}
 
@@ -601,7 +605,7 @@ public static class FileUtils
 		{
 			return AppSettings.SpecialIconIndex;
 		}
-		if (ext == StringTable.Get(-2119153690) || ext == StringTable.Get(-2119153668) || ext == StringTable.Get(-2119153720) || ext == StringTable.Get(-2119153697) || ext == StringTable.Get(-2119153678) || ext == StringTable.Get(-2119153707) || IsArchiveExtension(ext))
+		if (IsArchiveType(ext))
 		{
 			return AppSettings.ArchiveIconIndex;
 		}
@@ -829,7 +833,7 @@ public static class FileUtils
 		{
 			if (IsMarked(item))
 			{
-				paths.Add(Path.Combine(source, GetItemName(item)));
+				paths.Add(Path.Combine(source, MainForm.GetItemFileName(item)));
 			}
 		}
 		if (paths.Count == 0)
@@ -838,7 +842,7 @@ public static class FileUtils
 			{
 				if (item.Text != StringTable.Get(-2119114443))
 				{
-					paths.Add(Path.Combine(source, GetItemName(item)));
+					paths.Add(Path.Combine(source, MainForm.GetItemFileName(item)));
 				}
 			}
 		}
@@ -879,49 +883,22 @@ public static class FileUtils
 		return true;
 	}
 
-	/// <summary>The file name of a list item: its text and, when it has one, "." and its extension.</summary>
-	private static string GetItemName(ListViewItem item)
-	{
-		if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0)
-		{
-			return item.Text + StringTable.Get(-2119122181) + item.SubItems[1].Text;
-		}
-		return item.Text;
-	}
-
 	// ---- checksums, copying, conversions ----
 
 	/// <summary>The CRC-32 (IEEE) of a file, as 8 hex digits (the form of .sfv files).</summary>
 	public static string ComputeCrc32(string file)
 	{
-		if (crcTable == null)
-		{
-			uint[] table = new uint[256];
-			for (uint n = 0; n < 256; n++)
-			{
-				uint c = n;
-				for (int k = 0; k < 8; k++)
-				{
-					c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-				}
-				table[n] = c;
-			}
-			crcTable = table;
-		}
-		uint crc = 0xFFFFFFFFu;
+		ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 		byte[] buffer = new byte[65536];
 		using (FileStream stream = File.OpenRead(file))
 		{
 			int read;
 			while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
 			{
-				for (int i = 0; i < read; i++)
-				{
-					crc = crcTable[(crc ^ buffer[i]) & 0xFF] ^ (crc >> 8);
-				}
+				crc.Update(new ArraySegment<byte>(buffer, 0, read));
 			}
 		}
-		return (crc ^ 0xFFFFFFFFu).ToString("X8");
+		return crc.Value.ToString("X8");
 	}
 
 	public static string ComputeMd5(string file)
@@ -929,14 +906,6 @@ public static class FileUtils
 		using (MD5 md5 = MD5.Create())
 		{
 			return ComputeHash(md5, file);
-		}
-	}
-
-	public static string ComputeSha256(string file)
-	{
-		using (SHA256 sha = SHA256.Create())
-		{
-			return ComputeHash(sha, file);
 		}
 	}
 

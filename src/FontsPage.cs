@@ -140,7 +140,7 @@ public sealed class FontsPage : UserControl
         {
             style |= FontStyle.Underline;
         }
-        return new Font(name, size, style);
+        return FileUtils.CreateFont(name, size, style);
     }
 
     private static void SetFont(int i, Font font)

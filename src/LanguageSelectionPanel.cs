@@ -129,10 +129,10 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
     private void btnEdit_Click(object sender, System.EventArgs e)
     {
         ListViewItem lvi = this.lsvLanguages.FocusedItem;
+        string strAppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
+        string strLngDir = Path.Combine(strAppDir, StringTable.GetString(-2119118954));
         if ((lvi != null) && (lvi.Tag != null))
         {
-            string strAppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-            string strLngDir = Path.Combine(strAppDir, StringTable.GetString(-2119118954));
             string strFile = Path.Combine(strLngDir, (string)lvi.Tag);
             if (File.Exists(strFile))
             {
@@ -142,7 +142,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         }
         else
         {
-            string strCurrent = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), StringTable.GetString(-2119118954), AppSettings.ActiveOptions.LanguageFile);
+            string strCurrent = Path.Combine(strLngDir, AppSettings.ActiveOptions.LanguageFile);
             if (!string.IsNullOrEmpty(strCurrent) && File.Exists(strCurrent))
             {
                 kViewers.kView frmView = new kViewers.kView();

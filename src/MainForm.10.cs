@@ -282,8 +282,7 @@ public sealed partial class MainForm : Form
 				StatusBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
 				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
 				StatusBar.Refresh();
-				ReloadPane(true);
-				ReloadPane(false);
+				RefreshPanes();
 				if (x == true)
 				{
 					ReloadDriveList();
@@ -566,8 +565,7 @@ public sealed partial class MainForm : Form
 								}
 							}
 							Cursor.Current = cr;
-							ReloadPane(true);
-							ReloadPane(false);
+							RefreshPanes();
 						}
 					}
 				}

@@ -765,8 +765,7 @@ public sealed partial class MainForm : Form
                 if (sa.ShowDialog() == DialogResult.OK)
                 {
                     di.VolumeLabel = sa.SelectionCombo.Text;
-                    ReloadPane(true);
-                    ReloadPane(false);
+                    RefreshPanes();
                 }
             }
         }
@@ -807,7 +806,7 @@ public sealed partial class MainForm : Form
                     {
                         foreach (var fl in l)
                             FileUtils.ExportAsn1(fl, ds.CurrentPath, sa.SelectionCombo.Text);
-                        ReloadPane(true); ReloadPane(false);
+                        RefreshPanes();
                     }
                 }
             }

@@ -176,6 +176,13 @@ public sealed partial class MainForm : Form
         { ExMsgBox.Show(error); }
     }
 
+    // Lists both panes again.
+    private void RefreshPanes()
+    {
+        ReloadPane(true);
+        ReloadPane(false);
+    }
+
     private bool paneReloading;
 
     // Lists the pane of a side again at its current location, whatever it shows, and keeps the focused item.
@@ -616,7 +623,7 @@ public sealed partial class MainForm : Form
                     if (isLoading) break;
                 }
             }
-            ReloadPane(true); ReloadPane(false);
+            RefreshPanes();
         }
         catch
         { FileUtils.OpenFile(fileName); }

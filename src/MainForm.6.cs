@@ -495,8 +495,7 @@ public sealed partial class MainForm : Form
     private void RefreshChangedPanes()
     {
         driveNotFound = false;
-        ReloadPane(true);
-        ReloadPane(false);
+        RefreshPanes();
     }
     #endregion
 
@@ -675,7 +674,7 @@ public sealed partial class MainForm : Form
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         FileUtils.SetAttributes(paths, dlg.RecurseSubdirsCheckBox.Checked, dlg.ArchiveCheckBox.CheckState, dlg.ReadOnlyCheckBox.CheckState, dlg.HiddenCheckBox.CheckState, dlg.SystemCheckBox.CheckState, dlg.StartDatePicker.Checked, dlg.StartDatePicker.Value, dlg.TimePicker.Checked, dlg.TimePicker.Value);
-                        ReloadPane(true); ReloadPane(false);
+                        RefreshPanes();
                     }
                 }
             }
@@ -729,7 +728,7 @@ public sealed partial class MainForm : Form
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
             if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
             {
-                ReloadPane(true); ReloadPane(false);
+                RefreshPanes();
             }
         }
         catch (Exception err)
@@ -765,7 +764,7 @@ public sealed partial class MainForm : Form
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
             if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
             {
-                ReloadPane(true); ReloadPane(false);
+                RefreshPanes();
             }
         }
         catch (Exception err)
@@ -811,7 +810,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private static string GetItemFileName(ListViewItem item)
+    internal static string GetItemFileName(ListViewItem item)
     {
         string fnam = item.Text;
         if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0)

@@ -40,7 +40,7 @@ public sealed partial class MainForm : Form
                 if (l_SelectionController.GetFileCount() > 0)
                 {
                     l_SelectionController.ShowDialog();
-                    ReloadPane(true); ReloadPane(false);
+                    RefreshPanes();
                 }
             }
         }
@@ -309,7 +309,7 @@ public sealed partial class MainForm : Form
 
     private void RefreshIfNeeded(bool changed)
     {
-        if (changed) { ReloadPane(true); ReloadPane(false); }
+        if (changed) RefreshPanes();
     }
 
     private void CompareFolders(object sender, EventArgs e)

@@ -1075,25 +1075,24 @@ public sealed class OperationForm : Form
                     }
                 }
             }
-            foreach ( ArchiveFileInfo info in extractor.ArchiveFileData )
+            extractor.ExtractEntries( delegate( ArchiveFileInfo info, Action<Stream> write )
             {
                 string relative = MapEntry( info.FileName );
                 if ( relative == null )
                 {
-                    continue;
+                    return;
                 }
                 if ( info.IsDirectory )
                 {
                     CreateFolder( relative );
-                    continue;
+                    return;
                 }
-                SevenZipExtractor source = extractor;
                 WriteEntry( relative, info.LastWriteTime, (long) info.Size, delegate( Stream output )
                 {
-                    source.ExtractFile( info.FileName, output );
+                    write( output );
                     Advance( (long) info.Size );
                 } );
-            }
+            } );
         }
         finally
         {

@@ -11,6 +11,7 @@ namespace kControls
 		private const int BlockSize = 4096;
 
 		private FileStream stream;
+		private long length;
 		private byte[] block = new byte[BlockSize];
 		private long blockStart = -1;
 		private int blockLength;
@@ -19,11 +20,12 @@ namespace kControls
 		{
 			stream = new FileStream(fileName, FileMode.Open, readOnly ? FileAccess.Read : FileAccess.ReadWrite,
 				readOnly ? FileShare.ReadWrite : FileShare.Read);
+			length = stream.Length;
 		}
 
 		public long Length
 		{
-			get { return stream.Length; }
+			get { return length; }
 		}
 
 		public byte ReadByte(long index)

@@ -73,23 +73,7 @@ namespace SevenZip
 					{
 						foreach (IArchiveEntry entry in archive.Entries)
 						{
-							ArchiveFileInfo info = new ArchiveFileInfo();
-							info.FileName = entry.Key;
-							info.Size = (ulong)entry.Size;
-							// SharpCompress gives attributes for 7z only: there the low 16 bits are Windows attributes,
-							// less 7-Zip's flag for a Unix mode in the high bits
-							if (archive.Type == ArchiveType.SevenZip)
-							{
-								info.Attributes = (uint)(entry.Attrib ?? 0) & 0x7FFF;
-							}
-							else
-							{
-								info.Attributes = (uint)(entry.IsDirectory ? FileAttributes.Directory : FileAttributes.Archive);
-							}
-							info.IsDirectory = entry.IsDirectory;
-							info.LastWriteTime = entry.LastModifiedTime ?? DateTime.MinValue;
-							info.Encrypted = entry.IsEncrypted;
-							list.Add(info);
+							list.Add(Describe(entry));
 						}
 					}
 					files = new ReadOnlyCollection<ArchiveFileInfo>(list);
@@ -99,31 +83,39 @@ namespace SevenZip
 		}
 
 		/// <summary>
-		/// Extracts every entry below the folder, with the entries' paths.
+		/// Hands each entry, with a writer of its data, to each. A solid archive (and a 7z archive, whose entries share
+		/// their compressed blocks) is read once from start to end, so its data is decompressed once, not once an entry.
 		/// </summary>
-		public void ExtractArchive(string directory)
+		public void ExtractEntries(Action<ArchiveFileInfo, Action<Stream>> each)
 		{
-			Directory.CreateDirectory(directory);
 			if (archive == null)
 			{
-				using (Stream input = OpenXz())
-				using (Stream output = File.Create(Path.Combine(directory, Path.GetFileNameWithoutExtension(archivePath))))
+				each(ArchiveFileData[0], delegate(Stream output)
 				{
-					CopyData(input, output);
-				}
+					using (Stream input = OpenXz())
+					{
+						CopyData(input, output);
+					}
+				});
 				return;
 			}
-			ExtractionOptions options = new ExtractionOptions();
-			options.ExtractFullPath = true;
-			options.Overwrite = true;
-			options.PreserveFileTime = true;
 			try
 			{
-				using (IReader reader = archive.ExtractAllEntries())
+				if (archive.IsSolid || archive.Type == ArchiveType.SevenZip)
 				{
-					while (reader.MoveToNextEntry())
+					using (IReader reader = archive.ExtractAllEntries())
 					{
-						reader.WriteEntryToDirectory(directory, options);
+						while (reader.MoveToNextEntry())
+						{
+							each(Describe(reader.Entry), delegate(Stream output) { reader.WriteEntryTo(output); });
+						}
+					}
+				}
+				else
+				{
+					foreach (IArchiveEntry entry in archive.Entries)
+					{
+						each(Describe(entry), delegate(Stream output) { entry.WriteTo(output); });
 					}
 				}
 			}
@@ -133,35 +125,25 @@ namespace SevenZip
 			}
 		}
 
-		/// <summary>
-		/// Writes the data of the entry named fileName (its path inside the archive) to the stream.
-		/// </summary>
-		public void ExtractFile(string fileName, Stream stream)
+		private ArchiveFileInfo Describe(IEntry entry)
 		{
-			if (archive == null)
+			ArchiveFileInfo info = new ArchiveFileInfo();
+			info.FileName = entry.Key;
+			info.Size = (ulong)entry.Size;
+			// SharpCompress gives attributes for 7z only: there the low 16 bits are Windows attributes,
+			// less 7-Zip's flag for a Unix mode in the high bits
+			if (archive.Type == ArchiveType.SevenZip)
 			{
-				using (Stream input = OpenXz())
-				{
-					CopyData(input, stream);
-				}
-				return;
+				info.Attributes = (uint)(entry.Attrib ?? 0) & 0x7FFF;
 			}
-			foreach (IArchiveEntry entry in archive.Entries)
+			else
 			{
-				if (!entry.IsDirectory && entry.Key.Replace('\\', '/') == fileName.Replace('\\', '/'))
-				{
-					try
-					{
-						entry.WriteTo(stream);
-					}
-					catch (Exception ex) when (IsWrongPassword(ex))
-					{
-						throw WrongPassword();
-					}
-					return;
-				}
+				info.Attributes = (uint)(entry.IsDirectory ? FileAttributes.Directory : FileAttributes.Archive);
 			}
-			throw new FileNotFoundException(archivePath + ": no entry " + fileName);
+			info.IsDirectory = entry.IsDirectory;
+			info.LastWriteTime = entry.LastModifiedTime ?? DateTime.MinValue;
+			info.Encrypted = entry.IsEncrypted;
+			return info;
 		}
 
 		public void Dispose()
