@@ -15,7 +15,7 @@ using static Reflect;
 
 // The archive jobs through the real MainForm: Enter on an archive (browse), F5 out of an archive pane (extract),
 // Alt+F5 (pack), Alt+F9 (unpack) and File > Create ISO image, on archives made here (SharpZipLib, the 7zz program,
-// an RPM package written byte by byte). Modal dialogs (also those a task opens from its worker) are answered from a timer.
+// an RPM package written byte by byte). Modal dialogs (also those a task opens from its worker) are answered by Dialogs.
 public class ArchiveTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-arch-" + Guid.NewGuid().ToString("N"));
@@ -36,6 +36,7 @@ public class ArchiveTests : IDisposable
 
     public void Dispose()
     {
+        AppSettings.ActiveOptions.CopyFrom(new OptionsData());
         Directory.Delete(root, true);
     }
 
@@ -54,7 +55,7 @@ public class ArchiveTests : IDisposable
         Call(form, "OnLeftListKeyDown", pane.FileList, new KeyEventArgs(key));
     }
 
-    // Runs the form with the left pane in folder and the right one in the output folder. A timer answers the modal
+    // Runs the form with the left pane in folder and the right one in the output folder. Dialogs answers the modal
     // dialogs (also those a task opens from its worker): message boxes are recorded and closed, the others are
     // handed to the answer of Run, else cancelled.
     private void WithForm(string folder, Action<MainForm, FilePane> job)
@@ -63,24 +64,18 @@ public class ArchiveTests : IDisposable
         AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(folder + Path.DirectorySeparatorChar, FilePane.IconSize.Sync, 0, false));
         AppSettings.RightTabStates.Clear();
         AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(output + Path.DirectorySeparatorChar, FilePane.IconSize.Sync, 0, false));
-        using (Timer timer = new Timer { Interval = 50 })
         using (MainForm form = new MainForm())
+        using (new Dialogs(dialog =>
         {
-            timer.Tick += (s, e) =>
+            if (Dialogs.IsMessageBox(dialog))
             {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToArray())
-                {
-                    if (dialog.GetType().Name == "MessageBoxForm")
-                    {
-                        // the text of a message box is a field of Mono's MessageBoxForm
-                        messages.Add(string.Concat(dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.GetValue(dialog) as string)));
-                        dialog.Close();
-                    }
-                    else if (answer != null) answer(dialog);
-                    else dialog.DialogResult = DialogResult.Cancel;
-                }
-            };
-            timer.Start();
+                messages.Add(Dialogs.MessageText(dialog));
+                dialog.Close();
+            }
+            else if (answer != null) answer(dialog);
+            else dialog.DialogResult = DialogResult.Cancel;
+        }))
+        {
             form.Show();
             Application.DoEvents();
             job(form, (FilePane)Call(form, "GetActiveTab", true));
@@ -94,13 +89,7 @@ public class ArchiveTests : IDisposable
     {
         this.answer = answer;
         start();
-        Stopwatch watch = Stopwatch.StartNew();
-        while (Application.OpenForms.OfType<OperationForm>().Any() && watch.ElapsedMilliseconds < 20000)
-        {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(10);
-        }
-        Application.DoEvents();
+        Dialogs.WaitFor(() => !Application.OpenForms.OfType<OperationForm>().Any());
         this.answer = null;
     }
 

@@ -7,17 +7,17 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Reflect;
 
 // The file operations of the main window (issue 7), each through the handler its menu item, button or key is
-// wired to, on a left folder "a" and a right folder "b" made here. The dialogs the jobs open are answered from a
-// timer: each answer gets the next modal form, fills it and closes it.
+// wired to, on a left folder "a" and a right folder "b" made here. The dialogs the jobs open are answered by
+// Dialogs: each answer gets the next modal form, fills it and closes it.
 public class FileOperationTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-ops-" + Guid.NewGuid().ToString("N"));
     private readonly string a, b;
     private readonly MainForm form;
-    private readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
-    private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+    private readonly Dialogs dialogs = new Dialogs();
 
     public FileOperationTests()
     {
@@ -32,35 +32,28 @@ public class FileOperationTests : IDisposable
         form = new MainForm();
         form.Show();
         Application.DoEvents();
-        timer.Interval = 50;
-        timer.Tick += (s, e) =>
-        {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-            if (dialog != null && answers.Count > 0) answers.Dequeue()(dialog);
-        };
-        timer.Start();
     }
 
     public void Dispose()
     {
-        timer.Dispose();
-        form.Dispose();
-        foreach (string entry in Directory.GetFileSystemEntries(root, "*", SearchOption.AllDirectories)) File.SetAttributes(entry, FileAttributes.Normal);
-        Directory.Delete(root, true);
+        try
+        {
+            dialogs.Dispose();
+        }
+        finally
+        {
+            form.Dispose();
+            foreach (string entry in Directory.GetFileSystemEntries(root, "*", SearchOption.AllDirectories)) File.SetAttributes(entry, FileAttributes.Normal);
+            Directory.Delete(root, true);
+        }
     }
 
-    private object Call(string name, params object[] args)
-    {
-        return form.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(form, args);
-    }
-
-    private void Click(string handler) { Call(handler, form, EventArgs.Empty); }
+    private void Click(string handler) { Call(form, handler, form, EventArgs.Empty); }
 
     // the next modal form: fill it, then close it with result
     private void Answer(DialogResult result, Action<Form> fill = null)
     {
-        answers.Enqueue(f => { fill?.Invoke(f); f.DialogResult = result; });
+        dialogs.Expect<Form>(f => { fill?.Invoke(f); f.DialogResult = result; });
     }
 
     // the next modal form is a message box (Mono draws its text: only its kind is seen)
@@ -71,9 +64,9 @@ public class FileOperationTests : IDisposable
 
     private static T Find<T>(Form f, string name) where T : Control { return (T)f.Controls.Find(name, true)[0]; }
 
-    private FilePane Pane(bool left) { return (FilePane)Call("GetActiveTab", left); }
+    private FilePane Pane(bool left) { return (FilePane)Call(form, "GetActiveTab", left); }
 
-    private void Reload() { Call("ReloadPane", true); Call("ReloadPane", false); }
+    private void Reload() { Call(form, "ReloadPane", true); Call(form, "ReloadPane", false); }
 
     private ListViewItem Item(bool left, string text)
     {
@@ -83,24 +76,16 @@ public class FileOperationTests : IDisposable
     // marks items of a pane as Insert does (the marked tag)
     private void Mark(bool left, params string[] names)
     {
-        Call("ReloadPane", left);
+        Call(form, "ReloadPane", left);
         foreach (string name in names) Item(left, name).Tag = kControls.GlobalConstants.K_ESCAPEDELIM_STD;
     }
 
     private void Focus(bool left, string text)
     {
-        Call("ReloadPane", left);
+        Call(form, "ReloadPane", left);
         ListViewItem item = Item(left, text);
         Pane(left).FileList.SelectedItems.Clear();
         item.Selected = item.Focused = true;
-    }
-
-    private static void WaitFor(Func<bool> done)
-    {
-        DateTime end = DateTime.Now.AddSeconds(20);
-        while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-        Application.DoEvents();
-        Assert.True(done());
     }
 
     private string Write(string folder, string name, string text)
@@ -121,14 +106,14 @@ public class FileOperationTests : IDisposable
         Answer(DialogResult.OK, f => target = ((OptionPickerDialog)f).SelectionCombo.Text);
         Answer(DialogResult.OK, f => ((FileConflictDialog)f).Choice = FileConflictDialog.ConflictChoice.Skip);
         Click("OnCopyClick");
-        WaitFor(() => File.Exists(b + "one.txt") && answers.Count == 0 && Pane(false).FileList.Items.Count == 3);
+        Dialogs.WaitFor(() => File.Exists(b + "one.txt") && dialogs.Pending == 0 && Pane(false).FileList.Items.Count == 3);
         Assert.Equal(b, target);
         Assert.Equal("old", File.ReadAllText(b + "two.txt"));
 
         Focus(true, "one");
         Answer(DialogResult.OK, f => ((OptionPickerDialog)f).SelectionCombo.Text = b + "moved.txt");
         Click("OnMoveClick");
-        WaitFor(() => !File.Exists(a + "one.txt"));
+        Dialogs.WaitFor(() => !File.Exists(a + "one.txt"));
         Assert.Equal("1", File.ReadAllText(b + "moved.txt"));
     }
 
@@ -141,11 +126,11 @@ public class FileOperationTests : IDisposable
         Write(a, "keep.txt", "k");
         Mark(true, "one", "dir");
         Answer(DialogResult.No);
-        Call("OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Delete));
+        Call(form, "OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Delete));
         Assert.True(File.Exists(a + "one.txt"));
         Answer(DialogResult.Yes);
-        Call("OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Delete));
-        WaitFor(() => !File.Exists(a + "one.txt") && !Directory.Exists(a + "dir"));
+        Call(form, "OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Delete));
+        Dialogs.WaitFor(() => !File.Exists(a + "one.txt") && !Directory.Exists(a + "dir"));
         Assert.True(File.Exists(a + "keep.txt"));
     }
 
@@ -195,12 +180,12 @@ public class FileOperationTests : IDisposable
         Assert.True(File.Exists(a + "first.md") && File.ReadAllText(a + "two.txt") == "2");
 
         ListView list = Pane(true).FileList;
-        Call("OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "two").Index, "second"));
+        Call(form, "OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "two").Index, "second"));
         Assert.True(File.Exists(a + "second.txt"));
-        Call("OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "second").Index, " "));
+        Call(form, "OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "second").Index, " "));
         Assert.True(File.Exists(a + "second.txt"));
         LabelEditEventArgs up = new LabelEditEventArgs(Item(true, "..").Index);
-        Call("OnLabelEditBefore", list, up);
+        Call(form, "OnLabelEditBefore", list, up);
         Assert.True(up.CancelEdit);
     }
 
@@ -266,7 +251,7 @@ public class FileOperationTests : IDisposable
         Mark(true, "secret", "secret2");
         Answer(DialogResult.Yes);
         Click("OnSyncSelectionClick");
-        WaitFor(() => !File.Exists(a + "secret.txt") && !File.Exists(a + "secret2.txt"));
+        Dialogs.WaitFor(() => !File.Exists(a + "secret.txt") && !File.Exists(a + "secret2.txt"));
         Assert.True(File.Exists(a + "keep.txt"));
     }
 
@@ -280,16 +265,16 @@ public class FileOperationTests : IDisposable
         Reload();
         ListView list = Pane(false).FileList;
         form.BatchMode = false;
-        Call("OnListDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
-        WaitFor(() => File.Exists(b + "d1.txt") && File.Exists(b + "d2.txt"));
+        Call(form, "OnListDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+        Dialogs.WaitFor(() => File.Exists(b + "d1.txt") && File.Exists(b + "d2.txt"));
 
         form.BatchMode = true;
         System.Drawing.Rectangle bounds = Item(false, "sub").Bounds;
         System.Drawing.Point point = list.PointToScreen(new System.Drawing.Point(bounds.Left + 5, bounds.Top + bounds.Height / 2));
         string target = null;
         Answer(DialogResult.OK, f => target = ((OptionPickerDialog)f).SelectionCombo.Text);
-        Call("OnListDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.Move));
-        WaitFor(() => File.Exists(b + "sub/d1.txt") && File.Exists(b + "sub/d2.txt") && !File.Exists(files[0]));
+        Call(form, "OnListDragDrop", list, new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.Move));
+        Dialogs.WaitFor(() => File.Exists(b + "sub/d1.txt") && File.Exists(b + "sub/d2.txt") && !File.Exists(files[0]));
         Assert.Equal(b + "sub", target);
     }
 
@@ -302,17 +287,17 @@ public class FileOperationTests : IDisposable
         Focus(true, "big");
         Answer(DialogResult.OK, f => ((CopyDialog)f).RecurseBox.Value = 2);
         Click("OnCopyToOtherPaneClick");
-        WaitFor(() => File.Exists(b + "big.crc") && answers.Count == 0);
+        Dialogs.WaitFor(() => File.Exists(b + "big.crc") && dialogs.Pending == 0);
         Assert.Equal(new long[] { 2048, 2048, 904 }, new[] { "001", "002", "003" }.Select(n => new FileInfo(b + "big." + n).Length));
 
         File.WriteAllText(a + "big.bin", "older");
-        Call("OnRightEnter", Pane(false).FileList, EventArgs.Empty);
+        Call(form, "OnRightEnter", Pane(false).FileList, EventArgs.Empty);
         Mark(false, "big");
         string target = null;
         Answer(DialogResult.OK, f => target = ((OptionPickerDialog)f).SelectionCombo.Text);
         Answer(DialogResult.OK, f => ((FileConflictDialog)f).Choice = FileConflictDialog.ConflictChoice.Overwrite);
         Click("OnMergeClick");
-        WaitFor(() => new FileInfo(a + "big.bin").Length == 5000);
+        Dialogs.WaitFor(() => new FileInfo(a + "big.bin").Length == 5000);
         Assert.Equal(a, target);
         Assert.Equal(data, File.ReadAllBytes(a + "big.bin"));
     }

@@ -8,7 +8,7 @@ using static Reflect;
 
 // Help > Licence and About, Tools > Burn CD/DVD, Directory > Edit volume label and the delayed shell menu, each
 // through the handler its menu item, key or mouse event is wired to on the real MainForm. Modal dialogs are read
-// and closed from Application.Idle.
+// and closed by Dialogs.
 public class HelpSystemTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-help-" + Guid.NewGuid().ToString("N"));
@@ -37,36 +37,19 @@ public class HelpSystemTests : IDisposable
     }
 
     // calls the handler; once a visible form of type T is up, 'read' gets it, then it is closed
-    private static T RunModal<T>(Action handler, Action<T> read) where T : Form
+    private static void RunModal<T>(Action handler, Action<T> read, Action<Dialogs> more = null) where T : Form
     {
-        T seen = null;
-        Exception error = null;
-        EventHandler idle = null;
-        idle = (sender, e) =>
+        using (Dialogs dialogs = new Dialogs())
         {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
-            if (dialog == null)
-                return;
-            Application.Idle -= idle;
-            seen = dialog;
-            try
+            dialogs.Expect<T>(dialog =>
             {
                 read(dialog);
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            if (dialog.DialogResult == DialogResult.None)
-                dialog.Close();
-        };
-        Application.Idle += idle;
-        handler();
-        Application.Idle -= idle;
-        if (error != null)
-            throw error;
-        Assert.NotNull(seen);
-        return seen;
+                if (dialog.DialogResult == DialogResult.None)
+                    dialog.Close();
+            });
+            more?.Invoke(dialogs);
+            handler();
+        }
     }
 
     [Fact]
@@ -116,23 +99,15 @@ public class HelpSystemTests : IDisposable
     public void VolumeLabelThatCannotBeSetIsReported()
     {
         string caption = null;
-        EventHandler idle = null;
-        idle = (sender, e) =>
-        {
-            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != form && !(f is OptionPickerDialog));
-            if (box == null)
-                return;
-            Application.Idle -= idle;
-            caption = box.Text;
-            box.Close();
-        };
         RunModal<OptionPickerDialog>(() => Call(form, "RenameVolumeLabel", null, EventArgs.Empty), picker =>
         {
             picker.SelectionCombo.Text = "DATA";
             picker.DialogResult = DialogResult.OK;
-            Application.Idle += idle;
-        });
-        Application.Idle -= idle;
+        }, dialogs => dialogs.Expect<Form>(box =>
+        {
+            caption = box.Text;
+            box.Close();
+        }));
         Assert.Equal(kControls.McMsg.MSG_WARNING, caption);
     }
 

@@ -9,14 +9,15 @@ using static Reflect;
 
 // The main window's jobs (drives, go to, address box, refresh, history, tabs, views and sorting, marking, names and
 // paths, save and restore, auto-refresh), each run through the handler its menu item, button or key is wired to, on
-// folders made here, in the real MainForm started by its own start-up. Modal dialogs are filled and closed from
-// Application.Idle, as a user would.
+// folders made here, in the real MainForm started by its own start-up. Modal dialogs are filled and closed by Dialogs,
+// as a user would.
 public class MainWindowTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-main-" + Guid.NewGuid().ToString("N"));
     private readonly string data;
     private readonly string right;
     private MainForm form;
+    private Dialogs dialogs;
     // the texts of the message boxes the program showed (each is closed at once, so no test waits on one)
     private readonly System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
 
@@ -34,14 +35,17 @@ public class MainWindowTests : IDisposable
 
     public void Dispose()
     {
-        Application.Idle -= CloseMessageBoxes;
         AppSettings.ActiveOptions.ShowSortArrows = true;
-        if (form != null)
+        try
         {
-            form.Dispose();
+            dialogs?.Dispose();
         }
-        File.Delete(AppSettings.SettingsFile);
-        Directory.Delete(root, true);
+        finally
+        {
+            form?.Dispose();
+            File.Delete(AppSettings.SettingsFile);
+            Directory.Delete(root, true);
+        }
         Assert.Empty(messages);
     }
 
@@ -51,19 +55,16 @@ public class MainWindowTests : IDisposable
         Call(form, handler, form, EventArgs.Empty);
     }
 
-    private void CloseMessageBoxes(object sender, EventArgs e)
-    {
-        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-        {
-            messages.Add(string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                .Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(box))));
-            box.Close();
-        }
-    }
-
     private MainForm Start(string leftPath, string rightPath)
     {
-        Application.Idle += CloseMessageBoxes;
+        dialogs = new Dialogs(box =>
+        {
+            if (Dialogs.IsMessageBox(box))
+            {
+                messages.Add(Dialogs.MessageText(box));
+                box.Close();
+            }
+        });
         AppSettings.LeftTabStates.Clear();
         AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(leftPath, FilePane.IconSize.Sync, 0, false));
         AppSettings.RightTabStates.Clear();
@@ -98,41 +99,25 @@ public class MainWindowTests : IDisposable
         return Pane(left).FileList.Items.Cast<ListViewItem>().Where(FileUtils.IsMarked).Select(i => i.Text).ToArray();
     }
 
-    // Runs the action on the first open dialog of type T once the message loop idles (the dialog is modal).
-    private static void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
-    {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
-            if (dialog != null)
-            {
-                Application.Idle -= idle;
-                action(dialog);
-            }
-        };
-        Application.Idle += idle;
-    }
-
     private static System.Collections.Generic.IEnumerable<Control> All(Control parent)
     {
         return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
     }
 
     // Types a path into the open or save file dialog (Mono's own form) and presses its Open/Save button.
-    private static void AnswerFile(string path)
+    private void AnswerFile(string path)
     {
         Func<Form, Button> button = d => All(d).OfType<Button>().FirstOrDefault(b => b.Text.Contains("Save") || b.Text.Contains("Open"));
-        WhenShown<Form>(d =>
+        dialogs.Expect<Form>(d =>
         {
             All(d).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
             button(d).PerformClick();
         }, d => button(d) != null);
     }
 
-    private static void Answer(string text)
+    private void Answer(string text)
     {
-        WhenShown<OptionPickerDialog>(d => { d.SelectionCombo.Text = text; d.DialogResult = DialogResult.OK; });
+        dialogs.Expect<OptionPickerDialog>(d => { d.SelectionCombo.Text = text; d.DialogResult = DialogResult.OK; });
     }
 
     [Fact]
@@ -298,7 +283,7 @@ public class MainWindowTests : IDisposable
         Assert.Equal(new[] { "a" }, Marked(true));
         Assert.Equal("b", list.FocusedItem.Text);
 
-        WhenShown<MaskFileDialog>(d => { d.MaskCombo.Text = "*.txt"; d.DialogResult = DialogResult.OK; });
+        dialogs.Expect<MaskFileDialog>(d => { d.MaskCombo.Text = "*.txt"; d.DialogResult = DialogResult.OK; });
         Click("OnMarkByPatternClick");
         Assert.Equal(new[] { "a", "c" }, Marked(true));
         // "Selected 0 of 1 directories and 2 of 4 files: [..]"
@@ -307,7 +292,7 @@ public class MainWindowTests : IDisposable
 
         // a stored mask chosen from the list with a double click
         string chosen = null;
-        WhenShown<MaskFileDialog>(d =>
+        dialogs.Expect<MaskFileDialog>(d =>
         {
             ListBox masks = d.Controls.OfType<ListBox>().First();
             masks.SelectedIndex = masks.Items.Cast<string>().ToList().FindIndex(m => m.StartsWith("Md5"));
@@ -317,7 +302,7 @@ public class MainWindowTests : IDisposable
         Click("OnMarkByPatternClick");
         Assert.Equal("*.md5", chosen);
         Assert.Equal(new[] { "a", "c", "sums" }, Marked(true));
-        WhenShown<MaskFileDialog>(d => { d.MaskCombo.Text = "*.txt"; d.DialogResult = DialogResult.OK; });
+        dialogs.Expect<MaskFileDialog>(d => { d.MaskCombo.Text = "*.txt"; d.DialogResult = DialogResult.OK; });
         Click("OnUnmarkByPatternClick");
         Assert.Equal(new[] { "sums" }, Marked(true));
 
@@ -354,7 +339,7 @@ public class MainWindowTests : IDisposable
         Assert.Empty(Marked(true));
 
         Click("OnInvertMarksClick");
-        WhenShown<MaskFileDialog>(d => { d.MaskCombo.Text = "*.log;*.dat;sub"; d.DialogResult = DialogResult.OK; });
+        dialogs.Expect<MaskFileDialog>(d => { d.MaskCombo.Text = "*.log;*.dat;sub"; d.DialogResult = DialogResult.OK; });
         Call(form, "OnLeftListKeyDown", list, new KeyEventArgs(Keys.Subtract)); // numpad minus: unmark a group
         string lst = Path.Combine(root, "marked.lst");
         AnswerFile(lst);

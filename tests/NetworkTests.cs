@@ -9,7 +9,7 @@ using Xunit;
 using static Reflect;
 
 // The network jobs through MainForm's own handlers, against servers started here on 127.0.0.1 (pyftpdlib, Python's
-// http.server). The dialogs the code opens modally are filled and closed by a timer, in the order they come.
+// http.server). The dialogs the code opens modally are filled and closed by Dialogs, in the order they come.
 public class NetworkTests
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
@@ -27,37 +27,15 @@ public class NetworkTests
         item.Focused = true;
     }
 
-    private static void Pump(Func<bool> done)
+    // Each step answers the next dialog, which must be of the step's type.
+    private static Dialogs Answer(params Tuple<Type, Action<Form>>[] steps)
     {
-        Stopwatch watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 15000)
+        Dialogs dialogs = new Dialogs();
+        foreach (Tuple<Type, Action<Form>> step in steps)
         {
-            Application.DoEvents();
-            System.Threading.Thread.Sleep(20);
+            dialogs.Expect(step.Item1.IsInstanceOfType, step.Item2);
         }
-        Assert.True(done(), string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-"))));
-    }
-
-    // Each step handles the topmost open dialog (not closing, not being handled) once it is of the step's type; steps
-    // run in order, each one posted (Mono does not tick a timer again while its handler runs; a step may open a dialog).
-    private static Timer Answer(params Tuple<Type, Action<Form>>[] steps)
-    {
-        int next = 0;
-        System.Collections.Generic.HashSet<Form> running = new System.Collections.Generic.HashSet<Form>();
-        Timer timer = new Timer();
-        timer.Interval = 100;
-        timer.Tick += (s, e) =>
-        {
-            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is MainForm));
-            if (next < steps.Length && top != null && !running.Contains(top) && top.DialogResult == DialogResult.None && steps[next].Item1.IsInstanceOfType(top))
-            {
-                Action<Form> step = steps[next++].Item2;
-                running.Add(top);
-                top.BeginInvoke((Action)(() => { try { step(top); } finally { running.Remove(top); } }));
-            }
-        };
-        timer.Start();
-        return timer;
+        return dialogs;
     }
 
     private static Tuple<Type, Action<Form>> On<T>(Action<T> act) where T : Form
@@ -186,16 +164,16 @@ public class NetworkTests
             using (Answer(Ok<OptionPickerDialog>(d => { }), Ok<OptionPickerDialog>(d => { }), Ok<OptionPickerDialog>(d => { })))
             {
                 Call(form, "OnCopyClick", form, EventArgs.Empty);
-                Pump(() => File.Exists(Path.Combine(local, "readme.md")));
+                Dialogs.WaitFor(() => File.Exists(Path.Combine(local, "readme.md")));
                 typeof(MainForm).GetField("leftPaneActive", Any).SetValue(form, false);
                 Select(other, "up");
                 Call(form, "OnCopyClick", form, EventArgs.Empty);
-                Pump(() => File.Exists(Path.Combine(ftp, "docs", "up.txt")));
+                Dialogs.WaitFor(() => File.Exists(Path.Combine(ftp, "docs", "up.txt")));
                 File.WriteAllText(Path.Combine(local, "mv.txt"), "mv");
                 Call(form, "ReloadPane", false);
                 Select(other, "mv");
                 Call(form, "OnMoveClick", form, EventArgs.Empty);
-                Pump(() => File.Exists(Path.Combine(ftp, "docs", "mv.txt")) && !File.Exists(Path.Combine(local, "mv.txt")));
+                Dialogs.WaitFor(() => File.Exists(Path.Combine(ftp, "docs", "mv.txt")) && !File.Exists(Path.Combine(local, "mv.txt")));
             }
             Assert.Equal("readme", File.ReadAllText(Path.Combine(local, "readme.md")));
             Assert.Equal("up", File.ReadAllText(Path.Combine(ftp, "docs", "up.txt")));
@@ -207,12 +185,12 @@ public class NetworkTests
                 Call(form, "OnNewFolderClick", form, EventArgs.Empty);
             }
             Assert.True(Directory.Exists(Path.Combine(ftp, "docs", "made")));
-            Pump(() => Names(pane).Contains("made"));
+            Dialogs.WaitFor(() => Names(pane).Contains("made"));
             Select(pane, "made");
             using (Answer(OnMessage(t => { }, 0)))
             {
                 Call(form, "DeleteSelected", true);
-                Pump(() => !Directory.Exists(Path.Combine(ftp, "docs", "made")));
+                Dialogs.WaitFor(() => !Directory.Exists(Path.Combine(ftp, "docs", "made")));
             }
 
             // closing the FTP tab closes the connection and its drive entry
@@ -296,7 +274,7 @@ public class NetworkTests
                 FolderPropertiesForm dialog = Application.OpenForms.OfType<FolderPropertiesForm>().Single();
                 Field<TextBox>(dialog, "urlTextBox").Text = "http://127.0.0.1:" + httpPort + "/readme.md";
                 Call(dialog, "downloadButton_Click", dialog, EventArgs.Empty);
-                Pump(() => Field<object>(dialog, "client") == null);
+                Dialogs.WaitFor(() => Field<object>(dialog, "client") == null);
                 Assert.Equal("readme", File.ReadAllText(Path.Combine(local, "readme.md")));
 
                 string error = null;
@@ -304,7 +282,7 @@ public class NetworkTests
                 {
                     Field<TextBox>(dialog, "urlTextBox").Text = "http://127.0.0.1:" + httpPort + "/missing.bin";
                     Call(dialog, "downloadButton_Click", dialog, EventArgs.Empty);
-                    Pump(() => error != null);
+                    Dialogs.WaitFor(() => error != null);
                 }
                 Assert.Contains("404", error);
                 Assert.False(File.Exists(Path.Combine(local, "missing.bin")));

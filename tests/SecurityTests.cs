@@ -12,7 +12,7 @@ using static Reflect;
 
 // Checksums, encryption and signatures (issue 11), run through the real MainForm on folders made here: the left
 // pane shows L, the right pane R. Files are marked with Insert and the menu or key handlers are called; the modal
-// dialogs they open are answered from a timer, which also closes each message box and records its text.
+// dialogs they open are answered by Dialogs, which also closes each message box and records its text.
 public class SecurityTests : IDisposable
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -75,28 +75,22 @@ public class SecurityTests : IDisposable
     private static List<string> Answering(Action<Form> answer, Action action)
     {
         List<string> boxes = new List<string>();
-        HashSet<Form> seen = new HashSet<Form>();
-        Timer timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
+        using (new Dialogs(open =>
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+            string text = Dialogs.MessageText(open);
+            if (text != null)
             {
-                if (open is MainForm || !open.Visible || !seen.Add(open)) continue;
-                FieldInfo text = open.GetType().GetField("msgbox_text", Any);
-                if (text != null)
-                {
-                    boxes.Add((string)text.GetValue(open));
-                    open.DialogResult = DialogResult.OK;
-                }
-                else
-                {
-                    answer(open);
-                }
+                boxes.Add(text);
+                open.DialogResult = DialogResult.OK;
             }
-        };
-        timer.Start();
-        try { action(); }
-        finally { timer.Dispose(); }
+            else
+            {
+                answer(open);
+            }
+        }))
+        {
+            action();
+        }
         return boxes;
     }
 

@@ -7,7 +7,7 @@ using Xunit;
 using static Reflect;
 
 // Options > Settings as the menu item runs it: MainForm.OnOptionsClick shows SettingsDialog modally; the dialog is
-// driven from Application.Idle (a page is picked in the tree, its controls clicked, then Save, Apply or Cancel).
+// driven by Dialogs (a page is picked in the tree, its controls clicked, then Save, Apply or Cancel).
 // Each test starts from the default options and no settings file, and leaves them so.
 public class SettingsTests : IDisposable
 {
@@ -51,30 +51,16 @@ public class SettingsTests : IDisposable
     // OnOptionsClick with the dialog driven by 'drive' once it is shown
     private static void RunSettings(MainForm form, Action<SettingsDialog> drive)
     {
-        Exception error = null;
-        EventHandler idle = null;
-        idle = (sender, e) =>
+        using (Dialogs dialogs = new Dialogs())
         {
-            SettingsDialog dialog = Application.OpenForms.OfType<SettingsDialog>().FirstOrDefault(d => d.Visible);
-            if (dialog == null)
-                return;
-            Application.Idle -= idle;
-            try
+            dialogs.Expect<SettingsDialog>(dialog =>
             {
                 drive(dialog);
-            }
-            catch (Exception ex)
-            {
-                error = ex;
-            }
-            if (dialog.Visible)
-                dialog.Close();
-        };
-        Application.Idle += idle;
-        Call(form, "OnOptionsClick", form, EventArgs.Empty);
-        Application.Idle -= idle;
-        if (error != null)
-            throw new Exception("driving the settings dialog", error);
+                if (dialog.Visible)
+                    dialog.Close();
+            });
+            Call(form, "OnOptionsClick", form, EventArgs.Empty);
+        }
     }
 
     private static MainForm Start()

@@ -11,7 +11,7 @@ using static Reflect;
 
 // The viewer jobs as the program runs them: the real MainForm on a folder made here, the handler each key or menu
 // item is wired to, and the non-modal kView window found in Application.OpenForms. Modal dialogs are filled and
-// closed from Application.Idle.
+// closed by Dialogs.
 public class ViewerTests : IDisposable
 {
     private readonly string root = Path.Combine(Path.GetTempPath(), "kc-view-" + Guid.NewGuid().ToString("N"));
@@ -67,21 +67,6 @@ public class ViewerTests : IDisposable
     private static T Control<T>(Form viewer, string name) where T : Control
     {
         return (T)viewer.Controls.Find(name, true).Single();
-    }
-
-    private static void WhenIdle(string type, Action<Form> fill)
-    {
-        EventHandler handler = null;
-        handler = (s, e) =>
-        {
-            Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.GetType().Name == type);
-            if (dialog != null)
-            {
-                Application.Idle -= handler;
-                fill(dialog);
-            }
-        };
-        Application.Idle += handler;
     }
 
     [Fact]
@@ -166,15 +151,17 @@ public class ViewerTests : IDisposable
     public void ShiftF4CreatesTheFileAndEditsItAsCodeButRefusesAFolderName()
     {
         FilePane pane = Start();
-        WhenIdle("NewFileDialog", dialog =>
+        using (Dialogs dialogs = new Dialogs())
         {
-            NewFileDialog newFile = (NewFileDialog)dialog;
-            newFile.NameTextBox.Text = "new.xml";
-            newFile.CodeCheckBox.Checked = true;
-            newFile.TypeCombo.SelectedIndex = 2;
-            newFile.DialogResult = DialogResult.OK;
-        });
-        Call(form, "OnLeftListKeyDown", pane.FileList, new KeyEventArgs(Keys.F4 | Keys.Shift));
+            dialogs.Expect<NewFileDialog>(newFile =>
+            {
+                newFile.NameTextBox.Text = "new.xml";
+                newFile.CodeCheckBox.Checked = true;
+                newFile.TypeCombo.SelectedIndex = 2;
+                newFile.DialogResult = DialogResult.OK;
+            });
+            Call(form, "OnLeftListKeyDown", pane.FileList, new KeyEventArgs(Keys.F4 | Keys.Shift));
+        }
         Assert.Equal(0, new FileInfo(Path.Combine(root, "new.xml")).Length);
         kViewers.kView viewer = Viewer();
         Field<ToolStripMenuItem>(viewer, "saveMenuItem").PerformClick();
@@ -183,13 +170,16 @@ public class ViewerTests : IDisposable
         Application.DoEvents();
 
         bool warned = false;
-        WhenIdle("NewFileDialog", dialog =>
+        using (Dialogs dialogs = new Dialogs())
         {
-            ((NewFileDialog)dialog).NameTextBox.Text = "sub";
-            dialog.DialogResult = DialogResult.OK;
-            WhenIdle("MessageBoxForm", box => { warned = true; box.Close(); });
-        });
-        Call(form, "OnLeftListKeyDown", pane.FileList, new KeyEventArgs(Keys.F4 | Keys.Shift));
+            dialogs.Expect<NewFileDialog>(dialog =>
+            {
+                dialog.NameTextBox.Text = "sub";
+                dialog.DialogResult = DialogResult.OK;
+            });
+            dialogs.Expect(Dialogs.IsMessageBox, box => { warned = true; box.Close(); });
+            Call(form, "OnLeftListKeyDown", pane.FileList, new KeyEventArgs(Keys.F4 | Keys.Shift));
+        }
         Assert.True(warned);
         Assert.Empty(Application.OpenForms.OfType<kViewers.kView>());
     }
