@@ -13,6 +13,8 @@ public sealed class FolderPropertiesForm : Form
     private System.ComponentModel.IContainer components = null;
 
     private WebClient client;
+    // the file that a download is written into, until it has all come
+    private string part;
     private System.Windows.Forms.Label urlLabel;
     private System.Windows.Forms.TextBox urlTextBox;
     private System.Windows.Forms.Label folderLabel;
@@ -53,7 +55,9 @@ public sealed class FolderPropertiesForm : Form
             downloadButton.Enabled = false;
             progressBar.Value = 0;
             statusLabel.Text = target;
-            client.DownloadFileAsync( uri, target, target );
+            // into a file of its own: a failed download leaves a file of the target's name as it was
+            part = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() );
+            client.DownloadFileAsync( uri, part, target );
         }
         catch ( Exception ex )
         {
@@ -77,7 +81,7 @@ public sealed class FolderPropertiesForm : Form
             statusLabel.Text = string.Empty;
             try
             {
-                File.Delete( (string) e.UserState );
+                File.Delete( part );
             }
             catch
             {
@@ -89,7 +93,16 @@ public sealed class FolderPropertiesForm : Form
         }
         else
         {
-            progressBar.Value = 100;
+            try
+            {
+                File.Copy( part, (string) e.UserState, true );
+                File.Delete( part );
+                progressBar.Value = 100;
+            }
+            catch ( Exception ex )
+            {
+                kControls.ExMsgBox.Show( ex );
+            }
         }
     }
 

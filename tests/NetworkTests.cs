@@ -261,7 +261,7 @@ public class NetworkTests
     }
 
     [Fact]
-    public void DownloadSavesAUrlIntoTheActiveFolderAndReportsAMissingFile()
+    public void DownloadSavesAUrlIntoTheActiveFolderAndReportsAMissingFileLeavingTheOneThere()
     {
         Run((form, ftp, local, port) =>
         {
@@ -278,6 +278,7 @@ public class NetworkTests
                 Assert.Equal("readme", File.ReadAllText(Path.Combine(local, "readme.md")));
 
                 string error = null;
+                File.WriteAllText(Path.Combine(local, "missing.bin"), "mine");
                 using (Answer(OnMessage(t => error = t)))
                 {
                     Field<TextBox>(dialog, "urlTextBox").Text = "http://127.0.0.1:" + httpPort + "/missing.bin";
@@ -285,7 +286,7 @@ public class NetworkTests
                     Dialogs.WaitFor(() => error != null);
                 }
                 Assert.Contains("404", error);
-                Assert.False(File.Exists(Path.Combine(local, "missing.bin")));
+                Assert.Equal("mine", File.ReadAllText(Path.Combine(local, "missing.bin")));
                 dialog.Close();
             }
             finally
