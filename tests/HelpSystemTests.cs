@@ -72,6 +72,28 @@ public class HelpSystemTests : IDisposable
         });
     }
 
+    // Help > Keyboard shortcuts hands the English help file beside the exe to Mono's help viewer (MONO_HELP_VIEWER)
+    [Fact]
+    public void KeyboardHelpOpensTheEnglishHelpFile()
+    {
+        string viewer = Path.Combine(root, "viewer.sh"), opened = Path.Combine(root, "opened");
+        File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + opened + "\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+        Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+        try
+        {
+            Call(form, "OnHelpRequested", null, EventArgs.Empty);
+            Dialogs.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).Length > 0);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", null);
+        }
+        string help = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "kCommander_en.chm");
+        Assert.Contains(help, File.ReadAllText(opened));
+        Assert.True(File.Exists(help));
+    }
+
     // the marked file and folder (not the focused, unmarked one) go to the burner form; the marks are cleared
     [Fact]
     public void BurnListsTheMarkedFilesAndFoldersAndUnmarksThem()
