@@ -806,7 +806,7 @@ public sealed partial class MainForm : Form
 						}
 						else
 						{
-							text4 = Path.GetFullPath(text4);
+							text4 = Path.GetFullPath(Path.Combine(pane.CurrentPath, text4));
 							if (!Path.IsPathRooted(text4))
 							{
 								return;
