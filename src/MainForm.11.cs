@@ -150,6 +150,8 @@ public sealed partial class MainForm : Form
     }
     private void ResetWatchers(object sender, EventArgs e)
     {
+        leftWatcher?.Dispose();
+        rightWatcher?.Dispose();
         leftWatcher = null;
         rightWatcher = null;
         if (isDragging)
