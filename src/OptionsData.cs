@@ -87,7 +87,7 @@ public sealed class OptionsData
 	// behaviour
 	public bool AutoRefresh = false;
 	public bool DateColumnAscending = false;
-	public bool ShowSortArrows = true;
+	public bool ShowSortArrows = false;
 	public int SizeUnit = 0;
 	public bool MarkWithRightClick = false;
 	public bool DelayedContextMenu = false;

@@ -35,7 +35,6 @@ public class MainWindowTests : IDisposable
 
     public void Dispose()
     {
-        AppSettings.ActiveOptions.ShowSortArrows = true;
         try
         {
             dialogs?.Dispose();
@@ -170,7 +169,7 @@ public class MainWindowTests : IDisposable
     {
         Start(data, right);
         ComboBox box = Field<ComboBox>(form, "addressBox");
-        box.Text = "cd " + Path.Combine(data, "sub");
+        box.Text = "cd sub"; // a relative folder is the pane's
         Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
         box.Text = "cd ..";
@@ -181,7 +180,7 @@ public class MainWindowTests : IDisposable
         Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
         FileUtils.LastProcess.WaitForExit(5000);
         Assert.True(File.Exists(Path.Combine(data, "made.txt")));
-        Assert.Equal(new[] { "cd " + Path.Combine(data, "sub"), "cd ..", "touch made.txt" }, box.Items.Cast<string>());
+        Assert.Equal(new[] { "cd sub", "cd ..", "touch made.txt" }, box.Items.Cast<string>());
     }
 
     [Fact]
@@ -263,7 +262,6 @@ public class MainWindowTests : IDisposable
         Click("OnToggleOrientationClick");
         Assert.NotEqual(before, split.Orientation);
 
-        AppSettings.ActiveOptions.ShowSortArrows = false; // the header arrows are user32 calls (Windows)
         Click("SortBySize");
         Assert.Equal(new[] { "..", "sub", "a.txt", "b.log", "c.txt", "big.dat" }, Names(true));
         Click("SortByStoredColumn");
@@ -406,7 +404,9 @@ public class MainWindowTests : IDisposable
             Thread.Sleep(100);
             Application.DoEvents();
         }
+        FileSystemWatcher watcher = Field<FileSystemWatcher>(form, "leftWatcher");
         Call(form, "ResetWatchers", form, EventArgs.Empty);
+        Assert.Throws<ObjectDisposedException>(() => watcher.EnableRaisingEvents = true); // its inotify instance is freed
         Click("OnDriveTimerTick");
         Assert.Contains("outside.txt", Names(false));
     }
