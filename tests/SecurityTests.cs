@@ -203,9 +203,10 @@ public class SecurityTests : IDisposable
     // (Mono's X509Store.Add keeps no key, its certmgr does); the PEM copy is left in the left pane.
     private X509Certificate2 AddCertificate()
     {
-        Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=kCommanderTest -keyout key.pem -out signer.pem", left);
-        Run("openssl", "pkcs12 -export -in signer.pem -inkey key.pem -out " + root + "/c.pfx -passout pass:pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", left);
-        File.Delete(left + "key.pem");
+        // a fixed key: Mono refuses about one generated RSA key in a hundred ("Incomplete private key - missing CRT")
+        string key = Path.Combine(Path.GetDirectoryName(typeof(SecurityTests).Assembly.Location), "signer.key");
+        Run("openssl", "req -x509 -key " + key + " -days 2 -subj /CN=kCommanderTest -out signer.pem", left);
+        Run("openssl", "pkcs12 -export -in signer.pem -inkey " + key + " -out " + root + "/c.pfx -passout pass:pw -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", left);
         X509Certificate2 cert = new X509Certificate2(root + "/c.pfx", "pw", X509KeyStorageFlags.PersistKeySet);
         if (Type.GetType("Mono.Runtime") != null)
         {
