@@ -66,12 +66,8 @@ public class ArchiveTests : IDisposable
         using (MainForm form = new MainForm())
         using (new Dialogs(dialog =>
         {
-            if (Dialogs.IsMessageBox(dialog))
-            {
-                messages.Add(Dialogs.MessageText(dialog));
-                dialog.Close();
-            }
-            else if (answer != null) answer(dialog);
+            if (Dialogs.Record(dialog, messages)) return;
+            if (answer != null) answer(dialog);
             else dialog.DialogResult = DialogResult.Cancel;
         }))
         {

@@ -42,6 +42,17 @@ internal sealed class Dialogs : IDisposable
         return MessageText(form) != null;
     }
 
+    // A message box: its text goes to messages and it is closed (the program sees Cancel). False for any other form.
+    public static bool Record(Form form, ICollection<string> messages)
+    {
+        string text = MessageText(form);
+        if (text == null)
+            return false;
+        messages.Add(text);
+        form.Close();
+        return true;
+    }
+
     // the expected answers that no dialog has had yet
     public int Pending
     {

@@ -64,7 +64,7 @@ public class FileOperationTests : IDisposable
 
     private FilePane Pane(bool left) { return (FilePane)Call(form, "GetActiveTab", left); }
 
-    private void Reload() { Call(form, "ReloadPane", true); Call(form, "ReloadPane", false); }
+    private void Reload() { Call(form, "RefreshPanes"); }
 
     private ListViewItem Item(bool left, string text)
     {

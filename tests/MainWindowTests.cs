@@ -56,14 +56,7 @@ public class MainWindowTests : IDisposable
 
     private MainForm Start(string leftPath, string rightPath)
     {
-        dialogs = new Dialogs(box =>
-        {
-            if (Dialogs.IsMessageBox(box))
-            {
-                messages.Add(Dialogs.MessageText(box));
-                box.Close();
-            }
-        });
+        dialogs = new Dialogs(box => Dialogs.Record(box, messages));
         AppSettings.LeftTabStates.Clear();
         AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(leftPath, FilePane.IconSize.Sync, 0, false));
         AppSettings.RightTabStates.Clear();
