@@ -29,7 +29,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				cms = new SignedCms ();
 			}
 			cms.Decode (signature);
-			cms.CheckSignature (true);
+			cms.CheckSignature (false);
 			if (cms.SignerInfos == null) {
 				throw new Exception ( kControls.McMsg.MSG_SIGNINFO );
 			}

@@ -221,7 +221,10 @@ public class SecurityTests : IDisposable
 
     private static void RemoveCertificate(X509Certificate2 cert)
     {
-        using (X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Remove(cert); }
+        foreach (StoreName name in new[] { StoreName.My, StoreName.Root })
+        {
+            using (X509Store store = new X509Store(name, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Remove(cert); }
+        }
     }
 
     [Fact]
@@ -237,7 +240,14 @@ public class SecurityTests : IDisposable
             Assert.Equal(new[] { "kCommanderTest" }, listed);
             Assert.True(File.Exists(right + "a.txt.p7m"));
 
-            Assert.Equal(new[] { kControls.McMsg.LBL_SIGNOK }, Answering(d => d.Close(), () => { Press(false, Keys.None, "c.bin.p7m"); Call(form, "OnVerifySignatureClick", null, EventArgs.Empty); }));
+            // Verify signature on a file of the right pane: the message boxes it shows
+            Func<string, List<string>> verify = name => Answering(d => d.Close(), () => { Press(false, Keys.None, name); Call(form, "OnVerifySignatureClick", null, EventArgs.Empty); });
+            // signed with a self-signed certificate that the user has not trusted: not reported valid
+            List<string> boxes = verify("c.bin.p7m");
+            Assert.NotEqual(kControls.McMsg.LBL_SIGNOK, Assert.Single(boxes));
+            // the user trusts it (the current user's root store): valid
+            using (X509Store store = new X509Store(StoreName.Root, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(new X509Certificate2(cert.RawData)); }
+            Assert.Equal(new[] { kControls.McMsg.LBL_SIGNOK }, verify("c.bin.p7m"));
             byte[] content = null;
             X509Certificate2 signer = null;
             Assert.True(form.VerifyCmsSignature(null, File.ReadAllBytes(right + "c.bin.p7m"), false, ref content, ref signer));
@@ -249,7 +259,7 @@ public class SecurityTests : IDisposable
             damaged[System.Text.Encoding.ASCII.GetString(damaged).IndexOf("hello one")] = (byte)'H';
             Assert.Throws<CryptographicException>(() => form.VerifyCmsSignature(null, damaged, false, ref content, ref signer));
             File.WriteAllBytes(right + "bad.p7m", damaged);
-            List<string> boxes = Answering(d => d.Close(), () => { Press(false, Keys.None, "bad.p7m"); Call(form, "OnVerifySignatureClick", null, EventArgs.Empty); });
+            boxes = verify("bad.p7m");
             Assert.NotEqual(kControls.McMsg.LBL_SIGNOK, Assert.Single(boxes));
         }
         finally
