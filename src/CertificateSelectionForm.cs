@@ -62,7 +62,16 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
                 item.SubItems.Add(cert.GetNameInfo(X509NameType.SimpleName, true));
                 item.SubItems.Add(cert.FriendlyName);
                 item.SubItems.Add(cert.NotAfter.ToShortDateString());
-                item.SubItems.Add(cert.PublicKey.Key.KeySize.ToString());
+                string bits = string.Empty;
+                try
+                {
+                    bits = cert.PublicKey.Key.KeySize.ToString();
+                }
+                catch (NotSupportedException)
+                {
+                    // PublicKey.Key reads RSA and DSA keys only: an elliptic-curve key is listed without its size
+                }
+                item.SubItems.Add(bits);
                 this.lsvWindowsCert.Items.Add(item);
                 this.col.Add(cert);
             }

@@ -230,7 +230,7 @@ public class SecurityTests : IDisposable
     [Fact]
     public void MarkedFilesAreSignedWithTheChosenCertificateAndVerified()
     {
-        X509Certificate2 cert = AddCertificate();
+        X509Certificate2 cert = AddCertificate(), ec = null;
         try
         {
             Press(true, Keys.Insert, "a.txt", "c.bin");
@@ -261,10 +261,19 @@ public class SecurityTests : IDisposable
             File.WriteAllBytes(right + "bad.p7m", damaged);
             boxes = verify("bad.p7m");
             Assert.NotEqual(kControls.McMsg.LBL_SIGNOK, Assert.Single(boxes));
+
+            // a certificate with an elliptic-curve key in the store: listed beside the other one, with no error
+            Run("openssl", "req -x509 -newkey ec -pkeyopt ec_paramgen_curve:prime256v1 -nodes -days 2 -subj /CN=kCommanderEc -keyout ec.key -out ec.pem", root);
+            ec = new X509Certificate2(root + "/ec.pem");
+            using (X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(ec); }
+            Assert.Empty(Answering(d => { listed = Field<ListView>(d, "lsvWindowsCert").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray(); d.Close(); },
+                () => { Press(true, Keys.None, "a.txt"); Call(form, "OnDeleteMenuClick", null, EventArgs.Empty); }));
+            Assert.Equal(new[] { "kCommanderEc", "kCommanderTest" }, listed);
         }
         finally
         {
             RemoveCertificate(cert);
+            if (ec != null) RemoveCertificate(ec);
         }
     }
 
