@@ -293,10 +293,9 @@ public sealed class AddUserDialog : Form {
                     entry.Username=UserNameBox.Text;
 
                     DirectorySearcher search = new DirectorySearcher(entry);
-                    search.Filter="(objectClass=User)";
+                    search.Filter="(&(objectClass=User)(sAMAccountName="+UserNameBox.Text.Replace("\\","\\5c").Replace("*","\\2a").Replace("(","\\28").Replace(")","\\29")+"))";
                     try {
-                        search.FindOne();
-                        ok=true;
+                        ok=search.FindOne()!=null;
                     } catch (Exception) {
                         ok=false;
 
