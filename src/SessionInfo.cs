@@ -67,7 +67,8 @@ public sealed class SessionInfo : Form
                 }
                 if ( masks[1] != 0 )
                 {
-                    aces.Add( CreateAce( item.Text, masks[1], 1 ) );
+                    // deny entries first, in the order Windows keeps: an allow entry read before a deny grants its rights past the deny
+                    aces.Insert( 0, CreateAce( item.Text, masks[1], 1 ) );
                 }
             }
             ManagementObject descriptor = new ManagementClass( "Win32_SecurityDescriptor" ).CreateInstance();
