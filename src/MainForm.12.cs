@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form {
     private void StartBurn() {
         try {
             FilePane tab = GetActiveTab(leftPaneActive);
-            var location = tab.Location;
+            var location = tab?.Location;
 
             if (tab == null || !tab.IsReady) {
                 return;

@@ -238,7 +238,7 @@ public sealed partial class MainForm : Form
 
     private void ActivateSelectedItem(bool left)
     {
-        FilePane pane = GetActiveTab(left); ListViewItem item = pane.FileList.FocusedItem;
+        FilePane pane = GetActiveTab(left); ListViewItem item = pane?.FileList.FocusedItem;
 
         if (pane == null || pane.FileList.Items.Count == 0) return;
 

@@ -28,8 +28,8 @@ public sealed partial class MainForm : Form
 		{
 			FilePane leftPane = this.GetActiveTab(true);
 			FilePane rightPane = this.GetActiveTab(false);
-			ListView leftList = leftPane.FileList;
-			ListView rightList = rightPane.FileList;
+			ListView leftList = leftPane?.FileList;
+			ListView rightList = rightPane?.FileList;
 			this.copyPending = e.Shift;
 			this.isRefreshPending = e.Control;
 			if (leftPane == null || rightPane == null)
@@ -274,8 +274,8 @@ public sealed partial class MainForm : Form
 		{
 			FilePane leftPane = this.GetActiveTab(true);
 			FilePane rightPane = this.GetActiveTab(false);
-			ListView leftList = leftPane.FileList;
-			ListView rightList = rightPane.FileList;
+			ListView leftList = leftPane?.FileList;
+			ListView rightList = rightPane?.FileList;
 			this.isClosing = e.Shift;
 			this.deletePending = e.Control;
 			if (leftPane == null || rightPane == null)
@@ -1103,8 +1103,8 @@ public sealed partial class MainForm : Form
 		try
 		{
 			FilePane pane = this.GetActiveTab(true);
-			ListViewItem focusedItem = pane.FileList.FocusedItem;
-			string text = pane.CurrentPath;
+			ListViewItem focusedItem = pane?.FileList.FocusedItem;
+			string text = pane?.CurrentPath;
 			if (pane == null)
 			{
 				return;

@@ -33,8 +33,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(false);
-      System.Windows.Forms.ListViewItem item = pane.FileList.FocusedItem;
-      string path = pane.CurrentPath;
+      System.Windows.Forms.ListViewItem item = pane?.FileList.FocusedItem;
+      string path = pane?.CurrentPath;
       if (pane == null)
       {
         return;
@@ -89,7 +89,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       if (left)
       {
         FilePane pane = GetActiveTab(true);
-        System.Windows.Forms.ListView list = pane.FileList;
+        System.Windows.Forms.ListView list = pane?.FileList;
         if (pane == null)
         {
           return;
@@ -153,7 +153,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       else
       {
         FilePane pane = GetActiveTab(false);
-        System.Windows.Forms.ListView list = pane.FileList;
+        System.Windows.Forms.ListView list = pane?.FileList;
         if (pane == null)
         {
           return;
@@ -249,7 +249,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(left);
-      System.Windows.Forms.ListView list = pane.FileList;
+      System.Windows.Forms.ListView list = pane?.FileList;
       if (pane == null)
       {
         return;
@@ -387,7 +387,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(left);
-      System.Windows.Forms.ListView list = pane.FileList;
+      System.Windows.Forms.ListView list = pane?.FileList;
       int imageIndex = 3;
       int index = 0;
       if (pane==null)

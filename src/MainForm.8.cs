@@ -574,7 +574,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y != null)
             {
@@ -598,7 +598,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y != null)
             {
@@ -622,7 +622,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y != null)
             {
@@ -642,7 +642,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y == null)
                 return string.Empty;
@@ -674,7 +674,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y == null)
                 return;
@@ -863,7 +863,7 @@ public sealed partial class MainForm : Form
             ListView t1;
 
             y = this.GetActiveTab(leftPaneActive);
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y != null)
             {
@@ -925,7 +925,7 @@ public sealed partial class MainForm : Form
             ListView t2;
 
             t1 = this.GetActiveTab(i);
-            t2 = t1.FileList;
+            t2 = t1?.FileList;
 
             if (t1 != null)
             {
@@ -1013,7 +1013,7 @@ public sealed partial class MainForm : Form
             ListView t2;
 
             t1 = this.GetActiveTab(i);
-            t2 = t1.FileList;
+            t2 = t1?.FileList;
 
             if (t1 != null)
             {
@@ -1060,7 +1060,7 @@ public sealed partial class MainForm : Form
             y = this.GetActiveTab(leftPaneActive);
             z = this.GetActiveTab(!leftPaneActive);
 
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y == null || z == null)
                 return;
@@ -1115,7 +1115,7 @@ public sealed partial class MainForm : Form
             y = this.GetActiveTab(leftPaneActive);
             z = this.GetActiveTab(!leftPaneActive);
 
-            t1 = y.FileList;
+            t1 = y?.FileList;
 
             if (y == null || z == null)
                 return;
@@ -1245,7 +1245,7 @@ public sealed partial class MainForm : Form
             y = this.GetActiveTab(leftPaneActive);
             z = this.GetActiveTab(!leftPaneActive);
 
-            lv = y.FileList;
+            lv = y?.FileList;
 
             if (y == null || z == null)
                 return;
