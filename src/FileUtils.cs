@@ -651,6 +651,7 @@ public static class FileUtils
 			if (last)
 			{
 				child.Data().Modified = entry.Modified;
+				child.Data().Attributes = entry.Attributes | FileAttributes.Directory;
 			}
 			node = child;
 		}

@@ -401,7 +401,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
           return false;
         }
-        if (folder==null || folder.Data()==null || folder.Data().Attributes==System.IO.FileAttributes.Directory)
+        if (folder==null || folder.Data()==null || (folder.Data().Attributes&System.IO.FileAttributes.Directory)>0)
         {
           ListViewItem[] items = null;
           if (folder.Children().Count>0)
@@ -416,7 +416,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
               extension = extension.Remove(0, 1);
             }
-            if (node.Data().Attributes==FileAttributes.Directory)
+            if ((node.Data().Attributes&FileAttributes.Directory)>0)
             {
               name = Path.GetFileName(node.Data().Name);
               extension = string.Empty;
@@ -458,7 +458,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             }
             items[index] = new ListViewItem(name, imageIndex);
             items[index].SubItems.Add(extension);
-            if (node.Data().Attributes==FileAttributes.Directory)
+            if ((node.Data().Attributes&FileAttributes.Directory)>0)
             {
               items[index].SubItems.Add(StringTable.Get(-2119154388)+kControls.McMsg.LBL_DIR+StringTable.Get(-2119153871));
             }

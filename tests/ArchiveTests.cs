@@ -95,7 +95,9 @@ public class ArchiveTests : IDisposable
             zip.Password = password;
             foreach (string name in new[] { "a.txt", "b.log", "sub/", "sub/c.txt", "sub/deep/d.txt" })
             {
-                zip.PutNextEntry(new ZipEntry(name));
+                ZipEntry entry = new ZipEntry(name);
+                if (name == "sub/") entry.ExternalFileAttributes = 0x12; // as Windows stores a hidden folder: Directory and Hidden
+                zip.PutNextEntry(entry);
                 if (!name.EndsWith("/")) { byte[] bytes = File.ReadAllBytes(Path.Combine(data, "src", name)); zip.Write(bytes, 0, bytes.Length); }
             }
         }
@@ -164,6 +166,7 @@ public class ArchiveTests : IDisposable
             Key(form, pane, "test.zip", Keys.Return);
             Assert.Equal(FilePane.PaneKind.Archive, pane.Kind);
             Assert.Equal(new[] { "..", "sub", "a.txt", "b.log" }, Names(pane));
+            Assert.Equal(AppSettings.HiddenFolderIconIndex, pane.FileList.Items[1].ImageIndex);
             Key(form, pane, "sub", Keys.Return);
             Key(form, pane, "deep", Keys.Return);
             Assert.Equal("sub/deep", pane.ArchiveFolder);
