@@ -17,7 +17,7 @@ public sealed partial class MainForm : Form
 
             if (left)
             {
-                string path = pane.CurrentPath, previousPath = pane.CurrentPath;
+                string path = pane.CurrentPath;
 
                 if (pane.Kind == FilePane.PaneKind.Local)
                 {
@@ -29,7 +29,7 @@ public sealed partial class MainForm : Form
                         SetTabTitle(left, title);
                         RegisterRootPath(pane.CurrentPath);
                         if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, left, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending))
-                        { pane.CurrentPath = previousPath; ReloadPane(left); }
+                        { if (pane.RestorePreviousPath()) ReloadPane(left); }
                         ShowTabLocation(left, ref pane);
                         lastPath = pane.CurrentPath;
                         if (pane.FileList.Items.Count > 0)

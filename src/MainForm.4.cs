@@ -1045,7 +1045,7 @@ public sealed partial class MainForm : Form
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
-			this.ShowTabLocation(this.leftPaneActive, ref pane);
+			this.ShowTabLocation(true, ref pane);
 			int value = this.openFolders.IndexOf(folder);
 			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
 			this.driveListReady = false;
@@ -1086,7 +1086,7 @@ public sealed partial class MainForm : Form
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
-			this.ShowTabLocation(this.leftPaneActive, ref pane);
+			this.ShowTabLocation(false, ref pane);
 			int value = this.openFolders.IndexOf(folder);
 			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
 			this.driveListReady = false;

@@ -341,7 +341,7 @@ public sealed partial class MainForm : Form
             tabs.TabPages[index].Controls.Add(pane);
             RegisterRootPath(pane.CurrentPath);
             if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, true, ref smallIcons, ref largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending) && pane.RestorePreviousPath())
-                ReloadPane(leftPaneActive);
+                ReloadPane(left);
             if (lv.Items.Count > 0)
             {
                 lv.Items[0].Focused = true;
