@@ -256,11 +256,12 @@ public sealed partial class MainForm : Form {
 					sLongest = item.Label;
 				}
 			}
-			Graphics g = this.CreateGraphics();
-			SizeF szText = g.MeasureString(sLongest, i_First.Font);
-			SizeF szPadding = g.MeasureString(StringTable.Get(-2119153877), i_First.Font);
-			i_First.DropDownWidth = Convert.ToInt32(szText.Width) + Convert.ToInt32(szPadding.Width) * 2;
-			i_Second.DropDownWidth = Convert.ToInt32(szText.Width) + Convert.ToInt32(szPadding.Width) * 2;
+			using(Graphics g = this.CreateGraphics()) {
+				SizeF szText = g.MeasureString(sLongest, i_First.Font);
+				SizeF szPadding = g.MeasureString(StringTable.Get(-2119153877), i_First.Font);
+				i_First.DropDownWidth = Convert.ToInt32(szText.Width) + Convert.ToInt32(szPadding.Width) * 2;
+				i_Second.DropDownWidth = Convert.ToInt32(szText.Width) + Convert.ToInt32(szPadding.Width) * 2;
+			}
 		}
 		catch {
 		}
@@ -544,7 +545,9 @@ public sealed partial class MainForm : Form {
 		catch(Exception e) {
 			ExMsgBox.Show(e);
 		}
-		Cursor.Current = currentCrsr;
+		finally {
+			Cursor.Current = currentCrsr;
+		}
 	}
 	private string ResolveDriveRoot(string i_Path) {
 		string sResult = i_Path;

@@ -616,7 +616,7 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            SettingsDialog dcs = new SettingsDialog();
+            using SettingsDialog dcs = new SettingsDialog();
             if (dcs.ShowDialog() != DialogResult.OK)
                 return;
             // refresh file listing.
@@ -670,7 +670,7 @@ public sealed partial class MainForm : Form
                 }
                 if (paths.Count > 0)
                 {
-                    AttributesDialog dlg = new AttributesDialog();
+                    using AttributesDialog dlg = new AttributesDialog();
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
                         FileUtils.SetAttributes(paths, dlg.RecurseSubdirsCheckBox.Checked, dlg.ArchiveCheckBox.CheckState, dlg.ReadOnlyCheckBox.CheckState, dlg.HiddenCheckBox.CheckState, dlg.SystemCheckBox.CheckState, dlg.StartDatePicker.Checked, dlg.StartDatePicker.Value, dlg.TimePicker.Checked, dlg.TimePicker.Value);
@@ -722,7 +722,7 @@ public sealed partial class MainForm : Form
                 || dcs.Kind == FilePane.PaneKind.Remote || newsrc.Kind == FilePane.PaneKind.Remote)
                 return;
 
-            EncryptionDialog uf = new EncryptionDialog(copy);
+            using EncryptionDialog uf = new EncryptionDialog(copy);
             uf.destinationBox.Text = newsrc.CurrentPath;
             uf.sourceDirectory = dcs.CurrentPath;
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
@@ -758,7 +758,7 @@ public sealed partial class MainForm : Form
                 || dcs.Kind == FilePane.PaneKind.Remote || newsrc.Kind == FilePane.PaneKind.Remote)
                 return;
 
-            CertificateSelectionForm uf = new CertificateSelectionForm();
+            using CertificateSelectionForm uf = new CertificateSelectionForm();
             uf.SelectedSubject = dcs.CurrentPath;
             uf.SelectedIssuer = newsrc.CurrentPath;
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());

@@ -901,7 +901,7 @@ public sealed partial class MainForm : Form
                     for (int j = 0; j < ktv.Count; j++)
                         k1[j] = new System.IO.FileInfo(ktv[j]);
 
-                    k2.Show(k1, System.Windows.Forms.Cursor.Position);
+                    k2.Show(k1, i);
                 }
 
                 this.dragInProgress = false;
