@@ -33,8 +33,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(false);
-      System.Windows.Forms.ListViewItem item = pane.FileList.FocusedItem;
-      string path = pane.CurrentPath;
+      System.Windows.Forms.ListViewItem item = pane?.FileList.FocusedItem;
+      string path = pane?.CurrentPath;
       if (pane == null)
       {
         return;
@@ -89,7 +89,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       if (left)
       {
         FilePane pane = GetActiveTab(true);
-        System.Windows.Forms.ListView list = pane.FileList;
+        System.Windows.Forms.ListView list = pane?.FileList;
         if (pane == null)
         {
           return;
@@ -153,7 +153,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       else
       {
         FilePane pane = GetActiveTab(false);
-        System.Windows.Forms.ListView list = pane.FileList;
+        System.Windows.Forms.ListView list = pane?.FileList;
         if (pane == null)
         {
           return;
@@ -249,7 +249,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(left);
-      System.Windows.Forms.ListView list = pane.FileList;
+      System.Windows.Forms.ListView list = pane?.FileList;
       if (pane == null)
       {
         return;
@@ -387,7 +387,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     try
     {
       FilePane pane = GetActiveTab(left);
-      System.Windows.Forms.ListView list = pane.FileList;
+      System.Windows.Forms.ListView list = pane?.FileList;
       int imageIndex = 3;
       int index = 0;
       if (pane==null)
@@ -401,7 +401,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
           return false;
         }
-        if (folder==null || folder.Data()==null || folder.Data().Attributes==System.IO.FileAttributes.Directory)
+        if (folder==null || folder.Data()==null || (folder.Data().Attributes&System.IO.FileAttributes.Directory)>0)
         {
           ListViewItem[] items = null;
           if (folder.Children().Count>0)
@@ -416,7 +416,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             {
               extension = extension.Remove(0, 1);
             }
-            if (node.Data().Attributes==FileAttributes.Directory)
+            if ((node.Data().Attributes&FileAttributes.Directory)>0)
             {
               name = Path.GetFileName(node.Data().Name);
               extension = string.Empty;
@@ -458,7 +458,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             }
             items[index] = new ListViewItem(name, imageIndex);
             items[index].SubItems.Add(extension);
-            if (node.Data().Attributes==FileAttributes.Directory)
+            if ((node.Data().Attributes&FileAttributes.Directory)>0)
             {
               items[index].SubItems.Add(StringTable.Get(-2119154388)+kControls.McMsg.LBL_DIR+StringTable.Get(-2119153871));
             }
