@@ -598,7 +598,7 @@ public sealed class OperationForm : Form
 
     /// <summary>
     /// Joins the pieces NAME.001, NAME.002... of each item (a piece or NAME.crc) into TargetPath under the name
-    /// that NAME.crc gives (else NAME), and checks the CRC-32 that NAME.crc gives.
+    /// that NAME.crc gives without its folders (else NAME), and checks the CRC-32 that NAME.crc gives.
     /// </summary>
     private void Merge()
     {
@@ -615,7 +615,7 @@ public sealed class OperationForm : Form
                 {
                     if ( line.StartsWith( "filename=" ) )
                     {
-                        name = line.Substring( 9 ).Trim();
+                        name = Path.GetFileName( line.Substring( 9 ).Trim() );
                     }
                     else if ( line.StartsWith( "crc32=" ) )
                     {

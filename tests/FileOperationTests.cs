@@ -298,6 +298,14 @@ public class FileOperationTests : IDisposable
         Dialogs.WaitFor(() => new FileInfo(a + "big.bin").Length == 5000);
         Assert.Equal(a, target);
         Assert.Equal(data, File.ReadAllBytes(a + "big.bin"));
+
+        // a .crc that names the file with a folder: the joined file goes into the target folder all the same
+        File.WriteAllText(b + "big.crc", File.ReadAllText(b + "big.crc").Replace("filename=big.bin", "filename=" + Path.Combine("parts", "joined.bin")));
+        Mark(false, "big");
+        Answer(DialogResult.OK);
+        Click("OnMergeClick");
+        Dialogs.WaitFor(() => File.Exists(a + "joined.bin") && new FileInfo(a + "joined.bin").Length == 5000);
+        Assert.Equal(data, File.ReadAllBytes(a + "joined.bin"));
     }
 
     [Fact]
