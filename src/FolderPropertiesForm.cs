@@ -101,6 +101,13 @@ public sealed class FolderPropertiesForm : Form
             }
             catch ( Exception ex )
             {
+                try
+                {
+                    File.Delete( part );
+                }
+                catch
+                {
+                }
                 kControls.ExMsgBox.Show( ex );
             }
         }

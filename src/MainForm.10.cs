@@ -184,6 +184,7 @@ public sealed partial class MainForm : Form
 							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
 							if (cvi.TreePanel.Controls[0] is TreeView)
 							{
+								cvi.TreePanel.Controls[0].Dispose();
 								cvi.TreePanel.Controls.Clear();
 								cvi.TreePanel.Controls.Add(CreateFolderTree());
 							}
@@ -234,6 +235,7 @@ public sealed partial class MainForm : Form
 							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
 							if (cvi.TreePanel.Controls[0] is TreeView)
 							{
+								cvi.TreePanel.Controls[0].Dispose();
 								cvi.TreePanel.Controls.Clear();
 								cvi.TreePanel.Controls.Add(CreateFolderTree());
 							}
@@ -475,7 +477,7 @@ public sealed partial class MainForm : Form
 						}
 						if(lstr.Count > 0)
 						{
-							ChecksumDialog bvs = new ChecksumDialog();
+							using ChecksumDialog bvs = new ChecksumDialog();
 							string resfile = Path.Combine(cvi.CurrentPath,filename);
 							bool utf8 = false;
 							bool txt = false;
@@ -539,8 +541,8 @@ public sealed partial class MainForm : Form
 										{
 											resfileMulti =  str + StringTable.abg(-2119154244);
 										}
-										StreamWriter sw = new StreamWriter(resfileMulti);
 										string sh = FileUtils.ComputeCrc32(str);
+										StreamWriter sw = new StreamWriter(resfileMulti);
 										string resh = Path.GetFileName(str) + "    " +  sh + "\r\n";
 										sw.Write(resh);
 										sw.Close();
@@ -556,8 +558,8 @@ public sealed partial class MainForm : Form
 										{
 											resfileMulti =  str + StringTable.abg(-2119155110);
 										}
-										StreamWriter sw = new StreamWriter(resfileMulti);
 										string sh = FileUtils.ComputeMd5(str);
+										StreamWriter sw = new StreamWriter(resfileMulti);
 										string resh = sh + "  *" + Path.GetFileName(str) + "\r\n";
 										sw.Write(resh);
 										sw.Close();
@@ -602,12 +604,14 @@ public sealed partial class MainForm : Form
 				return;
 			}
 			string ip = string.Empty;
+			IPHostEntry entry = null;
 			try
 			{
-				ip = Dns.GetHostEntry(host).AddressList[0].ToString();
+				entry = Dns.GetHostEntry(host);
+				ip = entry.AddressList[0].ToString();
 			}
 			catch{}
-			string domain = Dns.GetHostEntry(host).HostName;
+			string domain = entry != null ? entry.HostName : host;
 			StringBuilder sb = new StringBuilder();
 			sb.Append(McMsg.LBL_HOSTNAME);
 			sb.Append(": ");
@@ -684,6 +688,7 @@ public sealed partial class MainForm : Form
 		try
 		{
 			Thread iptrcker = new Thread(new ThreadStart(RunPingTest));
+			iptrcker.SetApartmentState(ApartmentState.STA);
 			iptrcker.Start();
 		}
 		catch (Exception ex)

@@ -18,7 +18,7 @@ public sealed partial class MainForm : Form
                 var fname = string.Empty;
                 var ecrc = string.Empty;
                 var extn = Path.GetExtension(listFile).ToLower();
-                var sr = new StreamReader(listFile);
+                using var sr = new StreamReader(listFile);
                 while (!sr.EndOfStream)
                 {
                     line = sr.ReadLine().Trim(new[]
@@ -30,6 +30,7 @@ public sealed partial class MainForm : Form
                     });
                     if (line.Length > 0 && !line.StartsWith(";"))
                     {
+                        fname = string.Empty;
                         var parts = line.Split(' ');
                         if (parts.Length > 1)
                         {
@@ -95,8 +96,9 @@ public sealed partial class MainForm : Form
                 sr.Close();
             }
         }
-        catch
+        catch (Exception ex)
         {
+            kControls.ExMsgBox.Show(ex);
         }
     }
     private void VerifyChecksumsClick(object sender, EventArgs e)
@@ -374,7 +376,7 @@ public sealed partial class MainForm : Form
                         fs.SelectionCombo.Text = dname;
                         if (fs.ShowDialog() == DialogResult.OK)
                         {
-                            if (File.Exists(fs.SelectionCombo.Text))
+                            if (File.Exists(Path.Combine(name, fs.SelectionCombo.Text)))
                             {
                                 _ = MessageBox.Show(kControls.McMsg.LBL_DIFNAMETOO, kControls.McMsg.LBL_RENFILE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
@@ -671,7 +673,7 @@ public sealed partial class MainForm : Form
         {
             var ds = GetActiveTab(leftPaneActive);
             var ms = GetActiveTab(!leftPaneActive);
-            var lvl = ds.FileList;
+            var lvl = ds?.FileList;
             if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
             {
                 return;
@@ -787,7 +789,7 @@ public sealed partial class MainForm : Form
         {
             var ds = GetActiveTab(leftPaneActive);
             var ms = GetActiveTab(!leftPaneActive);
-            _ = ds.FileList;
+            _ = ds?.FileList;
             if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
             {
                 return;
@@ -856,7 +858,7 @@ public sealed partial class MainForm : Form
         {
             var ds = GetActiveTab(leftPaneActive);
             var ms = GetActiveTab(!leftPaneActive);
-            _ = ds.FileList;
+            _ = ds?.FileList;
             if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
             {
                 return;
@@ -915,7 +917,7 @@ public sealed partial class MainForm : Form
         {
             var ds = GetActiveTab(leftPaneActive);
             var ms = GetActiveTab(!leftPaneActive);
-            _ = ds.FileList;
+            _ = ds?.FileList;
             if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
             {
                 return;

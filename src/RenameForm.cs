@@ -747,8 +747,9 @@ public sealed class RenameForm : Form
             }
           }
         }
-      catch (Exception)
+      catch (Exception ex)
         {
+        ExMsgBox.Show(ex);
         }
       }
     LoadFiles();
@@ -1255,7 +1256,7 @@ public sealed class RenameForm : Form
 
   private void RangeNameButton_Click(object sender, EventArgs e)
     {
-    OptionPickerDialog dialog = new OptionPickerDialog();
+    using OptionPickerDialog dialog = new OptionPickerDialog();
     dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
     dialog.SelectionCombo.Text = longestName;
     if (dialog.ShowDialog() == DialogResult.OK)
@@ -1294,7 +1295,7 @@ public sealed class RenameForm : Form
     {
     if (editingName)
       {
-      OptionPickerDialog dialog = new OptionPickerDialog();
+      using OptionPickerDialog dialog = new OptionPickerDialog();
       dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
       dialog.SelectionCombo.Text = longestName;
       if (dialog.ShowDialog() == DialogResult.OK)
@@ -1306,7 +1307,7 @@ public sealed class RenameForm : Form
       }
     else
       {
-      OptionPickerDialog dialog = new OptionPickerDialog();
+      using OptionPickerDialog dialog = new OptionPickerDialog();
       dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
       dialog.SelectionCombo.Text = longestName;
       if (dialog.ShowDialog() == DialogResult.OK)
@@ -1335,7 +1336,7 @@ public sealed class RenameForm : Form
 
   private void RangeExtButton_Click(object sender, EventArgs e)
     {
-    OptionPickerDialog dialog = new OptionPickerDialog();
+    using OptionPickerDialog dialog = new OptionPickerDialog();
     dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
     dialog.SelectionCombo.Text = longestExt;
     if (dialog.ShowDialog() == DialogResult.OK)
@@ -1362,7 +1363,7 @@ public sealed class RenameForm : Form
     {
     if (editingName)
       {
-      OptionPickerDialog dialog = new OptionPickerDialog();
+      using OptionPickerDialog dialog = new OptionPickerDialog();
       dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
       dialog.SelectionCombo.Text = longestExt;
       if (dialog.ShowDialog() == DialogResult.OK)
@@ -1374,7 +1375,7 @@ public sealed class RenameForm : Form
       }
     else
       {
-      OptionPickerDialog dialog = new OptionPickerDialog();
+      using OptionPickerDialog dialog = new OptionPickerDialog();
       dialog.PromptLabel.Text = McMsg.LBL_SELECTTEXTRANGE + ":";
       dialog.SelectionCombo.Text = longestExt;
       if (dialog.ShowDialog() == DialogResult.OK)

@@ -256,8 +256,8 @@ public sealed class ShellPropertyReader
     {
         try
         {
-            string fileN = k.Substring( k.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1 );
-            string filePath = k.Substring( 0, k.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) );
+            string fileN = System.IO.Path.GetFileName( k );
+            string filePath = System.IO.Path.GetDirectoryName( System.IO.Path.GetFullPath( k ) );
 
             object shell = new Shell32.ShellClass();
             Shell32.Folder objFolder = ( (Shell32.IShellDispatch5)shell ).NameSpace( filePath );
