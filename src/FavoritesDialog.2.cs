@@ -81,6 +81,8 @@ public partial class FavoritesDialog : Form
                 int j = i - 1;
                 System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(favoritesList.FocusedItem.Text);
                 item.SubItems.Add(favoritesList.FocusedItem.SubItems[1].Text);
+                // sorting stops, so that the moved item keeps the place it is put in
+                favoritesList.Sorting = System.Windows.Forms.SortOrder.None;
                 favoritesList.Items.Remove(favoritesList.FocusedItem);
                 favoritesList.Items.Insert(j, item);
                 if (favoritesList.Items != null && favoritesList.Items.Count > 0)
@@ -104,6 +106,8 @@ public partial class FavoritesDialog : Form
                 int j = i + 1;
                 System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(favoritesList.FocusedItem.Text);
                 item.SubItems.Add(favoritesList.FocusedItem.SubItems[1].Text);
+                // sorting stops, so that the moved item keeps the place it is put in
+                favoritesList.Sorting = System.Windows.Forms.SortOrder.None;
                 favoritesList.Items.Remove(favoritesList.FocusedItem);
                 favoritesList.Items.Insert(j, item);
                 if (favoritesList.Items != null && favoritesList.Items.Count > 0)
