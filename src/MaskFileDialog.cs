@@ -250,8 +250,8 @@ public sealed class MaskFileDialog : Form {
             string exedir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
             string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
             if (File.Exists(fn)) {
-                listBox1.Items.Clear();
                 string[] ss = File.ReadAllLines(fn, Encoding.Unicode);
+                listBox1.Items.Clear();
                 foreach (string s in ss) {
                     string z = s.Trim();
                     if (!z.StartsWith(";")) {
@@ -259,7 +259,8 @@ public sealed class MaskFileDialog : Form {
                     }
                 }
             }
-        } catch {
+        } catch (Exception ex) {
+            kControls.ExMsgBox.Show(ex);
         }
     }
     private void SaveList() {
@@ -267,14 +268,15 @@ public sealed class MaskFileDialog : Form {
         try {
             string exedir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
             string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
-            StreamWriter sw = new StreamWriter(fn, false, Encoding.Unicode);
-            sw.WriteLine("; Mask added by user ["+kControls.McMsg.LBL_MUSTBEUNICODE);
-            foreach (object s in listBox1.Items) {
-                string z = s.ToString();
-                sw.WriteLine(z);
+            using (StreamWriter sw = new StreamWriter(fn, false, Encoding.Unicode)) {
+                sw.WriteLine("; Mask added by user ["+kControls.McMsg.LBL_MUSTBEUNICODE);
+                foreach (object s in listBox1.Items) {
+                    string z = s.ToString();
+                    sw.WriteLine(z);
+                }
             }
-            sw.Close();
-        } catch {
+        } catch (Exception ex) {
+            kControls.ExMsgBox.Show(ex);
         }
     }
 }

@@ -360,8 +360,9 @@ public sealed class NetworkInfoForm : Form
                 statisticsNode.Nodes.Add(statisticsText, statisticsText, 2, 2);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            kControls.ExMsgBox.Show(ex);
         }
     }
 

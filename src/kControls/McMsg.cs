@@ -510,10 +510,16 @@ namespace kControls
 			return Read(langFile).Count > 0 ? Path.GetFileName(langFile) : null;
 		}
 
-		/// <summary>Switches every text to the language file given (a name in the language folder or a path).</summary>
+		/// <summary>Switches every text to the language file given (a name in the language folder or a path);
+		/// a text that the file lacks is the English one.</summary>
 		public static void SetLang(string langFile)
 		{
+			Dictionary<string, string> texts = Read(DefaultLanguage);
 			foreach (KeyValuePair<string, string> text in Read(langFile))
+			{
+				texts[text.Key] = text.Value;
+			}
+			foreach (KeyValuePair<string, string> text in texts)
 			{
 				FieldInfo field = typeof(McMsg).GetField(text.Key, BindingFlags.Public | BindingFlags.Static);
 				if (field != null)
