@@ -105,7 +105,12 @@ public sealed class BackgroundImageSettingsControl : UserControl
           {
             PictureBox pictureBox = (PictureBox)previewControl.Controls[0];
             if (pictureBox != null)
+            {
+              Image previousImage = pictureBox.Image;
               pictureBox.Image = new Bitmap(path);
+              if (previousImage != null)
+                previousImage.Dispose();
+            }
           }
         }
       }

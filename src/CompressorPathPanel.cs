@@ -152,6 +152,7 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
                 AppSettings.RarPath = this.rarPathTextBox.Text;
             }
         }
+        dlgOpen.Dispose();
     }
 
     private void btnBrowseZip_Click(object sender, System.EventArgs e)
@@ -170,6 +171,7 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
                 AppSettings.SevenZipPath = this.zipPathTextBox.Text;
             }
         }
+        dlgOpen.Dispose();
     }
 
     private void CompressorPathPanel_Load(object sender, System.EventArgs e)

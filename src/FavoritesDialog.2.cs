@@ -68,6 +68,7 @@ public partial class FavoritesDialog : Form
                 favoritesList.FocusedItem.Text = System.IO.Path.GetFileName(FileUtils.TrimTrailingSlash(browse.SelectedPath));
                 favoritesList.FocusedItem.SubItems[1].Text = FileUtils.AddTrailingSlash(browse.SelectedPath);
             }
+            browse.Dispose();
         }
     }
 

@@ -96,8 +96,9 @@ public sealed class FontsPage : UserControl
     {
         int i = (int)((Button)sender).Tag;
         using (FontDialog dialog = new FontDialog())
+        using (Font font = GetFont(i))
         {
-            dialog.Font = GetFont(i);
+            dialog.Font = font;
             dialog.ShowEffects = true;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {

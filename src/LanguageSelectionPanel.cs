@@ -173,7 +173,9 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
             // the active language shows in bold
             if ((strCurrent != null) && (strCurrent.ToLower() == strDisplay.ToLower()))
             {
-                lvi.Font = new Font(lvi.Font, FontStyle.Bold);
+                Font regular = lvi.Font;
+                lvi.Font = new Font(regular, FontStyle.Bold);
+                regular.Dispose();
             }
             this.lsvLanguages.Items.Add(lvi);
         }

@@ -213,6 +213,7 @@ public sealed class MaskFileDialog : Form {
                     CL_CHANGED=true;
                 }
             }
+            dlg.Dispose();
         } catch {
         }
     }

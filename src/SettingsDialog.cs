@@ -118,7 +118,13 @@ public sealed partial class SettingsDialog : Form
         var previousCursor = Cursor.Current;
         Cursor.Current = Cursors.WaitCursor;
         headerLabel.Text = e.Node.Text;
+        var previousPages = new Control[contentPanel.Controls.Count];
+        contentPanel.Controls.CopyTo(previousPages, 0);
         contentPanel.Controls.Clear();
+        foreach (var previousPage in previousPages)
+        {
+            previousPage.Dispose();
+        }
         if ((e.Node.Name == StringTable.abg(-2119111872)))
         {
             FeatureCheckPanel featurePanel = new FeatureCheckPanel();

@@ -97,6 +97,7 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
             ToolEntry.Entries.Add(form.GetProfile());
             SaveList(ToolEntry.Entries.Count - 1);
         }
+        form.Dispose();
     }
 
     private void btnImg_Click(object sender, System.EventArgs e)
@@ -113,6 +114,7 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
             ToolEntry.Entries[index] = form.GetProfile();
             SaveList(index);
         }
+        form.Dispose();
     }
 
     private void btnRemove_Click(object sender, System.EventArgs e)
