@@ -76,14 +76,15 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 			this.option1Check.Checked = this.profile.IsDefault;
 			this.keepAliveCheck.Checked = this.profile.IsHidden;
 			this.useProxyCheck.Checked = this.profile.IsInstalled;
-			int index = this.proxyComboBox.FindString(this.profile.Category);
+			int index = this.proxyComboBox.Items.IndexOf(this.profile.Category);
 			if (index != -1)
 			{
 				this.proxyComboBox.SelectedIndex = index;
 			}
-			else
+			else if (!string.IsNullOrEmpty(this.profile.Category))
 			{
-				this.proxyComboBox.Text = this.profile.Category;
+				// a drop-down list shows no text that is not in its list
+				this.proxyComboBox.SelectedIndex = this.proxyComboBox.Items.Add(this.profile.Category);
 			}
 		}
 	}
