@@ -87,7 +87,7 @@ public sealed class ConnectDialog : Form
     {
         try
         {
-            FavoriteEditDialog formprox = new FavoriteEditDialog();
+            using FavoriteEditDialog formprox = new FavoriteEditDialog();
             formprox.ShowDialog();
 
             PopulateComboWithFavs();

@@ -39,7 +39,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 	{
 		try
 		{
-			FavoriteEditDialog dialog = new FavoriteEditDialog();
+			using FavoriteEditDialog dialog = new FavoriteEditDialog();
 			dialog.ShowDialog();
 			this.LoadProxies();
 		}
