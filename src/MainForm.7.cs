@@ -142,7 +142,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		List<string> result = null;
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane != null && pane.IsReady && pane.Kind == PaneKind.Archive) {
 				result = new List<string> ( );
 				OperationForm operation = new OperationForm ( pane.ArchiveImage );
@@ -208,7 +208,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void OnViewClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane != null && pane.IsReady) {
 				List<string> files = null;
 				if (pane.Kind == PaneKind.Archive) {
@@ -245,7 +245,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
@@ -311,7 +311,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
@@ -448,7 +448,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
@@ -482,7 +482,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( left );
 			FilePane other = GetActiveTab ( ! left );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
@@ -544,7 +544,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null) {
 				return ;
 			}
@@ -625,7 +625,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null || ! pane.IsReady || ! other.IsReady) {
 				return ;
 			}
@@ -749,7 +749,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
-			ListView list = pane.FileList;
+			ListView list = pane?.FileList;
 			if (pane == null || other == null || ! pane.IsReady || ! other.IsReady) {
 				return ;
 			}
