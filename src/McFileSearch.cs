@@ -206,8 +206,8 @@ dtDT1.Enabled = false;
 cbWSizeMeasure.Enabled = false;
 numSizeVal1.Minimum = 0;
 numSizeVal2.Minimum = 0;
-numSizeVal1.Maximum = new decimal(ulong.MaxValue);
-numSizeVal2.Maximum = new decimal(ulong.MaxValue);
+numSizeVal1.Maximum = new decimal(long.MaxValue);
+numSizeVal2.Maximum = new decimal(long.MaxValue);
 foreach( string FMSSeaStringItem in AppSettings.tFMSearchStringItems )
   {
   cbLookIn.Items.Add(FMSSeaStringItem);
@@ -530,6 +530,7 @@ private bool FindTextInFile( string path, string text, int codingType, bool whol
 bool bFound = false;
 byte[] pattern = null;
 bool bUnicode = false;
+FileStream fs = null;
 try
   {
   switch( codingType ) //0-ASCII; 1-UTF8; 2-Unicode;
@@ -554,11 +555,14 @@ try
   long matched = 0;
   long bufLen = 32000;
   long foundPos = -1;
-  FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
+  fs = new FileStream(path, FileMode.Open, FileAccess.Read);
   BinaryReader reader = new BinaryReader(fs);
   if(bufLen > fileLen) bufLen = fileLen;
   byte[] buffer = new byte[bufLen];
+  searchOn: //The search (again) from readPos
   bool bStop = false;
+  fs.Seek(readPos, SeekOrigin.Begin);
+  matched = 0;
   while(readPos < fileLen)
     {
     if(bufLen > fileLen - readPos) bufLen = fileLen - readPos;
@@ -574,6 +578,9 @@ try
         bStop = true;
         break;
         }
+      //A broken match: on from the byte after its first one (read again if that is in the block before)
+      if(matched > i + 1) { readPos += i - matched + 1; goto searchOn; }
+      i -= (int)matched;
       matched = 0;
       } //End of the 'for(int i=0; i<bufLen; i++)' block
     if(bStop) break;
@@ -588,7 +595,7 @@ try
       else fs.Seek(0, SeekOrigin.Begin);
       long checkLen = patternLen + 2;
       if(bUnicode) checkLen += 2;
-      if(checkLen > fileLen - foundPos) checkLen = fileLen - foundPos;
+      if(checkLen > fileLen - fs.Position) checkLen = fileLen - fs.Position;
       byte[] checkBuf = new byte[checkLen];
       bool bBreak = false;
       matched = 0;
@@ -625,6 +632,8 @@ try
           } //End of the 'if(bBreak)' block
         } //End of the 'for(int j=0; j<checkLen; j++)' block
       bFound = (matched == patternLen);
+      //No whole word: search on from the byte after its first one
+      if(!bFound) { readPos = foundPos + 1; goto searchOn; }
       } //End of the 'if(bFound && foundPos != -1)' block
     } //End of the 'if(wholeWords)' block
   reader.Close();
@@ -633,6 +642,10 @@ try
   } //End of the 'try' block
 catch
 {
+}
+finally
+{
+if(fs != null) fs.Close();
 }
 return bFound;
 
@@ -667,7 +680,7 @@ if(subDirs != null)
     {
     continue;
     }
-    SearchDirectory(subDirPath, fileMask, dirMask, searchDirs);
+    if(tSearchInFolders) SearchDirectory(subDirPath, fileMask, dirMask, searchDirs);
     if(searchDirs)
       {
       dirMask = dirMask.Trim();

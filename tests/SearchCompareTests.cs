@@ -116,9 +116,24 @@ public class SearchCompareTests : IDisposable
         // "search subdirectories" (checked at start) also lists the folders that match
         Assert.Equal(new[] { "big.bin", "hello.md", "note.txt", "sub", "x.txt" }, Search(search, "*"));
         Assert.Equal(new[] { "note.txt", "x.txt" }, Search(search, "*.txt"));
+        Field<CheckBox>(search, "chSearchInSubfolders").Checked = false;
+        Assert.Equal(new[] { "big.bin", "note.txt", "x.txt" }, Search(search, "*"));
+        Field<CheckBox>(search, "chSearchInSubfolders").Checked = true;
 
         Field<ComboBox>(search, "cbFind").Text = "hello";
         Assert.Equal(new[] { "hello.md", "note.txt" }, Search(search, "*"));
+        // a hit that begins inside a broken one; whole words: a hit after one inside a longer word, at the end of the file
+        File.WriteAllText(a + "words.txt", "0001 worlds, world");
+        Field<ComboBox>(search, "cbFind").Text = "001";
+        Assert.Equal(new[] { "words.txt" }, Search(search, "*"));
+        Field<ComboBox>(search, "cbFind").Text = "world";
+        Field<CheckBox>(search, "chWholeWords").Checked = true;
+        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        Assert.Equal(new[] { "note.txt", "words.txt" }, Search(search, "*"));
+        Field<CheckBox>(search, "chWholeWords").Checked = false;
+        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        File.Delete(a + "words.txt");
+        Field<ComboBox>(search, "cbFind").Text = "hello";
         Field<CheckBox>(search, "chCaseSensitive").Checked = true;
         Call(search, "privCaseSens_Change", null, EventArgs.Empty);
         Assert.Equal(new[] { "note.txt" }, Search(search, "*"));
