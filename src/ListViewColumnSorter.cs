@@ -54,6 +54,7 @@ sealed partial class ListViewColumnSorter : IComparer
       {
         string leftText = ((ListViewItem)x).SubItems[columnIndex].Text;
         string rightText = ((ListViewItem)y).SubItems[columnIndex].Text;
+        UInt64 leftUnit = UnitBytes(leftText), rightUnit = UnitBytes(rightText);
         leftText = leftText.Replace(" GB", String.Empty);
         leftText = leftText.Replace(" KB", String.Empty);
         leftText = leftText.Replace(" MB", String.Empty);
@@ -67,9 +68,10 @@ sealed partial class ListViewColumnSorter : IComparer
         rightText = rightText.Replace(" TB", String.Empty);
         rightText = rightText.Replace(" B", String.Empty);
         rightText = rightText.Replace(" EB", String.Empty);
-        leftSize = Convert.ToUInt64(leftText);
-        rightSize = Convert.ToUInt64(rightText);
-        if (sortAscending == true)
+        leftSize = Convert.ToUInt64(leftText) * leftUnit;
+        rightSize = Convert.ToUInt64(rightText) * rightUnit;
+        if (leftSize == rightSize) result = 0;
+        else if (sortAscending == true)
         {
           if (leftSize < rightSize) result = -1; else result = +1;
         }
@@ -89,7 +91,8 @@ sealed partial class ListViewColumnSorter : IComparer
         string rightText = ((ListViewItem)y).SubItems[columnIndex].Text;
         leftNumber = Convert.ToUInt32(leftText);
         rightNumber = Convert.ToUInt32(rightText);
-        if (sortAscending == true)
+        if (leftNumber == rightNumber) result = 0;
+        else if (sortAscending == true)
         {
           if (leftNumber < rightNumber) result = -1; else result = +1;
         }
@@ -101,5 +104,15 @@ sealed partial class ListViewColumnSorter : IComparer
       catch (Exception){}
     }
     return result;
+  }
+  // The bytes of the unit a size is given in: " KB" 1024, " MB" 1024 KB and so on; 1 for " B".
+  static UInt64 UnitBytes(string sizeText)
+  {
+    if (sizeText.Contains(" KB")) return 1UL << 10;
+    if (sizeText.Contains(" MB")) return 1UL << 20;
+    if (sizeText.Contains(" GB")) return 1UL << 30;
+    if (sizeText.Contains(" TB")) return 1UL << 40;
+    if (sizeText.Contains(" EB")) return 1UL << 60;
+    return 1;
   }
 }

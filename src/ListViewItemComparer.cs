@@ -228,7 +228,11 @@ internal sealed class ListViewItemComparer : IComparer
 					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119110988), string.Empty);
 					leftSize = System.Convert.ToUInt64(leftSizeText) * leftFactor;
 					rightSize = System.Convert.ToUInt64(rightSizeText) * rightFactor;
-					if (this.ascending)
+					if (leftSize == rightSize)
+					{
+						result = 0;
+					}
+					else if (this.ascending)
 					{
 						if (leftSize < rightSize)
 						{
