@@ -378,6 +378,8 @@ public sealed class FileCompareForm: Form
 
         leftListView.Items.Clear();
         rightListView.Items.Clear();
+        lastLeftIndex                 = -1;
+        lastRightIndex                = -1;
 
         DiffList_TextFile      dlLeft = null;
         DiffList_TextFile      dlRight= null;
@@ -554,12 +556,14 @@ public sealed class FileCompareForm: Form
         ReleaseFile( leftHexBox );
         ReleaseFile( rightHexBox );
         dynamicFileByteProvider       = new DynamicFileByteProvider( l, true );
+        leftHexBox.OnSelectBrushColor -= new HexBox.BrushSelector( leftHexBox_SelectBrushColor );
         leftHexBox.OnSelectBrushColor += new HexBox.BrushSelector( leftHexBox_SelectBrushColor );
 
         leftHexBox.ByteProvider       = dynamicFileByteProvider;
         leftHexBox.ReadOnly           = true;
 
         dynamicFileByteProvider       = new DynamicFileByteProvider( p, true );
+        rightHexBox.OnSelectBrushColor -= new HexBox.BrushSelector( rightHexBox_SelectBrushColor );
         rightHexBox.OnSelectBrushColor += new HexBox.BrushSelector( rightHexBox_SelectBrushColor );
 
         rightHexBox.ByteProvider      = dynamicFileByteProvider;
@@ -591,6 +595,11 @@ public sealed class FileCompareForm: Form
     }
     catch ( Exception ddd )
     {
+      if (textMode)
+      {
+        leftListView.EndUpdate();
+        rightListView.EndUpdate();
+      }
       ExMsgBox.Show( ddd );
     }
   }
@@ -1061,7 +1070,10 @@ public sealed class FileCompareForm: Form
         }
         txt += li.SubItems[1].Text;
       }
-      Clipboard.SetText( txt );
+      if (txt.Length > 0)
+      {
+        Clipboard.SetText( txt );
+      }
     }
   }
 
@@ -1086,7 +1098,10 @@ public sealed class FileCompareForm: Form
         }
         txt += li.SubItems[1].Text;
       }
-      Clipboard.SetText( txt );
+      if (txt.Length > 0)
+      {
+        Clipboard.SetText( txt );
+      }
     }
   }
 

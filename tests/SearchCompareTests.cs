@@ -194,6 +194,23 @@ public class SearchCompareTests : IDisposable
         Assert.Equal(new[] { "line1", "changed", "line3", "line4" }, right.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
         Assert.Empty(Marked(Pane(true)));
 
+        // Copy on the blank line that stands for line4 on the left; then a file of one line on each side, a line chosen
+        ListView left = Field<ListView>(compare, "leftListView");
+        left.Items[3].Focused = true;
+        left.Items[3].Selected = true;
+        Call(compare, "leftCopyMenuItem_Click", null, EventArgs.Empty);
+        ComboBox leftFile = Field<ComboBox>(compare, "leftComboBox"), rightFile = Field<ComboBox>(compare, "rightComboBox");
+        leftFile.SelectedIndex = leftFile.Items.Add(a + "note.txt");
+        rightFile.SelectedIndex = rightFile.Items.Add(a + "note.txt");
+        Assert.Single(right.Items);
+        left.Items[0].Focused = true;
+        left.Items[0].Selected = true;
+        Assert.True(right.Items[0].Selected);
+        // stepped past its last line, a list tells the line it is at
+        ((kControls.ScrollingListBox)right).ScrollPosition = 5;
+        Application.DoEvents();
+        Assert.Equal(0, ((kControls.ScrollingListBox)right).ScrollPosition);
+
         Call(compare, "modeButton_Click", null, EventArgs.Empty);
         Assert.True(Field<Control>(compare, "leftHexBox").Visible);
         compare.Close();

@@ -266,7 +266,8 @@ namespace kControls
 
 		private void UpdateScrollBar()
 		{
-			topLine = Math.Max(0, Math.Min(topLine, MaxTopLine));
+			// a bigger view, another font or line width can move the first line back: the host is told (OnVScroll)
+			SetTopLine(topLine, true);
 			scrollBar.Minimum     = 0;
 			scrollBar.Maximum     = (int)Math.Min(int.MaxValue - 1, Math.Max(0, LineCount - 1));
 			scrollBar.LargeChange = VisibleLines;

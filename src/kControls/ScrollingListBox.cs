@@ -40,6 +40,8 @@ namespace kControls
 			{
 				TopItem = Items[Math.Max(0, Math.Min(scrollPosition, Items.Count - 1))];
 			}
+			// the line it is at: no further than its last line, nor than the last line it can show at the top
+			scrollPosition = TopItem != null ? TopItem.Index : 0;
 		}
 
 		/// <summary>
