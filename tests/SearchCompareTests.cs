@@ -116,9 +116,24 @@ public class SearchCompareTests : IDisposable
         // "search subdirectories" (checked at start) also lists the folders that match
         Assert.Equal(new[] { "big.bin", "hello.md", "note.txt", "sub", "x.txt" }, Search(search, "*"));
         Assert.Equal(new[] { "note.txt", "x.txt" }, Search(search, "*.txt"));
+        Field<CheckBox>(search, "chSearchInSubfolders").Checked = false;
+        Assert.Equal(new[] { "big.bin", "note.txt", "x.txt" }, Search(search, "*"));
+        Field<CheckBox>(search, "chSearchInSubfolders").Checked = true;
 
         Field<ComboBox>(search, "cbFind").Text = "hello";
         Assert.Equal(new[] { "hello.md", "note.txt" }, Search(search, "*"));
+        // a hit that begins inside a broken one; whole words: a hit after one inside a longer word, at the end of the file
+        File.WriteAllText(a + "words.txt", "0001 worlds, world");
+        Field<ComboBox>(search, "cbFind").Text = "001";
+        Assert.Equal(new[] { "words.txt" }, Search(search, "*"));
+        Field<ComboBox>(search, "cbFind").Text = "world";
+        Field<CheckBox>(search, "chWholeWords").Checked = true;
+        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        Assert.Equal(new[] { "note.txt", "words.txt" }, Search(search, "*"));
+        Field<CheckBox>(search, "chWholeWords").Checked = false;
+        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        File.Delete(a + "words.txt");
+        Field<ComboBox>(search, "cbFind").Text = "hello";
         Field<CheckBox>(search, "chCaseSensitive").Checked = true;
         Call(search, "privCaseSens_Change", null, EventArgs.Empty);
         Assert.Equal(new[] { "note.txt" }, Search(search, "*"));
@@ -178,6 +193,23 @@ public class SearchCompareTests : IDisposable
         ListView right = Field<ListView>(compare, "rightListView");
         Assert.Equal(new[] { "line1", "changed", "line3", "line4" }, right.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
         Assert.Empty(Marked(Pane(true)));
+
+        // Copy on the blank line that stands for line4 on the left; then a file of one line on each side, a line chosen
+        ListView left = Field<ListView>(compare, "leftListView");
+        left.Items[3].Focused = true;
+        left.Items[3].Selected = true;
+        Call(compare, "leftCopyMenuItem_Click", null, EventArgs.Empty);
+        ComboBox leftFile = Field<ComboBox>(compare, "leftComboBox"), rightFile = Field<ComboBox>(compare, "rightComboBox");
+        leftFile.SelectedIndex = leftFile.Items.Add(a + "note.txt");
+        rightFile.SelectedIndex = rightFile.Items.Add(a + "note.txt");
+        Assert.Single(right.Items);
+        left.Items[0].Focused = true;
+        left.Items[0].Selected = true;
+        Assert.True(right.Items[0].Selected);
+        // stepped past its last line, a list tells the line it is at
+        ((kControls.ScrollingListBox)right).ScrollPosition = 5;
+        Application.DoEvents();
+        Assert.Equal(0, ((kControls.ScrollingListBox)right).ScrollPosition);
 
         Call(compare, "modeButton_Click", null, EventArgs.Empty);
         Assert.True(Field<Control>(compare, "leftHexBox").Visible);
