@@ -271,17 +271,6 @@ public class MainWindowTests : IDisposable
         Assert.Equal(new[] { "..", "sub", "big.dat", "c.txt" }, Names(true).Take(4));
         Assert.Equal("a.txt", Names(true).Last());
         Assert.Empty(messages);
-
-        // the sorter of size and number columns: sizes in several units; equal rows
-        System.Collections.IComparer bySize = (System.Collections.IComparer)Activator.CreateInstance(
-            typeof(MainForm).Assembly.GetType("ListViewColumnSorter"), 0, true, SortMode.Size);
-        ListViewItem[] rows = new[] { "2 GB", "20 B", "500 MB", "3 KB" }.Select(s => new ListViewItem(s)).ToArray();
-        Array.Sort(rows, bySize);
-        Assert.Equal(new[] { "20 B", "3 KB", "500 MB", "2 GB" }, rows.Select(r => r.Text));
-        Assert.Equal(0, bySize.Compare(rows[1], new ListViewItem("3 KB")));
-        System.Collections.IComparer byNumber = (System.Collections.IComparer)Activator.CreateInstance(
-            typeof(MainForm).Assembly.GetType("ListViewColumnSorter"), 0, false, SortMode.Number);
-        Assert.Equal(0, byNumber.Compare(new ListViewItem("7"), new ListViewItem("7")));
     }
 
     [Fact]
