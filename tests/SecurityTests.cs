@@ -214,9 +214,14 @@ public class SecurityTests : IDisposable
         }
         else
         {
-            using (X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(cert); }
+            AddToStore(StoreName.My, cert);
         }
         return cert;
+    }
+
+    private static void AddToStore(StoreName name, X509Certificate2 cert)
+    {
+        using (X509Store store = new X509Store(name, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(cert); }
     }
 
     private static void RemoveCertificate(X509Certificate2 cert)
@@ -246,7 +251,7 @@ public class SecurityTests : IDisposable
             List<string> boxes = verify("c.bin.p7m");
             Assert.NotEqual(kControls.McMsg.LBL_SIGNOK, Assert.Single(boxes));
             // the user trusts it (the current user's root store): valid
-            using (X509Store store = new X509Store(StoreName.Root, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(new X509Certificate2(cert.RawData)); }
+            AddToStore(StoreName.Root, new X509Certificate2(cert.RawData));
             Assert.Equal(new[] { kControls.McMsg.LBL_SIGNOK }, verify("c.bin.p7m"));
             byte[] content = null;
             X509Certificate2 signer = null;
@@ -265,7 +270,7 @@ public class SecurityTests : IDisposable
             // a certificate with an elliptic-curve key in the store: listed beside the other one, with no error
             Run("openssl", "req -x509 -newkey ec -pkeyopt ec_paramgen_curve:prime256v1 -nodes -days 2 -subj /CN=kCommanderEc -keyout ec.key -out ec.pem", root);
             ec = new X509Certificate2(root + "/ec.pem");
-            using (X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser)) { store.Open(OpenFlags.ReadWrite); store.Add(ec); }
+            AddToStore(StoreName.My, ec);
             Assert.Empty(Answering(d => { listed = Field<ListView>(d, "lsvWindowsCert").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray(); d.Close(); },
                 () => { Press(true, Keys.None, "a.txt"); Call(form, "OnDeleteMenuClick", null, EventArgs.Empty); }));
             Assert.Equal(new[] { "kCommanderEc", "kCommanderTest" }, listed);
