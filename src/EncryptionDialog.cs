@@ -29,7 +29,7 @@ public sealed partial class EncryptionDialog : Form
     /// <summary>
     /// Маркировка метки, определяющей путь папки, куда сохранять обработанные файлы.
     /// </summary>
-    private Label _LBLDSTDIR;
+    private Label destinationLabel;
 
     /// <summary>
     /// Текстовое поле, содержащее путь папки, куда сохранять обработанные файлы.
@@ -39,17 +39,17 @@ public sealed partial class EncryptionDialog : Form
     /// <summary>
     /// Маркировка метки, обозначающей выбор алгоритма шифрования.
     /// </summary>
-    private Label _LBLCIPHALGVER;
+    private Label algorithmLabel;
 
     /// <summary>
     /// Кнопка "Отмена".
     /// </summary>
-    private Button _BTNCANCEL;
+    private Button cancelButton;
 
     /// <summary>
     /// Кнопка "OК".
     /// </summary>
-    private Button _BTNOK;
+    private Button okButton;
 
     /// <summary>
     /// Список доступных алгоритмов шифрования.
@@ -59,33 +59,33 @@ public sealed partial class EncryptionDialog : Form
     /// <summary>
     /// Маркировка метки, определяющей текстовое поле для ввода пароля.
     /// </summary>
-    private Label _LBLPASS;
+    private Label passwordLabel;
 
     /// <summary>
     /// Текстовое поле для ввода пароля.
     /// </summary>
-    private TextBox _TXTPASS1;
+    private TextBox passwordTextBox;
 
     /// <summary>
     /// Текстовое поле для проверки пароля.
     /// </summary>
-    private TextBox _TXTPASS2;
+    private TextBox verifyPasswordTextBox;
 
     /// <summary>
     /// Маркировка метки, определяющей текстовое поле для проверки пароля.
     /// </summary>
-    private Label _LBLPASSVER;
+    private Label verifyPasswordLabel;
 
     /// <summary>
     /// Кнопка вызова диалога выбора папки назначения.
     /// </summary>
-    private Button _BTNOUTPATH;
+    private Button browseButton;
 
     /// <summary>
     /// Если значение данного свойства равно истине, то отображается галочка выбора 
     /// функции расшифрования файлов с учётом их расширения.
     /// </summary>
-    private CheckBox _CHKDECRYPT;
+    private CheckBox decryptByExtensionCheck;
 
     #endregion
 
@@ -104,12 +104,12 @@ public sealed partial class EncryptionDialog : Form
     /// <summary>
     /// Конструктор класса.
     /// </summary>
-    /// <param name="flag">true: работаем в режиме шифрования, false: работаем в режиме дешифрования</param>
-    public EncryptionDialog(Boolean flag)
+    /// <param name="encrypt">true: работаем в режиме шифрования, false: работаем в режиме дешифрования</param>
+    public EncryptionDialog(Boolean encrypt)
     {
         lstFiles = new List<string>();
         sourceDirectory = string.Empty;
-        encryptMode = flag;
+        encryptMode = encrypt;
         InitializeComponent();
     }
     #endregion
@@ -136,7 +136,7 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     /// <param name="sender">Отправитель сообщения</param>
     /// <param name="e">Параметры события</param>
-    void F1_Load(Object sender, EventArgs e)
+    void EncryptionDialog_Load(Object sender, EventArgs e)
     {
         SetSomeTextProperties();
         if (encryptMode)
@@ -144,7 +144,7 @@ public sealed partial class EncryptionDialog : Form
             // Для шифрования
             this.Text = kControls.McMsg.LBL_FILEENCODE;
             algorithmBox.Enabled = true;
-            _CHKDECRYPT.Visible = false;
+            decryptByExtensionCheck.Visible = false;
             if (algorithmBox.Items.Count > 0)
             {
                 algorithmBox.SelectedIndex = 0;
@@ -155,9 +155,9 @@ public sealed partial class EncryptionDialog : Form
             // Для дешифрования
             this.Text = kControls.McMsg.LBL_FILEDECODE;
             algorithmBox.Enabled = false;
-            _CHKDECRYPT.Visible = true;
-            _TXTPASS1.Enabled = true;
-            _TXTPASS2.Enabled = true;                
+            decryptByExtensionCheck.Visible = true;
+            passwordTextBox.Enabled = true;
+            verifyPasswordTextBox.Enabled = true;                
         }
     }
     /// <summary>
@@ -165,20 +165,20 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     void SetSomeTextProperties()
     {
-        _LBLDSTDIR.Text = kControls.McMsg.LBL_DSTDIR + StringTable.abg(-2119117868);
-        _LBLCIPHALGVER.Text = McMsg.LBL_CIPHALG + StringTable.abg(-2119117868);
-        _CHKDECRYPT.Text = McMsg.LBL_DECRYPTBYEXT;
-        _LBLPASS.Text = McMsg.LBL_PASSWORD + StringTable.abg(-2119117868);
-        _LBLPASSVER.Text = McMsg.LBL_PASSWORDVER + StringTable.abg(-2119117868);
-        _BTNCANCEL.Text = McMsg.BTN_CANCEL;
-        _BTNOK.Text = McMsg.BTN_OK;
+        destinationLabel.Text = kControls.McMsg.LBL_DSTDIR + StringTable.abg(-2119117868);
+        algorithmLabel.Text = McMsg.LBL_CIPHALG + StringTable.abg(-2119117868);
+        decryptByExtensionCheck.Text = McMsg.LBL_DECRYPTBYEXT;
+        passwordLabel.Text = McMsg.LBL_PASSWORD + StringTable.abg(-2119117868);
+        verifyPasswordLabel.Text = McMsg.LBL_PASSWORDVER + StringTable.abg(-2119117868);
+        cancelButton.Text = McMsg.BTN_CANCEL;
+        okButton.Text = McMsg.BTN_OK;
     }
     /// <summary>
     /// Вызывает диалог выбора каталога для сохранения обработанного файла.
     /// </summary>
     /// <param name="sender">Отправитель сообщения</param>
     /// <param name="e">Параметры события</param>
-    void Btnoutpath_Click(Object sender, EventArgs e)
+    void BrowseButton_Click(Object sender, EventArgs e)
     {
         FolderBrowserDialog dialogFolderBrowse = new FolderBrowserDialog();
         dialogFolderBrowse.Description = McMsg.LBL_SHOWNEWLOC + StringTable.abg(-2119117868);
@@ -285,7 +285,7 @@ public sealed partial class EncryptionDialog : Form
             String path = Path.Combine(destinationBox.Text, p_fileSource) + ext;
 
             String fileSOURCE = Path.Combine(this.sourceDirectory, p_fileSource);
-            Byte[] data = System.Text.Encoding.ASCII.GetBytes(_TXTPASS1.Text);
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(passwordTextBox.Text);
             Byte[] key = new Byte[_keySize];
             Byte[] iv = new Byte[_blockSize];
 
@@ -293,7 +293,7 @@ public sealed partial class EncryptionDialog : Form
             {
                 if (n > data.Length - 1)
                 {
-                    key[n] = (Byte)0;
+                    key[n] = 0;
                 }
                 else
                 {
@@ -304,7 +304,7 @@ public sealed partial class EncryptionDialog : Form
             {
                 if (n > data.Length - 1)
                 {
-                    iv[n] = (Byte)0;
+                    iv[n] = 0;
                 }
                 else
                 {
@@ -335,9 +335,9 @@ public sealed partial class EncryptionDialog : Form
             Byte[] inbuf = new Byte[fsInput.Length];
             fsInput.Read(inbuf, 0, inbuf.Length);
             fsInput.Close();
-            CryptoStream csDecrypt = new CryptoStream(fsOut, encrypto, CryptoStreamMode.Write);
-            csDecrypt.Write(inbuf, 0, inbuf.Length);
-            csDecrypt.Close();
+            CryptoStream csEncrypt = new CryptoStream(fsOut, encrypto, CryptoStreamMode.Write);
+            csEncrypt.Write(inbuf, 0, inbuf.Length);
+            csEncrypt.Close();
             fsOut.Close();
         }
         catch (Exception ex)
@@ -398,7 +398,7 @@ public sealed partial class EncryptionDialog : Form
             String path = Path.Combine(destinationBox.Text, Path.GetFileNameWithoutExtension(p_fileSource));
 
             String fileSOURCE = Path.Combine(this.sourceDirectory, p_fileSource);
-            Byte[] data = System.Text.Encoding.ASCII.GetBytes(_TXTPASS1.Text);
+            Byte[] data = System.Text.Encoding.ASCII.GetBytes(passwordTextBox.Text);
             Byte[] key = new Byte[_keySize];
             Byte[] iv = new Byte[_blockSize];
 
@@ -406,7 +406,7 @@ public sealed partial class EncryptionDialog : Form
             {
                 if (n > data.Length - 1)
                 {
-                    key[n] = (Byte)0;
+                    key[n] = 0;
                 }
                 else
                 {
@@ -417,7 +417,7 @@ public sealed partial class EncryptionDialog : Form
             {
                 if (n > data.Length - 1)
                 {
-                    iv[n] = (Byte)0;
+                    iv[n] = 0;
                 }
                 else
                 {
@@ -472,9 +472,9 @@ public sealed partial class EncryptionDialog : Form
     private Boolean chkPass()
     {
         Boolean flag = false;
-        if (_TXTPASS1.Text.Length > 0)
+        if (passwordTextBox.Text.Length > 0)
 		{
-			if (_TXTPASS1.Text == _TXTPASS2.Text)
+			if (passwordTextBox.Text == verifyPasswordTextBox.Text)
 			{
 				flag = true;
 			}
@@ -483,13 +483,13 @@ public sealed partial class EncryptionDialog : Form
 		{
 			ExMsgBox.Show(McMsg.MSG_PASSNOIDENTICAL, true);
 		}
-		if (_TXTPASS1.Text.Length == 0) 
+		if (passwordTextBox.Text.Length == 0) 
 		{
-			_TXTPASS1.Focus() ;
+			passwordTextBox.Focus() ;
 		}
-        else if(_TXTPASS1.Text != _TXTPASS2.Text)
+        else if(passwordTextBox.Text != verifyPasswordTextBox.Text)
         {
-            _TXTPASS2.Focus();
+            verifyPasswordTextBox.Focus();
         }
 		return flag;
     }
@@ -500,7 +500,7 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     /// <param name="sender">Отправитель сообщения</param>
     /// <param name="e">Параметры события</param>
-    void Btnok_Click(Object sender, EventArgs e)
+    void OkButton_Click(Object sender, EventArgs e)
     {
         if (encryptMode && lstFiles.Count > 0 && algorithmBox.SelectedIndex != 0 && !chkPass())
         {
@@ -531,7 +531,7 @@ public sealed partial class EncryptionDialog : Form
             }
             else
             {   // Дешифрование
-				if (_CHKDECRYPT.Checked)
+				if (decryptByExtensionCheck.Checked)
 				{
 					String file = Path.Combine(this.sourceDirectory, lstFiles[n]);
 					String ext_File = Path.GetExtension(file).ToLower();
@@ -591,20 +591,20 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     /// <param name="sender">Отправитель сообщения</param>
     /// <param name="e">Параметры события</param>
-    void Cmbciphalg_SelectedIndexChanged(Object sender, EventArgs e)
+    void AlgorithmBox_SelectedIndexChanged(Object sender, EventArgs e)
     {
 		// Активируем поля ввода паролей
-		_TXTPASS1.Enabled = true;
-		_TXTPASS2.Enabled = true;
+		passwordTextBox.Enabled = true;
+		verifyPasswordTextBox.Enabled = true;
 		int nInd = algorithmBox.SelectedIndex;
 		if (nInd == 0)
 		{
-			_TXTPASS1.Enabled = false;
-			_TXTPASS2.Enabled = false;
+			passwordTextBox.Enabled = false;
+			verifyPasswordTextBox.Enabled = false;
 		}
 		else
 		{
-			_TXTPASS1.Focus();
+			passwordTextBox.Focus();
 		}
     }
     /// <summary>
@@ -612,17 +612,17 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     /// <param name="sender">Отправитель сообщения</param>
     /// <param name="e">Параметры события</param>
-    void Chkdecrypt_CheckedChanged(Object sender, EventArgs e)
+    void DecryptByExtensionCheck_CheckedChanged(Object sender, EventArgs e)
     {
-		if (_CHKDECRYPT.Checked)
+		if (decryptByExtensionCheck.Checked)
 		{
 			this.algorithmBox.Enabled = false;
 		}
 		else
 		{
             this.algorithmBox.Enabled = true;
-            _TXTPASS1.Enabled = true;
-            _TXTPASS2.Enabled = true;
+            passwordTextBox.Enabled = true;
+            verifyPasswordTextBox.Enabled = true;
 		}
     }
 
@@ -645,35 +645,35 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
 	private void InitializeComponent()
 	{
-		this._LBLDSTDIR = new Label();
+		this.destinationLabel = new Label();
 		this.destinationBox = new TextBox();
-		this._LBLCIPHALGVER = new Label();
+		this.algorithmLabel = new Label();
 		this.algorithmBox = new ComboBox();
-		this._BTNCANCEL = new Button();
-		this._BTNOK = new Button();
-		this._LBLPASS = new Label();
-		this._TXTPASS1 = new TextBox();
-		this._TXTPASS2 = new TextBox();
-		this._LBLPASSVER = new Label();
-		this._BTNOUTPATH = new Button();
-		this._CHKDECRYPT = new CheckBox();
+		this.cancelButton = new Button();
+		this.okButton = new Button();
+		this.passwordLabel = new Label();
+		this.passwordTextBox = new TextBox();
+		this.verifyPasswordTextBox = new TextBox();
+		this.verifyPasswordLabel = new Label();
+		this.browseButton = new Button();
+		this.decryptByExtensionCheck = new CheckBox();
 		this.SuspendLayout();
-		this._LBLDSTDIR.AutoSize = true;
-		this._LBLDSTDIR.Location = new System.Drawing.Point(12, 9);
-		this._LBLDSTDIR.Name = StringTable.abg(-2119107657);
-		this._LBLDSTDIR.Size = new System.Drawing.Size(87, 13);
-		this._LBLDSTDIR.TabIndex = 0;
-		this._LBLDSTDIR.Text = StringTable.abg(-2119107705);
+		this.destinationLabel.AutoSize = true;
+		this.destinationLabel.Location = new System.Drawing.Point(12, 9);
+		this.destinationLabel.Name = StringTable.abg(-2119107657);
+		this.destinationLabel.Size = new System.Drawing.Size(87, 13);
+		this.destinationLabel.TabIndex = 0;
+		this.destinationLabel.Text = StringTable.abg(-2119107705);
 		this.destinationBox.Location = new System.Drawing.Point(15, 25);
 		this.destinationBox.Name = StringTable.abg(-2119107696);
 		this.destinationBox.Size = new System.Drawing.Size(400, 20);
 		this.destinationBox.TabIndex = 1;
-		this._LBLCIPHALGVER.AutoSize = true;
-		this._LBLCIPHALGVER.Location = new System.Drawing.Point(12, 57);
-		this._LBLCIPHALGVER.Name = StringTable.abg(-2119108511);
-		this._LBLCIPHALGVER.Size = new System.Drawing.Size(108, 13);
-		this._LBLCIPHALGVER.TabIndex = 2;
-		this._LBLCIPHALGVER.Text = StringTable.abg(-2119108492);
+		this.algorithmLabel.AutoSize = true;
+		this.algorithmLabel.Location = new System.Drawing.Point(12, 57);
+		this.algorithmLabel.Name = StringTable.abg(-2119108511);
+		this.algorithmLabel.Size = new System.Drawing.Size(108, 13);
+		this.algorithmLabel.TabIndex = 2;
+		this.algorithmLabel.Text = StringTable.abg(-2119108492);
 		this.algorithmBox.DropDownStyle = ComboBoxStyle.DropDownList;
 		this.algorithmBox.FormattingEnabled = true;
 		this.algorithmBox.Items.AddRange(new object[] {
@@ -686,83 +686,83 @@ public sealed partial class EncryptionDialog : Form
 		this.algorithmBox.Name = StringTable.abg(-2119108585);
 		this.algorithmBox.Size = new System.Drawing.Size(216, 21);
 		this.algorithmBox.TabIndex = 3;
-		this.algorithmBox.SelectedIndexChanged += new System.EventHandler(this.Cmbciphalg_SelectedIndexChanged);
-		this._BTNCANCEL.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-		this._BTNCANCEL.DialogResult = DialogResult.Cancel;
-		this._BTNCANCEL.Location = new System.Drawing.Point(387, 164);
-		this._BTNCANCEL.Name = StringTable.abg(-2119118596);
-		this._BTNCANCEL.Size = new System.Drawing.Size(75, 23);
-		this._BTNCANCEL.TabIndex = 4;
-		this._BTNCANCEL.Text = StringTable.abg(-2119118644);
-		this._BTNCANCEL.UseVisualStyleBackColor = true;
-		this._BTNOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-		this._BTNOK.Location = new System.Drawing.Point(306, 164);
-		this._BTNOK.Name = StringTable.abg(-2119115125);
-		this._BTNOK.Size = new System.Drawing.Size(75, 23);
-		this._BTNOK.TabIndex = 5;
-		this._BTNOK.Text = StringTable.abg(-2119115105);
-		this._BTNOK.UseVisualStyleBackColor = true;
-		this._BTNOK.Click += new System.EventHandler(this.Btnok_Click);
-		this._LBLPASS.AutoSize = true;
-		this._LBLPASS.Location = new System.Drawing.Point(12, 112);
-		this._LBLPASS.Name = StringTable.abg(-2119108373);
-		this._LBLPASS.Size = new System.Drawing.Size(39, 13);
-		this._LBLPASS.TabIndex = 6;
-		this._LBLPASS.Text = StringTable.abg(-2119108354);
-		this._TXTPASS1.Enabled = false;
-		this._TXTPASS1.Location = new System.Drawing.Point(15, 128);
-		this._TXTPASS1.Name = StringTable.abg(-2119108405);
-		this._TXTPASS1.PasswordChar = '*';
-		this._TXTPASS1.Size = new System.Drawing.Size(216, 20);
-		this._TXTPASS1.TabIndex = 7;
-		this._TXTPASS2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		this._TXTPASS2.Enabled = false;
-		this._TXTPASS2.Location = new System.Drawing.Point(244, 128);
-		this._TXTPASS2.Name = StringTable.abg(-2119108386);
-		this._TXTPASS2.PasswordChar = '*';
-		this._TXTPASS2.Size = new System.Drawing.Size(216, 20);
-		this._TXTPASS2.TabIndex = 8;
-		this._LBLPASSVER.AutoSize = true;
-		this._LBLPASSVER.Location = new System.Drawing.Point(241, 112);
-		this._LBLPASSVER.Name = StringTable.abg(-2119108400);
-		this._LBLPASSVER.Size = new System.Drawing.Size(96, 13);
-		this._LBLPASSVER.TabIndex = 9;
-		this._LBLPASSVER.Text = StringTable.abg(-2119108446);
-		this._BTNOUTPATH.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		this._BTNOUTPATH.Location = new System.Drawing.Point(421, 22);
-		this._BTNOUTPATH.Name = StringTable.abg(-2119114868);
-		this._BTNOUTPATH.Size = new System.Drawing.Size(38, 23);
-		this._BTNOUTPATH.TabIndex = 12;
-		this._BTNOUTPATH.Text = StringTable.abg(-2119114754);
-		this._BTNOUTPATH.UseVisualStyleBackColor = true;
-		this._BTNOUTPATH.Click += new System.EventHandler(this.Btnoutpath_Click);
-		this._CHKDECRYPT.AutoSize = true;
-		this._CHKDECRYPT.Checked = true;
-		this._CHKDECRYPT.CheckState = CheckState.Checked;
-		this._CHKDECRYPT.Location = new System.Drawing.Point(244, 77);
-		this._CHKDECRYPT.Name = StringTable.abg(-2119108457);
-		this._CHKDECRYPT.Size = new System.Drawing.Size(196, 17);
-		this._CHKDECRYPT.TabIndex = 13;
-		this._CHKDECRYPT.Text = StringTable.abg(-2119108245);
-		this._CHKDECRYPT.UseVisualStyleBackColor = true;
-		this._CHKDECRYPT.CheckedChanged += new System.EventHandler(this.Chkdecrypt_CheckedChanged);
-		this.AcceptButton = this._BTNOK;
+		this.algorithmBox.SelectedIndexChanged += new System.EventHandler(this.AlgorithmBox_SelectedIndexChanged);
+		this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		this.cancelButton.DialogResult = DialogResult.Cancel;
+		this.cancelButton.Location = new System.Drawing.Point(387, 164);
+		this.cancelButton.Name = StringTable.abg(-2119118596);
+		this.cancelButton.Size = new System.Drawing.Size(75, 23);
+		this.cancelButton.TabIndex = 4;
+		this.cancelButton.Text = StringTable.abg(-2119118644);
+		this.cancelButton.UseVisualStyleBackColor = true;
+		this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		this.okButton.Location = new System.Drawing.Point(306, 164);
+		this.okButton.Name = StringTable.abg(-2119115125);
+		this.okButton.Size = new System.Drawing.Size(75, 23);
+		this.okButton.TabIndex = 5;
+		this.okButton.Text = StringTable.abg(-2119115105);
+		this.okButton.UseVisualStyleBackColor = true;
+		this.okButton.Click += new System.EventHandler(this.OkButton_Click);
+		this.passwordLabel.AutoSize = true;
+		this.passwordLabel.Location = new System.Drawing.Point(12, 112);
+		this.passwordLabel.Name = StringTable.abg(-2119108373);
+		this.passwordLabel.Size = new System.Drawing.Size(39, 13);
+		this.passwordLabel.TabIndex = 6;
+		this.passwordLabel.Text = StringTable.abg(-2119108354);
+		this.passwordTextBox.Enabled = false;
+		this.passwordTextBox.Location = new System.Drawing.Point(15, 128);
+		this.passwordTextBox.Name = StringTable.abg(-2119108405);
+		this.passwordTextBox.PasswordChar = '*';
+		this.passwordTextBox.Size = new System.Drawing.Size(216, 20);
+		this.passwordTextBox.TabIndex = 7;
+		this.verifyPasswordTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		this.verifyPasswordTextBox.Enabled = false;
+		this.verifyPasswordTextBox.Location = new System.Drawing.Point(244, 128);
+		this.verifyPasswordTextBox.Name = StringTable.abg(-2119108386);
+		this.verifyPasswordTextBox.PasswordChar = '*';
+		this.verifyPasswordTextBox.Size = new System.Drawing.Size(216, 20);
+		this.verifyPasswordTextBox.TabIndex = 8;
+		this.verifyPasswordLabel.AutoSize = true;
+		this.verifyPasswordLabel.Location = new System.Drawing.Point(241, 112);
+		this.verifyPasswordLabel.Name = StringTable.abg(-2119108400);
+		this.verifyPasswordLabel.Size = new System.Drawing.Size(96, 13);
+		this.verifyPasswordLabel.TabIndex = 9;
+		this.verifyPasswordLabel.Text = StringTable.abg(-2119108446);
+		this.browseButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		this.browseButton.Location = new System.Drawing.Point(421, 22);
+		this.browseButton.Name = StringTable.abg(-2119114868);
+		this.browseButton.Size = new System.Drawing.Size(38, 23);
+		this.browseButton.TabIndex = 12;
+		this.browseButton.Text = StringTable.abg(-2119114754);
+		this.browseButton.UseVisualStyleBackColor = true;
+		this.browseButton.Click += new System.EventHandler(this.BrowseButton_Click);
+		this.decryptByExtensionCheck.AutoSize = true;
+		this.decryptByExtensionCheck.Checked = true;
+		this.decryptByExtensionCheck.CheckState = CheckState.Checked;
+		this.decryptByExtensionCheck.Location = new System.Drawing.Point(244, 77);
+		this.decryptByExtensionCheck.Name = StringTable.abg(-2119108457);
+		this.decryptByExtensionCheck.Size = new System.Drawing.Size(196, 17);
+		this.decryptByExtensionCheck.TabIndex = 13;
+		this.decryptByExtensionCheck.Text = StringTable.abg(-2119108245);
+		this.decryptByExtensionCheck.UseVisualStyleBackColor = true;
+		this.decryptByExtensionCheck.CheckedChanged += new System.EventHandler(this.DecryptByExtensionCheck_CheckedChanged);
+		this.AcceptButton = this.okButton;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
-		this.CancelButton = this._BTNCANCEL;
+		this.CancelButton = this.cancelButton;
 		this.ClientSize = new System.Drawing.Size(471, 195);
-		this.Controls.Add(this._CHKDECRYPT);
-		this.Controls.Add(this._BTNOUTPATH);
-		this.Controls.Add(this._LBLPASSVER);
-		this.Controls.Add(this._TXTPASS2);
-		this.Controls.Add(this._TXTPASS1);
-		this.Controls.Add(this._LBLPASS);
-		this.Controls.Add(this._BTNOK);
-		this.Controls.Add(this._BTNCANCEL);
+		this.Controls.Add(this.decryptByExtensionCheck);
+		this.Controls.Add(this.browseButton);
+		this.Controls.Add(this.verifyPasswordLabel);
+		this.Controls.Add(this.verifyPasswordTextBox);
+		this.Controls.Add(this.passwordTextBox);
+		this.Controls.Add(this.passwordLabel);
+		this.Controls.Add(this.okButton);
+		this.Controls.Add(this.cancelButton);
 		this.Controls.Add(this.algorithmBox);
-		this.Controls.Add(this._LBLCIPHALGVER);
+		this.Controls.Add(this.algorithmLabel);
 		this.Controls.Add(this.destinationBox);
-		this.Controls.Add(this._LBLDSTDIR);
+		this.Controls.Add(this.destinationLabel);
 		this.FormBorderStyle = FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
@@ -770,7 +770,7 @@ public sealed partial class EncryptionDialog : Form
 		this.ShowInTaskbar = false;
 		this.StartPosition = FormStartPosition.CenterParent;
 		this.Text = StringTable.abg(-2119108271);
-		this.Load += new System.EventHandler(this.F1_Load);
+		this.Load += new System.EventHandler(this.EncryptionDialog_Load);
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}

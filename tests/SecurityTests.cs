@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Xunit;
 using static Reflect;
 
-// Checksums, encryption and signatures (issue 11), run through the real MainForm on folders made here: the left
+// Checksums, encryption and signatures, run through the real MainForm on folders made here: the left
 // pane shows L, the right pane R. Files are marked with Insert and the menu or key handlers are called; the modal
 // dialogs they open are answered by Dialogs, which also closes each message box and records its text.
 public class SecurityTests : IDisposable
@@ -161,10 +161,10 @@ public class SecurityTests : IDisposable
         EncryptionDialog crypt = (EncryptionDialog)dialog;
         if (destination != null) crypt.destinationBox.Text = destination;
         if (algorithm >= 0) crypt.algorithmBox.SelectedIndex = algorithm;
-        Field<TextBox>(crypt, "_TXTPASS1").Text = password;
-        Field<TextBox>(crypt, "_TXTPASS2").Text = password;
+        Field<TextBox>(crypt, "passwordTextBox").Text = password;
+        Field<TextBox>(crypt, "verifyPasswordTextBox").Text = password;
         // clicked after the timer's tick: a message box it opens must let the timer tick again
-        crypt.BeginInvoke(new Action(() => Click(crypt, "_BTNOK")));
+        crypt.BeginInvoke(new Action(() => Click(crypt, "okButton")));
     }
 
     [Fact]
