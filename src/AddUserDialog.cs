@@ -280,7 +280,7 @@ public sealed class AddUserDialog : Form {
         }
         if (!ok) {
             try {
-                WindowsIdentity wi = new WindowsIdentity(UserNameBox.Text);
+                new WindowsIdentity(UserNameBox.Text);
                 ok=true;
             } catch {
                 ok=false;

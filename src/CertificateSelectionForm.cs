@@ -7,12 +7,12 @@ using System.Security.Cryptography.X509Certificates;
 
 public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
 {
-    private List<X509Certificate2> col;
-    private List<string> TBS;
+    private List<X509Certificate2> certificates;
+    private List<string> filesToSign;
     // the caller (MainForm "File > Sign") puts the folder of the files to sign here...
-    public string SelectedSubject;
+    public string SourceFolder;
     // ...and the folder the signed files (name + ".p7m") are written to here
-    public string SelectedIssuer;
+    public string TargetFolder;
 
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.Label label1;
@@ -28,19 +28,19 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
     public CertificateSelectionForm()
     {
         this.InitializeComponent();
-        this.SelectedSubject = null;
-        this.SelectedIssuer = null;
-        this.TBS = new List<string>();
+        this.SourceFolder = null;
+        this.TargetFolder = null;
+        this.filesToSign = new List<string>();
     }
 
     public void AddFile(string fileName)
     {
-        this.TBS.Add(fileName);
+        this.filesToSign.Add(fileName);
     }
 
     public int GetFileCount()
     {
-        return this.TBS.Count;
+        return this.filesToSign.Count;
     }
 
     /// <summary>
@@ -51,7 +51,7 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
         this.Text = kControls.McMsg.MNU_FILE_SIGN.Replace("&", string.Empty);
         this.btnOk.Text = kControls.McMsg.BTN_OK;
         this.btnCancel.Text = kControls.McMsg.BTN_CANCEL;
-        this.col = new List<X509Certificate2>();
+        this.certificates = new List<X509Certificate2>();
         try
         {
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
@@ -73,7 +73,7 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
                 }
                 item.SubItems.Add(bits);
                 this.lsvWindowsCert.Items.Add(item);
-                this.col.Add(cert);
+                this.certificates.Add(cert);
             }
             store.Close();
         }
@@ -97,14 +97,14 @@ public sealed partial class CertificateSelectionForm : System.Windows.Forms.Form
             this.DialogResult = DialogResult.None;
             return;
         }
-        X509Certificate2 cert = this.col[this.lsvWindowsCert.SelectedIndices[0]];
+        X509Certificate2 cert = this.certificates[this.lsvWindowsCert.SelectedIndices[0]];
         try
         {
-            foreach (string fileName in this.TBS)
+            foreach (string fileName in this.filesToSign)
             {
-                SignedCms cms = new SignedCms(new ContentInfo(File.ReadAllBytes(Path.Combine(this.SelectedSubject, fileName))), false);
+                SignedCms cms = new SignedCms(new ContentInfo(File.ReadAllBytes(Path.Combine(this.SourceFolder, fileName))), false);
                 cms.ComputeSignature(new CmsSigner(cert));
-                File.WriteAllBytes(Path.Combine(this.SelectedIssuer, fileName + ".p7m"), cms.Encode());
+                File.WriteAllBytes(Path.Combine(this.TargetFolder, fileName + ".p7m"), cms.Encode());
             }
         }
         catch (Exception ex)

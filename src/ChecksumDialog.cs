@@ -135,16 +135,16 @@ public sealed class ChecksumDialog : Form {
 
     private void checkEach_Click(object sender, EventArgs e) {
         if (ChecksumName.Length>0 && FilePathBox.Text.Length>0) {
-            string z = string.Empty;
+            string folder = string.Empty;
             int i = FilePathBox.Text.LastIndexOf(Path.DirectorySeparatorChar);
             if (i>=0) {
-                z=FilePathBox.Text.Substring(0, i+1);
+                folder=FilePathBox.Text.Substring(0, i+1);
             }
-            string y = Path.GetExtension(FilePathBox.Text);
+            string extension = Path.GetExtension(FilePathBox.Text);
             if (SeparateFilesBox.Checked) {
-                FilePathBox.Text=z+@"#FILENAME."+y;
+                FilePathBox.Text=folder+@"#FILENAME."+extension;
             } else {
-                FilePathBox.Text=z+ChecksumName+y;
+                FilePathBox.Text=folder+ChecksumName+extension;
             }
         }
     }

@@ -14,7 +14,7 @@ public sealed class ConnectDialog : Form
     private void ConnectDialog_Load(object sender, EventArgs e)
     {
         SetText();
-        PopulateComboWithFavs();
+        PopulateComboWithProxies();
 
         //if user was last time using a proxy, check the checkbox
         if (AppSettings.ActiveOptions.UseProxy == true)
@@ -45,11 +45,11 @@ public sealed class ConnectDialog : Form
         this.btn_ok.Text = kControls.McMsg.BTN_OK;
     }
 
-    private void PopulateComboWithFavs()
+    private void PopulateComboWithProxies()
     {
-        int countfavs = AppSettings.Proxies.GetCount();
+        int countproxies = AppSettings.Proxies.GetCount();
         this.cb_proxyselect.Items.Clear();
-        for (int i = 0; i < countfavs; i++)
+        for (int i = 0; i < countproxies; i++)
         {
             cb_proxyselect.Items.Add(AppSettings.Proxies.GetItem(i));
         }
@@ -90,7 +90,7 @@ public sealed class ConnectDialog : Form
             using FavoriteEditDialog formprox = new FavoriteEditDialog();
             formprox.ShowDialog();
 
-            PopulateComboWithFavs();
+            PopulateComboWithProxies();
         }
 
         catch (Exception errr)

@@ -759,8 +759,8 @@ public sealed partial class MainForm : Form
                 return;
 
             using CertificateSelectionForm uf = new CertificateSelectionForm();
-            uf.SelectedSubject = dcs.CurrentPath;
-            uf.SelectedIssuer = newsrc.CurrentPath;
+            uf.SourceFolder = dcs.CurrentPath;
+            uf.TargetFolder = newsrc.CurrentPath;
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
             if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
             {

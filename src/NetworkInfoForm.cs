@@ -424,16 +424,14 @@ public sealed class NetworkInfoForm : Form
         {
             if (this.addressesTreeView.SelectedNode != null)
             {
-                string tmp = this.addressesTreeView.SelectedNode.Text;
-                Clipboard.SetText(tmp);
+                Clipboard.SetText(this.addressesTreeView.SelectedNode.Text);
             }
         }
         else if (this.tabControl.SelectedIndex == 1)
         {
             if (this.adaptersTreeView.SelectedNode != null)
             {
-                string tmp = this.adaptersTreeView.SelectedNode.Text;
-                Clipboard.SetText(tmp);
+                Clipboard.SetText(this.adaptersTreeView.SelectedNode.Text);
             }
         }
     }

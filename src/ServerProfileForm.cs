@@ -10,7 +10,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 	private System.Windows.Forms.TextBox nameTextBox;
 	private System.Windows.Forms.Label serverLabel;
 	private System.Windows.Forms.TextBox serverTextBox;
-	public System.Windows.Forms.CheckBox option1Check;
+	public System.Windows.Forms.CheckBox sslCheck;
 	public System.Windows.Forms.CheckBox anonymousCheck;
 	private System.Windows.Forms.Label userNameLabel;
 	private System.Windows.Forms.TextBox userNameTextBox;
@@ -73,7 +73,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 			this.userNameTextBox.Text = this.profile.ExecutablePath;
 			this.passwordTextBox.Text = this.profile.Arguments;
 			this.remoteDirTextBox.Text = this.profile.Checksum;
-			this.option1Check.Checked = this.profile.IsDefault;
+			this.sslCheck.Checked = this.profile.IsDefault;
 			this.keepAliveCheck.Checked = this.profile.IsHidden;
 			this.useProxyCheck.Checked = this.profile.IsInstalled;
 			int index = this.proxyComboBox.Items.IndexOf(this.profile.Category);
@@ -145,7 +145,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 		this.profile.ExecutablePath = this.userNameTextBox.Text;
 		this.profile.Arguments = this.passwordTextBox.Text;
 		this.profile.Checksum = this.remoteDirTextBox.Text;
-		this.profile.IsDefault = this.option1Check.Checked;
+		this.profile.IsDefault = this.sslCheck.Checked;
 		this.profile.IsHidden = this.keepAliveCheck.Checked;
 		this.profile.IsInstalled = this.useProxyCheck.Checked;
 		this.profile.Category = this.proxyComboBox.Text;
@@ -174,7 +174,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 		this.nameTextBox = new System.Windows.Forms.TextBox();
 		this.serverLabel = new System.Windows.Forms.Label();
 		this.serverTextBox = new System.Windows.Forms.TextBox();
-		this.option1Check = new System.Windows.Forms.CheckBox();
+		this.sslCheck = new System.Windows.Forms.CheckBox();
 		this.anonymousCheck = new System.Windows.Forms.CheckBox();
 		this.userNameLabel = new System.Windows.Forms.Label();
 		this.userNameTextBox = new System.Windows.Forms.TextBox();
@@ -226,13 +226,13 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 		this.serverTextBox.Name = StringTable.abg(-2119131735);
 		this.serverTextBox.Size = new System.Drawing.Size(392, 20);
 		this.serverTextBox.TabIndex = 1;
-		this.option1Check.AutoSize = true;
-		this.option1Check.Location = new System.Drawing.Point(15, 91);
-		this.option1Check.Name = StringTable.abg(-2119115629);
-		this.option1Check.Size = new System.Drawing.Size(46, 17);
-		this.option1Check.TabIndex = 2;
-		this.option1Check.Text = StringTable.abg(-2119115418);
-		this.option1Check.UseVisualStyleBackColor = true;
+		this.sslCheck.AutoSize = true;
+		this.sslCheck.Location = new System.Drawing.Point(15, 91);
+		this.sslCheck.Name = StringTable.abg(-2119115629);
+		this.sslCheck.Size = new System.Drawing.Size(46, 17);
+		this.sslCheck.TabIndex = 2;
+		this.sslCheck.Text = StringTable.abg(-2119115418);
+		this.sslCheck.UseVisualStyleBackColor = true;
 		this.anonymousCheck.AutoSize = true;
 		this.anonymousCheck.Location = new System.Drawing.Point(15, 137);
 		this.anonymousCheck.Name = StringTable.abg(-2119115570);
@@ -322,7 +322,7 @@ public sealed class ServerProfileForm : System.Windows.Forms.Form
 		base.Controls.Add(this.userNameTextBox);
 		base.Controls.Add(this.userNameLabel);
 		base.Controls.Add(this.anonymousCheck);
-		base.Controls.Add(this.option1Check);
+		base.Controls.Add(this.sslCheck);
 		base.Controls.Add(this.serverTextBox);
 		base.Controls.Add(this.serverLabel);
 		base.Controls.Add(this.nameTextBox);
