@@ -29,8 +29,8 @@ public string        SearchFolder;
 private string tToFind; //To find text; can be multiple semi-colon-separated entries
 private bool tSearchInFolders;
 private Thread tWorkingThread; //Thread for seraching file
-private ResultHandler tMsgToHnd; //Handler of the selected result
-private ItemsHandler tItemsToHnd;
+private ResultHandler tResultHandler; //Handler of the selected result
+private ItemsHandler tItemsHandler;
 public string        SelectedFile;   /* Selected file name (with path) */
 private long tFoundFiles; //Number of found files
 private long tFoundDirs; //Number of found directories
@@ -61,7 +61,7 @@ public bool caseSensitive;
 public bool wholeWords;
 public bool matchNoText;
 }
-private SearchOptions privProp;
+private SearchOptions tOptions;
    
 private IContainer components; //Content type than can be disposed
 private TabControl tcFileSearch;
@@ -82,7 +82,7 @@ private Panel pnSearchStatus;
 private Label lSearchStatus;
 private CheckBox chSearchInSubfolders;
 private CheckBox chSearchTextInFile;
-private CheckBox chSearchFilesInInternet;
+private CheckBox chSearchFileProperties;
 private CheckBox chWholeWords;
 private CheckBox chCaseSensitive;
 private ComboBox cbFind;
@@ -97,17 +97,17 @@ private CheckBox chAttrHidden;
 private CheckBox chAttrSystem;
 private CheckBox chAttrReadOnly;
 private GroupBox gbSize;
-private NumericUpDown numSizeVal1;
+private NumericUpDown numMinSize;
 private Label tAnd;
-private ComboBox cbSizeMeasure;
-private NumericUpDown numSizeVal2;
+private ComboBox cbMaxSizeUnit;
+private NumericUpDown numMaxSize;
 private GroupBox gbDateAndTime;
-private DateTimePicker dtDT1;
-private ComboBox cbDT;
-private DateTimePicker dtDT2;
+private DateTimePicker dtDateFrom;
+private ComboBox cbDateEqualityType;
+private DateTimePicker dtDateTo;
 private Label tDTAnd;
 private ComboBox cbSizeEqualityType;
-private ComboBox cbWSizeMeasure;
+private ComboBox cbMinSizeUnit;
 private Button btnEditFiles;
     /// <summary>Menu strip for item selected in the list</summary>
 private ContextMenuStrip cmsItemContextMenu;
@@ -132,43 +132,43 @@ tFoundDirs = 0;
 tFoundFiles = 0;
 tTotalDirs = 0;
 tTotalFiles = 0;
-privProp.usePropertyFilter = false; //Search file using specified file properties (i.e. attribute, size, etc.)
-privProp.useAttributeFilter = false; //Search file using specified attributes
-privProp.requiredAttributes = FileAttributes.Normal; //Specified attributes
-privProp.sizeOperator = 0; //Size mode 0-Undefined; 1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
-privProp.minSize = 0;
-privProp.maxSize = 0;
-privProp.minSizeUnit = 0;
-privProp.maxSizeUnit = 0;
-privProp.dateOperator = 0;
-privProp.dateFrom = System.DateTime.Now;
-privProp.dateTo = System.DateTime.Now;
-privProp.useTextFilter = false; //Search for text in files
-privProp.textToFind = String.Empty;
-privProp.encoding = 0;
-privProp.wholeWords = false;
-privProp.caseSensitive = false;
-privProp.matchNoText = false;
+tOptions.usePropertyFilter = false; //Search file using specified file properties (i.e. attribute, size, etc.)
+tOptions.useAttributeFilter = false; //Search file using specified attributes
+tOptions.requiredAttributes = FileAttributes.Normal; //Specified attributes
+tOptions.sizeOperator = 0; //Size mode 0-Undefined; 1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
+tOptions.minSize = 0;
+tOptions.maxSize = 0;
+tOptions.minSizeUnit = 0;
+tOptions.maxSizeUnit = 0;
+tOptions.dateOperator = 0;
+tOptions.dateFrom = System.DateTime.Now;
+tOptions.dateTo = System.DateTime.Now;
+tOptions.useTextFilter = false; //Search for text in files
+tOptions.textToFind = String.Empty;
+tOptions.encoding = 0;
+tOptions.wholeWords = false;
+tOptions.caseSensitive = false;
+tOptions.matchNoText = false;
 
 } //End of the class initialization function
 
 
 //Add a message to be processed by the container
 [MethodImpl(MethodImplOptions.Synchronized)]
-public void     AddResultListener( ResultHandler l ) {tMsgToHnd += l;}
+public void     AddResultListener( ResultHandler l ) {tResultHandler += l;}
 
 
 //Remove a message to be processed by the container
 [MethodImpl(MethodImplOptions.Synchronized)]
-public void     RemoveResultListener( ResultHandler l ) {tMsgToHnd -= l;}
+public void     RemoveResultListener( ResultHandler l ) {tResultHandler -= l;}
     
 //Add a method to be processed by the container
 [MethodImpl(MethodImplOptions.Synchronized)]
-public void     AddItemsListener( ItemsHandler l ) {tItemsToHnd += l;}
+public void     AddItemsListener( ItemsHandler l ) {tItemsHandler += l;}
 
 //Remove a method to be processed by the container
 [MethodImpl(MethodImplOptions.Synchronized)]
-public void     RemoveItemsListener( ItemsHandler l ) {tItemsToHnd -= l;}
+public void     RemoveItemsListener( ItemsHandler l ) {tItemsHandler -= l;}
     
 
 //Browse directory
@@ -189,7 +189,7 @@ if ( BrDial.ShowDialog() == DialogResult.OK )
   //End of the 'BrDial.ShowDialog() == DialogResult.OK' block
   }
 
-} //End of the 'btnBr_Click' method
+} //End of the 'btnBrowse_Click' method
 
 
 //Prepare the form controls when the form is loaded
@@ -197,20 +197,20 @@ private void SearchForm_Load( object sender, EventArgs e )
 {
 Show_Load_Text();
 cbSizeEqualityType.SelectedIndex = 0;
-cbDT.SelectedIndex = 0;
-cbWSizeMeasure.SelectedIndex = 0;
-cbSizeMeasure.SelectedIndex = 0;
+cbDateEqualityType.SelectedIndex = 0;
+cbMinSizeUnit.SelectedIndex = 0;
+cbMaxSizeUnit.SelectedIndex = 0;
 cbCodings.SelectedIndex = 0;
-numSizeVal1.Enabled = false;
-dtDT1.Enabled = false;
-cbWSizeMeasure.Enabled = false;
-numSizeVal1.Minimum = 0;
-numSizeVal2.Minimum = 0;
-numSizeVal1.Maximum = new decimal(long.MaxValue);
-numSizeVal2.Maximum = new decimal(long.MaxValue);
-foreach( string FMSSeaStringItem in AppSettings.tFMSearchStringItems )
+numMinSize.Enabled = false;
+dtDateFrom.Enabled = false;
+cbMinSizeUnit.Enabled = false;
+numMinSize.Minimum = 0;
+numMaxSize.Minimum = 0;
+numMinSize.Maximum = new decimal(long.MaxValue);
+numMaxSize.Maximum = new decimal(long.MaxValue);
+foreach( string lookInItem in AppSettings.tFMSearchStringItems )
   {
-  cbLookIn.Items.Add(FMSSeaStringItem);
+  cbLookIn.Items.Add(lookInItem);
   }
 if(cbLookIn.FindStringExact(SearchFolder) == -1)
   {
@@ -250,14 +250,14 @@ cbSizeEqualityType.Items.Add(McMsg.LBL_EQTBIGGERFROM);
 cbSizeEqualityType.Items.Add(McMsg.LBL_EQTBIGGEROREQ);
 cbSizeEqualityType.Items.Add(McMsg.LBL_EQTBETWEEN);
 
-cbDT.Items.Clear();
-cbDT.Items.Add(McMsg.LBL_EQTUNDEF);
-cbDT.Items.Add(McMsg.LBL_EQTEQUAL);
-cbDT.Items.Add(McMsg.LBL_EQTLESSFROM);
-cbDT.Items.Add(McMsg.LBL_EQTLESSOREQ);
-cbDT.Items.Add(McMsg.LBL_EQTBIGGERFROM);
-cbDT.Items.Add(McMsg.LBL_EQTBIGGEROREQ);
-cbDT.Items.Add(McMsg.LBL_EQTBETWEEN);
+cbDateEqualityType.Items.Clear();
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTUNDEF);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTEQUAL);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTLESSFROM);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTLESSOREQ);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTBIGGERFROM);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTBIGGEROREQ);
+cbDateEqualityType.Items.Add(McMsg.LBL_EQTBETWEEN);
 
 tSearchText.Text = McMsg.LBL_SEARCHTEXT;
 tFindText.Text = McMsg.LBL_FINDTEXT+":";
@@ -270,7 +270,7 @@ tSearch.Text = McMsg.LBL_SEARCH+":";
 tSearchIn.Text = McMsg.LBL_SEARCHIN+":";
 chSearchInSubfolders.Text = McMsg.LBL_SEARCHINFOLDERS;
 chSearchTextInFile.Text = McMsg.LBL_SEARCHTEXTINFILE;
-chSearchFilesInInternet.Text = McMsg.LBL_INCLUDEPROPERTIES;
+chSearchFileProperties.Text = McMsg.LBL_INCLUDEPROPERTIES;
 chSearchFilesWithNoText.Text = McMsg.LBL_SEARCHFILESWITHNOTEXT;
 btnSearch.Text = McMsg.BTN_SEARCH;
 btnClose.Text = McMsg.BTN_CLOSE;
@@ -326,66 +326,66 @@ else btnSearch.Text = McMsg.BTN_SEARCH; //End of the 'btnSearch.InvokeRequired' 
 private void appendSearchResult()
 {
 string tResTxt = string.Empty;
-string tNoOfFilesTxt = McMsg.LBL_MEETINGCT;
-string tNoOfDirs, tTotalDirsTxt, tNoOfDirsTxt, tDirWord;
-string tNoOfFils, tTotalFilsTxt, tNoOfFilsTxt, tFilsWord;
+string tMatchingTxt = McMsg.LBL_MEETINGCT;
+string tNoOfDirs, tTotalDirsTxt, tNoOfDirsTxt, tFromDirsTxt;
+string tNoOfFils, tTotalFilsTxt, tNoOfFilsTxt, tFromFilsTxt;
 
 if(tFoundDirs > 0)
   {
   tNoOfDirs = tFoundDirs.ToString();
   tTotalDirsTxt = tTotalDirs.ToString();
   tNoOfDirsTxt = McMsg.LBL_DIRS;
-  tDirWord = " "+McMsg.LBL_FROM+" "+tTotalDirsTxt+"";
-  if( !privProp.usePropertyFilter && !privProp.useTextFilter )
+  tFromDirsTxt = " "+McMsg.LBL_FROM+" "+tTotalDirsTxt+"";
+  if( !tOptions.usePropertyFilter && !tOptions.useTextFilter )
     {
-    tDirWord = String.Empty;
+    tFromDirsTxt = String.Empty;
     }
   if(tFoundDirs == 1)
     {
     tNoOfDirsTxt = McMsg.LBL_DIR.ToLower();
-    tNoOfFilesTxt = McMsg.LBL_MEETINGCTF;
+    tMatchingTxt = McMsg.LBL_MEETINGCTF;
     }
   else if((tFoundDirs >= 2) && (tFoundDirs <= 4))
     {
     tNoOfDirsTxt = McMsg.LBL_DIRSX;
-    tNoOfFilesTxt = McMsg.LBL_MEETINGCTG;
+    tMatchingTxt = McMsg.LBL_MEETINGCTG;
     }
   else if(tFoundDirs >= 5)
     {
     tNoOfDirsTxt = McMsg.LBL_DIRS;
-    tNoOfFilesTxt = McMsg.LBL_MEETINGCT;
+    tMatchingTxt = McMsg.LBL_MEETINGCT;
     }
-  tResTxt = " "+McMsg.LBL_AND+" "+tNoOfDirs+tDirWord+" "+tNoOfDirsTxt;
+  tResTxt = " "+McMsg.LBL_AND+" "+tNoOfDirs+tFromDirsTxt+" "+tNoOfDirsTxt;
   }
 if((tFoundFiles > 0) || (tFoundDirs > 0))
   {
   tNoOfFils = tFoundFiles.ToString();
   tTotalFilsTxt = tTotalFiles.ToString();
   tNoOfFilsTxt = McMsg.LBL_FILES;
-  tFilsWord = " "+McMsg.LBL_FROM+" "+tTotalFilsTxt+"";
-  if( !privProp.usePropertyFilter && !privProp.useTextFilter )
+  tFromFilsTxt = " "+McMsg.LBL_FROM+" "+tTotalFilsTxt+"";
+  if( !tOptions.usePropertyFilter && !tOptions.useTextFilter )
     {
-    tFilsWord = String.Empty;
+    tFromFilsTxt = String.Empty;
     }
   if(tFoundFiles == 1)
     {
-    if(tFoundDirs == 0) tNoOfFilesTxt = McMsg.LBL_MEETINGCTF;
-    else tNoOfFilesTxt = McMsg.LBL_MEETINGCT;
+    if(tFoundDirs == 0) tMatchingTxt = McMsg.LBL_MEETINGCTF;
+    else tMatchingTxt = McMsg.LBL_MEETINGCT;
     tNoOfFilsTxt = McMsg.LBL_THEFILE.ToLower();
     }
   else if((tFoundFiles >= 2) && (tFoundFiles <= 4))
     {
-    if(tFoundDirs == 0) tNoOfFilesTxt = McMsg.LBL_MEETINGCTG;
-    else tNoOfFilesTxt = McMsg.LBL_MEETINGCT;
+    if(tFoundDirs == 0) tMatchingTxt = McMsg.LBL_MEETINGCTG;
+    else tMatchingTxt = McMsg.LBL_MEETINGCT;
     tNoOfFilsTxt = McMsg.LBL_FILESI;
     }
   else if(tFoundFiles >= 5)
     {
-    tNoOfFilesTxt = McMsg.LBL_MEETINGCT;
+    tMatchingTxt = McMsg.LBL_MEETINGCT;
     tNoOfFilsTxt = McMsg.LBL_FILES;
     }
-  SetStatus(McMsg.LBL_FOUND+" "+tNoOfFils+tFilsWord+" "+tNoOfFilsTxt+tResTxt+" "+
-             tNoOfFilesTxt+" "+McMsg.LBL_MATCHCRITERIA+"!");
+  SetStatus(McMsg.LBL_FOUND+" "+tNoOfFils+tFromFilsTxt+" "+tNoOfFilsTxt+tResTxt+" "+
+             tMatchingTxt+" "+McMsg.LBL_MATCHCRITERIA+"!");
   }
 else SetStatus(McMsg.MSG_NOFILESFOUNDCRT); //No files were found matching criteria
 
@@ -407,12 +407,12 @@ else appendSearchResult(); //End of the 'lSearchStatus.InvokeRequired' block
 //Check whether a file or directory meets the specified properties and text
 private bool MatchesFilters( bool isDirectory, string path )
 {
-if( !privProp.usePropertyFilter && !privProp.useTextFilter ) return true;
+if( !tOptions.usePropertyFilter && !tOptions.useTextFilter ) return true;
 
 bool bMatch = true;
-if(privProp.usePropertyFilter)
+if(tOptions.usePropertyFilter)
   {
-  if(privProp.useAttributeFilter)
+  if(tOptions.useAttributeFilter)
     {
     FileAttributes fileAttributes = File.GetAttributes(path);
     FileAttributes checkedAttributes = FileAttributes.Normal;
@@ -421,19 +421,19 @@ if(privProp.usePropertyFilter)
     if((fileAttributes & FileAttributes.System) != 0) checkedAttributes |= FileAttributes.System;
     if((fileAttributes & FileAttributes.Hidden) != 0) checkedAttributes |= FileAttributes.Hidden;
     if((fileAttributes & FileAttributes.Directory) != 0) checkedAttributes |= FileAttributes.Directory;
-    bMatch = (checkedAttributes == privProp.requiredAttributes);
-    } //End of the 'if(privProp.useAttributeFilter)' block
+    bMatch = (checkedAttributes == tOptions.requiredAttributes);
+    } //End of the 'if(tOptions.useAttributeFilter)' block
 
-  if(bMatch && privProp.sizeOperator > 0)
+  if(bMatch && tOptions.sizeOperator > 0)
     {
     if(!isDirectory)
       {
       long fileSize = FileUtils.GetFileSize(path);
-      long size1 = privProp.minSize;
-      long size2 = privProp.maxSize;
-      for(int i=0; i<privProp.minSizeUnit; i++) size1 *= 1024;
-      for(int i=0; i<privProp.maxSizeUnit; i++) size2 *= 1024;
-      switch( privProp.sizeOperator ) //1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
+      long size1 = tOptions.minSize;
+      long size2 = tOptions.maxSize;
+      for(int i=0; i<tOptions.minSizeUnit; i++) size1 *= 1024;
+      for(int i=0; i<tOptions.maxSizeUnit; i++) size2 *= 1024;
+      switch( tOptions.sizeOperator ) //1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
       {
       case 1:
         if(fileSize != size1) bMatch = false;
@@ -458,47 +458,47 @@ if(privProp.usePropertyFilter)
       case 6:
         if(fileSize < size1 || fileSize > size2) bMatch = false;
       break;
-      } //End of the 'switch( privProp.sizeOperator )' block
+      } //End of the 'switch( tOptions.sizeOperator )' block
       }
     else bMatch = false;
-    } //End of the 'if(bMatch && privProp.sizeOperator > 0)' block
+    } //End of the 'if(bMatch && tOptions.sizeOperator > 0)' block
 
-  if(bMatch && privProp.dateOperator > 0)
+  if(bMatch && tOptions.dateOperator > 0)
     {
     DateTime fileDate = FileUtils.GetFileTime(path, isDirectory);
-    switch( privProp.dateOperator )
+    switch( tOptions.dateOperator )
     {
     case 1:
-      if(!FileUtils.IsSameDate(fileDate, privProp.dateFrom)) bMatch = false;
+      if(!FileUtils.IsSameDate(fileDate, tOptions.dateFrom)) bMatch = false;
     break;
 
     case 2:
-      if(fileDate >= privProp.dateFrom) bMatch = false;
+      if(fileDate >= tOptions.dateFrom) bMatch = false;
     break;
 
     case 3:
-      if(fileDate > privProp.dateFrom) bMatch = false;
+      if(fileDate > tOptions.dateFrom) bMatch = false;
     break;
 
     case 4:
-      if(fileDate <= privProp.dateFrom) bMatch = false;
+      if(fileDate <= tOptions.dateFrom) bMatch = false;
     break;
 
     case 5:
-      if(fileDate < privProp.dateFrom) bMatch = false;
+      if(fileDate < tOptions.dateFrom) bMatch = false;
     break;
 
     case 6:
-      if(fileDate < privProp.dateFrom || fileDate > privProp.dateTo) bMatch = false;
+      if(fileDate < tOptions.dateFrom || fileDate > tOptions.dateTo) bMatch = false;
     break;
-    } //End of the 'switch( privProp.dateOperator )' block
-    } //End of the 'if(bMatch && privProp.dateOperator > 0)' block
-  } //End of the 'if(privProp.usePropertyFilter)' block
+    } //End of the 'switch( tOptions.dateOperator )' block
+    } //End of the 'if(bMatch && tOptions.dateOperator > 0)' block
+  } //End of the 'if(tOptions.usePropertyFilter)' block
 
-if(bMatch && privProp.useTextFilter && privProp.textToFind.Length > 0)
+if(bMatch && tOptions.useTextFilter && tOptions.textToFind.Length > 0)
   {
-  bMatch = FindTextInFile(path, privProp.textToFind, privProp.encoding, privProp.wholeWords,
-                          privProp.caseSensitive, privProp.matchNoText);
+  bMatch = FindTextInFile(path, tOptions.textToFind, tOptions.encoding, tOptions.wholeWords,
+                          tOptions.caseSensitive, tOptions.matchNoText);
   }
 return bMatch;
 
@@ -813,30 +813,30 @@ Cursor.Current = CrSave;
 
 
 //Focus on the search mask tab
-private void tFileSearch_Enter( object sender, EventArgs e )
+private void tSearchMask_Enter( object sender, EventArgs e )
 {
 cbSearch.Select();
 
-} //End of the 'tFileSearch_Enter' method
+} //End of the 'tSearchMask_Enter' method
 
 
 //Cancel and close the form
-private void btnCancel_Click( object sender, EventArgs e )
+private void btnClose_Click( object sender, EventArgs e )
 {
 if(tWorkingThread != null)
   if(tWorkingThread.IsAlive) tWorkingThread.Abort();
 
-if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, false);
+if(tResultHandler != null) tResultHandler(false, String.Empty, false);
 
 AppSettings.tFMSearchStringItems.Clear();
-foreach( string FMSSeaStringItem in cbLookIn.Items )
+foreach( string lookInItem in cbLookIn.Items )
   {
-  AppSettings.tFMSearchStringItems.Add(FMSSeaStringItem);
+  AppSettings.tFMSearchStringItems.Add(lookInItem);
   }
 
 this.Close();
 
-} //End of the 'btnCancel_Click' method
+} //End of the 'btnClose_Click' method
 
 
 //Stop the search when the form closes
@@ -852,53 +852,53 @@ if(tWorkingThread != null)
 private void btnSelectFile( object sender, EventArgs e )
 {
 SelectedFile = (string)lbFiles.SelectedItem;
-if(tMsgToHnd != null) tMsgToHnd(true, (string)lbFiles.SelectedItem, false);
+if(tResultHandler != null) tResultHandler(true, (string)lbFiles.SelectedItem, false);
 
 } //End of the 'btnSelectFile' method
 
 
 //Double-click on a found file
-private void lbFilesToArchive_DblClick( object sender, EventArgs e )
+private void lbFiles_DblClick( object sender, EventArgs e )
 {
 btnSelectFile(sender, e);
 
-} //End of the 'lbFilesToArchive_DblClick' method
+} //End of the 'lbFiles_DblClick' method
 
 
 //Start the search on the Enter key
-private void cbx_KeyDown( object sender, KeyEventArgs e )
+private void cbSearch_KeyDown( object sender, KeyEventArgs e )
 {
 if (e.KeyCode == Keys.Return)
 DoSearch(sender, new EventArgs());
 
-} //End of the 'cbx_KeyDown' method
+} //End of the 'cbSearch_KeyDown' method
 
 
 //Switch the search using specified file properties
-private void privProperties_Click( object sender, EventArgs e )
+private void chSearchFileProperties_Click( object sender, EventArgs e )
 {
-privProp.usePropertyFilter = chSearchFilesInInternet.Checked;
-if(privProp.usePropertyFilter) tcFileSearch.SelectedTab = tFileProperties;
+tOptions.usePropertyFilter = chSearchFileProperties.Checked;
+if(tOptions.usePropertyFilter) tcFileSearch.SelectedTab = tFileProperties;
 
-} //End of the 'privProperties_Click' method
+} //End of the 'chSearchFileProperties_Click' method
 
 
 //Change type of handling specified file attributes  function
 private void AttributesChange()
 {
-privProp.requiredAttributes = (chAttrArchive.Checked ? FileAttributes.Archive : FileAttributes.Normal)
+tOptions.requiredAttributes = (chAttrArchive.Checked ? FileAttributes.Archive : FileAttributes.Normal)
                           | (chAttrReadOnly.Checked ? FileAttributes.ReadOnly : FileAttributes.Normal)
                             | (chAttrSystem.Checked ? FileAttributes.System : FileAttributes.Normal)
                               | (chAttrHidden.Checked ? FileAttributes.Hidden : FileAttributes.Normal)
                                 | (chAttrDirectory.Checked ? FileAttributes.Directory : FileAttributes.Normal);
-privProp.useAttributeFilter = chAttrArchive.Checked | chAttrReadOnly.Checked
+tOptions.useAttributeFilter = chAttrArchive.Checked | chAttrReadOnly.Checked
                               | chAttrSystem.Checked | chAttrHidden.Checked
                                 | chAttrDirectory.Checked;
-if(privProp.useAttributeFilter)
+if(tOptions.useAttributeFilter)
   {
-  if(!privProp.usePropertyFilter) privProp.usePropertyFilter = true;
-  if(!chSearchFilesInInternet.Checked) chSearchFilesInInternet.Checked = true;
-  } //End of the 'if(privProp.useAttributeFilter){...' block
+  if(!tOptions.usePropertyFilter) tOptions.usePropertyFilter = true;
+  if(!chSearchFileProperties.Checked) chSearchFileProperties.Checked = true;
+  } //End of the 'if(tOptions.useAttributeFilter){...' block
 
 } //End of the 'AttributesChange' method
 
@@ -939,252 +939,252 @@ AttributesChange();
 
 
 //Change the selection
-private void MaskChange( object sender, EventArgs e )
+private void cbSizeEqualityType_Change( object sender, EventArgs e )
 {
-privProp.sizeOperator = cbSizeEqualityType.SelectedIndex;
-privProp.minSize = (long)numSizeVal1.Value;
-privProp.maxSize = (long)numSizeVal2.Value;
+tOptions.sizeOperator = cbSizeEqualityType.SelectedIndex;
+tOptions.minSize = (long)numMinSize.Value;
+tOptions.maxSize = (long)numMaxSize.Value;
 
-if(cbWSizeMeasure.SelectedIndex >= 0) privProp.minSizeUnit = cbWSizeMeasure.SelectedIndex;
-if(cbSizeMeasure.SelectedIndex >= 0) privProp.maxSizeUnit = cbSizeMeasure.SelectedIndex;
+if(cbMinSizeUnit.SelectedIndex >= 0) tOptions.minSizeUnit = cbMinSizeUnit.SelectedIndex;
+if(cbMaxSizeUnit.SelectedIndex >= 0) tOptions.maxSizeUnit = cbMaxSizeUnit.SelectedIndex;
 
 tAnd.Visible = false;
-numSizeVal2.Visible = false;
-cbSizeMeasure.Visible = false;
+numMaxSize.Visible = false;
+cbMaxSizeUnit.Visible = false;
 
 switch( cbSizeEqualityType.SelectedIndex ) //0-Undefined; 1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
 {
 case 0:
-  cbWSizeMeasure.Enabled = false;
-  numSizeVal1.Enabled = false;
+  cbMinSizeUnit.Enabled = false;
+  numMinSize.Enabled = false;
 break;
     
 case 1:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 break;
     
 case 2:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 break;
     
 case 3:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 break;
     
 case 4:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 break;
     
 case 5:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 break;
     
 case 6:
-  cbWSizeMeasure.Enabled = true;
-  numSizeVal1.Enabled = true;
+  cbMinSizeUnit.Enabled = true;
+  numMinSize.Enabled = true;
 
   tAnd.Visible = true;
-  numSizeVal2.Visible = true;
-  cbSizeMeasure.Visible = true;
+  numMaxSize.Visible = true;
+  cbMaxSizeUnit.Visible = true;
 break;
 } //End of the 'switch( cbSizeEqualityType.SelectedIndex )' block
 
-if(privProp.sizeOperator > 0)
+if(tOptions.sizeOperator > 0)
   {
-  if(!privProp.usePropertyFilter) privProp.usePropertyFilter = true;
-  if(!chSearchFilesInInternet.Checked) chSearchFilesInInternet.Checked = true;
-  } //End of the 'if(privProp.sizeOperator)' block
+  if(!tOptions.usePropertyFilter) tOptions.usePropertyFilter = true;
+  if(!chSearchFileProperties.Checked) chSearchFileProperties.Checked = true;
+  } //End of the 'if(tOptions.sizeOperator)' block
 
-} //End of the 'MaskChange( object sender, EventArgs e )' method
+} //End of the 'cbSizeEqualityType_Change( object sender, EventArgs e )' method
 
 
 //Change the date and time comparison type
-private void privDT_Change( object sender, EventArgs e )
+private void cbDateEqualityType_Change( object sender, EventArgs e )
 {
-privProp.dateOperator = cbDT.SelectedIndex;
-privProp.dateFrom = dtDT1.Value;
-privProp.dateTo = dtDT2.Value;
+tOptions.dateOperator = cbDateEqualityType.SelectedIndex;
+tOptions.dateFrom = dtDateFrom.Value;
+tOptions.dateTo = dtDateTo.Value;
 
 tDTAnd.Visible = false;
-dtDT2.Visible = false;
+dtDateTo.Visible = false;
 
-switch( cbDT.SelectedIndex ) //0-Undefined; 1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
+switch( cbDateEqualityType.SelectedIndex ) //0-Undefined; 1-Equal; 2-Less than; 3-Less than or Equal; 4-Bigger than; 5-Bigger than or Equal; 6-Between;
 {
 case 0:
-  dtDT1.Enabled = false;
+  dtDateFrom.Enabled = false;
 break;
 
 case 1:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 break;
 
 case 2:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 break;
 
 case 3:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 break;
 
 case 4:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 break;
 
 case 5:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 break;
 
 case 6:
-  dtDT1.Enabled = true;
+  dtDateFrom.Enabled = true;
 
   tDTAnd.Visible = true;
-  dtDT2.Visible = true;
+  dtDateTo.Visible = true;
 break;
-} //End of the 'switch( cbDT.SelectedIndex )' block
+} //End of the 'switch( cbDateEqualityType.SelectedIndex )' block
 
-if(privProp.dateOperator > 0)
+if(tOptions.dateOperator > 0)
   {
-  if(!privProp.usePropertyFilter) privProp.usePropertyFilter = true;
-  if(!chSearchFilesInInternet.Checked) chSearchFilesInInternet.Checked = true;
-  } //End of the 'if(privProp.dateOperator > 0)' block
+  if(!tOptions.usePropertyFilter) tOptions.usePropertyFilter = true;
+  if(!chSearchFileProperties.Checked) chSearchFileProperties.Checked = true;
+  } //End of the 'if(tOptions.dateOperator > 0)' block
 
-} //End of the 'privDT_Change' method
+} //End of the 'cbDateEqualityType_Change' method
 
 
 //Switch the search for text inside files
-private void privSearchText_Click( object sender, EventArgs e )
+private void chSearchTextInFile_Click( object sender, EventArgs e )
 {
-privProp.useTextFilter = chSearchTextInFile.Checked;
-if(privProp.useTextFilter) tcFileSearch.SelectedTab = tSearchText;
+tOptions.useTextFilter = chSearchTextInFile.Checked;
+if(tOptions.useTextFilter) tcFileSearch.SelectedTab = tSearchText;
 
-} //End of the 'privSearchText_Click' method
+} //End of the 'chSearchTextInFile_Click' method
 
 
 //Change the text to find inside files
 private void cbFind_Changed( object sender, EventArgs e )
 {
-privProp.textToFind = cbFind.Text;
-if(privProp.textToFind.Length > 0)
+tOptions.textToFind = cbFind.Text;
+if(tOptions.textToFind.Length > 0)
   {
-  privProp.useTextFilter = true;
-  if(!privProp.usePropertyFilter) privProp.usePropertyFilter = true;
+  tOptions.useTextFilter = true;
+  if(!tOptions.usePropertyFilter) tOptions.usePropertyFilter = true;
   if(!chSearchTextInFile.Checked) chSearchTextInFile.Checked = true;
-  } //End of the 'if(privProp.textToFind.Length > 0)' block
-else privProp.useTextFilter = false;
+  } //End of the 'if(tOptions.textToFind.Length > 0)' block
+else tOptions.useTextFilter = false;
 
 } //End of the 'cbFind_Changed' method
 
 
 //Change the coding type for text search
-private void privCoding_Change( object sender, EventArgs e )
+private void cbCodings_Change( object sender, EventArgs e )
 {
 switch( cbCodings.SelectedIndex ) //0-ASCII; 1-UTF8; 2-Unicode;
 {
 case 0:
-  privProp.encoding = 0;
+  tOptions.encoding = 0;
 break;
 
 case 1:
-  privProp.encoding = 1;
+  tOptions.encoding = 1;
 break;
 
 case 2:
-  privProp.encoding = 2;
+  tOptions.encoding = 2;
 break;
 
 default:
-  privProp.encoding = 0;
+  tOptions.encoding = 0;
 break;
 } //End of the 'switch( cbCodings.SelectedIndex )' block
 
-} //End of the 'privCoding_Change' method
+} //End of the 'cbCodings_Change' method
 
 
 //Change the 1st value in file size spec
-private void privSize_Change( object sender, EventArgs e )
+private void numMinSize_Change( object sender, EventArgs e )
 {
-privProp.minSize = (long)numSizeVal1.Value;
-} //End of the 'privSize_Change' method
+tOptions.minSize = (long)numMinSize.Value;
+} //End of the 'numMinSize_Change' method
     
 
 //Change the 2nd value in file size spec
-private void privSize2_Change( object sender, EventArgs e )
+private void numMaxSize_Change( object sender, EventArgs e )
 {
-privProp.maxSize = (long)numSizeVal2.Value;
-} //End of the 'privSize2_Change' method
+tOptions.maxSize = (long)numMaxSize.Value;
+} //End of the 'numMaxSize_Change' method
 
 
 //Change the 1st date and time in file date spec
-private void chDT1_Change( object sender, EventArgs e )
+private void dtDateFrom_Change( object sender, EventArgs e )
 {
-privProp.dateFrom = dtDT1.Value;
+tOptions.dateFrom = dtDateFrom.Value;
 
-} //End of the 'chDT1_Change' method
+} //End of the 'dtDateFrom_Change' method
     
     
 //Change the 2nd date and time in file date spec
-private void chDT2_Change( object sender, EventArgs e )
+private void dtDateTo_Change( object sender, EventArgs e )
 {
-privProp.dateTo = dtDT2.Value;
+tOptions.dateTo = dtDateTo.Value;
 
-} //End of the 'chDT2_Change' method
+} //End of the 'dtDateTo_Change' method
     
 
 //Change the first size measure unit in file size spec
-private void privWSizeMeasure_Change( object sender, EventArgs e )
+private void cbMinSizeUnit_Change( object sender, EventArgs e )
 {
-if(cbWSizeMeasure.SelectedIndex >= 0)
+if(cbMinSizeUnit.SelectedIndex >= 0)
   {
-  privProp.minSizeUnit = cbWSizeMeasure.SelectedIndex;
-  } //End of the 'if(cbWSizeMeasure.SelectedIndex >= 0)' block
+  tOptions.minSizeUnit = cbMinSizeUnit.SelectedIndex;
+  } //End of the 'if(cbMinSizeUnit.SelectedIndex >= 0)' block
 
-} //End of the 'privWSizeMeasure_Change' method
+} //End of the 'cbMinSizeUnit_Change' method
     
     
 //Change 2nd size measure unit in file size spec
-private void privSizeMeasure_Change( object sender, EventArgs e )
+private void cbMaxSizeUnit_Change( object sender, EventArgs e )
 {
-if(cbSizeMeasure.SelectedIndex >= 0)
+if(cbMaxSizeUnit.SelectedIndex >= 0)
   {
-  privProp.maxSizeUnit = cbSizeMeasure.SelectedIndex;
-  } //End of the 'if(cbSizeMeasure.SelectedIndex >= 0)' block
+  tOptions.maxSizeUnit = cbMaxSizeUnit.SelectedIndex;
+  } //End of the 'if(cbMaxSizeUnit.SelectedIndex >= 0)' block
 
-} //End of the 'privSizeMeasure_Change' method
+} //End of the 'cbMaxSizeUnit_Change' method
 
 
 //Change case sensitive mask for section text search
-private void privCaseSens_Change( object sender, EventArgs e )
+private void chCaseSensitive_Change( object sender, EventArgs e )
 {
-privProp.caseSensitive = chCaseSensitive.Checked;
+tOptions.caseSensitive = chCaseSensitive.Checked;
 
-} //End of the 'privCaseSens_Change' method
+} //End of the 'chCaseSensitive_Change' method
 
 
 //Change whole words mask for section text search
-private void privWholeWords_Change( object sender, EventArgs e )
+private void chWholeWords_Change( object sender, EventArgs e )
 {
-privProp.wholeWords = chWholeWords.Checked;
+tOptions.wholeWords = chWholeWords.Checked;
 
 } //End of the 'chWholeWords_Change' method
 
 
 //Change the file contents search
-private void privTextFiles_Change( object sender, EventArgs e )
+private void chSearchFilesWithNoText_Change( object sender, EventArgs e )
 {
-privProp.matchNoText = chSearchFilesWithNoText.Checked;
+tOptions.matchNoText = chSearchFilesWithNoText.Checked;
 
-} //End of the 'privTextFiles_Change' method
+} //End of the 'chSearchFilesWithNoText_Change' method
 
 
 //Hand over the found files for managing
 private void btnEditFile( object sender, EventArgs e )
 {
-if(tItemsToHnd != null) tItemsToHnd(lbFiles.Items);
+if(tItemsHandler != null) tItemsHandler(lbFiles.Items);
 
 } //End of the 'btnEditFile' method
 
@@ -1207,7 +1207,7 @@ try
     fDialog.AddItem((string)lbFiles.Items[lbFilesSelIndex]);
     if(fDialog.ItemCount() > 0) fDialog.Show();
     lbFiles.Items.RemoveAt(lbFilesSelIndex);
-    if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, true);
+    if(tResultHandler != null) tResultHandler(false, String.Empty, true);
     } //End of the 'if(lbFilesSelIndex >= 0 && lbFilesSelIndex < lbFiles.Items.Count)' block
   } //End of the 'try' block
 catch( Exception ex )
@@ -1237,7 +1237,7 @@ try
       }
     if(fDialog.ItemCount() > 0) fDialog.Show();
     lbFiles.Items.Clear();
-    if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, true);
+    if(tResultHandler != null) tResultHandler(false, String.Empty, true);
     } //End of the 'if(lbFiles.Items.Count > 0)' block
   } //End of the 'try' block
 catch( Exception ex )
@@ -1252,7 +1252,7 @@ ExMsgBox.Show( ex );
 private void ctxMnuLocate( object sender, EventArgs e )
 {
 SelectedFile = (string)lbFiles.SelectedItem;
-if(tMsgToHnd != null) tMsgToHnd(true, (string)lbFiles.SelectedItem, false);
+if(tResultHandler != null) tResultHandler(true, (string)lbFiles.SelectedItem, false);
 
 } //End of the 'ctxMnuLocate' method
 
@@ -1326,7 +1326,7 @@ this.components = new System.ComponentModel.Container();
 System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SearchForm));
 this.tcFileSearch = new System.Windows.Forms.TabControl();
 this.tSearchMask = new System.Windows.Forms.TabPage();
-this.chSearchFilesInInternet = new System.Windows.Forms.CheckBox();
+this.chSearchFileProperties = new System.Windows.Forms.CheckBox();
 this.chSearchTextInFile = new System.Windows.Forms.CheckBox();
 this.chSearchInSubfolders = new System.Windows.Forms.CheckBox();
 this.btnBrowse = new System.Windows.Forms.Button();
@@ -1344,16 +1344,16 @@ this.cbFind = new System.Windows.Forms.ComboBox();
 this.tFindText = new System.Windows.Forms.Label();
 this.tFileProperties = new System.Windows.Forms.TabPage();
 this.gbDateAndTime = new System.Windows.Forms.GroupBox();
-this.dtDT2 = new System.Windows.Forms.DateTimePicker();
+this.dtDateTo = new System.Windows.Forms.DateTimePicker();
 this.tDTAnd = new System.Windows.Forms.Label();
-this.dtDT1 = new System.Windows.Forms.DateTimePicker();
-this.cbDT = new System.Windows.Forms.ComboBox();
+this.dtDateFrom = new System.Windows.Forms.DateTimePicker();
+this.cbDateEqualityType = new System.Windows.Forms.ComboBox();
 this.gbSize = new System.Windows.Forms.GroupBox();
-this.cbSizeMeasure = new System.Windows.Forms.ComboBox();
-this.cbWSizeMeasure = new System.Windows.Forms.ComboBox();
-this.numSizeVal2 = new System.Windows.Forms.NumericUpDown();
+this.cbMaxSizeUnit = new System.Windows.Forms.ComboBox();
+this.cbMinSizeUnit = new System.Windows.Forms.ComboBox();
+this.numMaxSize = new System.Windows.Forms.NumericUpDown();
 this.tAnd = new System.Windows.Forms.Label();
-this.numSizeVal1 = new System.Windows.Forms.NumericUpDown();
+this.numMinSize = new System.Windows.Forms.NumericUpDown();
 this.cbSizeEqualityType = new System.Windows.Forms.ComboBox();
 this.gbAttributes = new System.Windows.Forms.GroupBox();
 this.chAttrDirectory = new System.Windows.Forms.CheckBox();
@@ -1380,8 +1380,8 @@ this.tSearchText.SuspendLayout();
 this.tFileProperties.SuspendLayout();
 this.gbDateAndTime.SuspendLayout();
 this.gbSize.SuspendLayout();
-((System.ComponentModel.ISupportInitialize)(this.numSizeVal2)).BeginInit();
-((System.ComponentModel.ISupportInitialize)(this.numSizeVal1)).BeginInit();
+((System.ComponentModel.ISupportInitialize)(this.numMaxSize)).BeginInit();
+((System.ComponentModel.ISupportInitialize)(this.numMinSize)).BeginInit();
 this.gbAttributes.SuspendLayout();
 this.cmsItemContextMenu.SuspendLayout();
 this.pnSearchStatus.SuspendLayout();
@@ -1392,14 +1392,14 @@ this.tcFileSearch.Controls.Add(this.tSearchMask);
 this.tcFileSearch.Controls.Add(this.tSearchText);
 this.tcFileSearch.Controls.Add(this.tFileProperties);
 this.tcFileSearch.Location = new System.Drawing.Point(4, 0);
-this.tcFileSearch.Name = "tSearchType";
+this.tcFileSearch.Name = "tcFileSearch";
 this.tcFileSearch.SelectedIndex = 0;
 this.tcFileSearch.Size = new System.Drawing.Size(617, 176);
 this.tcFileSearch.TabIndex = 0;
 this.tcFileSearch.SelectedIndexChanged += new System.EventHandler(this.tcFileSearch_OnSelectedIndexChanged);
 //Tab Search Mask
 this.tSearchMask.BackColor = System.Drawing.SystemColors.Control;
-this.tSearchMask.Controls.Add(this.chSearchFilesInInternet);
+this.tSearchMask.Controls.Add(this.chSearchFileProperties);
 this.tSearchMask.Controls.Add(this.chSearchTextInFile);
 this.tSearchMask.Controls.Add(this.chSearchInSubfolders);
 this.tSearchMask.Controls.Add(this.btnBrowse);
@@ -1413,16 +1413,16 @@ this.tSearchMask.Padding = new System.Windows.Forms.Padding(3);
 this.tSearchMask.Size = new System.Drawing.Size(609, 150);
 this.tSearchMask.TabIndex = 0;
 this.tSearchMask.Text = "Search Mask";
-this.tSearchMask.Enter += new System.EventHandler(this.tFileSearch_Enter);
+this.tSearchMask.Enter += new System.EventHandler(this.tSearchMask_Enter);
 //Search file properties (ch3)
-this.chSearchFilesInInternet.AutoSize = true;
-this.chSearchFilesInInternet.Location = new System.Drawing.Point(379, 112);
-this.chSearchFilesInInternet.Name = "chSearchFilesInInternet";
-this.chSearchFilesInInternet.Size = new System.Drawing.Size(214, 17);
-this.chSearchFilesInInternet.TabIndex = 6;
-this.chSearchFilesInInternet.Text = "Search file properties (size, date, etc.)";
-this.chSearchFilesInInternet.UseVisualStyleBackColor = true;
-this.chSearchFilesInInternet.Click += new System.EventHandler(privProperties_Click);
+this.chSearchFileProperties.AutoSize = true;
+this.chSearchFileProperties.Location = new System.Drawing.Point(379, 112);
+this.chSearchFileProperties.Name = "chSearchFileProperties";
+this.chSearchFileProperties.Size = new System.Drawing.Size(214, 17);
+this.chSearchFileProperties.TabIndex = 6;
+this.chSearchFileProperties.Text = "Search file properties (size, date, etc.)";
+this.chSearchFileProperties.UseVisualStyleBackColor = true;
+this.chSearchFileProperties.Click += new System.EventHandler(chSearchFileProperties_Click);
 //Search file text (ch2)
 this.chSearchTextInFile.AutoSize = true;
 this.chSearchTextInFile.Location = new System.Drawing.Point(167, 112);
@@ -1431,7 +1431,7 @@ this.chSearchTextInFile.Size = new System.Drawing.Size(163, 17);
 this.chSearchTextInFile.TabIndex = 5;
 this.chSearchTextInFile.Text = "Search text inside files";
 this.chSearchTextInFile.UseVisualStyleBackColor = true;
-this.chSearchTextInFile.Click += new System.EventHandler(privSearchText_Click);
+this.chSearchTextInFile.Click += new System.EventHandler(chSearchTextInFile_Click);
 //Search in Subfolders (ch1)
 this.chSearchInSubfolders.AutoSize = true;
 this.chSearchInSubfolders.Checked = true;
@@ -1472,7 +1472,7 @@ this.cbSearch.Location = new System.Drawing.Point(9, 27);
 this.cbSearch.Name = "cbSearch";
 this.cbSearch.Size = new System.Drawing.Size(592, 21);
 this.cbSearch.TabIndex = 0;
-this.cbSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cbx_KeyDown);
+this.cbSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cbSearch_KeyDown);
 //Search text (text5)
 this.tSearch.AutoSize = true;
 this.tSearch.Location = new System.Drawing.Point(6, 12);
@@ -1490,7 +1490,7 @@ this.tSearchText.Controls.Add(this.chCaseSensitive);
 this.tSearchText.Controls.Add(this.cbFind);
 this.tSearchText.Controls.Add(this.tFindText);
 this.tSearchText.Location = new System.Drawing.Point(4, 22);
-this.tSearchText.Name = "tFileProperties";
+this.tSearchText.Name = "tSearchText";
 this.tSearchText.Padding = new System.Windows.Forms.Padding(3);
 this.tSearchText.Size = new System.Drawing.Size(609, 150);
 this.tSearchText.TabIndex = 2;
@@ -1503,7 +1503,7 @@ this.cbCodings.Location = new System.Drawing.Point(346, 81);
 this.cbCodings.Name = "";
 this.cbCodings.Size = new System.Drawing.Size(242, 21);
 this.cbCodings.TabIndex = 6;
-this.cbCodings.SelectedIndexChanged += new System.EventHandler(this.privCoding_Change);
+this.cbCodings.SelectedIndexChanged += new System.EventHandler(this.cbCodings_Change);
 //Coding type text (text5)
 this.tCodings.AutoSize = true;
 this.tCodings.Location = new System.Drawing.Point(343, 62);
@@ -1519,7 +1519,7 @@ this.chSearchFilesWithNoText.Size = new System.Drawing.Size(268, 17);
 this.chSearchFilesWithNoText.TabIndex = 4;
 this.chSearchFilesWithNoText.Text = "Search files that do not contain the specified text";
 this.chSearchFilesWithNoText.UseVisualStyleBackColor = true;
-this.chSearchFilesWithNoText.Click += new System.EventHandler(this.privTextFiles_Change);
+this.chSearchFilesWithNoText.Click += new System.EventHandler(this.chSearchFilesWithNoText_Change);
 //Whole words (ch2)
 this.chWholeWords.AutoSize = true;
 this.chWholeWords.Location = new System.Drawing.Point(9, 81);
@@ -1528,7 +1528,7 @@ this.chWholeWords.Size = new System.Drawing.Size(112, 17);
 this.chWholeWords.TabIndex = 3;
 this.chWholeWords.Text = "Whole words only";
 this.chWholeWords.UseVisualStyleBackColor = true;
-this.chWholeWords.Click += new System.EventHandler(this.privWholeWords_Change);
+this.chWholeWords.Click += new System.EventHandler(this.chWholeWords_Change);
 //Case sensitive (ch3)
 this.chCaseSensitive.AutoSize = true;
 this.chCaseSensitive.Location = new System.Drawing.Point(9, 58);
@@ -1537,7 +1537,7 @@ this.chCaseSensitive.Size = new System.Drawing.Size(140, 17);
 this.chCaseSensitive.TabIndex = 2;
 this.chCaseSensitive.Text = "Find only exact matches";
 this.chCaseSensitive.UseVisualStyleBackColor = true;
-this.chCaseSensitive.Click += new System.EventHandler(this.privCaseSens_Change);
+this.chCaseSensitive.Click += new System.EventHandler(this.chCaseSensitive_Change);
 //Find text (cb4)
 this.cbFind.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 this.cbFind.FormattingEnabled = true;
@@ -1566,10 +1566,10 @@ this.tFileProperties.Size = new System.Drawing.Size(609, 150);
 this.tFileProperties.TabIndex = 3;
 this.tFileProperties.Text = "";
 //Date and Time (group)
-this.gbDateAndTime.Controls.Add(this.dtDT2);
+this.gbDateAndTime.Controls.Add(this.dtDateTo);
 this.gbDateAndTime.Controls.Add(this.tDTAnd);
-this.gbDateAndTime.Controls.Add(this.dtDT1);
-this.gbDateAndTime.Controls.Add(this.cbDT);
+this.gbDateAndTime.Controls.Add(this.dtDateFrom);
+this.gbDateAndTime.Controls.Add(this.cbDateEqualityType);
 this.gbDateAndTime.Location = new System.Drawing.Point(384, 6);
 this.gbDateAndTime.Name = "";
 this.gbDateAndTime.Size = new System.Drawing.Size(214, 138);
@@ -1577,14 +1577,14 @@ this.gbDateAndTime.TabIndex = 2;
 this.gbDateAndTime.TabStop = false;
 this.gbDateAndTime.Text = "";
 //2nd date and time (dt2)
-this.dtDT2.CustomFormat = "";
-this.dtDT2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-this.dtDT2.Location = new System.Drawing.Point(12, 108);
-this.dtDT2.Name = "";
-this.dtDT2.Size = new System.Drawing.Size(192, 20);
-this.dtDT2.TabIndex = 3;
-this.dtDT2.Visible = false;
-this.dtDT2.ValueChanged += new System.EventHandler(this.chDT2_Change);
+this.dtDateTo.CustomFormat = "";
+this.dtDateTo.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+this.dtDateTo.Location = new System.Drawing.Point(12, 108);
+this.dtDateTo.Name = "";
+this.dtDateTo.Size = new System.Drawing.Size(192, 20);
+this.dtDateTo.TabIndex = 3;
+this.dtDateTo.Visible = false;
+this.dtDateTo.ValueChanged += new System.EventHandler(this.dtDateTo_Change);
 //Date "and" text
 this.tDTAnd.AutoSize = true;
 this.tDTAnd.Location = new System.Drawing.Point(9, 89);
@@ -1594,28 +1594,28 @@ this.tDTAnd.TabIndex = 2;
 this.tDTAnd.Text = "";
 this.tDTAnd.Visible = false;
 //1st date and time (dt1)
-this.dtDT1.CustomFormat = "";
-this.dtDT1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-this.dtDT1.Location = new System.Drawing.Point(12, 62);
-this.dtDT1.Name = "";
-this.dtDT1.Size = new System.Drawing.Size(192, 20);
-this.dtDT1.TabIndex = 1;
-this.dtDT1.ValueChanged += new System.EventHandler(this.chDT1_Change);
+this.dtDateFrom.CustomFormat = "";
+this.dtDateFrom.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+this.dtDateFrom.Location = new System.Drawing.Point(12, 62);
+this.dtDateFrom.Name = "";
+this.dtDateFrom.Size = new System.Drawing.Size(192, 20);
+this.dtDateFrom.TabIndex = 1;
+this.dtDateFrom.ValueChanged += new System.EventHandler(this.dtDateFrom_Change);
 //Date comparison type (cb)
-this.cbDT.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-this.cbDT.FormattingEnabled = true;
-this.cbDT.Items.AddRange(new object[] {"Undefined", "Equal", "", "", "", "", "Between"});
-this.cbDT.Location = new System.Drawing.Point(12, 19);
-this.cbDT.Name = "";
-this.cbDT.Size = new System.Drawing.Size(192, 21);
-this.cbDT.TabIndex = 0;
-this.cbDT.SelectedIndexChanged += new System.EventHandler(this.privDT_Change);
+this.cbDateEqualityType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+this.cbDateEqualityType.FormattingEnabled = true;
+this.cbDateEqualityType.Items.AddRange(new object[] {"Undefined", "Equal", "", "", "", "", "Between"});
+this.cbDateEqualityType.Location = new System.Drawing.Point(12, 19);
+this.cbDateEqualityType.Name = "";
+this.cbDateEqualityType.Size = new System.Drawing.Size(192, 21);
+this.cbDateEqualityType.TabIndex = 0;
+this.cbDateEqualityType.SelectedIndexChanged += new System.EventHandler(this.cbDateEqualityType_Change);
 //File Size (group)
-this.gbSize.Controls.Add(this.cbSizeMeasure);
-this.gbSize.Controls.Add(this.cbWSizeMeasure);
-this.gbSize.Controls.Add(this.numSizeVal2);
+this.gbSize.Controls.Add(this.cbMaxSizeUnit);
+this.gbSize.Controls.Add(this.cbMinSizeUnit);
+this.gbSize.Controls.Add(this.numMaxSize);
 this.gbSize.Controls.Add(this.tAnd);
-this.gbSize.Controls.Add(this.numSizeVal1);
+this.gbSize.Controls.Add(this.numMinSize);
 this.gbSize.Controls.Add(this.cbSizeEqualityType);
 this.gbSize.Location = new System.Drawing.Point(159, 6);
 this.gbSize.Name = "";
@@ -1624,31 +1624,31 @@ this.gbSize.TabIndex = 1;
 this.gbSize.TabStop = false;
 this.gbSize.Text = "";
 //2nd size measure unit (cb)
-this.cbSizeMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-this.cbSizeMeasure.FormattingEnabled = true;
-this.cbSizeMeasure.Items.AddRange(new object[] {"Bytes", "KB", "MB", "GB", "TB"});
-this.cbSizeMeasure.Location = new System.Drawing.Point(153, 107);
-this.cbSizeMeasure.Name = "";
-this.cbSizeMeasure.Size = new System.Drawing.Size(56, 21);
-this.cbSizeMeasure.TabIndex = 5;
-this.cbSizeMeasure.Visible = false;
-this.cbSizeMeasure.SelectedIndexChanged += new System.EventHandler(this.privSizeMeasure_Change);
+this.cbMaxSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+this.cbMaxSizeUnit.FormattingEnabled = true;
+this.cbMaxSizeUnit.Items.AddRange(new object[] {"Bytes", "KB", "MB", "GB", "TB"});
+this.cbMaxSizeUnit.Location = new System.Drawing.Point(153, 107);
+this.cbMaxSizeUnit.Name = "";
+this.cbMaxSizeUnit.Size = new System.Drawing.Size(56, 21);
+this.cbMaxSizeUnit.TabIndex = 5;
+this.cbMaxSizeUnit.Visible = false;
+this.cbMaxSizeUnit.SelectedIndexChanged += new System.EventHandler(this.cbMaxSizeUnit_Change);
 //1st size measure unit (cb)
-this.cbWSizeMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-this.cbWSizeMeasure.FormattingEnabled = true;
-this.cbWSizeMeasure.Items.AddRange(new object[] {"Bytes", "KB", "MB", "GB", "TB"});
-this.cbWSizeMeasure.Location = new System.Drawing.Point(153, 62);
-this.cbWSizeMeasure.Name = "";
-this.cbWSizeMeasure.Size = new System.Drawing.Size(56, 21);
-this.cbWSizeMeasure.TabIndex = 4;
-this.cbWSizeMeasure.SelectedIndexChanged += new System.EventHandler(this.privWSizeMeasure_Change);
+this.cbMinSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+this.cbMinSizeUnit.FormattingEnabled = true;
+this.cbMinSizeUnit.Items.AddRange(new object[] {"Bytes", "KB", "MB", "GB", "TB"});
+this.cbMinSizeUnit.Location = new System.Drawing.Point(153, 62);
+this.cbMinSizeUnit.Name = "";
+this.cbMinSizeUnit.Size = new System.Drawing.Size(56, 21);
+this.cbMinSizeUnit.TabIndex = 4;
+this.cbMinSizeUnit.SelectedIndexChanged += new System.EventHandler(this.cbMinSizeUnit_Change);
 //2nd size value (num)
-this.numSizeVal2.Location = new System.Drawing.Point(9, 108);
-this.numSizeVal2.Name = "";
-this.numSizeVal2.Size = new System.Drawing.Size(134, 20);
-this.numSizeVal2.TabIndex = 3;
-this.numSizeVal2.Visible = false;
-this.numSizeVal2.ValueChanged += new System.EventHandler(this.privSize2_Change);
+this.numMaxSize.Location = new System.Drawing.Point(9, 108);
+this.numMaxSize.Name = "";
+this.numMaxSize.Size = new System.Drawing.Size(134, 20);
+this.numMaxSize.TabIndex = 3;
+this.numMaxSize.Visible = false;
+this.numMaxSize.ValueChanged += new System.EventHandler(this.numMaxSize_Change);
 //Size "and" text
 this.tAnd.AutoSize = true;
 this.tAnd.Location = new System.Drawing.Point(6, 88);
@@ -1658,11 +1658,11 @@ this.tAnd.TabIndex = 2;
 this.tAnd.Text = "";
 this.tAnd.Visible = false;
 //1st size value (num)
-this.numSizeVal1.Location = new System.Drawing.Point(9, 62);
-this.numSizeVal1.Name = "";
-this.numSizeVal1.Size = new System.Drawing.Size(134, 20);
-this.numSizeVal1.TabIndex = 1;
-this.numSizeVal1.ValueChanged += new System.EventHandler(this.privSize_Change);
+this.numMinSize.Location = new System.Drawing.Point(9, 62);
+this.numMinSize.Name = "";
+this.numMinSize.Size = new System.Drawing.Size(134, 20);
+this.numMinSize.TabIndex = 1;
+this.numMinSize.ValueChanged += new System.EventHandler(this.numMinSize_Change);
 //Size comparison type (cb)
 this.cbSizeEqualityType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 this.cbSizeEqualityType.FormattingEnabled = true;
@@ -1671,7 +1671,7 @@ this.cbSizeEqualityType.Location = new System.Drawing.Point(9, 19);
 this.cbSizeEqualityType.Name = "";
 this.cbSizeEqualityType.Size = new System.Drawing.Size(200, 21);
 this.cbSizeEqualityType.TabIndex = 0;
-this.cbSizeEqualityType.SelectedIndexChanged += new System.EventHandler(this.MaskChange);
+this.cbSizeEqualityType.SelectedIndexChanged += new System.EventHandler(this.cbSizeEqualityType_Change);
 //File Attributes (group)
 this.gbAttributes.Controls.Add(this.chAttrDirectory);
 this.gbAttributes.Controls.Add(this.chAttrHidden);
@@ -1751,7 +1751,7 @@ this.btnClose.Size = new System.Drawing.Size(150, 40);
 this.btnClose.TabIndex = 2;
 this.btnClose.Text = "Close";
 this.btnClose.UseVisualStyleBackColor = true;
-this.btnClose.Click += new System.EventHandler(btnCancel_Click);
+this.btnClose.Click += new System.EventHandler(btnClose_Click);
 //Button Locate (btn3)
 this.btnUse.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 this.btnUse.Image = ((System.Drawing.Image)(resources.GetObject("btnUse.Image")));
@@ -1773,7 +1773,7 @@ this.lbFiles.Location = new System.Drawing.Point(4, 227);
 this.lbFiles.Name = "lbFiles";
 this.lbFiles.Size = new System.Drawing.Size(617, 197);
 this.lbFiles.TabIndex = 0;
-this.lbFiles.DoubleClick += new System.EventHandler(lbFilesToArchive_DblClick);
+this.lbFiles.DoubleClick += new System.EventHandler(lbFiles_DblClick);
 //Search results context menu
 this.cmsItemContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {this.cmiLocate, this.sep1, this.cmiDelete,this.cmiDeleteAll});
 this.cmsItemContextMenu.Name = "itemContextMenu";
@@ -1861,8 +1861,8 @@ this.gbDateAndTime.ResumeLayout(false);
 this.gbDateAndTime.PerformLayout();
 this.gbSize.ResumeLayout(false);
 this.gbSize.PerformLayout();
-((System.ComponentModel.ISupportInitialize)(this.numSizeVal2)).EndInit();
-((System.ComponentModel.ISupportInitialize)(this.numSizeVal1)).EndInit();
+((System.ComponentModel.ISupportInitialize)(this.numMaxSize)).EndInit();
+((System.ComponentModel.ISupportInitialize)(this.numMinSize)).EndInit();
 this.gbAttributes.ResumeLayout(false);
 this.gbAttributes.PerformLayout();
 this.cmsItemContextMenu.ResumeLayout(false);

@@ -128,24 +128,24 @@ public class SearchCompareTests : IDisposable
         Assert.Equal(new[] { "words.txt" }, Search(search, "*"));
         Field<ComboBox>(search, "cbFind").Text = "world";
         Field<CheckBox>(search, "chWholeWords").Checked = true;
-        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        Call(search, "chWholeWords_Change", null, EventArgs.Empty);
         Assert.Equal(new[] { "note.txt", "words.txt" }, Search(search, "*"));
         Field<CheckBox>(search, "chWholeWords").Checked = false;
-        Call(search, "privWholeWords_Change", null, EventArgs.Empty);
+        Call(search, "chWholeWords_Change", null, EventArgs.Empty);
         File.Delete(a + "words.txt");
         Field<ComboBox>(search, "cbFind").Text = "hello";
         Field<CheckBox>(search, "chCaseSensitive").Checked = true;
-        Call(search, "privCaseSens_Change", null, EventArgs.Empty);
+        Call(search, "chCaseSensitive_Change", null, EventArgs.Empty);
         Assert.Equal(new[] { "note.txt" }, Search(search, "*"));
         Field<CheckBox>(search, "chSearchFilesWithNoText").Checked = true;
-        Call(search, "privTextFiles_Change", null, EventArgs.Empty);
+        Call(search, "chSearchFilesWithNoText_Change", null, EventArgs.Empty);
         Assert.Equal(new[] { "big.bin", "hello.md", "x.txt" }, Search(search, "*"));
         Field<ComboBox>(search, "cbFind").Text = "";
 
         // bigger than 2 KB, then read-only files only
         Field<ComboBox>(search, "cbSizeEqualityType").SelectedIndex = 4;
-        Field<NumericUpDown>(search, "numSizeVal1").Value = 2;
-        Field<ComboBox>(search, "cbWSizeMeasure").SelectedIndex = 1;
+        Field<NumericUpDown>(search, "numMinSize").Value = 2;
+        Field<ComboBox>(search, "cbMinSizeUnit").SelectedIndex = 1;
         Assert.Equal(new[] { "big.bin" }, Search(search, "*"));
         Field<ComboBox>(search, "cbSizeEqualityType").SelectedIndex = 0;
         File.SetAttributes(a + "note.txt", FileAttributes.ReadOnly);
