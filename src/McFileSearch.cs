@@ -284,14 +284,14 @@ cmiDeleteAll.Text = McMsg.CTX_DELETEALLFILES;
 
 
 //Set a new item into the list
-public void AddResult( string x )
+public void AddResult( string path )
 {
 if(lbFiles.InvokeRequired)
   {
   TextHandler d = new TextHandler(AddResult);
-  Invoke(d, x);
+  Invoke(d, path);
   }
-else lbFiles.Items.Add(x);
+else lbFiles.Items.Add(path);
 
 } //End of the 'AddResult' method
 
@@ -655,7 +655,6 @@ return bFound;
 //Search the directory structure for files and directories
 public bool SearchDirectory( string folder, string fileMask, string dirMask, bool searchDirs )
 {
-bool bResult = true;
 if(tFoundDirs == 0 && tFoundFiles == 0) SetStatus(folder);
 string dirPath = FileUtils.AddTrailingSlash(folder);
 string[] subDirs = null;
@@ -726,7 +725,7 @@ if(!searchDirs)
       } //End of the 'foreach( string file in files )' block
     } //End of the 'if(files != null)' block
   } //End of the 'if(!searchDirs)' block
-return bResult;
+return true;
 
 } //End of the 'SearchDirectory' method
 

@@ -24,7 +24,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	public delegate void ResultsHandler(
 		ref ListViewItem[] vitems, bool isColHeader);
 	public delegate void CloseHandler();
-	private ResultsHandler fillSrvAdaps;
+	private ResultsHandler resultsHandler;
 	public bool IsPartial;
 
 	public SearchProgressDialog()
@@ -36,15 +36,15 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	}
 
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void AddResultsHandler(ResultsHandler fillsrvhdlr)
+	public void AddResultsHandler(ResultsHandler handler)
 	{
-		fillSrvAdaps += fillsrvhdlr;
+		resultsHandler += handler;
 	}
 
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void RemoveResultsHandler(ResultsHandler fillsrvhdlr)
+	public void RemoveResultsHandler(ResultsHandler handler)
 	{
-		fillSrvAdaps -= fillsrvhdlr;
+		resultsHandler -= handler;
 	}
 
 	#region scan thread
@@ -71,11 +71,11 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 		}
 	}
 
-	void fillSrvAdaptives()
+	void reportResults()
 	{
-		if (fillSrvAdaps != null)
+		if (resultsHandler != null)
 		{
-			fillSrvAdaps(ref Searcher.m_ret, IsPartial);
+			resultsHandler(ref Searcher.m_ret, IsPartial);
 		}
 	}
 
@@ -83,7 +83,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 
 	#region 'regular' thread start
 
-	private void scanThreadStartProc(object sender, System.EventArgs ea)
+	private void loadForm(object sender, System.EventArgs e)
 	{
 		this.Text = kControls.McMsg.LBL_SEARCHPENDING;
 		btnCancel.Text = kControls.McMsg.BTN_CANCEL;
@@ -116,11 +116,11 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	{
 		if (InvokeRequired)
 		{
-			CloseHandler x =
+			CloseHandler stop =
 				new CloseHandler(StopSearch);
 
 			this.Invoke(
-				x, new object[] { });
+				stop, new object[] { });
 			return;
 		}
 
@@ -136,7 +136,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 
 		this.Close();
 
-		fillSrvAdaptives();
+		reportResults();
 	}
 
 	private void closingForm(
@@ -222,13 +222,13 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 		this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
-		this.Name = "SearchForm";
+		this.Name = "SearchProgressDialog";
 		this.ShowIcon = false;
 		this.ShowInTaskbar = false;
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 		this.Text = "Search";
 		this.TopMost = true;
-		this.Load += new System.EventHandler(this.scanThreadStartProc);
+		this.Load += new System.EventHandler(this.loadForm);
 		this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.closingForm);
 		this.ResumeLayout(false);
 
