@@ -74,7 +74,7 @@ public sealed class FileCompareForm: Form
     compareLength   = 0;
   }
 
-  public FileCompareForm( string i, string x )
+  public FileCompareForm( string leftFile, string rightFile )
   {
     InitializeComponent();
 
@@ -90,11 +90,11 @@ public sealed class FileCompareForm: Form
     currentDiffByte = -1;
     compareLength   =  0;
 
-    leftFiles.Add(i);
-    rightFiles.Add(x);
+    leftFiles.Add(leftFile);
+    rightFiles.Add(rightFile);
   }
 
-  public FileCompareForm( List< string > i, List< string > x )
+  public FileCompareForm( List< string > left, List< string > right )
   {
     InitializeComponent();
 
@@ -110,11 +110,11 @@ public sealed class FileCompareForm: Form
     currentDiffByte = -1;
     compareLength   =  0;
 
-    foreach (string s in i)
+    foreach (string s in left)
     {
       leftFiles.Add(s);
     }
-    foreach (string s in x)
+    foreach (string s in right)
     {
       rightFiles.Add(s);
     }
@@ -122,17 +122,13 @@ public sealed class FileCompareForm: Form
 
   private void CenterSplitter()
   {
-    int Y;
-
     if (splitContainer.Orientation == Orientation.Vertical)
     {
-      Y = splitContainer.Size.Width / 2;
-      splitContainer.SplitterDistance = Y;
+      splitContainer.SplitterDistance = splitContainer.Size.Width / 2;
     }
     else
     {
-      Y = splitContainer.Size.Height / 2;
-      splitContainer.SplitterDistance = Y;
+      splitContainer.SplitterDistance = splitContainer.Size.Height / 2;
     }
   }
 
@@ -146,7 +142,7 @@ public sealed class FileCompareForm: Form
     rightBrowseButton.Left  = rightComboBox.Right + 5;
   }
 
-  private void FileCompareForm_Load(object i, EventArgs x)
+  private void FileCompareForm_Load(object sender, EventArgs e)
   {
     ApplyTexts();
 
@@ -181,16 +177,16 @@ public sealed class FileCompareForm: Form
 
     textMode = true;
 
-    string l;
-    string p;
+    string leftFile;
+    string rightFile;
     long   lsize;
     long   rsize;
 
-    l                      = leftComboBox.Text;
-    p                      = rightComboBox.Text;
+    leftFile               = leftComboBox.Text;
+    rightFile              = rightComboBox.Text;
 
-    lsize                  = FileUtils.GetFileSize(l);
-    rsize                  = FileUtils.GetFileSize(p);
+    lsize                  = FileUtils.GetFileSize(leftFile);
+    rsize                  = FileUtils.GetFileSize(rightFile);
 
     if (lsize > 500000 || rsize > 500000)
     {
@@ -227,27 +223,27 @@ public sealed class FileCompareForm: Form
     rightCopyMenuItem.Text = McMsg.CTX_MNU_TEXTCOPY;
   }
 
-  private void FileCompareForm_Resize(object i, EventArgs x)
+  private void FileCompareForm_Resize(object sender, EventArgs e)
   {
     LayoutHeader();
   }
 
-  private void splitContainer_SplitterMoved(object i, SplitterEventArgs x)
+  private void splitContainer_SplitterMoved(object sender, SplitterEventArgs e)
   {
     LayoutHeader();
   }
 
-  private void leftBrowseButton_Click(object i, EventArgs x)
+  private void leftBrowseButton_Click(object sender, EventArgs e)
   {
-    OpenFileDialog  cmp     = new OpenFileDialog();
+    OpenFileDialog  dialog  = new OpenFileDialog();
 
-    cmp.Multiselect         = false;
+    dialog.Multiselect      = false;
 
-    if (cmp.ShowDialog() == DialogResult.OK)
+    if (dialog.ShowDialog() == DialogResult.OK)
     {
-      if (File.Exists(cmp.FileName))
+      if (File.Exists(dialog.FileName))
       {
-        int n               = leftComboBox.Items.Add(cmp.FileName);
+        int n               = leftComboBox.Items.Add(dialog.FileName);
 
         if (n >= 0 && n < leftComboBox.Items.Count)
         {
@@ -275,17 +271,17 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightBrowseButton_Click(object i, EventArgs x)
+  private void rightBrowseButton_Click(object sender, EventArgs e)
   {
-    OpenFileDialog  cmp     = new OpenFileDialog();
+    OpenFileDialog  dialog  = new OpenFileDialog();
 
-    cmp.Multiselect         = false;
+    dialog.Multiselect      = false;
 
-    if (cmp.ShowDialog() == DialogResult.OK)
+    if (dialog.ShowDialog() == DialogResult.OK)
     {
-      if (File.Exists(cmp.FileName))
+      if (File.Exists(dialog.FileName))
       {
-        int n               = rightComboBox.Items.Add(cmp.FileName);
+        int n               = rightComboBox.Items.Add(dialog.FileName);
 
         if (n >= 0 && n < rightComboBox.Items.Count)
         {
@@ -320,30 +316,30 @@ public sealed class FileCompareForm: Form
       nextDiffButton.Enabled  = false;
       prevDiffButton.Enabled  = false;
 
-      string l              = leftComboBox.Text;
-      string p              = rightComboBox.Text;
+      string leftFile       = leftComboBox.Text;
+      string rightFile      = rightComboBox.Text;
 
-      if (l.Length == 0)
+      if (leftFile.Length == 0)
       {
         statusLabel.ForeColor = Color.Red;
         statusLabel.Text      = McMsg.LBL_CMPLEFTEMPTY;
         return;
       }
 
-      if (p.Length == 0)
+      if (rightFile.Length == 0)
       {
         statusLabel.ForeColor = Color.Red;
         statusLabel.Text      = McMsg.LBL_CMPRIGHTEMPTY;
         return;
       }
 
-      if (!File.Exists(l))
+      if (!File.Exists(leftFile))
       {
         MessageBox.Show(McMsg.LBL_CMPLNOFILE, McMsg.LBL_WARN, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return;
       }
 
-      if (!File.Exists(p))
+      if (!File.Exists(rightFile))
       {
         MessageBox.Show(McMsg.LBL_CMPRNOFILE, McMsg.LBL_WARN, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         return;
@@ -352,8 +348,8 @@ public sealed class FileCompareForm: Form
       Cursor lastcsr        = Cursor.Current;
       Cursor.Current        = Cursors.WaitCursor;
 
-      long lsize            = FileUtils.GetFileSize(l);
-      long rsize            = FileUtils.GetFileSize(p);
+      long lsize            = FileUtils.GetFileSize(leftFile);
+      long rsize            = FileUtils.GetFileSize(rightFile);
 
       if (textMode)
       {
@@ -384,8 +380,8 @@ public sealed class FileCompareForm: Form
         DiffList_TextFile      dlLeft = null;
         DiffList_TextFile      dlRight= null;
 
-        dlLeft                        = new DiffList_TextFile( l );
-        dlRight                       = new DiffList_TextFile( p );
+        dlLeft                        = new DiffList_TextFile( leftFile );
+        dlRight                       = new DiffList_TextFile( rightFile );
 
         int  colwidth                 = (dlLeft.LineLen() + 2) * (int)leftListView.Font.SizeInPoints;
         if ( colwidth < (dlRight.LineLen() * (int)rightListView.Font.SizeInPoints) )
@@ -407,8 +403,8 @@ public sealed class FileCompareForm: Form
 
         ArrayList     arr             = de.DiffReport();
 
-        int           l_n             = 1;
-        string        ftxt;
+        int           lineNo          = 1;
+        string        lineNoText;
 
         hasDifferences                = false;
 
@@ -419,97 +415,97 @@ public sealed class FileCompareForm: Form
             case DiffResultSpanStatus.DeleteSource:
               for( int i = 0 ; i < dr.Length ; i++ )
               {
-                ftxt                  = l_n.ToString();
+                lineNoText            = lineNo.ToString();
 
-                ListViewItem p_line   = new ListViewItem(ftxt + ":");
-                ListViewItem c_line   = new ListViewItem(ftxt + ":");
+                ListViewItem leftLine = new ListViewItem(lineNoText + ":");
+                ListViewItem rightLine = new ListViewItem(lineNoText + ":");
 
-                p_line.ForeColor      = Color.Red;
-                p_line.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
-                p_line.ImageIndex     = 1;
+                leftLine.ForeColor    = Color.Red;
+                leftLine.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
+                leftLine.ImageIndex   = 1;
 
-                c_line.ForeColor      = Color.DarkGray;
-                c_line.ImageIndex     = 2;
-                c_line.SubItems.Add( String.Empty );
+                rightLine.ForeColor   = Color.DarkGray;
+                rightLine.ImageIndex  = 2;
+                rightLine.SubItems.Add( String.Empty );
 
-                leftListView.Items.Add(p_line);
-                rightListView.Items.Add(c_line);
-                l_n++;
+                leftListView.Items.Add(leftLine);
+                rightListView.Items.Add(rightLine);
+                lineNo++;
               }
               hasDifferences   = true;
               break;
             case DiffResultSpanStatus.NoChange:
               for( int i = 0 ; i < dr.Length ; i++ )
               {
-                ftxt                  = l_n.ToString();
+                lineNoText            = lineNo.ToString();
 
-                ListViewItem p_line   = new ListViewItem(ftxt + ":");
-                ListViewItem c_line   = new ListViewItem(ftxt + ":");
+                ListViewItem leftLine = new ListViewItem(lineNoText + ":");
+                ListViewItem rightLine = new ListViewItem(lineNoText + ":");
 
-                p_line.ForeColor      = Color.Black;
-                p_line.ImageIndex     = 0;
-                p_line.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
+                leftLine.ForeColor    = Color.Black;
+                leftLine.ImageIndex   = 0;
+                leftLine.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
 
-                c_line.ForeColor      = Color.Black;
-                c_line.ImageIndex     = 0;
-                c_line.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
+                rightLine.ForeColor   = Color.Black;
+                rightLine.ImageIndex  = 0;
+                rightLine.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
 
-                leftListView.Items.Add(p_line);
-                rightListView.Items.Add(c_line);
+                leftListView.Items.Add(leftLine);
+                rightListView.Items.Add(rightLine);
 
-                l_n++;
+                lineNo++;
               }
               break;
             case DiffResultSpanStatus.AddDestination:
               for( int i = 0 ; i < dr.Length ; i++ )
               {
-                ftxt                  = l_n.ToString();
+                lineNoText            = lineNo.ToString();
 
-                ListViewItem p_line   = new ListViewItem(ftxt + ":");
-                ListViewItem c_line   = new ListViewItem(ftxt + ":");
+                ListViewItem leftLine = new ListViewItem(lineNoText + ":");
+                ListViewItem rightLine = new ListViewItem(lineNoText + ":");
 
-                p_line.ForeColor      = Color.DarkGray;
-                p_line.ImageIndex     = 2;
-                p_line.SubItems.Add( String.Empty );
+                leftLine.ForeColor    = Color.DarkGray;
+                leftLine.ImageIndex   = 2;
+                leftLine.SubItems.Add( String.Empty );
 
-                c_line.ForeColor      = Color.Green;
-                c_line.ImageIndex     = 3;
-                c_line.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
+                rightLine.ForeColor   = Color.Green;
+                rightLine.ImageIndex  = 3;
+                rightLine.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
 
-                leftListView.Items.Add(p_line);
-                rightListView.Items.Add(c_line);
+                leftListView.Items.Add(leftLine);
+                rightListView.Items.Add(rightLine);
 
-                l_n++;
+                lineNo++;
               }
               hasDifferences   = true;
               break;
             case DiffResultSpanStatus.Replace:
               for( int i = 0 ; i < dr.Length ; i++ )
               {
-                ftxt                  = l_n.ToString();
+                lineNoText            = lineNo.ToString();
 
-                ListViewItem p_line   = new ListViewItem(ftxt + ":");
-                ListViewItem c_line   = new ListViewItem(ftxt + ":");
+                ListViewItem leftLine = new ListViewItem(lineNoText + ":");
+                ListViewItem rightLine = new ListViewItem(lineNoText + ":");
 
-                p_line.ForeColor      = Color.Red;
-                p_line.ImageIndex     = 1;
-                p_line.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
+                leftLine.ForeColor    = Color.Red;
+                leftLine.ImageIndex   = 1;
+                leftLine.SubItems.Add( ((TextLine)dlLeft.GetByIndex( dr.SourceIndex + i )).Line );
 
-                c_line.ForeColor      = Color.Green;
-                c_line.ImageIndex     = 3;
-                c_line.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
+                rightLine.ForeColor   = Color.Green;
+                rightLine.ImageIndex  = 3;
+                rightLine.SubItems.Add( ((TextLine)dlRight.GetByIndex( dr.DestIndex + i )).Line );
 
-                leftListView.Items.Add(p_line);
-                rightListView.Items.Add(c_line);
+                leftListView.Items.Add(leftLine);
+                rightListView.Items.Add(rightLine);
 
-                l_n++;
+                lineNo++;
               }
               hasDifferences   = true;
               break;
           }
         }
 
-        diffLines       = new bool[l_n];
+        diffLines       = new bool[lineNo];
 
         for( int j = 0 ; j < leftListView.Items.Count ; j++ )
         {
@@ -555,14 +551,14 @@ public sealed class FileCompareForm: Form
 
         ReleaseFile( leftHexBox );
         ReleaseFile( rightHexBox );
-        dynamicFileByteProvider       = new DynamicFileByteProvider( l, true );
+        dynamicFileByteProvider       = new DynamicFileByteProvider( leftFile, true );
         leftHexBox.OnSelectBrushColor -= new HexBox.BrushSelector( leftHexBox_SelectBrushColor );
         leftHexBox.OnSelectBrushColor += new HexBox.BrushSelector( leftHexBox_SelectBrushColor );
 
         leftHexBox.ByteProvider       = dynamicFileByteProvider;
         leftHexBox.ReadOnly           = true;
 
-        dynamicFileByteProvider       = new DynamicFileByteProvider( p, true );
+        dynamicFileByteProvider       = new DynamicFileByteProvider( rightFile, true );
         rightHexBox.OnSelectBrushColor -= new HexBox.BrushSelector( rightHexBox_SelectBrushColor );
         rightHexBox.OnSelectBrushColor += new HexBox.BrushSelector( rightHexBox_SelectBrushColor );
 
@@ -588,34 +584,34 @@ public sealed class FileCompareForm: Form
         }
       }
 
-      leftPath                        = l;
-      rightPath                       = p;
+      leftPath                        = leftFile;
+      rightPath                       = rightFile;
 
       Cursor.Current                  = lastcsr;
     }
-    catch ( Exception ddd )
+    catch ( Exception ex )
     {
       if (textMode)
       {
         leftListView.EndUpdate();
         rightListView.EndUpdate();
       }
-      ExMsgBox.Show( ddd );
+      ExMsgBox.Show( ex );
     }
   }
 
-  private void leftHexBox_SelectBrushColor(long posit, ref Brush brush)
+  private void leftHexBox_SelectBrushColor(long position, ref Brush brush)
   {
     if (leftHexBox.ByteProvider != null && rightHexBox.ByteProvider != null)
     {
-      if (posit >= leftHexBox.ByteProvider.Length || posit >= rightHexBox.ByteProvider.Length)
+      if (position >= leftHexBox.ByteProvider.Length || position >= rightHexBox.ByteProvider.Length)
       {
         brush = new SolidBrush(Color.Red);
         return;
       }
 
-      byte lbyte = leftHexBox.ByteProvider.ReadByte(posit);
-      byte rbyte = rightHexBox.ByteProvider.ReadByte(posit);
+      byte lbyte = leftHexBox.ByteProvider.ReadByte(position);
+      byte rbyte = rightHexBox.ByteProvider.ReadByte(position);
 
       if (lbyte != rbyte)
       {
@@ -626,18 +622,18 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightHexBox_SelectBrushColor(long posit, ref Brush brush)
+  private void rightHexBox_SelectBrushColor(long position, ref Brush brush)
   {
     if (leftHexBox.ByteProvider != null && rightHexBox.ByteProvider != null)
     {
-      if (posit >= leftHexBox.ByteProvider.Length || posit >= rightHexBox.ByteProvider.Length)
+      if (position >= leftHexBox.ByteProvider.Length || position >= rightHexBox.ByteProvider.Length)
       {
         brush  = new SolidBrush(Color.Red);
         return;
       }
 
-      byte lbyte = leftHexBox.ByteProvider.ReadByte(posit);
-      byte rbyte = rightHexBox.ByteProvider.ReadByte(posit);
+      byte lbyte = leftHexBox.ByteProvider.ReadByte(position);
+      byte rbyte = rightHexBox.ByteProvider.ReadByte(position);
 
       if (lbyte != rbyte)
       {
@@ -648,7 +644,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void leftComboBox_SelectedIndexChanged(object i, EventArgs x)
+  private void leftComboBox_SelectedIndexChanged(object sender, EventArgs e)
   {
     if (leftPath.Length > 0)
     {
@@ -667,7 +663,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightComboBox_SelectedIndexChanged(object i, EventArgs x)
+  private void rightComboBox_SelectedIndexChanged(object sender, EventArgs e)
   {
     if (rightPath.Length > 0)
     {
@@ -686,7 +682,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void fontButton_Click(object i, EventArgs x)
+  private void fontButton_Click(object sender, EventArgs e)
   {
     FontDialog font             = new FontDialog();
 
@@ -713,17 +709,17 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void leftHexBox_VScroll(long da)
+  private void leftHexBox_VScroll(long line)
   {
-    rightHexBox.PerformScrollToLine(da);
+    rightHexBox.PerformScrollToLine(line);
   }
 
-  private void rightHexBox_VScroll(long da)
+  private void rightHexBox_VScroll(long line)
   {
-    leftHexBox.PerformScrollToLine(da);
+    leftHexBox.PerformScrollToLine(line);
   }
 
-  private void modeButton_Click(object i, EventArgs x)
+  private void modeButton_Click(object sender, EventArgs e)
   {
     if (textMode)
     {
@@ -739,27 +735,25 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void nextDiffButton_Click(object i, EventArgs x)
+  private void nextDiffButton_Click(object sender, EventArgs e)
   {
     if (textMode)
     {
-      int Y             = diffLines.Length;
-
-      bool isupd        = false;
-      if (currentDiffLine + 1 < Y)
+      bool found        = false;
+      if (currentDiffLine + 1 < diffLines.Length)
       {
-        for (int k = currentDiffLine + 1 ; k < Y ; k++)
+        for (int k = currentDiffLine + 1 ; k < diffLines.Length ; k++)
         {
           if (diffLines[k] == true)
           {
             currentDiffLine = k;
-            isupd           = true;
+            found           = true;
             break;
           }
         }
       }
 
-      if (isupd)
+      if (found)
       {
         leftListView.Items[currentDiffLine].Focused   = true;
         leftListView.Items[currentDiffLine].Selected  = true;
@@ -773,22 +767,20 @@ public sealed class FileCompareForm: Form
     }
     else
     {
-      long Y            = compareLength;
-
-      bool isupd        = false;
-      if (currentDiffByte + 1 < Y)
+      bool found        = false;
+      if (currentDiffByte + 1 < compareLength)
       {
-        for (long k = currentDiffByte + 1 ; k < Y ; k++)
+        for (long k = currentDiffByte + 1 ; k < compareLength ; k++)
         {
           if (leftHexBox.ByteProvider.ReadByte(k) != rightHexBox.ByteProvider.ReadByte(k))
           {
             currentDiffByte = k;
-            isupd           = true;
+            found           = true;
             break;
           }
         }
       }
-      if (isupd)
+      if (found)
       {
         leftHexBox.SelectionStart   = currentDiffByte;
         leftHexBox.SelectionLength  = 1;
@@ -799,11 +791,11 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void prevDiffButton_Click(object i, EventArgs x)
+  private void prevDiffButton_Click(object sender, EventArgs e)
   {
     if (textMode)
     {
-      bool isupd      = false;
+      bool found      = false;
       if (currentDiffLine > 0)
       {
         for (int k = currentDiffLine - 1 ; k >= 0 ; k--)
@@ -811,12 +803,12 @@ public sealed class FileCompareForm: Form
           if (diffLines[k])
           {
             currentDiffLine = k;
-            isupd           = true;
+            found           = true;
             break;
           }
         }
       }
-      if (isupd)
+      if (found)
       {
         leftListView.Items[currentDiffLine].Focused   = true;
         leftListView.Items[currentDiffLine].Selected  = true;
@@ -830,7 +822,7 @@ public sealed class FileCompareForm: Form
     }
     else
     {
-      bool isupd         = false;
+      bool found         = false;
       if (currentDiffByte > 0)
       {
         for (long k = currentDiffByte - 1 ; k >= 0 ; k--)
@@ -838,12 +830,12 @@ public sealed class FileCompareForm: Form
           if (rightHexBox.ByteProvider.ReadByte(k) != leftHexBox.ByteProvider.ReadByte(k))
           {
             currentDiffByte = k;
-            isupd           = true;
+            found           = true;
             break;
           }
         }
       }
-      if (isupd)
+      if (found)
       {
         leftHexBox.SelectionStart   = currentDiffByte;
         leftHexBox.SelectionLength  = 1;
@@ -854,7 +846,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void compareButton_Click(object i, EventArgs x)
+  private void compareButton_Click(object sender, EventArgs e)
   {
     statusLabel.ForeColor       = SystemColors.WindowText;
     statusLabel.Text            = McMsg.LBL_PLEASEWAIT;
@@ -868,9 +860,7 @@ public sealed class FileCompareForm: Form
 
     if (!textMode)
     {
-      long Y                    = compareLength;
-
-      for (long k = 0 ; k < Y ; k++)
+      for (long k = 0 ; k < compareLength ; k++)
       {
         if (leftHexBox.ByteProvider.ReadByte(k) != rightHexBox.ByteProvider.ReadByte(k))
         {
@@ -902,20 +892,20 @@ public sealed class FileCompareForm: Form
     Cursor.Current              = Current;
   }
 
-  private void closeButton_Click(object i, EventArgs x)
+  private void closeButton_Click(object sender, EventArgs e)
   {
     this.Close();
   }
 
-  private void leftHexBox_CurrentLineChanged(object i, EventArgs x)
+  private void leftHexBox_CurrentLineChanged(object sender, EventArgs e)
   {
   }
 
-  private void rightHexBox_CurrentLineChanged(object i, EventArgs x)
+  private void rightHexBox_CurrentLineChanged(object sender, EventArgs e)
   {
   }
 
-  private void leftListView_SelectedIndexChanged(object i, EventArgs x)
+  private void leftListView_SelectedIndexChanged(object sender, EventArgs e)
   {
     if ( leftListView != null && leftListView.FocusedItem != null)
     {
@@ -939,7 +929,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightListView_SelectedIndexChanged(object i, EventArgs x)
+  private void rightListView_SelectedIndexChanged(object sender, EventArgs e)
   {
     if ( rightListView != null && rightListView.FocusedItem != null)
     {
@@ -963,9 +953,9 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void leftListView_Scroll(object i, ScrollEventArgs x)
+  private void leftListView_Scroll(object sender, ScrollEventArgs e)
   {
-    if (x.Type == ScrollEventType.First)
+    if (e.Type == ScrollEventType.First)
     {
       rightListView.Items[0].Focused     = true;
       rightListView.Items[0].Selected    = true;
@@ -984,7 +974,7 @@ public sealed class FileCompareForm: Form
       }
     }
     else
-    if (x.Type == ScrollEventType.Last)
+    if (e.Type == ScrollEventType.Last)
     {
       rightListView.Items[rightListView.Items.Count - 1].Focused  = true;
       rightListView.Items[rightListView.Items.Count - 1].Selected = true;
@@ -1006,9 +996,9 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightListView_Scroll(object i, ScrollEventArgs x)
+  private void rightListView_Scroll(object sender, ScrollEventArgs e)
   {
-    if (x.Type == ScrollEventType.First)
+    if (e.Type == ScrollEventType.First)
     {
       leftListView.Items[0].Focused     = true;
       leftListView.Items[0].Selected    = true;
@@ -1027,7 +1017,7 @@ public sealed class FileCompareForm: Form
       }
     }
     else
-    if (x.Type == ScrollEventType.Last)
+    if (e.Type == ScrollEventType.Last)
     {
       leftListView.Items[rightListView.Items.Count - 1].Focused    = true;
       leftListView.Items[rightListView.Items.Count - 1].Selected   = true;
@@ -1049,7 +1039,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void leftCopyMenuItem_Click(object i, EventArgs x)
+  private void leftCopyMenuItem_Click(object sender, EventArgs e)
   {
     if (leftListView.FocusedItem != null)
     {
@@ -1077,7 +1067,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightCopyMenuItem_Click(object i, EventArgs x)
+  private void rightCopyMenuItem_Click(object sender, EventArgs e)
   {
     if (rightListView.FocusedItem != null)
     {
@@ -1105,7 +1095,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void leftContextMenu_Opening(object i, System.ComponentModel.CancelEventArgs x)
+  private void leftContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
   {
     if ( leftListView != null )
     {
@@ -1120,7 +1110,7 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  private void rightContextMenu_Opening(object i, System.ComponentModel.CancelEventArgs x)
+  private void rightContextMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
   {
     if ( rightListView != null )
     {
@@ -1145,18 +1135,18 @@ public sealed class FileCompareForm: Form
     }
   }
 
-  protected override void Dispose(bool i)
+  protected override void Dispose(bool disposing)
   {
-    if (i)
+    if (disposing)
     {
       ReleaseFile(leftHexBox);
       ReleaseFile(rightHexBox);
     }
-    if (i && (components != null))
+    if (disposing && (components != null))
     {
       components.Dispose();
     }
-    base.Dispose(i);
+    base.Dispose(disposing);
   }
 
   void InitializeComponent()
@@ -1206,7 +1196,7 @@ public sealed class FileCompareForm: Form
     this.SuspendLayout();
 
     this.statusStrip.Location    = new System.Drawing.Point(0, 804);
-    this.statusStrip.Name        = "ayw";
+    this.statusStrip.Name        = "statusStrip";
     this.statusStrip.Padding     = new System.Windows.Forms.Padding(1, 0, 19, 0);
     this.statusStrip.Size        = new System.Drawing.Size(1301, 22);
     this.statusStrip.TabIndex    = 1;
@@ -1217,7 +1207,7 @@ public sealed class FileCompareForm: Form
     this.mainPanel.Dock          = System.Windows.Forms.DockStyle.Fill;
     this.mainPanel.Location      = new System.Drawing.Point(0, 0);
     this.mainPanel.Margin        = new System.Windows.Forms.Padding(4);
-    this.mainPanel.Name          = "ayx";
+    this.mainPanel.Name          = "mainPanel";
     this.mainPanel.Size          = new System.Drawing.Size(1301, 804);
     this.mainPanel.TabIndex      = 4;
 
@@ -1225,7 +1215,7 @@ public sealed class FileCompareForm: Form
     this.splitContainer.Dock        = System.Windows.Forms.DockStyle.Fill;
     this.splitContainer.Location    = new System.Drawing.Point(0, 183);
     this.splitContainer.Margin      = new System.Windows.Forms.Padding(4);
-    this.splitContainer.Name        = "ayy";
+    this.splitContainer.Name        = "splitContainer";
 
     this.splitContainer.Panel1.Controls.Add(this.leftListView);
     this.splitContainer.Panel1.Controls.Add(this.leftHexBox);
@@ -1247,7 +1237,7 @@ public sealed class FileCompareForm: Form
     this.leftListView.HideSelection  = false;
     this.leftListView.Location       = new System.Drawing.Point(0, 0);
     this.leftListView.Margin         = new System.Windows.Forms.Padding(4);
-    this.leftListView.Name           = "azp";
+    this.leftListView.Name           = "leftListView";
     this.leftListView.ScrollPosition = 0;
     this.leftListView.Size           = new System.Drawing.Size(616, 619);
     this.leftListView.SmallImageList = this.imageList;
@@ -1266,17 +1256,17 @@ public sealed class FileCompareForm: Form
 
     this.leftContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
           this.leftCopyMenuItem});
-    this.leftContextMenu.Name        = "azv";
+    this.leftContextMenu.Name        = "leftContextMenu";
     this.leftContextMenu.Size        = new System.Drawing.Size(163, 28);
 
     this.leftContextMenu.Opening    += new System.ComponentModel.CancelEventHandler(this.leftContextMenu_Opening);
 
-    this.leftCopyMenuItem.Name       = "azw";
+    this.leftCopyMenuItem.Name       = "leftCopyMenuItem";
     this.leftCopyMenuItem.Size       = new System.Drawing.Size(162, 24);
     this.leftCopyMenuItem.Text       = "Copy";
     this.leftCopyMenuItem.Click     += new System.EventHandler(this.leftCopyMenuItem_Click);
 
-    this.imageList.ImageStream       = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("azz.ImageStream")));
+    this.imageList.ImageStream       = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
     this.imageList.TransparentColor  = System.Drawing.Color.Transparent;
     this.imageList.Images.SetKeyName(0, "mc_sc");
     this.imageList.Images.SetKeyName(1, "mc_dl");
@@ -1294,7 +1284,7 @@ public sealed class FileCompareForm: Form
     this.leftHexBox.LineInfoVisible = true;
     this.leftHexBox.Location       = new System.Drawing.Point(0, 0);
     this.leftHexBox.Margin         = new System.Windows.Forms.Padding(4);
-    this.leftHexBox.Name           = "azi";
+    this.leftHexBox.Name           = "leftHexBox";
     this.leftHexBox.OddHexColor    = System.Drawing.Color.AntiqueWhite;
     this.leftHexBox.PosInfoColor   = System.Drawing.Color.White;
     this.leftHexBox.ShadowSelectionColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(60)))), ((int)(((byte)(188)))), ((int)(((byte)(255)))));
@@ -1317,7 +1307,7 @@ public sealed class FileCompareForm: Form
     this.rightListView.HideSelection  = false;
     this.rightListView.Location       = new System.Drawing.Point(0, 0);
     this.rightListView.Margin         = new System.Windows.Forms.Padding(4);
-    this.rightListView.Name           = "azs";
+    this.rightListView.Name           = "rightListView";
     this.rightListView.ScrollPosition = 0;
     this.rightListView.Size           = new System.Drawing.Size(674, 619);
     this.rightListView.SmallImageList = this.imageList;
@@ -1336,12 +1326,12 @@ public sealed class FileCompareForm: Form
 
     this.rightContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
           this.rightCopyMenuItem});
-    this.rightContextMenu.Name        = "azv";
+    this.rightContextMenu.Name        = "rightContextMenu";
     this.rightContextMenu.Size        = new System.Drawing.Size(163, 28);
 
     this.rightContextMenu.Opening    += new System.ComponentModel.CancelEventHandler(this.rightContextMenu_Opening);
 
-    this.rightCopyMenuItem.Name       = "azy";
+    this.rightCopyMenuItem.Name       = "rightCopyMenuItem";
     this.rightCopyMenuItem.Size       = new System.Drawing.Size(162, 24);
     this.rightCopyMenuItem.Text       = "Copy";
     this.rightCopyMenuItem.Click     += new System.EventHandler(this.rightCopyMenuItem_Click);
@@ -1357,7 +1347,7 @@ public sealed class FileCompareForm: Form
     this.rightHexBox.LineInfoVisible = true;
     this.rightHexBox.Location       = new System.Drawing.Point(0, 0);
     this.rightHexBox.Margin         = new System.Windows.Forms.Padding(4);
-    this.rightHexBox.Name           = "azj";
+    this.rightHexBox.Name           = "rightHexBox";
     this.rightHexBox.OddHexColor    = System.Drawing.Color.AntiqueWhite;
     this.rightHexBox.PosInfoColor   = System.Drawing.Color.White;
     this.rightHexBox.ShadowSelectionColor = System.Drawing.Color.FromArgb(((int)(((byte)(100)))), ((int)(((byte)(60)))), ((int)(((byte)(188)))), ((int)(((byte)(255)))));
@@ -1388,15 +1378,15 @@ public sealed class FileCompareForm: Form
     this.topPanel.Dock           = System.Windows.Forms.DockStyle.Top;
     this.topPanel.Location       = new System.Drawing.Point(0, 0);
     this.topPanel.Margin         = new System.Windows.Forms.Padding(4);
-    this.topPanel.Name           = "ayz";
+    this.topPanel.Name           = "topPanel";
     this.topPanel.Size           = new System.Drawing.Size(1301, 183);
     this.topPanel.TabIndex       = 1;
 
-    this.closeButton.Image       = ((System.Drawing.Image)(resources.GetObject("azo.Image")));
+    this.closeButton.Image       = ((System.Drawing.Image)(resources.GetObject("closeButton.Image")));
     this.closeButton.ImageAlign  = System.Drawing.ContentAlignment.MiddleLeft;
     this.closeButton.Location    = new System.Drawing.Point(1089, 79);
     this.closeButton.Margin      = new System.Windows.Forms.Padding(4);
-    this.closeButton.Name        = "azo";
+    this.closeButton.Name        = "closeButton";
     this.closeButton.Size        = new System.Drawing.Size(200, 49);
     this.closeButton.TabIndex    = 15;
     this.closeButton.Text        = "&Close";
@@ -1404,11 +1394,11 @@ public sealed class FileCompareForm: Form
 
     this.closeButton.Click      += new System.EventHandler(this.closeButton_Click);
 
-    this.prevDiffButton.Image       = ((System.Drawing.Image)(resources.GetObject("azm.Image")));
+    this.prevDiffButton.Image       = ((System.Drawing.Image)(resources.GetObject("prevDiffButton.Image")));
     this.prevDiffButton.ImageAlign  = System.Drawing.ContentAlignment.MiddleLeft;
     this.prevDiffButton.Location    = new System.Drawing.Point(445, 79);
     this.prevDiffButton.Margin      = new System.Windows.Forms.Padding(4);
-    this.prevDiffButton.Name        = "azm";
+    this.prevDiffButton.Name        = "prevDiffButton";
     this.prevDiffButton.Size        = new System.Drawing.Size(220, 49);
     this.prevDiffButton.TabIndex    = 14;
     this.prevDiffButton.Text        = "&Previous Diff";
@@ -1416,11 +1406,11 @@ public sealed class FileCompareForm: Form
 
     this.prevDiffButton.Click      += new System.EventHandler(this.prevDiffButton_Click);
 
-    this.nextDiffButton.Image       = ((System.Drawing.Image)(resources.GetObject("azn.Image")));
+    this.nextDiffButton.Image       = ((System.Drawing.Image)(resources.GetObject("nextDiffButton.Image")));
     this.nextDiffButton.ImageAlign  = System.Drawing.ContentAlignment.MiddleLeft;
     this.nextDiffButton.Location    = new System.Drawing.Point(216, 79);
     this.nextDiffButton.Margin      = new System.Windows.Forms.Padding(4);
-    this.nextDiffButton.Name        = "azn";
+    this.nextDiffButton.Name        = "nextDiffButton";
     this.nextDiffButton.Size        = new System.Drawing.Size(221, 49);
     this.nextDiffButton.TabIndex    = 13;
     this.nextDiffButton.Text        = "&Next Diff";
@@ -1428,11 +1418,11 @@ public sealed class FileCompareForm: Form
 
     this.nextDiffButton.Click      += new System.EventHandler(this.nextDiffButton_Click);
 
-    this.compareButton.Image       = ((System.Drawing.Image)(resources.GetObject("azl.Image")));
+    this.compareButton.Image       = ((System.Drawing.Image)(resources.GetObject("compareButton.Image")));
     this.compareButton.ImageAlign  = System.Drawing.ContentAlignment.MiddleLeft;
     this.compareButton.Location    = new System.Drawing.Point(8, 79);
     this.compareButton.Margin      = new System.Windows.Forms.Padding(4);
-    this.compareButton.Name        = "azl";
+    this.compareButton.Name        = "compareButton";
     this.compareButton.Size        = new System.Drawing.Size(200, 49);
     this.compareButton.TabIndex    = 12;
     this.compareButton.Text        = "&Compare";
@@ -1440,11 +1430,11 @@ public sealed class FileCompareForm: Form
 
     this.compareButton.Click      += new System.EventHandler(this.compareButton_Click);
 
-    this.modeButton.Image          = ((System.Drawing.Image)(resources.GetObject("azk.Image")));
+    this.modeButton.Image          = ((System.Drawing.Image)(resources.GetObject("modeButton.Image")));
     this.modeButton.ImageAlign     = System.Drawing.ContentAlignment.MiddleLeft;
     this.modeButton.Location       = new System.Drawing.Point(673, 79);
     this.modeButton.Margin         = new System.Windows.Forms.Padding(4);
-    this.modeButton.Name           = "azk";
+    this.modeButton.Name           = "modeButton";
     this.modeButton.Size           = new System.Drawing.Size(200, 49);
     this.modeButton.TabIndex       = 11;
     this.modeButton.Text           = "Hex Mode";
@@ -1452,11 +1442,11 @@ public sealed class FileCompareForm: Form
 
     this.modeButton.Click         += new System.EventHandler(this.modeButton_Click);
 
-    this.fontButton.Image          = ((System.Drawing.Image)(resources.GetObject("azh.Image")));
+    this.fontButton.Image          = ((System.Drawing.Image)(resources.GetObject("fontButton.Image")));
     this.fontButton.ImageAlign     = System.Drawing.ContentAlignment.MiddleLeft;
     this.fontButton.Location       = new System.Drawing.Point(881, 79);
     this.fontButton.Margin         = new System.Windows.Forms.Padding(4);
-    this.fontButton.Name           = "azh";
+    this.fontButton.Name           = "fontButton";
     this.fontButton.Size           = new System.Drawing.Size(200, 49);
     this.fontButton.TabIndex       = 10;
     this.fontButton.Text           = "&Font";
@@ -1468,14 +1458,14 @@ public sealed class FileCompareForm: Form
     this.statusLabel.Font          = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
     this.statusLabel.Location      = new System.Drawing.Point(4, 143);
     this.statusLabel.Margin        = new System.Windows.Forms.Padding(4, 0, 4, 0);
-    this.statusLabel.Name          = "aza";
+    this.statusLabel.Name          = "statusLabel";
     this.statusLabel.Size          = new System.Drawing.Size(337, 25);
     this.statusLabel.TabIndex      = 9;
     this.statusLabel.Text          = "...";
 
     this.rightBrowseButton.Location = new System.Drawing.Point(1220, 32);
     this.rightBrowseButton.Margin   = new System.Windows.Forms.Padding(4);
-    this.rightBrowseButton.Name     = "azb";
+    this.rightBrowseButton.Name     = "rightBrowseButton";
     this.rightBrowseButton.Size     = new System.Drawing.Size(49, 28);
     this.rightBrowseButton.TabIndex = 5;
     this.rightBrowseButton.Text     = "...";
@@ -1487,7 +1477,7 @@ public sealed class FileCompareForm: Form
     this.rightComboBox.FormattingEnabled = true;
     this.rightComboBox.Location       = new System.Drawing.Point(628, 33);
     this.rightComboBox.Margin         = new System.Windows.Forms.Padding(4);
-    this.rightComboBox.Name           = "azc";
+    this.rightComboBox.Name           = "rightComboBox";
     this.rightComboBox.Size           = new System.Drawing.Size(583, 24);
     this.rightComboBox.TabIndex       = 4;
 
@@ -1496,14 +1486,14 @@ public sealed class FileCompareForm: Form
     this.rightLabel.AutoSize       = true;
     this.rightLabel.Location       = new System.Drawing.Point(624, 11);
     this.rightLabel.Margin         = new System.Windows.Forms.Padding(4, 0, 4, 0);
-    this.rightLabel.Name           = "azd";
+    this.rightLabel.Name           = "rightLabel";
     this.rightLabel.Size           = new System.Drawing.Size(84, 17);
     this.rightLabel.TabIndex       = 3;
     this.rightLabel.Text           = "Compare Left";
 
     this.leftBrowseButton.Location = new System.Drawing.Point(569, 32);
     this.leftBrowseButton.Margin   = new System.Windows.Forms.Padding(4);
-    this.leftBrowseButton.Name     = "aze";
+    this.leftBrowseButton.Name     = "leftBrowseButton";
     this.leftBrowseButton.Size     = new System.Drawing.Size(49, 28);
     this.leftBrowseButton.TabIndex = 2;
     this.leftBrowseButton.Text     = "...";
@@ -1515,7 +1505,7 @@ public sealed class FileCompareForm: Form
     this.leftComboBox.FormattingEnabled = true;
     this.leftComboBox.Location       = new System.Drawing.Point(8, 33);
     this.leftComboBox.Margin         = new System.Windows.Forms.Padding(4);
-    this.leftComboBox.Name           = "azf";
+    this.leftComboBox.Name           = "leftComboBox";
     this.leftComboBox.Size           = new System.Drawing.Size(552, 24);
     this.leftComboBox.TabIndex       = 1;
 
@@ -1524,7 +1514,7 @@ public sealed class FileCompareForm: Form
     this.leftLabel.AutoSize       = true;
     this.leftLabel.Location       = new System.Drawing.Point(5, 11);
     this.leftLabel.Margin         = new System.Windows.Forms.Padding(4, 0, 4, 0);
-    this.leftLabel.Name           = "azg";
+    this.leftLabel.Name           = "leftLabel";
     this.leftLabel.Size           = new System.Drawing.Size(84, 17);
     this.leftLabel.TabIndex       = 0;
     this.leftLabel.Text           = "Compare Left";
@@ -1537,7 +1527,7 @@ public sealed class FileCompareForm: Form
 
     this.Icon                = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
     this.Margin              = new System.Windows.Forms.Padding(4);
-    this.Name                = "dq";
+    this.Name                = "FileCompareForm";
     this.StartPosition       = System.Windows.Forms.FormStartPosition.CenterScreen;
     this.Text                = "2 File Compare";
 
