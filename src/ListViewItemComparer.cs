@@ -46,22 +46,22 @@ internal sealed class ListViewItemComparer : IComparer
 		}
 		return result;
 	}
-	public int Compare(object i, object x)
+	public int Compare(object x, object y)
 	{
 		int result = -1;
-		string leftText = ((ListViewItem)i).SubItems[this.column].Text;
-		string rightText = ((ListViewItem)x).SubItems[this.column].Text;
+		string leftText = ((ListViewItem)x).SubItems[this.column].Text;
+		string rightText = ((ListViewItem)y).SubItems[this.column].Text;
 		string leftSecond = string.Empty;
 		string rightSecond = string.Empty;
 		if (this.column == 0)
 		{
-			if (((ListViewItem)i).SubItems[1].Text.Length > 0)
-			{
-				leftSecond = ((ListViewItem)i).SubItems[1].Text;
-			}
 			if (((ListViewItem)x).SubItems[1].Text.Length > 0)
 			{
-				rightSecond = ((ListViewItem)x).SubItems[1].Text;
+				leftSecond = ((ListViewItem)x).SubItems[1].Text;
+			}
+			if (((ListViewItem)y).SubItems[1].Text.Length > 0)
+			{
+				rightSecond = ((ListViewItem)y).SubItems[1].Text;
 			}
 		}
 		if (this.basePath == null)
@@ -76,17 +76,17 @@ internal sealed class ListViewItemComparer : IComparer
 			string rightPath = string.Empty;
 			if (this.useImageIndex)
 			{
-				if (((ListViewItem)i).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)i).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)i).ImageIndex == AppSettings.UpIconIndex)
+				if (((ListViewItem)x).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.UpIconIndex)
 				{
 					leftIsFolder = true;
 				}
 			}
 			else
 			{
-				leftPath = this.basePath + ((ListViewItem)i).SubItems[0].Text;
-				if (((ListViewItem)i).SubItems[1].Text.Length > 0)
+				leftPath = this.basePath + ((ListViewItem)x).SubItems[0].Text;
+				if (((ListViewItem)x).SubItems[1].Text.Length > 0)
 				{
-					leftPath = leftPath + StringTable.abg(-2119122181) + ((ListViewItem)i).SubItems[1].Text;
+					leftPath = leftPath + StringTable.abg(-2119122181) + ((ListViewItem)x).SubItems[1].Text;
 				}
 				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(leftPath)) && (System.IO.File.GetAttributes(leftPath) & System.IO.FileAttributes.Directory) != 0)
 				{
@@ -95,17 +95,17 @@ internal sealed class ListViewItemComparer : IComparer
 			}
 			if (this.useImageIndex)
 			{
-				if (((ListViewItem)x).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)x).ImageIndex == AppSettings.UpIconIndex)
+				if (((ListViewItem)y).ImageIndex == AppSettings.FolderIconIndex || ((ListViewItem)y).ImageIndex == AppSettings.HiddenFolderIconIndex || ((ListViewItem)y).ImageIndex == AppSettings.UpIconIndex)
 				{
 					rightIsFolder = true;
 				}
 			}
 			else
 			{
-				rightPath = this.basePath + ((ListViewItem)x).SubItems[0].Text;
-				if (((ListViewItem)x).SubItems[1].Text.Length > 0)
+				rightPath = this.basePath + ((ListViewItem)y).SubItems[0].Text;
+				if (((ListViewItem)y).SubItems[1].Text.Length > 0)
 				{
-					rightPath = rightPath + StringTable.abg(-2119122181) + ((ListViewItem)x).SubItems[1].Text;
+					rightPath = rightPath + StringTable.abg(-2119122181) + ((ListViewItem)y).SubItems[1].Text;
 				}
 				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(rightPath)) && (System.IO.File.GetAttributes(rightPath) & System.IO.FileAttributes.Directory) != 0)
 				{
@@ -114,11 +114,11 @@ internal sealed class ListViewItemComparer : IComparer
 			}
 			if (leftIsFolder && rightIsFolder)
 			{
-				if (((ListViewItem)i).SubItems[0].Text == StringTable.abg(-2119114443))
+				if (((ListViewItem)x).SubItems[0].Text == StringTable.abg(-2119114443))
 				{
 					result = -1;
 				}
-				else if (((ListViewItem)x).SubItems[0].Text == StringTable.abg(-2119114443))
+				else if (((ListViewItem)y).SubItems[0].Text == StringTable.abg(-2119114443))
 				{
 					result = 1;
 				}
@@ -178,56 +178,54 @@ internal sealed class ListViewItemComparer : IComparer
 				ulong rightSize = 0uL;
 				try
 				{
-					string leftSizeText = leftText;
-					string rightSizeText = rightText;
 					ulong leftFactor = 1uL;
 					ulong rightFactor = 1uL;
-					if (leftSizeText.Contains(StringTable.abg(-2119110979)))
+					if (leftText.Contains(StringTable.abg(-2119110979)))
 					{
 						leftFactor = 1024uL;
 					}
-					else if (leftSizeText.Contains(StringTable.abg(-2119111830)))
+					else if (leftText.Contains(StringTable.abg(-2119111830)))
 					{
 						leftFactor = 1048576uL;
 					}
-					else if (leftSizeText.Contains(StringTable.abg(-2119133823)))
+					else if (leftText.Contains(StringTable.abg(-2119133823)))
 					{
 						leftFactor = 1073741824uL;
 					}
-					else if (leftSizeText.Contains(StringTable.abg(-2119133800)))
+					else if (leftText.Contains(StringTable.abg(-2119133800)))
 					{
 						leftFactor = 1099511627776uL;
 					}
-					if (rightSizeText.Contains(StringTable.abg(-2119110979)))
+					if (rightText.Contains(StringTable.abg(-2119110979)))
 					{
 						rightFactor = 1024uL;
 					}
-					else if (rightSizeText.Contains(StringTable.abg(-2119111830)))
+					else if (rightText.Contains(StringTable.abg(-2119111830)))
 					{
 						rightFactor = 1048576uL;
 					}
-					else if (rightSizeText.Contains(StringTable.abg(-2119133823)))
+					else if (rightText.Contains(StringTable.abg(-2119133823)))
 					{
 						rightFactor = 1073741824uL;
 					}
-					else if (rightSizeText.Contains(StringTable.abg(-2119133800)))
+					else if (rightText.Contains(StringTable.abg(-2119133800)))
 					{
 						rightFactor = 1099511627776uL;
 					}
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119122063), string.Empty);
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119133800), string.Empty);
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119133823), string.Empty);
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119111830), string.Empty);
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119110979), string.Empty);
-					leftSizeText = leftSizeText.Replace(StringTable.abg(-2119110988), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119122063), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119133800), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119133823), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119111830), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119110979), string.Empty);
-					rightSizeText = rightSizeText.Replace(StringTable.abg(-2119110988), string.Empty);
-					leftSize = System.Convert.ToUInt64(leftSizeText) * leftFactor;
-					rightSize = System.Convert.ToUInt64(rightSizeText) * rightFactor;
+					leftText = leftText.Replace(StringTable.abg(-2119122063), string.Empty);
+					leftText = leftText.Replace(StringTable.abg(-2119133800), string.Empty);
+					leftText = leftText.Replace(StringTable.abg(-2119133823), string.Empty);
+					leftText = leftText.Replace(StringTable.abg(-2119111830), string.Empty);
+					leftText = leftText.Replace(StringTable.abg(-2119110979), string.Empty);
+					leftText = leftText.Replace(StringTable.abg(-2119110988), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119122063), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119133800), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119133823), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119111830), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119110979), string.Empty);
+					rightText = rightText.Replace(StringTable.abg(-2119110988), string.Empty);
+					leftSize = System.Convert.ToUInt64(leftText) * leftFactor;
+					rightSize = System.Convert.ToUInt64(rightText) * rightFactor;
 					if (leftSize == rightSize)
 					{
 						result = 0;
