@@ -33,7 +33,7 @@ public static class AppSettings
 	public const string EncryptedExtension = "enc";
 
 	// the file search's "find everything" mask
-	public const string tReleaseString = "*";
+	public const string AllFilesMask = "*";
 
 	public enum ViewKind
 	{
@@ -55,7 +55,7 @@ public static class AppSettings
 	public static ProxyList Proxies = new ProxyList();
 	public static int SelectedProxy = -1;
 	public static List<string> RecentConnections = new List<string>();
-	public static List<string> tFMSearchStringItems = new List<string>();
+	public static List<string> SearchFolders = new List<string>();
 	public static string RarPath = string.Empty;
 	public static string SevenZipPath = string.Empty;
 	public static int NewFileTypeIndex = 0;
@@ -222,7 +222,7 @@ public static class AppSettings
 			state.SelectedProxy = AppSettings.SelectedProxy;
 			state.RecentConnections.AddRange(AppSettings.RecentConnections);
 			state.ServerProfiles.AddRange(ToolEntry.Entries);
-			state.SearchFolders.AddRange(tFMSearchStringItems);
+			state.SearchFolders.AddRange(AppSettings.SearchFolders);
 			state.RarPath = AppSettings.RarPath;
 			state.SevenZipPath = AppSettings.SevenZipPath;
 			state.NewFileTypeIndex = AppSettings.NewFileTypeIndex;
@@ -245,7 +245,7 @@ public static class AppSettings
 			AppSettings.SelectedProxy = SelectedProxy;
 			AppSettings.RecentConnections = RecentConnections;
 			ToolEntry.Entries = ServerProfiles;
-			tFMSearchStringItems = SearchFolders;
+			AppSettings.SearchFolders = SearchFolders;
 			AppSettings.RarPath = RarPath;
 			AppSettings.SevenZipPath = SevenZipPath;
 			AppSettings.NewFileTypeIndex = NewFileTypeIndex;

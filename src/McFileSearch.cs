@@ -126,7 +126,7 @@ public SearchForm()
 {
 InitializeComponent();
 SelectedFile = String.Empty; /* Selected file name (with path) */
-tToFind = AppSettings.tReleaseString; /* "To find" text */
+tToFind = AppSettings.AllFilesMask; /* "To find" text */
 tSearchInFolders = false; /* Flag to search the entire directory structure */
 tFoundDirs = 0;
 tFoundFiles = 0;
@@ -208,7 +208,7 @@ numSizeVal1.Minimum = 0;
 numSizeVal2.Minimum = 0;
 numSizeVal1.Maximum = new decimal(long.MaxValue);
 numSizeVal2.Maximum = new decimal(long.MaxValue);
-foreach( string FMSSeaStringItem in AppSettings.tFMSearchStringItems )
+foreach( string FMSSeaStringItem in AppSettings.SearchFolders )
   {
   cbLookIn.Items.Add(FMSSeaStringItem);
   }
@@ -748,13 +748,13 @@ try
       item = toFind.Trim(trimChars);
       toFind = string.Empty;
       if(tSearchInFolders) SearchDirectory(SearchFolder, item, item, tSearchInFolders);
-      SearchDirectory(SearchFolder, item, AppSettings.tReleaseString, false);
+      SearchDirectory(SearchFolder, item, AppSettings.AllFilesMask, false);
       break;
       }
     item = toFind.Substring(0, sepPos).Trim(trimChars);
     toFind = toFind.Remove(0, sepPos).Trim(trimChars);
     if(tSearchInFolders) SearchDirectory(SearchFolder, item, item, tSearchInFolders);
-    SearchDirectory(SearchFolder, item, AppSettings.tReleaseString, false);
+    SearchDirectory(SearchFolder, item, AppSettings.AllFilesMask, false);
     } //End of the 'while(toFind.Length > 0)' block
   ResetSearchButton();
   RefreshSummary();
@@ -800,7 +800,7 @@ else
 
   appendSearchResult();
   SearchFolder = cbLookIn.Text;
-  tToFind = cbSearch.Text; if(tToFind.Length == 0) tToFind = AppSettings.tReleaseString;
+  tToFind = cbSearch.Text; if(tToFind.Length == 0) tToFind = AppSettings.AllFilesMask;
   tSearchInFolders = chSearchInSubfolders.Checked;
 
   btnSearch.Text = McMsg.BTN_STOP;
@@ -828,10 +828,10 @@ if(tWorkingThread != null)
 
 if(tMsgToHnd != null) tMsgToHnd(false, String.Empty, false);
 
-AppSettings.tFMSearchStringItems.Clear();
+AppSettings.SearchFolders.Clear();
 foreach( string FMSSeaStringItem in cbLookIn.Items )
   {
-  AppSettings.tFMSearchStringItems.Add(FMSSeaStringItem);
+  AppSettings.SearchFolders.Add(FMSSeaStringItem);
   }
 
 this.Close();
