@@ -68,7 +68,7 @@ public sealed class SoundOptionsPanel : System.Windows.Forms.UserControl
 		this.cbxUseSounds.TabIndex = 0;
 		this.cbxUseSounds.Text = "Sounds integrate all of the functionality with windows.";
 		this.cbxUseSounds.UseVisualStyleBackColor = true;
-		this.cbxUseSounds.Click += new System.EventHandler(this.fauxClick);
+		this.cbxUseSounds.Click += new System.EventHandler(this.cbxUseSoundsClick);
 		// 
 		// SoundOptionsPanel
 		// 
@@ -85,7 +85,7 @@ public sealed class SoundOptionsPanel : System.Windows.Forms.UserControl
 	}
 	#endregion
 
-	private void fauxClick(object sender, System.EventArgs e)
+	private void cbxUseSoundsClick(object sender, System.EventArgs e)
 	{
 		SettingsDialog.Options.PlayFinishSound = cbxUseSounds.Checked;
 	}
