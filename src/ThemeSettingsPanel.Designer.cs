@@ -30,15 +30,15 @@ public sealed class ThemeSettingsPanel : UserControl
 
 	private ListView listViewPreview;
 
-	private ColumnHeader columnHeader1;
+	private ColumnHeader columnHeaderPreview;
 
-	private ComboBox comboBox1;
+	private ComboBox comboBoxElement;
 
-	private Label label4;
+	private Label labelElement;
 
-	private ColorComboBox colorComboBox4;
+	private ColorComboBox colorComboBoxElement;
 
-	private Label label5;
+	private Label labelColor;
 
 	private ToolStrip toolStrip;
 
@@ -52,15 +52,15 @@ public sealed class ThemeSettingsPanel : UserControl
 
 	private ToolStripMenuItem menuToolStripMenuItem;
 
-	private ToolStripMenuItem clearDirectoriesToolStripMenuItem;
+	private ToolStripMenuItem menuMkdirToolStripMenuItem;
 
-	private ToolStripMenuItem clearAllToolStripMenuItem;
+	private ToolStripMenuItem menuHistoryToolStripMenuItem;
 
 	private ToolStripMenuItem optionsToolStripMenuItem;
 
-	private ToolStripMenuItem setupToolStripMenuItem;
+	private ToolStripMenuItem optionsMkdirToolStripMenuItem;
 
-	private ToolStripMenuItem fullScreenToolStripMenuItem;
+	private ToolStripMenuItem optionsHistoryToolStripMenuItem;
 
 	private ToolStripButton toolStripButton4;
 
@@ -68,19 +68,19 @@ public sealed class ThemeSettingsPanel : UserControl
 
 	private ToolStripButton toolStripButton7;
 
-	private ColorComboBox colorComboBox2;
+	private ColorComboBox colorComboBoxMenu;
 
-	private Label label2;
+	private Label labelMenu;
 
-	private ColorComboBox colorComboBox6;
+	private ColorComboBox colorComboBoxShortcut;
 
-	private Label label6;
+	private Label labelShortcut;
 
 	private StatusStrip statusStrip;
 
-	private ToolStripDropDownButton toolStripDropDownButton2;
+	private ToolStripDropDownButton mkdirToolStripDropDownButton;
 
-	private ToolStripDropDownButton toolStripDropDownButton3;
+	private ToolStripDropDownButton historyToolStripDropDownButton;
 
 	private Button buttonDefault;
 
@@ -108,10 +108,10 @@ public sealed class ThemeSettingsPanel : UserControl
 		ListViewItem listViewItem7 = new ListViewItem("1");
 		this.groupBoxMain = new System.Windows.Forms.GroupBox();
 		this.buttonDefault = new System.Windows.Forms.Button();
-		this.colorComboBox6 = new kControls.ColorComboBox();
-		this.label6 = new System.Windows.Forms.Label();
-		this.colorComboBox2 = new kControls.ColorComboBox();
-		this.label2 = new System.Windows.Forms.Label();
+		this.colorComboBoxShortcut = new kControls.ColorComboBox();
+		this.labelShortcut = new System.Windows.Forms.Label();
+		this.colorComboBoxMenu = new kControls.ColorComboBox();
+		this.labelMenu = new System.Windows.Forms.Label();
 		this.colorComboBoxMarkedList = new kControls.ColorComboBox();
 		this.labelMarkedList = new System.Windows.Forms.Label();
 		this.colorComboBoxList = new kControls.ColorComboBox();
@@ -120,8 +120,8 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.labelMain = new System.Windows.Forms.Label();
 		this.groupBoxPreview = new System.Windows.Forms.GroupBox();
 		this.statusStrip = new System.Windows.Forms.StatusStrip();
-		this.toolStripDropDownButton2 = new System.Windows.Forms.ToolStripDropDownButton();
-		this.toolStripDropDownButton3 = new System.Windows.Forms.ToolStripDropDownButton();
+		this.mkdirToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
+		this.historyToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
 		this.toolStrip = new System.Windows.Forms.ToolStrip();
 		this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
 		this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -130,19 +130,19 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 		this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
 		this.listViewPreview = new System.Windows.Forms.ListView();
-		this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+		this.columnHeaderPreview = new System.Windows.Forms.ColumnHeader();
 		this.menuStrip = new System.Windows.Forms.MenuStrip();
 		this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.setupToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.fullScreenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.optionsMkdirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.optionsHistoryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.menuToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.clearDirectoriesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.clearAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.menuMkdirToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.menuHistoryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.groupBoxAdvanced = new System.Windows.Forms.GroupBox();
-		this.label5 = new System.Windows.Forms.Label();
-		this.colorComboBox4 = new kControls.ColorComboBox();
-		this.label4 = new System.Windows.Forms.Label();
-		this.comboBox1 = new System.Windows.Forms.ComboBox();
+		this.labelColor = new System.Windows.Forms.Label();
+		this.colorComboBoxElement = new kControls.ColorComboBox();
+		this.labelElement = new System.Windows.Forms.Label();
+		this.comboBoxElement = new System.Windows.Forms.ComboBox();
 		this.groupBoxMain.SuspendLayout();
 		this.groupBoxPreview.SuspendLayout();
 		this.statusStrip.SuspendLayout();
@@ -151,10 +151,10 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.groupBoxAdvanced.SuspendLayout();
 		this.SuspendLayout();
 		this.groupBoxMain.Controls.Add(this.buttonDefault);
-		this.groupBoxMain.Controls.Add(this.colorComboBox6);
-		this.groupBoxMain.Controls.Add(this.label6);
-		this.groupBoxMain.Controls.Add(this.colorComboBox2);
-		this.groupBoxMain.Controls.Add(this.label2);
+		this.groupBoxMain.Controls.Add(this.colorComboBoxShortcut);
+		this.groupBoxMain.Controls.Add(this.labelShortcut);
+		this.groupBoxMain.Controls.Add(this.colorComboBoxMenu);
+		this.groupBoxMain.Controls.Add(this.labelMenu);
 		this.groupBoxMain.Controls.Add(this.colorComboBoxMarkedList);
 		this.groupBoxMain.Controls.Add(this.labelMarkedList);
 		this.groupBoxMain.Controls.Add(this.colorComboBoxList);
@@ -176,32 +176,32 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.buttonDefault.UseVisualStyleBackColor = true;
 		this.buttonDefault.Click += new System.EventHandler(this.ButtonDefaultClick);
 		
-		this.colorComboBox6.Extended = false;
-		this.colorComboBox6.Location = new System.Drawing.Point(9, 220);
-		this.colorComboBox6.Name = "colorComboBox6";
-		this.colorComboBox6.SelectedColor = System.Drawing.Color.Black;
-		this.colorComboBox6.Size = new System.Drawing.Size(106, 23);
-		this.colorComboBox6.TabIndex = 9;
-		this.colorComboBox6.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBox6ColorChanged);
-		this.label6.AutoSize = true;
-		this.label6.Location = new System.Drawing.Point(6, 204);
-		this.label6.Name = "label6";
-		this.label6.Size = new System.Drawing.Size(109, 13);
-		this.label6.TabIndex = 8;
-		this.label6.Text = "Shortcut buttons";
-		this.colorComboBox2.Extended = false;
-		this.colorComboBox2.Location = new System.Drawing.Point(9, 174);
-		this.colorComboBox2.Name = "colorComboBox2";
-		this.colorComboBox2.SelectedColor = System.Drawing.Color.Black;
-		this.colorComboBox2.Size = new System.Drawing.Size(106, 23);
-		this.colorComboBox2.TabIndex = 7;
-		this.colorComboBox2.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBox2ColorChanged);
-		this.label2.AutoSize = true;
-		this.label2.Location = new System.Drawing.Point(6, 158);
-		this.label2.Name = "label2";
-		this.label2.Size = new System.Drawing.Size(66, 13);
-		this.label2.TabIndex = 6;
-		this.label2.Text = "Menus";
+		this.colorComboBoxShortcut.Extended = false;
+		this.colorComboBoxShortcut.Location = new System.Drawing.Point(9, 220);
+		this.colorComboBoxShortcut.Name = "colorComboBoxShortcut";
+		this.colorComboBoxShortcut.SelectedColor = System.Drawing.Color.Black;
+		this.colorComboBoxShortcut.Size = new System.Drawing.Size(106, 23);
+		this.colorComboBoxShortcut.TabIndex = 9;
+		this.colorComboBoxShortcut.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBoxShortcutColorChanged);
+		this.labelShortcut.AutoSize = true;
+		this.labelShortcut.Location = new System.Drawing.Point(6, 204);
+		this.labelShortcut.Name = "labelShortcut";
+		this.labelShortcut.Size = new System.Drawing.Size(109, 13);
+		this.labelShortcut.TabIndex = 8;
+		this.labelShortcut.Text = "Shortcut buttons";
+		this.colorComboBoxMenu.Extended = false;
+		this.colorComboBoxMenu.Location = new System.Drawing.Point(9, 174);
+		this.colorComboBoxMenu.Name = "colorComboBoxMenu";
+		this.colorComboBoxMenu.SelectedColor = System.Drawing.Color.Black;
+		this.colorComboBoxMenu.Size = new System.Drawing.Size(106, 23);
+		this.colorComboBoxMenu.TabIndex = 7;
+		this.colorComboBoxMenu.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBoxMenuColorChanged);
+		this.labelMenu.AutoSize = true;
+		this.labelMenu.Location = new System.Drawing.Point(6, 158);
+		this.labelMenu.Name = "labelMenu";
+		this.labelMenu.Size = new System.Drawing.Size(66, 13);
+		this.labelMenu.TabIndex = 6;
+		this.labelMenu.Text = "Menus";
 		this.colorComboBoxMarkedList.Extended = false;
 		this.colorComboBoxMarkedList.Location = new System.Drawing.Point(9, 128);
 		this.colorComboBoxMarkedList.Name = "colorComboBoxMarkedList";
@@ -252,24 +252,24 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.groupBoxPreview.TabStop = false;
 		this.groupBoxPreview.Text = "Preview";
 		this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.toolStripDropDownButton2,
-				this.toolStripDropDownButton3});
+				this.mkdirToolStripDropDownButton,
+				this.historyToolStripDropDownButton});
 		this.statusStrip.Location = new System.Drawing.Point(3, 261);
 		this.statusStrip.Name = "statusStrip";
 		this.statusStrip.Size = new System.Drawing.Size(250, 22);
 		this.statusStrip.SizingGrip = false;
 		this.statusStrip.TabIndex = 3;
 		this.statusStrip.Text = "statusStrip";
-		this.toolStripDropDownButton2.Image = ((System.Drawing.Image)(resources.GetObject("toolStripDropDownButton2.Image")));
-		this.toolStripDropDownButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-		this.toolStripDropDownButton2.Name = "toolStripDropDownButton2";
-		this.toolStripDropDownButton2.Size = new System.Drawing.Size(106, 20);
-		this.toolStripDropDownButton2.Text = "Press F7 - MKDIR";
-		this.toolStripDropDownButton3.Image = ((System.Drawing.Image)(resources.GetObject("toolStripDropDownButton3.Image")));
-		this.toolStripDropDownButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-		this.toolStripDropDownButton3.Name = "toolStripDropDownButton3";
-		this.toolStripDropDownButton3.Size = new System.Drawing.Size(106, 20);
-		this.toolStripDropDownButton3.Text = "Alt+F8 - HISTORY";
+		this.mkdirToolStripDropDownButton.Image = ((System.Drawing.Image)(resources.GetObject("mkdirToolStripDropDownButton.Image")));
+		this.mkdirToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+		this.mkdirToolStripDropDownButton.Name = "mkdirToolStripDropDownButton";
+		this.mkdirToolStripDropDownButton.Size = new System.Drawing.Size(106, 20);
+		this.mkdirToolStripDropDownButton.Text = "Press F7 - MKDIR";
+		this.historyToolStripDropDownButton.Image = ((System.Drawing.Image)(resources.GetObject("historyToolStripDropDownButton.Image")));
+		this.historyToolStripDropDownButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+		this.historyToolStripDropDownButton.Name = "historyToolStripDropDownButton";
+		this.historyToolStripDropDownButton.Size = new System.Drawing.Size(106, 20);
+		this.historyToolStripDropDownButton.Text = "Alt+F8 - HISTORY";
 		this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 		this.toolStrip.ImageScalingSize = new System.Drawing.Size(32, 32);
 		this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -311,7 +311,7 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.listViewPreview.BackColor = System.Drawing.Color.Teal;
 		this.listViewPreview.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 		this.listViewPreview.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-				this.columnHeader1});
+				this.columnHeaderPreview});
 		this.listViewPreview.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
 		this.listViewPreview.ForeColor = System.Drawing.SystemColors.WindowText;
 		this.listViewPreview.FullRowSelect = true;
@@ -331,8 +331,8 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.listViewPreview.TabIndex = 0;
 		this.listViewPreview.UseCompatibleStateImageBehavior = false;
 		this.listViewPreview.View = System.Windows.Forms.View.Details;
-		this.columnHeader1.Text = "Header";
-		this.columnHeader1.Width = 236;
+		this.columnHeaderPreview.Text = "Header";
+		this.columnHeaderPreview.Width = 236;
 		this.menuStrip.ImageScalingSize = new System.Drawing.Size(18, 18);
 		this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.optionsToolStripMenuItem,
@@ -343,63 +343,63 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.menuStrip.TabIndex = 1;
 		this.menuStrip.Text = "menuStrip";
 		this.optionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.setupToolStripMenuItem,
-				this.fullScreenToolStripMenuItem});
+				this.optionsMkdirToolStripMenuItem,
+				this.optionsHistoryToolStripMenuItem});
 		this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
 		this.optionsToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
 		this.optionsToolStripMenuItem.Text = "Options";
-		this.setupToolStripMenuItem.Name = "setupToolStripMenuItem";
-		this.setupToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-		this.setupToolStripMenuItem.Text = "Select item";
-		this.fullScreenToolStripMenuItem.Name = "fullScreenToolStripMenuItem";
-		this.fullScreenToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-		this.fullScreenToolStripMenuItem.Text = "Unselect item";
+		this.optionsMkdirToolStripMenuItem.Name = "optionsMkdirToolStripMenuItem";
+		this.optionsMkdirToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+		this.optionsMkdirToolStripMenuItem.Text = "Select item";
+		this.optionsHistoryToolStripMenuItem.Name = "optionsHistoryToolStripMenuItem";
+		this.optionsHistoryToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+		this.optionsHistoryToolStripMenuItem.Text = "Unselect item";
 		this.menuToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.clearDirectoriesToolStripMenuItem,
-				this.clearAllToolStripMenuItem});
+				this.menuMkdirToolStripMenuItem,
+				this.menuHistoryToolStripMenuItem});
 		this.menuToolStripMenuItem.Name = "menuToolStripMenuItem";
 		this.menuToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
 		this.menuToolStripMenuItem.Text = "Menu";
-		this.clearDirectoriesToolStripMenuItem.Checked = true;
-		this.clearDirectoriesToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-		this.clearDirectoriesToolStripMenuItem.Name = "clearDirectoriesToolStripMenuItem";
-		this.clearDirectoriesToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-		this.clearDirectoriesToolStripMenuItem.Text = "Select item";
-		this.clearAllToolStripMenuItem.Name = "clearAllToolStripMenuItem";
-		this.clearAllToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-		this.clearAllToolStripMenuItem.Text = "Unselect item";
-		this.groupBoxAdvanced.Controls.Add(this.label5);
-		this.groupBoxAdvanced.Controls.Add(this.colorComboBox4);
-		this.groupBoxAdvanced.Controls.Add(this.label4);
-		this.groupBoxAdvanced.Controls.Add(this.comboBox1);
+		this.menuMkdirToolStripMenuItem.Checked = true;
+		this.menuMkdirToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+		this.menuMkdirToolStripMenuItem.Name = "menuMkdirToolStripMenuItem";
+		this.menuMkdirToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+		this.menuMkdirToolStripMenuItem.Text = "Select item";
+		this.menuHistoryToolStripMenuItem.Name = "menuHistoryToolStripMenuItem";
+		this.menuHistoryToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+		this.menuHistoryToolStripMenuItem.Text = "Unselect item";
+		this.groupBoxAdvanced.Controls.Add(this.labelColor);
+		this.groupBoxAdvanced.Controls.Add(this.colorComboBoxElement);
+		this.groupBoxAdvanced.Controls.Add(this.labelElement);
+		this.groupBoxAdvanced.Controls.Add(this.comboBoxElement);
 		this.groupBoxAdvanced.Location = new System.Drawing.Point(3, 295);
 		this.groupBoxAdvanced.Name = "groupBoxAdvanced";
 		this.groupBoxAdvanced.Size = new System.Drawing.Size(387, 72);
 		this.groupBoxAdvanced.TabIndex = 3;
 		this.groupBoxAdvanced.TabStop = false;
 		this.groupBoxAdvanced.Text = "Advanced";
-		this.label5.AutoSize = true;
-		this.label5.Location = new System.Drawing.Point(271, 23);
-		this.label5.Name = "label5";
-		this.label5.Size = new System.Drawing.Size(34, 13);
-		this.label5.TabIndex = 3;
-		this.label5.Text = "Color";
-		this.colorComboBox4.Extended = false;
-		this.colorComboBox4.Location = new System.Drawing.Point(274, 39);
-		this.colorComboBox4.Name = "colorComboBox4";
-		this.colorComboBox4.SelectedColor = System.Drawing.Color.Teal;
-		this.colorComboBox4.Size = new System.Drawing.Size(100, 23);
-		this.colorComboBox4.TabIndex = 2;
-		this.colorComboBox4.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBox4ColorChanged);
-		this.label4.AutoSize = true;
-		this.label4.Location = new System.Drawing.Point(6, 25);
-		this.label4.Name = "label4";
-		this.label4.Size = new System.Drawing.Size(48, 13);
-		this.label4.TabIndex = 1;
-		this.label4.Text = "Element";
-		this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-		this.comboBox1.FormattingEnabled = true;
-		this.comboBox1.Items.AddRange(new object[] {
+		this.labelColor.AutoSize = true;
+		this.labelColor.Location = new System.Drawing.Point(271, 23);
+		this.labelColor.Name = "labelColor";
+		this.labelColor.Size = new System.Drawing.Size(34, 13);
+		this.labelColor.TabIndex = 3;
+		this.labelColor.Text = "Color";
+		this.colorComboBoxElement.Extended = false;
+		this.colorComboBoxElement.Location = new System.Drawing.Point(274, 39);
+		this.colorComboBoxElement.Name = "colorComboBoxElement";
+		this.colorComboBoxElement.SelectedColor = System.Drawing.Color.Teal;
+		this.colorComboBoxElement.Size = new System.Drawing.Size(100, 23);
+		this.colorComboBoxElement.TabIndex = 2;
+		this.colorComboBoxElement.ColorChanged += new kControls.ColorChangedHandler(this.ColorComboBoxElementColorChanged);
+		this.labelElement.AutoSize = true;
+		this.labelElement.Location = new System.Drawing.Point(6, 25);
+		this.labelElement.Name = "labelElement";
+		this.labelElement.Size = new System.Drawing.Size(48, 13);
+		this.labelElement.TabIndex = 1;
+		this.labelElement.Text = "Element";
+		this.comboBoxElement.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+		this.comboBoxElement.FormattingEnabled = true;
+		this.comboBoxElement.Items.AddRange(new object[] {
 				"Background",
 				"1",
 				"2",
@@ -419,11 +419,11 @@ public sealed class ThemeSettingsPanel : UserControl
 				"Command line text",
 				"Path text",
 				"Path background"});
-		this.comboBox1.Location = new System.Drawing.Point(9, 41);
-		this.comboBox1.Name = "comboBox1";
-		this.comboBox1.Size = new System.Drawing.Size(259, 21);
-		this.comboBox1.TabIndex = 0;
-		this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.ComboBox1SelectedIndexChanged);
+		this.comboBoxElement.Location = new System.Drawing.Point(9, 41);
+		this.comboBoxElement.Name = "comboBoxElement";
+		this.comboBoxElement.Size = new System.Drawing.Size(259, 21);
+		this.comboBoxElement.TabIndex = 0;
+		this.comboBoxElement.SelectedIndexChanged += new System.EventHandler(this.ComboBoxElementSelectedIndexChanged);
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.Controls.Add(this.groupBoxAdvanced);
@@ -466,10 +466,10 @@ public sealed class ThemeSettingsPanel : UserControl
 		
 		SettingsDialog.Options.TreeBackColor = this.colorComboBoxMain.SelectedColor;
 
-		if ((this.comboBox1.Items.Count > 0) && (this.comboBox1.SelectedIndex == 0))
+		if ((this.comboBoxElement.Items.Count > 0) && (this.comboBoxElement.SelectedIndex == 0))
 		{
-			this.colorComboBox4.SelectedColor = this.colorComboBoxMain.SelectedColor;
-			this.colorComboBox4.Refresh();
+			this.colorComboBoxElement.SelectedColor = this.colorComboBoxMain.SelectedColor;
+			this.colorComboBoxElement.Refresh();
 		}
 	}
 
@@ -515,10 +515,10 @@ public sealed class ThemeSettingsPanel : UserControl
 
 		SettingsDialog.Options.ListForeColor = this.colorComboBoxList.SelectedColor;
 
-		if ((this.comboBox1.Items.Count > 1) && (this.comboBox1.SelectedIndex == 1))
+		if ((this.comboBoxElement.Items.Count > 1) && (this.comboBoxElement.SelectedIndex == 1))
 		{
-			this.colorComboBox4.SelectedColor = this.colorComboBoxList.SelectedColor;
-			this.colorComboBox4.Refresh();
+			this.colorComboBoxElement.SelectedColor = this.colorComboBoxList.SelectedColor;
+			this.colorComboBoxElement.Refresh();
 		}
 	}
 
@@ -560,152 +560,152 @@ public sealed class ThemeSettingsPanel : UserControl
 
 		SettingsDialog.Options.MarkedColor = this.colorComboBoxMarkedList.SelectedColor;
 
-		if ((this.comboBox1.Items.Count > 2) && (this.comboBox1.SelectedIndex == 2))
+		if ((this.comboBoxElement.Items.Count > 2) && (this.comboBoxElement.SelectedIndex == 2))
 		{
-			this.colorComboBox4.SelectedColor = this.colorComboBoxMarkedList.SelectedColor;
-			this.colorComboBox4.Refresh();
+			this.colorComboBoxElement.SelectedColor = this.colorComboBoxMarkedList.SelectedColor;
+			this.colorComboBoxElement.Refresh();
 		}
 	}
 
-	private void ColorComboBox2ColorChanged(object sender, kControls.ColorChangeArgs e)
+	private void ColorComboBoxMenuColorChanged(object sender, kControls.ColorChangeArgs e)
 	{
-		this.menuStrip.ForeColor = this.colorComboBox2.SelectedColor;
+		this.menuStrip.ForeColor = this.colorComboBoxMenu.SelectedColor;
 
-		SettingsDialog.Options.MenuColor = this.colorComboBox2.SelectedColor;
+		SettingsDialog.Options.MenuColor = this.colorComboBoxMenu.SelectedColor;
 
-		if ((this.comboBox1.Items.Count > 6) && (this.comboBox1.SelectedIndex == 6))
+		if ((this.comboBoxElement.Items.Count > 6) && (this.comboBoxElement.SelectedIndex == 6))
 		{
-			this.colorComboBox4.SelectedColor = this.colorComboBox2.SelectedColor;
-			this.colorComboBox4.Refresh();
+			this.colorComboBoxElement.SelectedColor = this.colorComboBoxMenu.SelectedColor;
+			this.colorComboBoxElement.Refresh();
 		}
 	}
 
-	private void ColorComboBox6ColorChanged(object sender, kControls.ColorChangeArgs e)
+	private void ColorComboBoxShortcutColorChanged(object sender, kControls.ColorChangeArgs e)
 	{
-		this.statusStrip.ForeColor = this.colorComboBox6.SelectedColor;
+		this.statusStrip.ForeColor = this.colorComboBoxShortcut.SelectedColor;
 
-		SettingsDialog.Options.ShortcutText = this.colorComboBox6.SelectedColor;
+		SettingsDialog.Options.ShortcutText = this.colorComboBoxShortcut.SelectedColor;
 
-		if ((this.comboBox1.Items.Count > 4) && (this.comboBox1.SelectedIndex == 4))
+		if ((this.comboBoxElement.Items.Count > 4) && (this.comboBoxElement.SelectedIndex == 4))
 		{
-			this.colorComboBox4.SelectedColor = this.colorComboBox6.SelectedColor;
-			this.colorComboBox4.Refresh();
+			this.colorComboBoxElement.SelectedColor = this.colorComboBoxShortcut.SelectedColor;
+			this.colorComboBoxElement.Refresh();
 		}
 	}
 
-	private void ComboBox1SelectedIndexChanged(object sender, EventArgs e)
+	private void ComboBoxElementSelectedIndexChanged(object sender, EventArgs e)
 	{
-		switch (this.comboBox1.SelectedIndex)
+		switch (this.comboBoxElement.SelectedIndex)
 		{
             case 0:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.ListBackColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ListBackColor;
 					break;
 				}
             case 1:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.ListForeColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ListForeColor;
 					break;
 				}
             case 2:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.MarkedColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.MarkedColor;
 					break;
 				}
             case 3:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.TreeForeColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.TreeForeColor;
 					break;
 				}
             case 4:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.ShortcutText;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ShortcutText;
 					break;
 				}
             case 5:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.ShortcutBKColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ShortcutBKColor;
 					break;
 				}
             case 6:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.MenuColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.MenuColor;
 					break;
 				}
             case 7:
 				{
-                    this.colorComboBox4.SelectedColor = SettingsDialog.Options.MenuStripBKColor;
+                    this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.MenuStripBKColor;
 					break;
 				}
             case 8:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.ToolStripBKColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ToolStripBKColor;
 					break;
 				}
             case 9:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.StatusStripBKColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.StatusStripBKColor;
 					break;
 				}
             case 10:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.DriveListBkColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.DriveListBkColor;
 					break;
 				}
             case 11:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.DriveListTextColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.DriveListTextColor;
 					break;
 				}
             case 12:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.MainBackColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.MainBackColor;
 					break;
 				}
             case 13:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.CommandLineBKColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.CommandLineBKColor;
 					break;
 				}
             case 14:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.ProgressBarBkColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.ProgressBarBkColor;
 					break;
 				}
             case 15:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.DriveBarTextColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.DriveBarTextColor;
 					break;
 				}
             case 16:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.CommandLineColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.CommandLineColor;
 					break;
 				}
             case 17:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.CurrentPathBackColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.CurrentPathBackColor;
 					break;
 				}
             case 18:
 				{
-					this.colorComboBox4.SelectedColor = SettingsDialog.Options.CurrentPathTextColor;
+					this.colorComboBoxElement.SelectedColor = SettingsDialog.Options.CurrentPathTextColor;
 					break;
 				}
 		}
 
-		this.colorComboBox4.Refresh();
+		this.colorComboBoxElement.Refresh();
 	}
 
-	private void ColorComboBox4ColorChanged(object sender, kControls.ColorChangeArgs e)
+	private void ColorComboBoxElementColorChanged(object sender, kControls.ColorChangeArgs e)
 	{
-		switch (this.comboBox1.SelectedIndex)
+		switch (this.comboBoxElement.SelectedIndex)
 		{
             case 0:
 				{
-                    SettingsDialog.Options.ListBackColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ListBackColor = this.colorComboBoxElement.SelectedColor;
 
-                    this.colorComboBoxMain.SelectedColor = this.colorComboBox4.SelectedColor;
+                    this.colorComboBoxMain.SelectedColor = this.colorComboBoxElement.SelectedColor;
                     
 					this.colorComboBoxMain.Refresh();
 
@@ -714,9 +714,9 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 1:
 				{
-                    SettingsDialog.Options.ListForeColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ListForeColor = this.colorComboBoxElement.SelectedColor;
 
-                    this.colorComboBoxList.SelectedColor = this.colorComboBox4.SelectedColor;
+                    this.colorComboBoxList.SelectedColor = this.colorComboBoxElement.SelectedColor;
                     
 					this.colorComboBoxList.Refresh();
 
@@ -725,9 +725,9 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 2:
 				{
-                    SettingsDialog.Options.MarkedColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.MarkedColor = this.colorComboBoxElement.SelectedColor;
 
-                    this.colorComboBoxMarkedList.SelectedColor = this.colorComboBox4.SelectedColor;
+                    this.colorComboBoxMarkedList.SelectedColor = this.colorComboBoxElement.SelectedColor;
                     
 					this.colorComboBoxMarkedList.Refresh();
 
@@ -736,100 +736,100 @@ public sealed class ThemeSettingsPanel : UserControl
 				}
             case 3:
 				{
-                    SettingsDialog.Options.TreeForeColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.TreeForeColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 4:
 				{
-                    SettingsDialog.Options.ShortcutText = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ShortcutText = this.colorComboBoxElement.SelectedColor;
 
-                    this.colorComboBox6.SelectedColor = this.colorComboBox4.SelectedColor;
+                    this.colorComboBoxShortcut.SelectedColor = this.colorComboBoxElement.SelectedColor;
 
-					this.colorComboBox6.Refresh();
+					this.colorComboBoxShortcut.Refresh();
 
-					this.ColorComboBox6ColorChanged(sender, e);
+					this.ColorComboBoxShortcutColorChanged(sender, e);
 					break;
 				}
             case 5:
 				{
-                    SettingsDialog.Options.ShortcutBKColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ShortcutBKColor = this.colorComboBoxElement.SelectedColor;
 
-					this.statusStrip.BackColor = this.colorComboBox4.SelectedColor;
+					this.statusStrip.BackColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 6:
 				{
-                    SettingsDialog.Options.MenuColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.MenuColor = this.colorComboBoxElement.SelectedColor;
 
-                    this.colorComboBox2.SelectedColor = this.colorComboBox4.SelectedColor;
+                    this.colorComboBoxMenu.SelectedColor = this.colorComboBoxElement.SelectedColor;
 
-					this.colorComboBox2.Refresh();
+					this.colorComboBoxMenu.Refresh();
 
-					this.ColorComboBox2ColorChanged(sender, e);
+					this.ColorComboBoxMenuColorChanged(sender, e);
 					break;
 				}
             case 7:
 				{
-                    SettingsDialog.Options.MenuStripBKColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.MenuStripBKColor = this.colorComboBoxElement.SelectedColor;
 
-					this.menuStrip.BackColor = this.colorComboBox4.SelectedColor;
+					this.menuStrip.BackColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 8:
 				{
-                    SettingsDialog.Options.ToolStripBKColor = this.colorComboBox4.SelectedColor;
+                    SettingsDialog.Options.ToolStripBKColor = this.colorComboBoxElement.SelectedColor;
 
-					this.toolStrip.BackColor = this.colorComboBox4.SelectedColor;
+					this.toolStrip.BackColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 9:
 				{
-					SettingsDialog.Options.StatusStripBKColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.StatusStripBKColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 10:
 				{
-					SettingsDialog.Options.DriveListBkColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.DriveListBkColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 11:
 				{
-					SettingsDialog.Options.DriveListTextColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.DriveListTextColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 12:
 				{
-					SettingsDialog.Options.MainBackColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.MainBackColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 13:
 				{
-					SettingsDialog.Options.CommandLineBKColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.CommandLineBKColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 14:
 				{
-					SettingsDialog.Options.ProgressBarBkColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.ProgressBarBkColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 15:
 				{
-					SettingsDialog.Options.DriveBarTextColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.DriveBarTextColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 16:
 				{
-					SettingsDialog.Options.CommandLineColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.CommandLineColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 17:
 				{
-					SettingsDialog.Options.CurrentPathBackColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.CurrentPathBackColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
             case 18:
 				{
-					SettingsDialog.Options.CurrentPathTextColor = this.colorComboBox4.SelectedColor;
+					SettingsDialog.Options.CurrentPathTextColor = this.colorComboBoxElement.SelectedColor;
 					break;
 				}
 		}
@@ -851,21 +851,21 @@ public sealed class ThemeSettingsPanel : UserControl
         this.colorComboBoxMarkedList.Refresh();
 		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MarkedColor));
 
-        this.colorComboBox6.SelectedColor = SettingsDialog.Options.ShortcutText;
-        this.colorComboBox6.Refresh();
-		this.ColorComboBox6ColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ShortcutText));
+        this.colorComboBoxShortcut.SelectedColor = SettingsDialog.Options.ShortcutText;
+        this.colorComboBoxShortcut.Refresh();
+		this.ColorComboBoxShortcutColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ShortcutText));
 
         this.statusStrip.BackColor = SettingsDialog.Options.ShortcutBKColor;
 
-        this.colorComboBox2.SelectedColor = SettingsDialog.Options.MenuColor;
-        this.colorComboBox2.Refresh();
-		this.ColorComboBox2ColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MenuColor));
+        this.colorComboBoxMenu.SelectedColor = SettingsDialog.Options.MenuColor;
+        this.colorComboBoxMenu.Refresh();
+		this.ColorComboBoxMenuColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MenuColor));
 
         this.menuStrip.BackColor = SettingsDialog.Options.MenuStripBKColor;
 
         this.toolStrip.BackColor = SettingsDialog.Options.ToolStripBKColor;
 
-		this.comboBox1.SelectedIndex = 0;
+		this.comboBoxElement.SelectedIndex = 0;
 	}
 
 	private void SetResources()
@@ -882,13 +882,13 @@ public sealed class ThemeSettingsPanel : UserControl
 
 		this.labelMarkedList.Text = kControls.McMsg.LBL_SELECTION + ":";
 
-		this.label4.Text = kControls.McMsg.LBL_ELEMENT + ":";
+		this.labelElement.Text = kControls.McMsg.LBL_ELEMENT + ":";
 
-		this.label5.Text = kControls.McMsg.LBL_COLOR + ":";
+		this.labelColor.Text = kControls.McMsg.LBL_COLOR + ":";
 
-		this.label2.Text = kControls.McMsg.LBL_MENUTEXT + ":";
+		this.labelMenu.Text = kControls.McMsg.LBL_MENUTEXT + ":";
 
-		this.label6.Text = kControls.McMsg.LBL_SHORTCUTTEXT + ":";
+		this.labelShortcut.Text = kControls.McMsg.LBL_SHORTCUTTEXT + ":";
 
         if (listViewPreview != null)
         {
@@ -914,38 +914,38 @@ public sealed class ThemeSettingsPanel : UserControl
 
 		this.menuToolStripMenuItem.Text = kControls.McMsg.LBL_MENU + ": history";
 
-		this.setupToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": mkdir";
+		this.optionsMkdirToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": mkdir";
 
-		this.fullScreenToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": history";
+		this.optionsHistoryToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": history";
 
-		this.clearDirectoriesToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": mkdir";
+		this.menuMkdirToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": mkdir";
 
-		this.clearAllToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": history";
+		this.menuHistoryToolStripMenuItem.Text = kControls.McMsg.LBL_OPTION + ": history";
 
-		this.toolStripDropDownButton2.Text = "F7" + " - " + kControls.McMsg.LBL_FUNCTION + ": mkdir";
+		this.mkdirToolStripDropDownButton.Text = "F7" + " - " + kControls.McMsg.LBL_FUNCTION + ": mkdir";
 
-		this.toolStripDropDownButton3.Text = "Alt+F8" + " - " + kControls.McMsg.LBL_FUNCTION + ": history";
+		this.historyToolStripDropDownButton.Text = "Alt+F8" + " - " + kControls.McMsg.LBL_FUNCTION + ": history";
 
-		this.comboBox1.Items.Clear();
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_BACKGROUND);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_LISTITEM);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_SELECTION);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_TREEITEM);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_SHORTCUTTEXT);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_SHORTCUTBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_MENUTEXT);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_MENUBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_TOOLBARBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_DRVBARBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_LISTDRVBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_LISTDRVTEXT);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_MAINBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_CMDLINEBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_PROGRESSBARBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_DRVBARTEXT);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_CMDLINETEXT);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_CURRDIRBKG);
-        this.comboBox1.Items.Add(kControls.McMsg.LBL_CURRDIRTEXT);
+		this.comboBoxElement.Items.Clear();
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_BACKGROUND);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_LISTITEM);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_SELECTION);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_TREEITEM);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_SHORTCUTTEXT);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_SHORTCUTBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_MENUTEXT);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_MENUBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_TOOLBARBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_DRVBARBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_LISTDRVBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_LISTDRVTEXT);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_MAINBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_CMDLINEBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_PROGRESSBARBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_DRVBARTEXT);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_CMDLINETEXT);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_CURRDIRBKG);
+        this.comboBoxElement.Items.Add(kControls.McMsg.LBL_CURRDIRTEXT);
 	}
 
 	private void ButtonDefaultClick(object sender, EventArgs e)
@@ -984,20 +984,20 @@ public sealed class ThemeSettingsPanel : UserControl
 		this.colorComboBoxMarkedList.Refresh();
 		this.ColorComboBoxMarkedListColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MarkedColor));
 		
-		this.colorComboBox6.SelectedColor = SettingsDialog.Options.ShortcutText;
-		this.colorComboBox6.Refresh();
-		this.ColorComboBox6ColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ShortcutText));
+		this.colorComboBoxShortcut.SelectedColor = SettingsDialog.Options.ShortcutText;
+		this.colorComboBoxShortcut.Refresh();
+		this.ColorComboBoxShortcutColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.ShortcutText));
 		
 		this.statusStrip.BackColor = SettingsDialog.Options.ShortcutBKColor;
 		
-		this.colorComboBox2.SelectedColor = SettingsDialog.Options.MenuColor;
-		this.colorComboBox2.Refresh();
-		this.ColorComboBox2ColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MenuColor));
+		this.colorComboBoxMenu.SelectedColor = SettingsDialog.Options.MenuColor;
+		this.colorComboBoxMenu.Refresh();
+		this.ColorComboBoxMenuColorChanged(sender, new kControls.ColorChangeArgs(SettingsDialog.Options.MenuColor));
 		
 		this.menuStrip.BackColor = SettingsDialog.Options.MenuStripBKColor;
 		
 		this.toolStrip.BackColor = SettingsDialog.Options.ToolStripBKColor;
 
-		this.comboBox1.SelectedIndex = 0;
+		this.comboBoxElement.SelectedIndex = 0;
 	}
 }
