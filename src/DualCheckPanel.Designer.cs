@@ -8,52 +8,52 @@ public sealed partial class DualCheckPanel
     /// </summary>
     private void InitializeComponent()
     {
-        this.gbxSercret = new System.Windows.Forms.GroupBox();
-        this.cbxSecretComp = new System.Windows.Forms.CheckBox();
-        this.cbxSecretService = new System.Windows.Forms.CheckBox();
-        this.gbxSercret.SuspendLayout();
+        this.gbxMouse = new System.Windows.Forms.GroupBox();
+        this.cbxMarkWithRightClick = new System.Windows.Forms.CheckBox();
+        this.cbxDelayedContextMenu = new System.Windows.Forms.CheckBox();
+        this.gbxMouse.SuspendLayout();
         this.SuspendLayout();
         // 
-        // gbxSercret
+        // gbxMouse
         // 
-        this.gbxSercret.Controls.Add(this.cbxSecretComp);
-        this.gbxSercret.Controls.Add(this.cbxSecretService);
-        this.gbxSercret.Location = new System.Drawing.Point(3, 3);
-        this.gbxSercret.Name = "gbxSercret";
-        this.gbxSercret.Size = new System.Drawing.Size(384, 76);
-        this.gbxSercret.TabIndex = 0;
-        this.gbxSercret.TabStop = false;
+        this.gbxMouse.Controls.Add(this.cbxMarkWithRightClick);
+        this.gbxMouse.Controls.Add(this.cbxDelayedContextMenu);
+        this.gbxMouse.Location = new System.Drawing.Point(3, 3);
+        this.gbxMouse.Name = "gbxMouse";
+        this.gbxMouse.Size = new System.Drawing.Size(384, 76);
+        this.gbxMouse.TabIndex = 0;
+        this.gbxMouse.TabStop = false;
         // 
-        // cbxSecretComp
+        // cbxMarkWithRightClick
         // 
-        this.cbxSecretComp.AutoSize = true;
-        this.cbxSecretComp.Location = new System.Drawing.Point(12, 22);
-        this.cbxSecretComp.Name = "cbxSecretComp";
-        this.cbxSecretComp.Size = new System.Drawing.Size(360, 17);
-        this.cbxSecretComp.TabIndex = 0;
-        this.cbxSecretComp.UseVisualStyleBackColor = true;
-        this.cbxSecretComp.Click += new System.EventHandler(this.CheckBoxClick);
+        this.cbxMarkWithRightClick.AutoSize = true;
+        this.cbxMarkWithRightClick.Location = new System.Drawing.Point(12, 22);
+        this.cbxMarkWithRightClick.Name = "cbxMarkWithRightClick";
+        this.cbxMarkWithRightClick.Size = new System.Drawing.Size(360, 17);
+        this.cbxMarkWithRightClick.TabIndex = 0;
+        this.cbxMarkWithRightClick.UseVisualStyleBackColor = true;
+        this.cbxMarkWithRightClick.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // cbxSecretService
+        // cbxDelayedContextMenu
         // 
-        this.cbxSecretService.AutoSize = true;
-        this.cbxSecretService.Location = new System.Drawing.Point(12, 45);
-        this.cbxSecretService.Name = "cbxSecretService";
-        this.cbxSecretService.Size = new System.Drawing.Size(360, 17);
-        this.cbxSecretService.TabIndex = 1;
-        this.cbxSecretService.UseVisualStyleBackColor = true;
-        this.cbxSecretService.Click += new System.EventHandler(this.CheckBoxClick);
+        this.cbxDelayedContextMenu.AutoSize = true;
+        this.cbxDelayedContextMenu.Location = new System.Drawing.Point(12, 45);
+        this.cbxDelayedContextMenu.Name = "cbxDelayedContextMenu";
+        this.cbxDelayedContextMenu.Size = new System.Drawing.Size(360, 17);
+        this.cbxDelayedContextMenu.TabIndex = 1;
+        this.cbxDelayedContextMenu.UseVisualStyleBackColor = true;
+        this.cbxDelayedContextMenu.Click += new System.EventHandler(this.CheckBoxClick);
         // 
         // DualCheckPanel
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        this.Controls.Add(this.gbxSercret);
+        this.Controls.Add(this.gbxMouse);
         this.Name = "DualCheckPanel";
         this.Size = new System.Drawing.Size(390, 370);
         this.Load += new System.EventHandler(this.DualCheckPanel_Load);
-        this.gbxSercret.ResumeLayout(false);
-        this.gbxSercret.PerformLayout();
+        this.gbxMouse.ResumeLayout(false);
+        this.gbxMouse.PerformLayout();
         this.ResumeLayout(false);
     }
 

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 
 public sealed partial class DualCheckPanel : System.Windows.Forms.UserControl
 {
-    private System.Windows.Forms.GroupBox gbxSercret;
-    private System.Windows.Forms.CheckBox cbxSecretComp;
-    private System.Windows.Forms.CheckBox cbxSecretService;
+    private System.Windows.Forms.GroupBox gbxMouse;
+    private System.Windows.Forms.CheckBox cbxMarkWithRightClick;
+    private System.Windows.Forms.CheckBox cbxDelayedContextMenu;
     /// <summary> 
     /// Required designer variable.
     /// </summary>
@@ -18,17 +18,17 @@ public sealed partial class DualCheckPanel : System.Windows.Forms.UserControl
 
     private void DualCheckPanel_Load(object sender, System.EventArgs e)
     {
-        gbxSercret.Text = "Mouse";
-        cbxSecretComp.Text = "Mark files with the right mouse button";
-        cbxSecretService.Text = "Open the context menu by holding the right mouse button";
-        cbxSecretComp.Checked = SettingsDialog.Options.MarkWithRightClick;
-        cbxSecretService.Checked = SettingsDialog.Options.DelayedContextMenu;
+        gbxMouse.Text = "Mouse";
+        cbxMarkWithRightClick.Text = "Mark files with the right mouse button";
+        cbxDelayedContextMenu.Text = "Open the context menu by holding the right mouse button";
+        cbxMarkWithRightClick.Checked = SettingsDialog.Options.MarkWithRightClick;
+        cbxDelayedContextMenu.Checked = SettingsDialog.Options.DelayedContextMenu;
     }
 
     private void CheckBoxClick(object sender, System.EventArgs e)
     {
-        SettingsDialog.Options.MarkWithRightClick = cbxSecretComp.Checked;
-        SettingsDialog.Options.DelayedContextMenu = cbxSecretService.Checked;
+        SettingsDialog.Options.MarkWithRightClick = cbxMarkWithRightClick.Checked;
+        SettingsDialog.Options.DelayedContextMenu = cbxDelayedContextMenu.Checked;
     }
 
     /// <summary> 

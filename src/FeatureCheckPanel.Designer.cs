@@ -9,160 +9,160 @@ public sealed partial class FeatureCheckPanel
     private void InitializeComponent()
     {
         this.gbxGeneral = new System.Windows.Forms.GroupBox();
-        this.chkAppName = new System.Windows.Forms.CheckBox();
-        this.chkLogo = new System.Windows.Forms.CheckBox();
-        this.chkOption3 = new System.Windows.Forms.CheckBox();
-        this.chkOption4 = new System.Windows.Forms.CheckBox();
-        this.chkOption5 = new System.Windows.Forms.CheckBox();
-        this.chkOption6 = new System.Windows.Forms.CheckBox();
-        this.chkOption7 = new System.Windows.Forms.CheckBox();
-        this.chkOption8 = new System.Windows.Forms.CheckBox();
-        this.chkOption9 = new System.Windows.Forms.CheckBox();
-        this.chkOption10 = new System.Windows.Forms.CheckBox();
-        this.chkOption11 = new System.Windows.Forms.CheckBox();
-        this.chkOption12 = new System.Windows.Forms.CheckBox();
+        this.chkFunctionKeys = new System.Windows.Forms.CheckBox();
+        this.chkCommandLine = new System.Windows.Forms.CheckBox();
+        this.chkDriveList = new System.Windows.Forms.CheckBox();
+        this.chkDriveBar = new System.Windows.Forms.CheckBox();
+        this.chkPathBar = new System.Windows.Forms.CheckBox();
+        this.chkBackButton = new System.Windows.Forms.CheckBox();
+        this.chkForwardButton = new System.Windows.Forms.CheckBox();
+        this.chkUpButton = new System.Windows.Forms.CheckBox();
+        this.chkRefreshButton = new System.Windows.Forms.CheckBox();
+        this.chkHomeButton = new System.Windows.Forms.CheckBox();
+        this.chkColumnHeaders = new System.Windows.Forms.CheckBox();
+        this.chkGridLines = new System.Windows.Forms.CheckBox();
         this.gbxGeneral.SuspendLayout();
         this.SuspendLayout();
         // 
         // gbxGeneral
         // 
-        this.gbxGeneral.Controls.Add(this.chkAppName);
-        this.gbxGeneral.Controls.Add(this.chkLogo);
-        this.gbxGeneral.Controls.Add(this.chkOption3);
-        this.gbxGeneral.Controls.Add(this.chkOption4);
-        this.gbxGeneral.Controls.Add(this.chkOption5);
-        this.gbxGeneral.Controls.Add(this.chkOption6);
-        this.gbxGeneral.Controls.Add(this.chkOption7);
-        this.gbxGeneral.Controls.Add(this.chkOption8);
-        this.gbxGeneral.Controls.Add(this.chkOption9);
-        this.gbxGeneral.Controls.Add(this.chkOption10);
-        this.gbxGeneral.Controls.Add(this.chkOption11);
-        this.gbxGeneral.Controls.Add(this.chkOption12);
+        this.gbxGeneral.Controls.Add(this.chkFunctionKeys);
+        this.gbxGeneral.Controls.Add(this.chkCommandLine);
+        this.gbxGeneral.Controls.Add(this.chkDriveList);
+        this.gbxGeneral.Controls.Add(this.chkDriveBar);
+        this.gbxGeneral.Controls.Add(this.chkPathBar);
+        this.gbxGeneral.Controls.Add(this.chkBackButton);
+        this.gbxGeneral.Controls.Add(this.chkForwardButton);
+        this.gbxGeneral.Controls.Add(this.chkUpButton);
+        this.gbxGeneral.Controls.Add(this.chkRefreshButton);
+        this.gbxGeneral.Controls.Add(this.chkHomeButton);
+        this.gbxGeneral.Controls.Add(this.chkColumnHeaders);
+        this.gbxGeneral.Controls.Add(this.chkGridLines);
         this.gbxGeneral.Location = new System.Drawing.Point(3, 3);
         this.gbxGeneral.Name = "gbxGeneral";
         this.gbxGeneral.Size = new System.Drawing.Size(384, 306);
         this.gbxGeneral.TabIndex = 0;
         this.gbxGeneral.TabStop = false;
         // 
-        // chkAppName
+        // chkFunctionKeys
         // 
-        this.chkAppName.AutoSize = true;
-        this.chkAppName.Location = new System.Drawing.Point(12, 22);
-        this.chkAppName.Name = "chkAppName";
-        this.chkAppName.Size = new System.Drawing.Size(360, 17);
-        this.chkAppName.TabIndex = 0;
-        this.chkAppName.UseVisualStyleBackColor = true;
-        this.chkAppName.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkFunctionKeys.AutoSize = true;
+        this.chkFunctionKeys.Location = new System.Drawing.Point(12, 22);
+        this.chkFunctionKeys.Name = "chkFunctionKeys";
+        this.chkFunctionKeys.Size = new System.Drawing.Size(360, 17);
+        this.chkFunctionKeys.TabIndex = 0;
+        this.chkFunctionKeys.UseVisualStyleBackColor = true;
+        this.chkFunctionKeys.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkLogo
+        // chkCommandLine
         // 
-        this.chkLogo.AutoSize = true;
-        this.chkLogo.Location = new System.Drawing.Point(12, 45);
-        this.chkLogo.Name = "chkLogo";
-        this.chkLogo.Size = new System.Drawing.Size(360, 17);
-        this.chkLogo.TabIndex = 1;
-        this.chkLogo.UseVisualStyleBackColor = true;
-        this.chkLogo.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkCommandLine.AutoSize = true;
+        this.chkCommandLine.Location = new System.Drawing.Point(12, 45);
+        this.chkCommandLine.Name = "chkCommandLine";
+        this.chkCommandLine.Size = new System.Drawing.Size(360, 17);
+        this.chkCommandLine.TabIndex = 1;
+        this.chkCommandLine.UseVisualStyleBackColor = true;
+        this.chkCommandLine.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption3
+        // chkDriveList
         // 
-        this.chkOption3.AutoSize = true;
-        this.chkOption3.Location = new System.Drawing.Point(12, 68);
-        this.chkOption3.Name = "chkOption3";
-        this.chkOption3.Size = new System.Drawing.Size(360, 17);
-        this.chkOption3.TabIndex = 2;
-        this.chkOption3.UseVisualStyleBackColor = true;
-        this.chkOption3.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkDriveList.AutoSize = true;
+        this.chkDriveList.Location = new System.Drawing.Point(12, 68);
+        this.chkDriveList.Name = "chkDriveList";
+        this.chkDriveList.Size = new System.Drawing.Size(360, 17);
+        this.chkDriveList.TabIndex = 2;
+        this.chkDriveList.UseVisualStyleBackColor = true;
+        this.chkDriveList.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption4
+        // chkDriveBar
         // 
-        this.chkOption4.AutoSize = true;
-        this.chkOption4.Location = new System.Drawing.Point(12, 91);
-        this.chkOption4.Name = "chkOption4";
-        this.chkOption4.Size = new System.Drawing.Size(360, 17);
-        this.chkOption4.TabIndex = 3;
-        this.chkOption4.UseVisualStyleBackColor = true;
-        this.chkOption4.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkDriveBar.AutoSize = true;
+        this.chkDriveBar.Location = new System.Drawing.Point(12, 91);
+        this.chkDriveBar.Name = "chkDriveBar";
+        this.chkDriveBar.Size = new System.Drawing.Size(360, 17);
+        this.chkDriveBar.TabIndex = 3;
+        this.chkDriveBar.UseVisualStyleBackColor = true;
+        this.chkDriveBar.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption5
+        // chkPathBar
         // 
-        this.chkOption5.AutoSize = true;
-        this.chkOption5.Location = new System.Drawing.Point(12, 114);
-        this.chkOption5.Name = "chkOption5";
-        this.chkOption5.Size = new System.Drawing.Size(360, 17);
-        this.chkOption5.TabIndex = 4;
-        this.chkOption5.UseVisualStyleBackColor = true;
-        this.chkOption5.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkPathBar.AutoSize = true;
+        this.chkPathBar.Location = new System.Drawing.Point(12, 114);
+        this.chkPathBar.Name = "chkPathBar";
+        this.chkPathBar.Size = new System.Drawing.Size(360, 17);
+        this.chkPathBar.TabIndex = 4;
+        this.chkPathBar.UseVisualStyleBackColor = true;
+        this.chkPathBar.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption6
+        // chkBackButton
         // 
-        this.chkOption6.AutoSize = true;
-        this.chkOption6.Location = new System.Drawing.Point(28, 137);
-        this.chkOption6.Name = "chkOption6";
-        this.chkOption6.Size = new System.Drawing.Size(344, 17);
-        this.chkOption6.TabIndex = 5;
-        this.chkOption6.UseVisualStyleBackColor = true;
-        this.chkOption6.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkBackButton.AutoSize = true;
+        this.chkBackButton.Location = new System.Drawing.Point(28, 137);
+        this.chkBackButton.Name = "chkBackButton";
+        this.chkBackButton.Size = new System.Drawing.Size(344, 17);
+        this.chkBackButton.TabIndex = 5;
+        this.chkBackButton.UseVisualStyleBackColor = true;
+        this.chkBackButton.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption7
+        // chkForwardButton
         // 
-        this.chkOption7.AutoSize = true;
-        this.chkOption7.Location = new System.Drawing.Point(28, 160);
-        this.chkOption7.Name = "chkOption7";
-        this.chkOption7.Size = new System.Drawing.Size(344, 17);
-        this.chkOption7.TabIndex = 6;
-        this.chkOption7.UseVisualStyleBackColor = true;
-        this.chkOption7.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkForwardButton.AutoSize = true;
+        this.chkForwardButton.Location = new System.Drawing.Point(28, 160);
+        this.chkForwardButton.Name = "chkForwardButton";
+        this.chkForwardButton.Size = new System.Drawing.Size(344, 17);
+        this.chkForwardButton.TabIndex = 6;
+        this.chkForwardButton.UseVisualStyleBackColor = true;
+        this.chkForwardButton.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption8
+        // chkUpButton
         // 
-        this.chkOption8.AutoSize = true;
-        this.chkOption8.Location = new System.Drawing.Point(28, 183);
-        this.chkOption8.Name = "chkOption8";
-        this.chkOption8.Size = new System.Drawing.Size(344, 17);
-        this.chkOption8.TabIndex = 7;
-        this.chkOption8.UseVisualStyleBackColor = true;
-        this.chkOption8.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkUpButton.AutoSize = true;
+        this.chkUpButton.Location = new System.Drawing.Point(28, 183);
+        this.chkUpButton.Name = "chkUpButton";
+        this.chkUpButton.Size = new System.Drawing.Size(344, 17);
+        this.chkUpButton.TabIndex = 7;
+        this.chkUpButton.UseVisualStyleBackColor = true;
+        this.chkUpButton.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption9
+        // chkRefreshButton
         // 
-        this.chkOption9.AutoSize = true;
-        this.chkOption9.Location = new System.Drawing.Point(28, 206);
-        this.chkOption9.Name = "chkOption9";
-        this.chkOption9.Size = new System.Drawing.Size(344, 17);
-        this.chkOption9.TabIndex = 8;
-        this.chkOption9.UseVisualStyleBackColor = true;
-        this.chkOption9.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkRefreshButton.AutoSize = true;
+        this.chkRefreshButton.Location = new System.Drawing.Point(28, 206);
+        this.chkRefreshButton.Name = "chkRefreshButton";
+        this.chkRefreshButton.Size = new System.Drawing.Size(344, 17);
+        this.chkRefreshButton.TabIndex = 8;
+        this.chkRefreshButton.UseVisualStyleBackColor = true;
+        this.chkRefreshButton.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption10
+        // chkHomeButton
         // 
-        this.chkOption10.AutoSize = true;
-        this.chkOption10.Location = new System.Drawing.Point(28, 229);
-        this.chkOption10.Name = "chkOption10";
-        this.chkOption10.Size = new System.Drawing.Size(344, 17);
-        this.chkOption10.TabIndex = 9;
-        this.chkOption10.UseVisualStyleBackColor = true;
-        this.chkOption10.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkHomeButton.AutoSize = true;
+        this.chkHomeButton.Location = new System.Drawing.Point(28, 229);
+        this.chkHomeButton.Name = "chkHomeButton";
+        this.chkHomeButton.Size = new System.Drawing.Size(344, 17);
+        this.chkHomeButton.TabIndex = 9;
+        this.chkHomeButton.UseVisualStyleBackColor = true;
+        this.chkHomeButton.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption11
+        // chkColumnHeaders
         // 
-        this.chkOption11.AutoSize = true;
-        this.chkOption11.Location = new System.Drawing.Point(12, 252);
-        this.chkOption11.Name = "chkOption11";
-        this.chkOption11.Size = new System.Drawing.Size(360, 17);
-        this.chkOption11.TabIndex = 10;
-        this.chkOption11.UseVisualStyleBackColor = true;
-        this.chkOption11.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkColumnHeaders.AutoSize = true;
+        this.chkColumnHeaders.Location = new System.Drawing.Point(12, 252);
+        this.chkColumnHeaders.Name = "chkColumnHeaders";
+        this.chkColumnHeaders.Size = new System.Drawing.Size(360, 17);
+        this.chkColumnHeaders.TabIndex = 10;
+        this.chkColumnHeaders.UseVisualStyleBackColor = true;
+        this.chkColumnHeaders.Click += new System.EventHandler(this.CheckBoxClick);
         // 
-        // chkOption12
+        // chkGridLines
         // 
-        this.chkOption12.AutoSize = true;
-        this.chkOption12.Location = new System.Drawing.Point(12, 275);
-        this.chkOption12.Name = "chkOption12";
-        this.chkOption12.Size = new System.Drawing.Size(360, 17);
-        this.chkOption12.TabIndex = 11;
-        this.chkOption12.UseVisualStyleBackColor = true;
-        this.chkOption12.Click += new System.EventHandler(this.CheckBoxClick);
+        this.chkGridLines.AutoSize = true;
+        this.chkGridLines.Location = new System.Drawing.Point(12, 275);
+        this.chkGridLines.Name = "chkGridLines";
+        this.chkGridLines.Size = new System.Drawing.Size(360, 17);
+        this.chkGridLines.TabIndex = 11;
+        this.chkGridLines.UseVisualStyleBackColor = true;
+        this.chkGridLines.Click += new System.EventHandler(this.CheckBoxClick);
         // 
         // FeatureCheckPanel
         // 

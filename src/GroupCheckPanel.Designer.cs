@@ -9,28 +9,28 @@ public sealed partial class GroupCheckPanel
     private void InitializeComponent()
     {
         this.gbxNetwork = new System.Windows.Forms.GroupBox();
-        this.cbxNetworkEnable = new System.Windows.Forms.CheckBox();
+        this.cbxUseProxy = new System.Windows.Forms.CheckBox();
         this.gbxNetwork.SuspendLayout();
         this.SuspendLayout();
         // 
         // gbxNetwork
         // 
-        this.gbxNetwork.Controls.Add(this.cbxNetworkEnable);
+        this.gbxNetwork.Controls.Add(this.cbxUseProxy);
         this.gbxNetwork.Location = new System.Drawing.Point(3, 3);
         this.gbxNetwork.Name = "gbxNetwork";
         this.gbxNetwork.Size = new System.Drawing.Size(384, 53);
         this.gbxNetwork.TabIndex = 0;
         this.gbxNetwork.TabStop = false;
         // 
-        // cbxNetworkEnable
+        // cbxUseProxy
         // 
-        this.cbxNetworkEnable.AutoSize = true;
-        this.cbxNetworkEnable.Location = new System.Drawing.Point(12, 22);
-        this.cbxNetworkEnable.Name = "cbxNetworkEnable";
-        this.cbxNetworkEnable.Size = new System.Drawing.Size(360, 17);
-        this.cbxNetworkEnable.TabIndex = 0;
-        this.cbxNetworkEnable.UseVisualStyleBackColor = true;
-        this.cbxNetworkEnable.Click += new System.EventHandler(this.CheckBoxClick);
+        this.cbxUseProxy.AutoSize = true;
+        this.cbxUseProxy.Location = new System.Drawing.Point(12, 22);
+        this.cbxUseProxy.Name = "cbxUseProxy";
+        this.cbxUseProxy.Size = new System.Drawing.Size(360, 17);
+        this.cbxUseProxy.TabIndex = 0;
+        this.cbxUseProxy.UseVisualStyleBackColor = true;
+        this.cbxUseProxy.Click += new System.EventHandler(this.CheckBoxClick);
         // 
         // GroupCheckPanel
         // 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 public sealed partial class GroupCheckPanel : System.Windows.Forms.UserControl
 {
     private System.Windows.Forms.GroupBox gbxNetwork;
-    private System.Windows.Forms.CheckBox cbxNetworkEnable;
+    private System.Windows.Forms.CheckBox cbxUseProxy;
     /// <summary> 
     /// Required designer variable.
     /// </summary>
@@ -18,13 +18,13 @@ public sealed partial class GroupCheckPanel : System.Windows.Forms.UserControl
     private void GroupCheckPanel_Load(object sender, System.EventArgs e)
     {
         gbxNetwork.Text = kControls.McMsg.LBL_PROXY;
-        cbxNetworkEnable.Text = kControls.McMsg.LBL_USEPROXY;
-        cbxNetworkEnable.Checked = SettingsDialog.Options.UseProxy;
+        cbxUseProxy.Text = kControls.McMsg.LBL_USEPROXY;
+        cbxUseProxy.Checked = SettingsDialog.Options.UseProxy;
     }
 
     private void CheckBoxClick(object sender, System.EventArgs e)
     {
-        SettingsDialog.Options.UseProxy = cbxNetworkEnable.Checked;
+        SettingsDialog.Options.UseProxy = cbxUseProxy.Checked;
     }
 
     /// <summary> 

@@ -116,10 +116,10 @@ public class SettingsTests : IDisposable
             RunSettings(form, dialog =>
             {
                 FeatureCheckPanel page = ShowPage<FeatureCheckPanel>(dialog, -2119111872);
-                Click(Field<CheckBox>(page, "chkOption12"));   // grid lines on
+                Click(Field<CheckBox>(page, "chkGridLines"));   // grid lines on
                 Field<Button>(dialog, "applyButton").PerformClick();
                 openAfterApply = dialog.Visible && pane.FileList.GridLines;
-                Click(Field<CheckBox>(page, "chkAppName"));    // function key bar off, then Cancel
+                Click(Field<CheckBox>(page, "chkFunctionKeys"));    // function key bar off, then Cancel
                 Field<Button>(dialog, "cancelButton").PerformClick();
             });
             Assert.True(openAfterApply);
