@@ -9,8 +9,8 @@ using kControls;
 public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
 {
     private System.ComponentModel.IContainer components;
-    private System.Windows.Forms.GroupBox groupBoxCommon;
-    private System.Windows.Forms.TextBox textBoxCommon;
+    private System.Windows.Forms.GroupBox groupBoxToolbar;
+    private System.Windows.Forms.TextBox textBoxToolbarFile;
     private System.Windows.Forms.Button buttonBrowse;
     private System.Windows.Forms.ListView listView;
     private System.Windows.Forms.ImageList imageList;
@@ -25,30 +25,30 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
         ApplyLanguage();
 
         if (SettingsDialog.Options.ToolbarFile != null && SettingsDialog.Options.ToolbarFile.Length > 0)
-            textBoxCommon.Text = SettingsDialog.Options.ToolbarFile;
+            textBoxToolbarFile.Text = SettingsDialog.Options.ToolbarFile;
     }
 
     private void ApplyLanguage()
     {
-        groupBoxCommon.Text = kControls.McMsg.LBL_TOOLBAR;
+        groupBoxToolbar.Text = kControls.McMsg.LBL_TOOLBAR;
     }
 
     private void buttonBrowse_Click(object sender, EventArgs e)
     {
         OpenFileDialog dialog = new OpenFileDialog();
-        if (textBoxCommon.Text.Length > 0)
-            dialog.InitialDirectory = Path.GetDirectoryName(FileUtils.TrimTrailingSlash(textBoxCommon.Text));
-        dialog.FileName = FileUtils.TrimTrailingSlash(textBoxCommon.Text);
+        if (textBoxToolbarFile.Text.Length > 0)
+            dialog.InitialDirectory = Path.GetDirectoryName(FileUtils.TrimTrailingSlash(textBoxToolbarFile.Text));
+        dialog.FileName = FileUtils.TrimTrailingSlash(textBoxToolbarFile.Text);
         dialog.Filter = kControls.McMsg.LBL_FILTERXML;
         dialog.FilterIndex = 0;
 
         if (dialog.ShowDialog() == DialogResult.OK)
         {
-            textBoxCommon.Text = dialog.FileName;
+            textBoxToolbarFile.Text = dialog.FileName;
 
-            if (File.Exists(textBoxCommon.Text))
+            if (File.Exists(textBoxToolbarFile.Text))
             {
-                SettingsDialog.Options.ToolbarFile = textBoxCommon.Text;
+                SettingsDialog.Options.ToolbarFile = textBoxToolbarFile.Text;
                 ReloadFile();
             }
         }
@@ -74,29 +74,29 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
         this.components = new System.ComponentModel.Container();
         System.Windows.Forms.ListViewItem listViewItem3 = new System.Windows.Forms.ListViewItem("");
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(XmlSettingsControl));
-        this.groupBoxCommon = new System.Windows.Forms.GroupBox();
-        this.textBoxCommon = new System.Windows.Forms.TextBox();
+        this.groupBoxToolbar = new System.Windows.Forms.GroupBox();
+        this.textBoxToolbarFile = new System.Windows.Forms.TextBox();
         this.buttonBrowse = new System.Windows.Forms.Button();
         this.listView = new System.Windows.Forms.ListView();
         this.imageList = new System.Windows.Forms.ImageList(this.components);
-        this.groupBoxCommon.SuspendLayout();
+        this.groupBoxToolbar.SuspendLayout();
         this.SuspendLayout();
 
-        this.groupBoxCommon.Controls.Add(this.listView);
-        this.groupBoxCommon.Controls.Add(this.buttonBrowse);
-        this.groupBoxCommon.Controls.Add(this.textBoxCommon);
-        this.groupBoxCommon.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.groupBoxCommon.Location = new System.Drawing.Point(0, 0);
-        this.groupBoxCommon.Name = "groupBoxCommon";
-        this.groupBoxCommon.Size = new System.Drawing.Size(390, 370);
-        this.groupBoxCommon.TabIndex = 4;
-        this.groupBoxCommon.TabStop = false;
-        this.groupBoxCommon.Text = "Live System Recovery file";
+        this.groupBoxToolbar.Controls.Add(this.listView);
+        this.groupBoxToolbar.Controls.Add(this.buttonBrowse);
+        this.groupBoxToolbar.Controls.Add(this.textBoxToolbarFile);
+        this.groupBoxToolbar.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.groupBoxToolbar.Location = new System.Drawing.Point(0, 0);
+        this.groupBoxToolbar.Name = "groupBoxToolbar";
+        this.groupBoxToolbar.Size = new System.Drawing.Size(390, 370);
+        this.groupBoxToolbar.TabIndex = 4;
+        this.groupBoxToolbar.TabStop = false;
+        this.groupBoxToolbar.Text = "Live System Recovery file";
 
-        this.textBoxCommon.Location = new System.Drawing.Point(7, 22);
-        this.textBoxCommon.Name = "textBoxCommon";
-        this.textBoxCommon.Size = new System.Drawing.Size(330, 20);
-        this.textBoxCommon.TabIndex = 1;
+        this.textBoxToolbarFile.Location = new System.Drawing.Point(7, 22);
+        this.textBoxToolbarFile.Name = "textBoxToolbarFile";
+        this.textBoxToolbarFile.Size = new System.Drawing.Size(330, 20);
+        this.textBoxToolbarFile.TabIndex = 1;
 
         this.buttonBrowse.Anchor = AnchorStyles.Top | AnchorStyles.Right;
         this.buttonBrowse.Location = new System.Drawing.Point(343, 19);
@@ -123,12 +123,12 @@ public sealed class XmlSettingsControl : System.Windows.Forms.UserControl
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 
-        this.Controls.Add(this.groupBoxCommon);
+        this.Controls.Add(this.groupBoxToolbar);
         this.Name = "Control";
         this.Size = new System.Drawing.Size(390, 370);
         this.Load += new System.EventHandler(this.Control_Load);
-        this.groupBoxCommon.ResumeLayout(false);
-        this.groupBoxCommon.PerformLayout();
+        this.groupBoxToolbar.ResumeLayout(false);
+        this.groupBoxToolbar.PerformLayout();
         this.ResumeLayout(false);
     }
 
