@@ -79,7 +79,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
       OpenFileDialogCtrl ofd = new OpenFileDialogCtrl(
         SettingsDialog.ImageDialogTitle, 
         string.Empty, McMsg.LBL_IMAGEFILES + "(*.jpg;*.gif;*.bmp;*.png)|*.jpg;*.gif;*.bmp;*.png",
-        (Control)CreatePreviewPanel()
+        CreatePreviewPanel()
         );
       ofd.SelectionChanged += new OpenFileDialogCtrl.SelectionChangedHandler(PreviewSelectedImage);
       if (ofd.Show()==true)
@@ -124,7 +124,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
       OpenFileDialogCtrl ofd = new OpenFileDialogCtrl(
         SettingsDialog.ImageDialogTitle, 
         string.Empty, McMsg.LBL_IMAGEFILES + "(*.jpg;*.gif;*.bmp;*.png)|*.jpg;*.gif;*.bmp;*.png",
-        (Control)CreatePreviewPanel()
+        CreatePreviewPanel()
         );
       ofd.SelectionChanged += new OpenFileDialogCtrl.SelectionChangedHandler(PreviewSelectedImage);
       if (ofd.Show()==true)
@@ -196,7 +196,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 		this.groupBoxBackgroundImages.Controls.Add(this.checkBoxUseBackgroundImages);
 		this.groupBoxBackgroundImages.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.groupBoxBackgroundImages.Location = new System.Drawing.Point(0,0);
-		this.groupBoxBackgroundImages.Name = "clo";
+		this.groupBoxBackgroundImages.Name = "groupBoxBackgroundImages";
 		this.groupBoxBackgroundImages.Size = new System.Drawing.Size(390, 370);
 		this.groupBoxBackgroundImages.TabIndex = 3;
 		this.groupBoxBackgroundImages.TabStop = false;
@@ -205,7 +205,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 	
 		this.checkBoxUseBackgroundImages.AutoSize = true;
 		this.checkBoxUseBackgroundImages.Location = new System.Drawing.Point(12, 27);
-		this.checkBoxUseBackgroundImages.Name = "clt";
+		this.checkBoxUseBackgroundImages.Name = "checkBoxUseBackgroundImages";
 		this.checkBoxUseBackgroundImages.Size = new System.Drawing.Size(171, 17);
 		this.checkBoxUseBackgroundImages.TabIndex = 0;
 		this.checkBoxUseBackgroundImages.Text = "Use List Background Images";
@@ -215,14 +215,14 @@ public sealed class BackgroundImageSettingsControl : UserControl
 
 		this.textBoxLeftImage.Enabled = false;
 		this.textBoxLeftImage.Location = new System.Drawing.Point(31, 67);
-		this.textBoxLeftImage.Name = "cls";
+		this.textBoxLeftImage.Name = "textBoxLeftImage";
 		this.textBoxLeftImage.Size = new System.Drawing.Size(287, 20);
 		this.textBoxLeftImage.TabIndex = 1;
 		this.textBoxLeftImage.TextChanged += new System.EventHandler(textBoxLeftImage_TextChanged);
 		
 		this.buttonBrowseLeft.Enabled = false;
 		this.buttonBrowseLeft.Location = new System.Drawing.Point(324, 67);
-		this.buttonBrowseLeft.Name = "clr";
+		this.buttonBrowseLeft.Name = "buttonBrowseLeft";
 		this.buttonBrowseLeft.Size = new System.Drawing.Size(42, 20);
 		this.buttonBrowseLeft.TabIndex = 2;
 		this.buttonBrowseLeft.Text = "...";
@@ -231,7 +231,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 		
 		this.buttonBrowseRight.Enabled = false;
 		this.buttonBrowseRight.Location = new System.Drawing.Point(324, 112);
-		this.buttonBrowseRight.Name = "clp";
+		this.buttonBrowseRight.Name = "buttonBrowseRight";
 		this.buttonBrowseRight.Size = new System.Drawing.Size(42, 20);
 		this.buttonBrowseRight.TabIndex = 5;
 		this.buttonBrowseRight.Text = "...";
@@ -240,7 +240,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 		
 		this.textBoxRightImage.Enabled = false;
 		this.textBoxRightImage.Location = new System.Drawing.Point(31, 113);
-		this.textBoxRightImage.Name = "clq";
+		this.textBoxRightImage.Name = "textBoxRightImage";
 		this.textBoxRightImage.Size = new System.Drawing.Size(287, 20);
 		this.textBoxRightImage.TabIndex = 4;
 		this.textBoxRightImage.TextChanged += new System.EventHandler(textBoxRightImage_TextChanged);
@@ -248,7 +248,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 		this.labelLeftImage.AutoSize = true;
 		this.labelLeftImage.Enabled = false;
 		this.labelLeftImage.Location = new System.Drawing.Point(28, 51);
-		this.labelLeftImage.Name = "clv";
+		this.labelLeftImage.Name = "labelLeftImage";
 		this.labelLeftImage.Size = new System.Drawing.Size(186, 13);
 		this.labelLeftImage.TabIndex = 6;
 		this.labelLeftImage.Text = "LEFT PANEL IMAGE (NOT IMPLEMENTED)";
@@ -257,7 +257,7 @@ public sealed class BackgroundImageSettingsControl : UserControl
 		this.labelRightImage.AutoSize = true;
 		this.labelRightImage.Enabled = false;
 		this.labelRightImage.Location = new System.Drawing.Point(28, 97);
-		this.labelRightImage.Name = "clu";
+		this.labelRightImage.Name = "labelRightImage";
 		this.labelRightImage.Size = new System.Drawing.Size(193, 13);
 		this.labelRightImage.TabIndex = 7;
 		this.labelRightImage.Text = "RIGHT PANEL IMAGE (NOT IMPLEMENTED)";

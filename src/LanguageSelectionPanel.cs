@@ -168,7 +168,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
                 continue;
             }
             ListViewItem lvi = new ListViewItem(strDisplay);
-            lvi.Tag = (object)strLng;
+            lvi.Tag = strLng;
             lvi.Font = new Font(lvi.Font, FontStyle.Regular);
             // the active language shows in bold
             if ((strCurrent != null) && (strCurrent.ToLower() == strDisplay.ToLower()))
