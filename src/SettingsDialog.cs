@@ -38,10 +38,10 @@ public sealed partial class SettingsDialog : Form
     {
         Text = kControls.McMsg.LBL_SETTINGS;
         TreeNode node;
-        var loopTo = settingsTree.Nodes.GetEnumerator();
-        while (loopTo.MoveNext())
+        var rootNodes = settingsTree.Nodes.GetEnumerator();
+        while (rootNodes.MoveNext())
         {
-            node = (TreeNode)loopTo.Current;
+            node = (TreeNode)rootNodes.Current;
             if ((node.Name == StringTable.abg(-2119111872)))
             {
                 node.Text = McMsg.LBL_LOOKANDAPEAR;
