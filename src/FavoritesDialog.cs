@@ -147,7 +147,7 @@ public sealed partial class FavoritesDialog : Form
         this.btn_sortup.UseVisualStyleBackColor = true;
         this.btn_sortup.Click += new System.EventHandler(this.BtnSortup_Click);
         // 
-        // m_proxies
+        // FavoritesDialog
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -162,7 +162,7 @@ public sealed partial class FavoritesDialog : Form
         this.Controls.Add(this.btn_ok);
         this.Controls.Add(this.btn_cancel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-        this.Name = "m_proxies";
+        this.Name = "FavoritesDialog";
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Manage my Favourites";

@@ -40,18 +40,18 @@ public partial class FavoritesDialog : Form
     //Add item to listview
     public void AddFavorite(string itemname, string itempath)
     {
-        System.Windows.Forms.ListViewItem yy = new System.Windows.Forms.ListViewItem(itemname);
-        yy.SubItems.Add(itempath);
-        favoritesList.Items.Add(yy);
+        System.Windows.Forms.ListViewItem item = new System.Windows.Forms.ListViewItem(itemname);
+        item.SubItems.Add(itempath);
+        favoritesList.Items.Add(item);
     }
 
     private void BtnRemove_Click(object sender, System.EventArgs e)
     {
         if (favoritesList.SelectedItems != null)
         {
-            foreach (System.Windows.Forms.ListViewItem aa in favoritesList.SelectedItems)
+            foreach (System.Windows.Forms.ListViewItem item in favoritesList.SelectedItems)
             {
-                favoritesList.Items.Remove(aa);
+                favoritesList.Items.Remove(item);
             }
         }
     }
