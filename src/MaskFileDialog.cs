@@ -8,11 +8,11 @@ using System.Text;
 using System.Windows.Forms;
 
 public sealed class MaskFileDialog : Form {
-    private bool CL_CHANGED;
+    private bool listChanged;
     private IContainer components;
-    private Label label1;
-    private Label label2;
-    private ListBox listBox1;
+    private Label labelMask;
+    private Label labelStored;
+    private ListBox listBoxMasks;
     private Button buttonCancel;
     private Button buttonOk;
     public ComboBox MaskCombo;
@@ -21,7 +21,7 @@ public sealed class MaskFileDialog : Form {
 
     public MaskFileDialog() {
         InitializeComponent();
-        CL_CHANGED=false;
+        listChanged=false;
     }
     protected override void Dispose(bool disposing) {
         if (disposing && components != null) {
@@ -31,24 +31,24 @@ public sealed class MaskFileDialog : Form {
     }
 
     private void InitializeComponent() {
-        this.label1=new Label();
+        this.labelMask=new Label();
         this.MaskCombo=new ComboBox();
-        this.label2=new Label();
-        this.listBox1=new ListBox();
+        this.labelStored=new Label();
+        this.listBoxMasks=new ListBox();
         this.buttonCancel=new Button();
         this.buttonOk=new Button();
         this.buttonAdd=new Button();
         this.buttonRemove=new Button();
         this.SuspendLayout();
         //
-        // label1
+        // labelMask
         //
-        this.label1.AutoSize=true;
-        this.label1.Location=new System.Drawing.Point(12, 9);
-        this.label1.Name="label1";
-        this.label1.Size=new System.Drawing.Size(90, 13);
-        this.label1.TabIndex=0;
-        this.label1.Text="Specify file mask:";
+        this.labelMask.AutoSize=true;
+        this.labelMask.Location=new System.Drawing.Point(12, 9);
+        this.labelMask.Name="labelMask";
+        this.labelMask.Size=new System.Drawing.Size(90, 13);
+        this.labelMask.TabIndex=0;
+        this.labelMask.Text="Specify file mask:";
         //
         // MaskCombo
         //
@@ -60,21 +60,21 @@ public sealed class MaskFileDialog : Form {
         this.MaskCombo.Size=new System.Drawing.Size(317, 21);
         this.MaskCombo.TabIndex=1;
         //
-        // label2
+        // labelStored
         //
-        this.label2.AutoSize=true;
-        this.label2.Location=new System.Drawing.Point(12, 59);
-        this.label2.Name="label2";
-        this.label2.Size=new System.Drawing.Size(153, 13);
-        this.label2.TabIndex=2;
-        this.label2.Text="Or select one from the stored:";
+        this.labelStored.AutoSize=true;
+        this.labelStored.Location=new System.Drawing.Point(12, 59);
+        this.labelStored.Name="labelStored";
+        this.labelStored.Size=new System.Drawing.Size(153, 13);
+        this.labelStored.TabIndex=2;
+        this.labelStored.Text="Or select one from the stored:";
         //
-        // listBox1
+        // listBoxMasks
         //
-        this.listBox1.Anchor=((AnchorStyles)(((AnchorStyles.Top|AnchorStyles.Left)
+        this.listBoxMasks.Anchor=((AnchorStyles)(((AnchorStyles.Top|AnchorStyles.Left)
                     |AnchorStyles.Right)));
-        this.listBox1.FormattingEnabled=true;
-        this.listBox1.Items.AddRange(new object[] {
+        this.listBoxMasks.FormattingEnabled=true;
+        this.listBoxMasks.Items.AddRange(new object[] {
         "Build File base64 encoded (*.b64)=*.b64",
         "Epub (e-book) files(*.epub)=*.epub",
         "Excel Spreadsheet 97-2003 (*.xls;*.xlt)=*.xls?;*.xlt",
@@ -91,12 +91,12 @@ public sealed class MaskFileDialog : Form {
         "PostScript documents (*.spf)=*.spf",
         "Presentations (*.pptm;*.pptx;*.ppsx;*.ppsm;*.potx;*.potm)=*.pp*"
         });
-        this.listBox1.Location=new System.Drawing.Point(15, 75);
-        this.listBox1.Name="listBox1";
-        this.listBox1.Size=new System.Drawing.Size(317, 147);
-        this.listBox1.TabIndex=3;
-        this.listBox1.SelectedIndexChanged+=new System.EventHandler(this.listBox1_SelectedIndexChanged);
-        this.listBox1.DoubleClick+=new System.EventHandler(this.buttonOk_Click);
+        this.listBoxMasks.Location=new System.Drawing.Point(15, 75);
+        this.listBoxMasks.Name="listBoxMasks";
+        this.listBoxMasks.Size=new System.Drawing.Size(317, 147);
+        this.listBoxMasks.TabIndex=3;
+        this.listBoxMasks.SelectedIndexChanged+=new System.EventHandler(this.listBoxMasks_SelectedIndexChanged);
+        this.listBoxMasks.DoubleClick+=new System.EventHandler(this.listBoxMasks_DoubleClick);
         //
         // buttonCancel
         //
@@ -119,7 +119,7 @@ public sealed class MaskFileDialog : Form {
         this.buttonOk.TabIndex=5;
         this.buttonOk.Text="&OK";
         this.buttonOk.UseVisualStyleBackColor=true;
-        this.buttonOk.Click+=new System.EventHandler(this.buttonOk_Click_1);
+        this.buttonOk.Click+=new System.EventHandler(this.buttonOk_Click);
         //
         // buttonAdd
         //
@@ -153,10 +153,10 @@ public sealed class MaskFileDialog : Form {
         this.Controls.Add(this.buttonAdd);
         this.Controls.Add(this.buttonOk);
         this.Controls.Add(this.buttonCancel);
-        this.Controls.Add(this.listBox1);
-        this.Controls.Add(this.label2);
+        this.Controls.Add(this.listBoxMasks);
+        this.Controls.Add(this.labelStored);
         this.Controls.Add(this.MaskCombo);
-        this.Controls.Add(this.label1);
+        this.Controls.Add(this.labelMask);
         this.FormBorderStyle=System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox=false;
         this.MinimizeBox=false;
@@ -171,33 +171,33 @@ public sealed class MaskFileDialog : Form {
         this.ResumeLayout(false);
         this.PerformLayout();
     }
-    private void listBox1_SelectedIndexChanged(object sender, EventArgs e) {
-        string z = listBox1.SelectedIndex>=0 ? (string)listBox1.Items[listBox1.SelectedIndex] : string.Empty;
-        if (z.Length>0) {
-            int i = z.IndexOf("=");
-            int x = z.EndsWith(";*.") ? z.Length-3 : z.Length;
-            if (i>=0 && x>=0 && i<x) {
-                MaskCombo.Text=z.Substring(i+1, x-i-1);
+    private void listBoxMasks_SelectedIndexChanged(object sender, EventArgs e) {
+        string entry = listBoxMasks.SelectedIndex>=0 ? (string)listBoxMasks.Items[listBoxMasks.SelectedIndex] : string.Empty;
+        if (entry.Length>0) {
+            int i = entry.IndexOf("=");
+            int end = entry.EndsWith(";*.") ? entry.Length-3 : entry.Length;
+            if (i>=0 && end>=0 && i<end) {
+                MaskCombo.Text=entry.Substring(i+1, end-i-1);
             }
         }
         MaskCombo.Focus();
         return;
     }
-    private void buttonOk_Click(object sender, EventArgs e) {
-        if (listBox1.SelectedIndex>=0 && listBox1.SelectedIndex<listBox1.Items.Count) {
+    private void listBoxMasks_DoubleClick(object sender, EventArgs e) {
+        if (listBoxMasks.SelectedIndex>=0 && listBoxMasks.SelectedIndex<listBoxMasks.Items.Count) {
             DialogResult=DialogResult.OK;
             Close();
         }
     }
-    private void buttonOk_Click_1(object sender, EventArgs e) {
+    private void buttonOk_Click(object sender, EventArgs e) {
     }
     private void frmFileMaskEdit_KeyDown(object sender, KeyEventArgs e) {
     }
 
     private void buttonAdd_Click(object sender, EventArgs e) {
         try {
-            string z = MaskCombo.Text;
-            if (z.Length==0) {
+            string mask = MaskCombo.Text;
+            if (mask.Length==0) {
                 kControls.ExMsgBox.Show(kControls.McMsg.MSG_NOFILEMASK, true);
                 return;
 
@@ -206,11 +206,11 @@ public sealed class MaskFileDialog : Form {
             dlg.Text=kControls.McMsg.LBL_SAVEFILEMASK;
             dlg.PromptLabel.Text=kControls.McMsg.LBL_MASKNAME+":";
             if (dlg.ShowDialog()==DialogResult.OK) {
-                string y = dlg.SelectionCombo.Text.Trim();
-                if (y.Length>0) {
-                    string x = y+"="+z+";*.";
-                    listBox1.Items.Add(x);
-                    CL_CHANGED=true;
+                string name = dlg.SelectionCombo.Text.Trim();
+                if (name.Length>0) {
+                    string entry = name+"="+mask+";*.";
+                    listBoxMasks.Items.Add(entry);
+                    listChanged=true;
                 }
             }
             dlg.Dispose();
@@ -224,9 +224,9 @@ public sealed class MaskFileDialog : Form {
 
     private void buttonRemove_Click(object sender, EventArgs e) {
         try {
-            if (listBox1.SelectedIndex>=0 && listBox1.SelectedIndex<listBox1.Items.Count) {
-                listBox1.Items.RemoveAt(listBox1.SelectedIndex);
-                CL_CHANGED=true;
+            if (listBoxMasks.SelectedIndex>=0 && listBoxMasks.SelectedIndex<listBoxMasks.Items.Count) {
+                listBoxMasks.Items.RemoveAt(listBoxMasks.SelectedIndex);
+                listChanged=true;
             }
         } catch {
         }
@@ -234,11 +234,11 @@ public sealed class MaskFileDialog : Form {
 
     private void frmFileMaskEdit_Load(object sender, EventArgs e) {
         if (AppSettings.ActiveOptions.CurrentArchiveType!=null && !AppSettings.ActiveOptions.CurrentArchiveType.ToLower().StartsWith("zip")) {
-            listBox1.Items.Clear();
+            listBoxMasks.Items.Clear();
         }
         this.Text=kControls.McMsg.LBL_MASKFILESELECTION;
-        label1.Text=kControls.McMsg.LBL_SPECIFYMASK+":";
-        label2.Text=kControls.McMsg.LBL_ORSELECTMASK+":";
+        labelMask.Text=kControls.McMsg.LBL_SPECIFYMASK+":";
+        labelStored.Text=kControls.McMsg.LBL_ORSELECTMASK+":";
         buttonAdd.Text=kControls.McMsg.BTN_ADD;
         buttonRemove.Text=kControls.McMsg.BTN_REMOVE;
         buttonOk.Text=kControls.McMsg.BTN_OK;
@@ -252,11 +252,11 @@ public sealed class MaskFileDialog : Form {
             string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
             if (File.Exists(fn)) {
                 string[] ss = File.ReadAllLines(fn, Encoding.Unicode);
-                listBox1.Items.Clear();
+                listBoxMasks.Items.Clear();
                 foreach (string s in ss) {
-                    string z = s.Trim();
-                    if (!z.StartsWith(";")) {
-                        listBox1.Items.Add(z);
+                    string line = s.Trim();
+                    if (!line.StartsWith(";")) {
+                        listBoxMasks.Items.Add(line);
                     }
                 }
             }
@@ -265,15 +265,14 @@ public sealed class MaskFileDialog : Form {
         }
     }
     private void SaveList() {
-        if (!CL_CHANGED) return;
+        if (!listChanged) return;
         try {
             string exedir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
             string fn = Path.Combine(exedir, "MasterCommander.MaskList.txt");
             using (StreamWriter sw = new StreamWriter(fn, false, Encoding.Unicode)) {
                 sw.WriteLine("; Mask added by user ["+kControls.McMsg.LBL_MUSTBEUNICODE);
-                foreach (object s in listBox1.Items) {
-                    string z = s.ToString();
-                    sw.WriteLine(z);
+                foreach (object s in listBoxMasks.Items) {
+                    sw.WriteLine(s.ToString());
                 }
             }
         } catch (Exception ex) {
