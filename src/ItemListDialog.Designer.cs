@@ -8,31 +8,31 @@ public sealed partial class ItemListDialog
     /// </summary>
     private void InitializeComponent()
     {
-        this.lblDef = new System.Windows.Forms.Label();
-        this.lsbApplies = new System.Windows.Forms.ListBox();
+        this.lblProfile = new System.Windows.Forms.Label();
+        this.lsbProfiles = new System.Windows.Forms.ListBox();
         this.btnAdd = new System.Windows.Forms.Button();
         this.btnRemove = new System.Windows.Forms.Button();
         this.btnClear = new System.Windows.Forms.Button();
         this.btnSetAsDef = new System.Windows.Forms.Button();
-        this.btnImg = new System.Windows.Forms.Button();
+        this.btnEdit = new System.Windows.Forms.Button();
         this.btnApply = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
-        // lblDef
+        // lblProfile
         // 
-        this.lblDef.AutoSize = true;
-        this.lblDef.Location = new System.Drawing.Point(12, 9);
-        this.lblDef.Name = "lblDef";
-        this.lblDef.Size = new System.Drawing.Size(0, 13);
-        this.lblDef.TabIndex = 0;
+        this.lblProfile.AutoSize = true;
+        this.lblProfile.Location = new System.Drawing.Point(12, 9);
+        this.lblProfile.Name = "lblProfile";
+        this.lblProfile.Size = new System.Drawing.Size(0, 13);
+        this.lblProfile.TabIndex = 0;
         // 
-        // lsbApplies
+        // lsbProfiles
         // 
-        this.lsbApplies.Location = new System.Drawing.Point(12, 28);
-        this.lsbApplies.Name = "lsbApplies";
-        this.lsbApplies.Size = new System.Drawing.Size(300, 225);
-        this.lsbApplies.TabIndex = 1;
-        this.lsbApplies.DoubleClick += new System.EventHandler(this.lsbApplies_DoubleClick);
+        this.lsbProfiles.Location = new System.Drawing.Point(12, 28);
+        this.lsbProfiles.Name = "lsbProfiles";
+        this.lsbProfiles.Size = new System.Drawing.Size(300, 225);
+        this.lsbProfiles.TabIndex = 1;
+        this.lsbProfiles.DoubleClick += new System.EventHandler(this.lsbProfiles_DoubleClick);
         // 
         // btnAdd
         // 
@@ -74,15 +74,15 @@ public sealed partial class ItemListDialog
         this.btnSetAsDef.UseVisualStyleBackColor = true;
         this.btnSetAsDef.Click += new System.EventHandler(this.btnSetAsDef_Click);
         // 
-        // btnImg
+        // btnEdit
         // 
-        this.btnImg.Location = new System.Drawing.Point(320, 144);
-        this.btnImg.Name = "btnImg";
-        this.btnImg.Size = new System.Drawing.Size(95, 23);
-        this.btnImg.TabIndex = 6;
-        this.btnImg.Text = "Edit";
-        this.btnImg.UseVisualStyleBackColor = true;
-        this.btnImg.Click += new System.EventHandler(this.btnImg_Click);
+        this.btnEdit.Location = new System.Drawing.Point(320, 144);
+        this.btnEdit.Name = "btnEdit";
+        this.btnEdit.Size = new System.Drawing.Size(95, 23);
+        this.btnEdit.TabIndex = 6;
+        this.btnEdit.Text = "Edit";
+        this.btnEdit.UseVisualStyleBackColor = true;
+        this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
         // 
         // btnApply
         // 
@@ -102,13 +102,13 @@ public sealed partial class ItemListDialog
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(427, 265);
         this.Controls.Add(this.btnApply);
-        this.Controls.Add(this.btnImg);
+        this.Controls.Add(this.btnEdit);
         this.Controls.Add(this.btnSetAsDef);
         this.Controls.Add(this.btnClear);
         this.Controls.Add(this.btnRemove);
         this.Controls.Add(this.btnAdd);
-        this.Controls.Add(this.lsbApplies);
-        this.Controls.Add(this.lblDef);
+        this.Controls.Add(this.lsbProfiles);
+        this.Controls.Add(this.lblProfile);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;

@@ -245,7 +245,7 @@ public class NetworkTests
         using (ItemListDialog dialog = new ItemListDialog())
         {
             dialog.Show();
-            ListBox list = Field<ListBox>(dialog, "lsbApplies");
+            ListBox list = Field<ListBox>(dialog, "lsbProfiles");
             Assert.Equal(0, list.SelectedIndex);
             list.SelectedIndex = 2;
             Field<Button>(dialog, "btnSetAsDef").PerformClick();

@@ -28,51 +28,51 @@ public sealed class ToolEntry
 
 public sealed partial class ItemListDialog : System.Windows.Forms.Form
 {
-    private ToolEntry axPreset;
+    private ToolEntry selectedProfile;
 
-    private System.Windows.Forms.Label lblDef;
-    private System.Windows.Forms.ListBox lsbApplies;
+    private System.Windows.Forms.Label lblProfile;
+    private System.Windows.Forms.ListBox lsbProfiles;
     private System.Windows.Forms.Button btnRemove;
     private System.Windows.Forms.Button btnAdd;
     private System.Windows.Forms.Button btnSetAsDef;
     private System.Windows.Forms.Button btnClear;
-    private System.Windows.Forms.Button btnImg;
+    private System.Windows.Forms.Button btnEdit;
     private System.Windows.Forms.Button btnApply;
     private System.ComponentModel.IContainer components = null;
 
     public ItemListDialog()
     {
         InitializeComponent();
-        axPreset = null;
+        selectedProfile = null;
     }
 
     public ToolEntry GetSelectedItem()
     {
-        return axPreset;
+        return selectedProfile;
     }
 
     private void ItemListDialog_Load(object sender, System.EventArgs e)
     {
         this.Text = kControls.McMsg.MNU_NET_FTPLIST.Replace("&", string.Empty);
-        this.lblDef.Text = kControls.McMsg.LBL_FTPPROFILE + StringTable.Get(-2119117868);
+        this.lblProfile.Text = kControls.McMsg.LBL_FTPPROFILE + StringTable.Get(-2119117868);
         this.btnAdd.Text = kControls.McMsg.BTN_ADD;
         this.btnRemove.Text = kControls.McMsg.BTN_REMOVE;
         this.btnSetAsDef.Text = kControls.McMsg.BTN_DEFAULT;
-        this.btnImg.Text = kControls.McMsg.BTN_EDIT;
+        this.btnEdit.Text = kControls.McMsg.BTN_EDIT;
         FillList(0);
     }
 
     // the saved server profiles, the one at index selected
     private void FillList(int selected)
     {
-        this.lsbApplies.Items.Clear();
+        this.lsbProfiles.Items.Clear();
         foreach (ToolEntry entry in ToolEntry.Entries)
         {
-            this.lsbApplies.Items.Add(entry);
+            this.lsbProfiles.Items.Add(entry);
         }
-        if (selected >= 0 && selected < this.lsbApplies.Items.Count)
+        if (selected >= 0 && selected < this.lsbProfiles.Items.Count)
         {
-            this.lsbApplies.SelectedIndex = selected;
+            this.lsbProfiles.SelectedIndex = selected;
         }
     }
 
@@ -100,9 +100,9 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
         form.Dispose();
     }
 
-    private void btnImg_Click(object sender, System.EventArgs e)
+    private void btnEdit_Click(object sender, System.EventArgs e)
     {
-        int index = this.lsbApplies.SelectedIndex;
+        int index = this.lsbProfiles.SelectedIndex;
         if (index < 0)
         {
             return;
@@ -119,7 +119,7 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
 
     private void btnRemove_Click(object sender, System.EventArgs e)
     {
-        int index = this.lsbApplies.SelectedIndex;
+        int index = this.lsbProfiles.SelectedIndex;
         if (index >= 0)
         {
             ToolEntry.Entries.RemoveAt(index);
@@ -136,7 +136,7 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
     // the default profile is the first one, selected when the list opens
     private void btnSetAsDef_Click(object sender, System.EventArgs e)
     {
-        int index = this.lsbApplies.SelectedIndex;
+        int index = this.lsbProfiles.SelectedIndex;
         if (index > 0)
         {
             ToolEntry entry = ToolEntry.Entries[index];
@@ -149,12 +149,12 @@ public sealed partial class ItemListDialog : System.Windows.Forms.Form
     // the chosen profile connects the active pane
     private void btnApply_Click(object sender, System.EventArgs e)
     {
-        axPreset = this.lsbApplies.SelectedItem as ToolEntry;
+        selectedProfile = this.lsbProfiles.SelectedItem as ToolEntry;
     }
 
-    private void lsbApplies_DoubleClick(object sender, System.EventArgs e)
+    private void lsbProfiles_DoubleClick(object sender, System.EventArgs e)
     {
-        if (this.lsbApplies.SelectedItem != null)
+        if (this.lsbProfiles.SelectedItem != null)
         {
             btnApply_Click(sender, e);
             this.DialogResult = DialogResult.OK;
