@@ -126,7 +126,7 @@ public SearchForm()
 {
 InitializeComponent();
 SelectedFile = String.Empty; /* Selected file name (with path) */
-tToFind = AppSettings.tReleaseString; /* "To find" text */
+tToFind = AppSettings.AllFilesMask; /* "To find" text */
 tSearchInFolders = false; /* Flag to search the entire directory structure */
 tFoundDirs = 0;
 tFoundFiles = 0;
@@ -208,7 +208,7 @@ numMinSize.Minimum = 0;
 numMaxSize.Minimum = 0;
 numMinSize.Maximum = new decimal(long.MaxValue);
 numMaxSize.Maximum = new decimal(long.MaxValue);
-foreach( string lookInItem in AppSettings.tFMSearchStringItems )
+foreach( string lookInItem in AppSettings.SearchFolders )
   {
   cbLookIn.Items.Add(lookInItem);
   }
@@ -747,13 +747,13 @@ try
       item = toFind.Trim(trimChars);
       toFind = string.Empty;
       if(tSearchInFolders) SearchDirectory(SearchFolder, item, item, tSearchInFolders);
-      SearchDirectory(SearchFolder, item, AppSettings.tReleaseString, false);
+      SearchDirectory(SearchFolder, item, AppSettings.AllFilesMask, false);
       break;
       }
     item = toFind.Substring(0, sepPos).Trim(trimChars);
     toFind = toFind.Remove(0, sepPos).Trim(trimChars);
     if(tSearchInFolders) SearchDirectory(SearchFolder, item, item, tSearchInFolders);
-    SearchDirectory(SearchFolder, item, AppSettings.tReleaseString, false);
+    SearchDirectory(SearchFolder, item, AppSettings.AllFilesMask, false);
     } //End of the 'while(toFind.Length > 0)' block
   ResetSearchButton();
   RefreshSummary();
@@ -799,7 +799,7 @@ else
 
   appendSearchResult();
   SearchFolder = cbLookIn.Text;
-  tToFind = cbSearch.Text; if(tToFind.Length == 0) tToFind = AppSettings.tReleaseString;
+  tToFind = cbSearch.Text; if(tToFind.Length == 0) tToFind = AppSettings.AllFilesMask;
   tSearchInFolders = chSearchInSubfolders.Checked;
 
   btnSearch.Text = McMsg.BTN_STOP;
@@ -827,10 +827,10 @@ if(tWorkingThread != null)
 
 if(tResultHandler != null) tResultHandler(false, String.Empty, false);
 
-AppSettings.tFMSearchStringItems.Clear();
+AppSettings.SearchFolders.Clear();
 foreach( string lookInItem in cbLookIn.Items )
   {
-  AppSettings.tFMSearchStringItems.Add(lookInItem);
+  AppSettings.SearchFolders.Add(lookInItem);
   }
 
 this.Close();
