@@ -37,14 +37,14 @@ public sealed partial class MainForm : Form {
 				}
 			}
 			int iMaxWidth = StatusBar.Width / 8;
-			SizedButton1.Width = iMaxWidth;
-			SizedButton2.Width = iMaxWidth;
-			SizedButton3.Width = iMaxWidth;
-			SizedButton4.Width = iMaxWidth;
-			SizedButton5.Width = iMaxWidth;
-			SizedButton6.Width = iMaxWidth;
-			SizedButton7.Width = iMaxWidth;
-			SizedButton8.Width = iMaxWidth;
+			renameKeyButton.Width = iMaxWidth;
+			editKeyButton.Width = iMaxWidth;
+			viewKeyButton.Width = iMaxWidth;
+			copyKeyButton.Width = iMaxWidth;
+			moveKeyButton.Width = iMaxWidth;
+			newFolderKeyButton.Width = iMaxWidth;
+			deleteKeyButton.Width = iMaxWidth;
+			exitKeyButton.Width = iMaxWidth;
 			FilePane filePane1 = GetActiveTab(leftPaneActive);
 			if(filePane1 == null) {
 				return;

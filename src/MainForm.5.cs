@@ -1061,7 +1061,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         pane.FileList.Select();
         detailsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.Details;
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
-        menuItem33.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
+        smallIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
         SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
         LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
@@ -1104,7 +1104,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         pane.FileList.Select();
         detailsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.Details;
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
-        menuItem33.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
+        smallIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
         SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
         LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;

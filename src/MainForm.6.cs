@@ -70,7 +70,7 @@ public sealed partial class MainForm : Form
             dcs.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = true;
-            menuItem33.Checked = false;
+            smallIconsMenuItem.Checked = false;
             listMenuItem.Checked = false;
         }
         catch (Exception err)
@@ -120,7 +120,7 @@ public sealed partial class MainForm : Form
             // set which view of the listview menu item will be checked on.
             detailsMenuItem.Checked = dcs.ViewMode == View.Details ? true : false;
             largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
-            menuItem33.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
+            smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
             listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
@@ -150,7 +150,7 @@ public sealed partial class MainForm : Form
                 return;
             detailsMenuItem.Checked = dcs.ViewMode == View.Details ? true : false;
             largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
-            menuItem33.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
+            smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
             listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
@@ -183,7 +183,7 @@ public sealed partial class MainForm : Form
             dcs.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = false;
-            menuItem33.Checked = true;
+            smallIconsMenuItem.Checked = true;
             listMenuItem.Checked = false;
         }
         catch (Exception err)
@@ -205,7 +205,7 @@ public sealed partial class MainForm : Form
             dcs.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = false;
-            menuItem33.Checked = false;
+            smallIconsMenuItem.Checked = false;
             listMenuItem.Checked = true;
         } catch (Exception err) { ExMsgBox.Show(err); }
     }
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
             dcs.ViewMode = lv.View;
             detailsMenuItem.Checked = true;
             largeIconsMenuItem.Checked = false;
-            menuItem33.Checked = false;
+            smallIconsMenuItem.Checked = false;
             listMenuItem.Checked = false;
         }
         catch (Exception err)

@@ -801,13 +801,13 @@ public sealed partial class MainForm : Form
     {
         if (this.MainSplitter.Orientation == Orientation.Vertical)
         {
-            this.menuItem41.Text = McMsg.MNU_VIEW_VERT;
+            this.orientationMenuItem.Text = McMsg.MNU_VIEW_VERT;
 
             this.MainSplitter.Orientation = Orientation.Horizontal;
         }
         else
         {
-            this.menuItem41.Text = McMsg.MNU_VIEW_HOR;
+            this.orientationMenuItem.Text = McMsg.MNU_VIEW_HOR;
 
             this.MainSplitter.Orientation = Orientation.Vertical;
         }

@@ -9,48 +9,48 @@ public sealed partial class MainForm {
 void InitializeComponent() {
 
 components = new System.ComponentModel.Container();
-var i = new ComponentResourceManager (typeof (MainForm));
+var resources = new ComponentResourceManager (typeof (MainForm));
 mainToolStrip= new ToolStrip();
-toolButton10= new ToolStripButton();
-separator02= new ToolStripSeparator();
-toolButton01= new ToolStripButton();
-toolButton02= new ToolStripButton();
-toolButton03= new ToolStripButton();
-toolButton04= new ToolStripButton();
-separator18= new ToolStripSeparator();
-toolButton11= new ToolStripButton();
-toolButton12= new ToolStripButton();
-separator03= new ToolStripSeparator();
-toolButton08= new ToolStripButton();
-toolButton09= new ToolStripButton();
-separator01= new ToolStripSeparator();
-toolButton05= new ToolStripButton();
-toolButton06= new ToolStripButton();
-separator27= new ToolStripSeparator();
-toolButton07= new ToolStripButton();
-toolButton13= new ToolStripButton();
-separator34= new ToolStripSeparator();
-toolButton15= new ToolStripButton();
-separator35= new ToolStripSeparator();
-toolButton23= new ToolStripButton();
-toolButton24= new ToolStripButton();
-toolButton22= new ToolStripButton();
-separator36= new ToolStripSeparator();
-toolButton17= new ToolStripButton();
-toolButton16= new ToolStripButton();
-separator22= new ToolStripSeparator();
-toolButton14= new ToolStripButton();
+refreshToolButton= new ToolStripButton();
+toolBarViewSeparator= new ToolStripSeparator();
+detailsToolButton= new ToolStripButton();
+largeIconsToolButton= new ToolStripButton();
+smallIconsToolButton= new ToolStripButton();
+listToolButton= new ToolStripButton();
+toolBarHistorySeparator= new ToolStripSeparator();
+backToolButton= new ToolStripButton();
+forwardToolButton= new ToolStripButton();
+toolBarArchiveSeparator= new ToolStripSeparator();
+packToolButton= new ToolStripButton();
+unpackToolButton= new ToolStripButton();
+toolBarCryptSeparator= new ToolStripSeparator();
+encryptToolButton= new ToolStripButton();
+decryptToolButton= new ToolStripButton();
+toolBarSearchSeparator= new ToolStripSeparator();
+searchToolButton= new ToolStripButton();
+multiRenameToolButton= new ToolStripButton();
+toolBarMultiEditSeparator= new ToolStripSeparator();
+multiEditToolButton= new ToolStripButton();
+toolBarNetworkSeparator= new ToolStripSeparator();
+downloadFileToolButton= new ToolStripButton();
+ftpSiteManagerToolButton= new ToolStripButton();
+ftpConnectToolButton= new ToolStripButton();
+toolBarCompareSeparator= new ToolStripSeparator();
+syncDirectoriesToolButton= new ToolStripButton();
+compareFilesToolButton= new ToolStripButton();
+toolBarProcessesSeparator= new ToolStripSeparator();
+processesToolButton= new ToolStripButton();
 leftPanel= new Panel();
 contentPanel= new Panel();
 StatusBar= new StatusStrip();
-SizedButton1= new ToolStripDropDownButton();
-SizedButton3= new ToolStripDropDownButton();
-SizedButton2= new ToolStripDropDownButton();
-SizedButton4= new ToolStripDropDownButton();
-SizedButton5= new ToolStripDropDownButton();
-SizedButton6= new ToolStripDropDownButton();
-SizedButton7= new ToolStripDropDownButton();
-SizedButton8= new ToolStripDropDownButton();
+renameKeyButton= new ToolStripDropDownButton();
+viewKeyButton= new ToolStripDropDownButton();
+editKeyButton= new ToolStripDropDownButton();
+copyKeyButton= new ToolStripDropDownButton();
+moveKeyButton= new ToolStripDropDownButton();
+newFolderKeyButton= new ToolStripDropDownButton();
+deleteKeyButton= new ToolStripDropDownButton();
+exitKeyButton= new ToolStripDropDownButton();
 addressBox= new ComboBox();
 PathLabel= new Label();
 rightPanel= new Panel();
@@ -58,165 +58,165 @@ MainSplitter= new SplitContainer();
 topPanel= new Panel();
 bottomPanel= new Panel();
 LeftTabs= new DraggableTabControl();
-secondTabPage= new TabPage();
+leftTabPage= new TabPage();
 secondaryToolStrip= new ToolStrip();
 leftDriveBox= new ToolStripComboBox();
 LeftVolumeLabel= new ToolStripLabel();
-toolButton18= new ToolStripButton();
-toolButton20= new ToolStripButton();
-separator29= new ToolStripSeparator();
+leftUpButton= new ToolStripButton();
+leftRootButton= new ToolStripButton();
+leftDriveBarSeparator= new ToolStripSeparator();
 primaryStatusStrip= new StatusStrip();
 LeftStatusLabel= new ToolStripStatusLabel();
 LeftDriveToolStrip= new ToolStrip();
 leftSidePanel= new Panel();
 rightSidePanel= new Panel();
 RightTabs= new DraggableTabControl();
-firstTabPage= new TabPage();
+rightTabPage= new TabPage();
 navigationToolStrip= new ToolStrip();
 rightDriveBox= new ToolStripComboBox();
 RightVolumeLabel= new ToolStripLabel();
-toolButton19= new ToolStripButton();
-toolButton21= new ToolStripButton();
-separator30= new ToolStripSeparator();
+rightUpButton= new ToolStripButton();
+rightRootButton= new ToolStripButton();
+rightDriveBarSeparator= new ToolStripSeparator();
 secondaryStatusStrip= new StatusStrip();
 RightStatusLabel= new ToolStripStatusLabel();
 RightDriveToolStrip= new ToolStrip();
 contextMenu= new ContextMenuStrip(components);
-menuItem80= new ToolStripMenuItem();
-menuItem81= new ToolStripMenuItem();
+newTabContextMenuItem= new ToolStripMenuItem();
+closeTabContextMenuItem= new ToolStripMenuItem();
 IconList= new ImageList(components);
 toolTip= new ToolTip(components);
 largeIcons= new ImageList(components);
 smallIcons= new ImageList(components);
 refreshTimer= new System.Windows.Forms.Timer(components);
 TreeImageList= new ImageList(components);
-menuItem01= new ToolStripMenuItem();
-menuItem55= new ToolStripMenuItem();
-menuItem02= new ToolStripMenuItem();
-menuItem03= new ToolStripMenuItem();
-menuItem04= new ToolStripMenuItem();
-menuItem05= new ToolStripMenuItem();
-menuItem52= new ToolStripMenuItem();
-separator33= new ToolStripSeparator();
-menuItem87= new ToolStripMenuItem();
-menuItem88= new ToolStripMenuItem();
-separator24= new ToolStripSeparator();
-menuItem90= new ToolStripMenuItem();
-separator41= new ToolStripSeparator();
-menuItem06= new ToolStripMenuItem();
-menuItem07= new ToolStripMenuItem();
-menuItem91= new ToolStripMenuItem();
-separator19= new ToolStripSeparator();
-menuItem65= new ToolStripMenuItem();
-separator04= new ToolStripSeparator();
-menuItem08= new ToolStripMenuItem();
-menuItem09= new ToolStripMenuItem();
-separator37= new ToolStripSeparator();
-menuItem82= new ToolStripMenuItem();
-separator05= new ToolStripSeparator();
-menuItem74= new ToolStripMenuItem();
-menuItem75= new ToolStripMenuItem();
-menuItem76= new ToolStripMenuItem();
-separator31= new ToolStripSeparator();
-menuItem10= new ToolStripMenuItem();
-menuItem11= new ToolStripMenuItem();
-separator42= new ToolStripSeparator();
-menuItem12= new ToolStripMenuItem();
-menuItem53= new ToolStripMenuItem();
-menuItem54= new ToolStripMenuItem();
-separator39= new ToolStripSeparator();
-menuItem84= new ToolStripMenuItem();
-separator06= new ToolStripSeparator();
-menuItem13= new ToolStripMenuItem();
-menuItem14= new ToolStripMenuItem();
-separator07= new ToolStripSeparator();
-menuItem15= new ToolStripMenuItem();
-separator08= new ToolStripSeparator();
-menuItem16= new ToolStripMenuItem();
-menuItem17= new ToolStripMenuItem();
-menuItem18= new ToolStripMenuItem();
-separator09= new ToolStripSeparator();
-menuItem19= new ToolStripMenuItem();
-menuItem56= new ToolStripMenuItem();
-separator26= new ToolStripSeparator();
-menuItem69= new ToolStripMenuItem();
-menuItem70= new ToolStripMenuItem();
-separator38= new ToolStripSeparator();
-menuItem83= new ToolStripMenuItem();
-menuItem20= new ToolStripMenuItem();
-menuItem21= new ToolStripMenuItem();
-menuItem22= new ToolStripMenuItem();
-menuItem23= new ToolStripMenuItem();
-menuItem24= new ToolStripMenuItem();
-menuItem25= new ToolStripMenuItem();
-separator10= new ToolStripSeparator();
-menuItem26= new ToolStripMenuItem();
-menuItem27= new ToolStripMenuItem();
-menuItem28= new ToolStripMenuItem();
-menuItem66= new ToolStripMenuItem();
-menuItem29= new ToolStripMenuItem();
-separator25= new ToolStripSeparator();
-menuItem67= new ToolStripMenuItem();
-menuItem68= new ToolStripMenuItem();
-menuItem89= new ToolStripMenuItem();
-menuItem30= new ToolStripMenuItem();
+fileMenu= new ToolStripMenuItem();
+viewFileMenuItem= new ToolStripMenuItem();
+editFileMenuItem= new ToolStripMenuItem();
+copyMenuItem= new ToolStripMenuItem();
+moveMenuItem= new ToolStripMenuItem();
+deleteMenuItem= new ToolStripMenuItem();
+wipeMenuItem= new ToolStripMenuItem();
+fileShortcutsSeparator= new ToolStripSeparator();
+createShortcutsMenuItem= new ToolStripMenuItem();
+createLinksMenuItem= new ToolStripMenuItem();
+fileCodePageSeparator= new ToolStripSeparator();
+convertCodePageMenuItem= new ToolStripMenuItem();
+fileRenameSeparator= new ToolStripSeparator();
+renameMenuItem= new ToolStripMenuItem();
+changeAttributesMenuItem= new ToolStripMenuItem();
+multiRenameMenuItem= new ToolStripMenuItem();
+fileCompareSeparator= new ToolStripSeparator();
+compareFilesMenuItem= new ToolStripMenuItem();
+filePackSeparator= new ToolStripSeparator();
+packMenuItem= new ToolStripMenuItem();
+unpackMenuItem= new ToolStripMenuItem();
+fileIsoSeparator= new ToolStripSeparator();
+createIsoMenuItem= new ToolStripMenuItem();
+fileChecksumsSeparator= new ToolStripSeparator();
+checksumsMenu= new ToolStripMenuItem();
+createChecksumsMenuItem= new ToolStripMenuItem();
+verifyChecksumsMenuItem= new ToolStripMenuItem();
+fileEncryptSeparator= new ToolStripSeparator();
+encryptMenuItem= new ToolStripMenuItem();
+decryptMenuItem= new ToolStripMenuItem();
+fileSignatureSeparator= new ToolStripSeparator();
+signatureMenu= new ToolStripMenuItem();
+signMenuItem= new ToolStripMenuItem();
+verifySignatureMenuItem= new ToolStripMenuItem();
+signatureExportSeparator= new ToolStripSeparator();
+exportAsn1MenuItem= new ToolStripMenuItem();
+fileSplitSeparator= new ToolStripSeparator();
+splitFileMenuItem= new ToolStripMenuItem();
+mergeFilesMenuItem= new ToolStripMenuItem();
+fileSearchSeparator= new ToolStripSeparator();
+searchMenuItem= new ToolStripMenuItem();
+fileExitSeparator= new ToolStripSeparator();
+exitMenuItem= new ToolStripMenuItem();
+directoryMenu= new ToolStripMenuItem();
+newFolderMenuItem= new ToolStripMenuItem();
+directorySelectSeparator= new ToolStripSeparator();
+selectDirectoryMenuItem= new ToolStripMenuItem();
+goToDirectoryMenuItem= new ToolStripMenuItem();
+directorySyncSeparator= new ToolStripSeparator();
+syncDirectoriesMenuItem= new ToolStripMenuItem();
+compareDirectoriesMenuItem= new ToolStripMenuItem();
+directoryLabelSeparator= new ToolStripSeparator();
+editVolumeLabelMenuItem= new ToolStripMenuItem();
+markMenu= new ToolStripMenuItem();
+selectGroupMenuItem= new ToolStripMenuItem();
+unselectGroupMenuItem= new ToolStripMenuItem();
+unselectAllMenuItem= new ToolStripMenuItem();
+invertSelectionMenuItem= new ToolStripMenuItem();
+selectAllMenuItem= new ToolStripMenuItem();
+markClipboardSeparator= new ToolStripSeparator();
+copyNameMenuItem= new ToolStripMenuItem();
+copyPathMenuItem= new ToolStripMenuItem();
+copyDirectoryMenuItem= new ToolStripMenuItem();
+copySelectedNamesMenuItem= new ToolStripMenuItem();
+copySelectedPathsMenuItem= new ToolStripMenuItem();
+markSaveSeparator= new ToolStripSeparator();
+saveSelectedPathsMenuItem= new ToolStripMenuItem();
+saveSelectedNamesMenuItem= new ToolStripMenuItem();
+loadSelectionMenuItem= new ToolStripMenuItem();
+viewMenu= new ToolStripMenuItem();
 detailsMenuItem= new ToolStripMenuItem();
 largeIconsMenuItem= new ToolStripMenuItem();
-menuItem33= new ToolStripMenuItem();
+smallIconsMenuItem= new ToolStripMenuItem();
 listMenuItem= new ToolStripMenuItem();
-separator11= new ToolStripSeparator();
+viewLayoutSeparator= new ToolStripSeparator();
 SyncViewMenuItem= new ToolStripMenuItem();
 LeftViewMenuItem= new ToolStripMenuItem();
 RightViewMenuItem= new ToolStripMenuItem();
-separator12= new ToolStripSeparator();
-menuItem41= new ToolStripMenuItem();
-separator13= new ToolStripSeparator();
-menuItem39= new ToolStripMenuItem();
-menuItem40= new ToolStripMenuItem();
-separator14= new ToolStripSeparator();
-menuItem58= new ToolStripMenuItem();
-menuItem59= new ToolStripMenuItem();
-menuItem60= new ToolStripMenuItem();
-menuItem61= new ToolStripMenuItem();
-menuItem62= new ToolStripMenuItem();
-separator21= new ToolStripSeparator();
-menuItem63= new ToolStripMenuItem();
-separator20= new ToolStripSeparator();
-menuItem38= new ToolStripMenuItem();
-menuItem42= new ToolStripMenuItem();
-menuItem64= new ToolStripMenuItem();
-menuItem94= new ToolStripMenuItem();
-separator23= new ToolStripSeparator();
-menuItem57= new ToolStripMenuItem();
-separator15= new ToolStripSeparator();
-menuItem78= new ToolStripMenuItem();
-menuItem85= new ToolStripMenuItem();
-menuItem43= new ToolStripMenuItem();
-menuItem44= new ToolStripMenuItem();
-menuItem45= new ToolStripMenuItem();
-menuItem46= new ToolStripMenuItem();
-separator16= new ToolStripSeparator();
-menuItem71= new ToolStripMenuItem();
-menuItem72= new ToolStripMenuItem();
-separator28= new ToolStripSeparator();
-menuItem79= new ToolStripMenuItem();
-separator32= new ToolStripSeparator();
-menuItem73= new ToolStripMenuItem();
-menuItem95= new ToolStripMenuItem();
-separator43= new ToolStripSeparator();
-menuItem96= new ToolStripMenuItem();
-separator44= new ToolStripSeparator();
-menuItem77= new ToolStripMenuItem();
-menuItem47= new ToolStripMenuItem();
-menuItem48= new ToolStripMenuItem();
-separator17= new ToolStripSeparator();
-menuItem49= new ToolStripMenuItem();
-menuItem50= new ToolStripMenuItem();
-menuItem86= new ToolStripMenuItem();
-menuItem93= new ToolStripMenuItem();
-menuItem92= new ToolStripMenuItem();
-separator40= new ToolStripSeparator();
-menuItem51= new ToolStripMenuItem();
+viewOrientationSeparator= new ToolStripSeparator();
+orientationMenuItem= new ToolStripMenuItem();
+viewTabsSeparator= new ToolStripSeparator();
+newTabMenuItem= new ToolStripMenuItem();
+closeTabMenuItem= new ToolStripMenuItem();
+viewSortSeparator= new ToolStripSeparator();
+sortByNameMenuItem= new ToolStripMenuItem();
+sortByExtensionMenuItem= new ToolStripMenuItem();
+sortBySizeMenuItem= new ToolStripMenuItem();
+sortByDateMenuItem= new ToolStripMenuItem();
+sortByAttributesMenuItem= new ToolStripMenuItem();
+viewReverseSortSeparator= new ToolStripSeparator();
+reverseSortMenuItem= new ToolStripMenuItem();
+viewRefreshSeparator= new ToolStripSeparator();
+refreshMenuItem= new ToolStripMenuItem();
+toolsMenu= new ToolStripMenuItem();
+multiEditMenuItem= new ToolStripMenuItem();
+burnMenuItem= new ToolStripMenuItem();
+toolsProcessesSeparator= new ToolStripSeparator();
+processesMenuItem= new ToolStripMenuItem();
+toolsSystemSeparator= new ToolStripSeparator();
+registryEditorMenuItem= new ToolStripMenuItem();
+managementConsoleMenuItem= new ToolStripMenuItem();
+commandPromptMenuItem= new ToolStripMenuItem();
+networkMenu= new ToolStripMenuItem();
+mapDriveMenuItem= new ToolStripMenuItem();
+disconnectDriveMenuItem= new ToolStripMenuItem();
+networkShareSeparator= new ToolStripSeparator();
+shareDirectoryMenuItem= new ToolStripMenuItem();
+stopSharingMenuItem= new ToolStripMenuItem();
+networkDownloadSeparator= new ToolStripSeparator();
+downloadFileMenuItem= new ToolStripMenuItem();
+networkFtpSeparator= new ToolStripSeparator();
+ftpConnectMenuItem= new ToolStripMenuItem();
+ftpSiteManagerMenuItem= new ToolStripMenuItem();
+networkIpInfoSeparator= new ToolStripSeparator();
+ipInfoMenuItem= new ToolStripMenuItem();
+networkPingSeparator= new ToolStripSeparator();
+pingMenuItem= new ToolStripMenuItem();
+optionsMenu= new ToolStripMenuItem();
+settingsMenuItem= new ToolStripMenuItem();
+optionsSaveSeparator= new ToolStripSeparator();
+saveSettingsMenuItem= new ToolStripMenuItem();
+helpMenu= new ToolStripMenuItem();
+licenceMenuItem= new ToolStripMenuItem();
+donateMenuItem= new ToolStripMenuItem();
+keyboardShortcutsMenuItem= new ToolStripMenuItem();
+helpAboutSeparator= new ToolStripSeparator();
+aboutMenuItem= new ToolStripMenuItem();
 mainMenu= new MenuStrip();
 treeIconList= new ImageList(components);
 loadTimer= new System.Windows.Forms.Timer(components);
@@ -249,199 +249,199 @@ mainToolStrip.GripStyle = ToolStripGripStyle.Hidden;
 mainToolStrip.ImageScalingSize = new Size(36, 36);
 mainToolStrip.ImeMode = ImeMode.Off;
 mainToolStrip.Items.AddRange(new ToolStripItem[] {
-toolButton10,
-separator02,
-toolButton01,
-toolButton02,
-toolButton03,
-toolButton04,
-separator18,
-toolButton11,
-toolButton12,
-separator03,
-toolButton08,
-toolButton09,
-separator01,
-toolButton05,
-toolButton06,
-separator27,
-toolButton07,
-toolButton13,
-separator34,
-toolButton15,
-separator35,
-toolButton23,
-toolButton24,
-toolButton22,
-separator36,
-toolButton17,
-toolButton16,
-separator22,
-toolButton14});
+refreshToolButton,
+toolBarViewSeparator,
+detailsToolButton,
+largeIconsToolButton,
+smallIconsToolButton,
+listToolButton,
+toolBarHistorySeparator,
+backToolButton,
+forwardToolButton,
+toolBarArchiveSeparator,
+packToolButton,
+unpackToolButton,
+toolBarCryptSeparator,
+encryptToolButton,
+decryptToolButton,
+toolBarSearchSeparator,
+searchToolButton,
+multiRenameToolButton,
+toolBarMultiEditSeparator,
+multiEditToolButton,
+toolBarNetworkSeparator,
+downloadFileToolButton,
+ftpSiteManagerToolButton,
+ftpConnectToolButton,
+toolBarCompareSeparator,
+syncDirectoriesToolButton,
+compareFilesToolButton,
+toolBarProcessesSeparator,
+processesToolButton});
 mainToolStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
 mainToolStrip.Location = new Point(0, 24);
 mainToolStrip.Name = StringTable.abg(-2119132348);
 mainToolStrip.Size = new Size(1205, 43);
 mainToolStrip.TabIndex = 2;
 mainToolStrip.Text = StringTable.abg(-2119111773);
-toolButton10.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton10.Image = ((Image)(i.GetObject (StringTable.abg(-2119132334))));
-toolButton10.ImageTransparentColor = Color.Magenta;
-toolButton10.Name = StringTable.abg(-2119132357);
-toolButton10.Size = new Size(40, 40);
-toolButton10.Text = StringTable.abg(-2119132406);
-toolButton10.Click += new System.EventHandler(this.OnReloadClick);
-separator02.Name = StringTable.abg(-2119132395);
-separator02.Size = new Size(6, 43);
-toolButton01.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton01.Image = ((Image)(i.GetObject (StringTable.abg(-2119132165))));
-toolButton01.ImageTransparentColor = Color.Magenta;
-toolButton01.Name = StringTable.abg(-2119132220);
-toolButton01.Size = new Size(40, 40);
-toolButton01.Text = StringTable.abg(-2119132205);
-toolButton01.Click += new System.EventHandler(this.OnDetailsViewClick);
-toolButton02.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton02.Image = ((Image)(i.GetObject (StringTable.abg(-2119132230))));
-toolButton02.ImageTransparentColor = Color.Magenta;
-toolButton02.Name = StringTable.abg(-2119132286);
-toolButton02.Size = new Size(40, 40);
-toolButton02.Text = StringTable.abg(-2119132272);
-toolButton02.Click += new System.EventHandler(this.OnLargeIconsClick);
-toolButton03.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton03.Image = ((Image)(i.GetObject (StringTable.abg(-2119133067))));
-toolButton03.ImageTransparentColor = Color.Magenta;
-toolButton03.Name = StringTable.abg(-2119133091);
-toolButton03.Size = new Size(40, 40);
-toolButton03.Text = StringTable.abg(-2119133141);
-toolButton03.Click += new System.EventHandler(this.OnSmallIconsClick);
-toolButton04.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton04.Image = ((Image)(i.GetObject (StringTable.abg(-2119133136))));
-toolButton04.ImageTransparentColor = Color.Magenta;
-toolButton04.Name = StringTable.abg(-2119133156);
-toolButton04.Size = new Size(40, 40);
-toolButton04.Text = StringTable.abg(-2119119553);
-toolButton04.Click += new System.EventHandler(this.OnListViewClick);
-separator18.Name = StringTable.abg(-2119132946);
-separator18.Size = new Size(6, 43);
-toolButton11.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton11.Image = ((Image)(i.GetObject (StringTable.abg(-2119132940))));
-toolButton11.ImageTransparentColor = Color.Magenta;
-toolButton11.Name = StringTable.abg(-2119132992);
-toolButton11.Size = new Size(40, 40);
-toolButton11.Text = StringTable.abg(-2119132974);
-toolButton11.Click += new System.EventHandler(this.OnTryRefreshClick);
-toolButton12.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton12.Image = ((Image)(i.GetObject (StringTable.abg(-2119133019))));
-toolButton12.ImageTransparentColor = Color.Magenta;
-toolButton12.Name = StringTable.abg(-2119133042);
-toolButton12.Size = new Size(40, 40);
-toolButton12.Text = StringTable.abg(-2119133027);
-toolButton12.Click += new System.EventHandler(this.OnTryRefreshStateClick);
-separator03.Name = StringTable.abg(-2119132819);
-separator03.Size = new Size(6, 43);
-toolButton08.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton08.Image = ((Image)(i.GetObject (StringTable.abg(-2119132813))));
-toolButton08.ImageTransparentColor = Color.Magenta;
-toolButton08.Name = StringTable.abg(-2119132833);
-toolButton08.Size = new Size(40, 40);
-toolButton08.Text = StringTable.abg(-2119132847);
-toolButton08.Click += new System.EventHandler(this.OnPackClick);
-toolButton09.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton09.Image = ((Image)(i.GetObject (StringTable.abg(-2119132892))));
-toolButton09.ImageTransparentColor = Color.Magenta;
-toolButton09.Name = StringTable.abg(-2119132914);
-toolButton09.Size = new Size(40, 40);
-toolButton09.Text = StringTable.abg(-2119132898);
-toolButton09.Click += new System.EventHandler(this.OnUnpackClick);
-separator01.Name = StringTable.abg(-2119132689);
-separator01.Size = new Size(6, 43);
-toolButton05.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton05.Image = ((Image)(i.GetObject (StringTable.abg(-2119132683))));
-toolButton05.ImageTransparentColor = Color.Magenta;
-toolButton05.Name = StringTable.abg(-2119132706);
-toolButton05.Size = new Size(40, 40);
-toolButton05.Text = StringTable.abg(-2119132755);
-toolButton05.Click += new System.EventHandler(this.OnCopyMenuClick);
-toolButton06.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton06.Image = ((Image)(i.GetObject (StringTable.abg(-2119132737))));
-toolButton06.ImageTransparentColor = Color.Magenta;
-toolButton06.Name = StringTable.abg(-2119132792);
-toolButton06.Size = new Size(40, 40);
-toolButton06.Text = StringTable.abg(-2119132777);
-toolButton06.Click += new System.EventHandler(this.OnMoveMenuClick);
-separator27.Name = StringTable.abg(-2119137689);
-separator27.Size = new Size(6, 43);
-toolButton07.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton07.Image = ((Image)(i.GetObject (StringTable.abg(-2119137715))));
-toolButton07.ImageTransparentColor = Color.Magenta;
-toolButton07.Name = StringTable.abg(-2119137705);
-toolButton07.Size = new Size(40, 40);
-toolButton07.Text = StringTable.abg(-2119137753);
-toolButton07.Click += new System.EventHandler(this.OnPaneRefresh);
-toolButton13.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton13.Image = ((Image)(i.GetObject (StringTable.abg(-2119137734))));
-toolButton13.ImageTransparentColor = Color.Magenta;
-toolButton13.Name = StringTable.abg(-2119137791);
-toolButton13.Size = new Size(40, 40);
-toolButton13.Text = StringTable.abg(-2119137554);
-toolButton13.Click += new System.EventHandler(this.DeleteSelectedFiles);
-separator34.Name = StringTable.abg(-2119137621);
-separator34.Size = new Size(6, 43);
-toolButton15.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton15.Image = ((Image)(i.GetObject (StringTable.abg(-2119137615))));
-toolButton15.ImageTransparentColor = Color.Magenta;
-toolButton15.Name = StringTable.abg(-2119137640);
-toolButton15.Size = new Size(40, 40);
-toolButton15.Text = StringTable.abg(-2119137435);
-toolButton15.Click += new System.EventHandler(this.ViewFile);
-separator35.Name = StringTable.abg(-2119135213);
-separator35.Size = new Size(6, 43);
-toolButton23.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton23.Image = ((Image)(i.GetObject (StringTable.abg(-2119137422))));
-toolButton23.ImageTransparentColor = Color.Magenta;
-toolButton23.Name = StringTable.abg(-2119137445);
-toolButton23.Size = new Size(40, 40);
-toolButton23.Text = StringTable.abg(-2119137494);
-toolButton23.Click += new System.EventHandler(this.ShowFolderProperties);
-toolButton24.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton24.Image = ((Image)(i.GetObject (StringTable.abg(-2119137533))));
-toolButton24.ImageTransparentColor = Color.Magenta;
-toolButton24.Name = StringTable.abg(-2119137300);
-toolButton24.Size = new Size(40, 40);
-toolButton24.Text = StringTable.abg(-2119137285);
-toolButton24.Click += new System.EventHandler(this.OnCommandTwoClick);
-toolButton22.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton22.Image = ((Image)(i.GetObject (StringTable.abg(-2119137342))));
-toolButton22.ImageTransparentColor = Color.Magenta;
-toolButton22.Name = StringTable.abg(-2119137361);
-toolButton22.Size = new Size(40, 40);
-toolButton22.Text = StringTable.abg(-2119118660);
-toolButton22.Click += new System.EventHandler(this.ConnectRemote);
-separator36.Name = StringTable.abg(-2119135087);
-separator36.Size = new Size(6, 43);
-toolButton17.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton17.Image = ((Image)(i.GetObject (StringTable.abg(-2119137374))));
-toolButton17.ImageTransparentColor = Color.Magenta;
-toolButton17.Name = StringTable.abg(-2119137394);
-toolButton17.Size = new Size(40, 40);
-toolButton17.Text = StringTable.abg(-2119137408);
-toolButton17.Click += new System.EventHandler(this.CompareFolders);
-toolButton16.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton16.Image = ((Image)(i.GetObject (StringTable.abg(-2119138203))));
-toolButton16.ImageTransparentColor = Color.Magenta;
-toolButton16.Name = StringTable.abg(-2119138226);
-toolButton16.Size = new Size(40, 40);
-toolButton16.Text = StringTable.abg(-2119138211);
-toolButton16.Click += new System.EventHandler(this.PackSelection);
-separator22.Name = StringTable.abg(-2119138302);
-separator22.Size = new Size(6, 43);
-toolButton14.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton14.Image = ((Image)(i.GetObject (StringTable.abg(-2119138073))));
-toolButton14.ImageTransparentColor = Color.Magenta;
-toolButton14.Name = StringTable.abg(-2119138061);
-toolButton14.Size = new Size(40, 40);
-toolButton14.Text = StringTable.abg(-2119111258);
-toolButton14.Click += new System.EventHandler(this.OpenSearchDialog);
+refreshToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+refreshToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132334))));
+refreshToolButton.ImageTransparentColor = Color.Magenta;
+refreshToolButton.Name = StringTable.abg(-2119132357);
+refreshToolButton.Size = new Size(40, 40);
+refreshToolButton.Text = StringTable.abg(-2119132406);
+refreshToolButton.Click += new System.EventHandler(this.OnReloadClick);
+toolBarViewSeparator.Name = StringTable.abg(-2119132395);
+toolBarViewSeparator.Size = new Size(6, 43);
+detailsToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+detailsToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132165))));
+detailsToolButton.ImageTransparentColor = Color.Magenta;
+detailsToolButton.Name = StringTable.abg(-2119132220);
+detailsToolButton.Size = new Size(40, 40);
+detailsToolButton.Text = StringTable.abg(-2119132205);
+detailsToolButton.Click += new System.EventHandler(this.OnDetailsViewClick);
+largeIconsToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+largeIconsToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132230))));
+largeIconsToolButton.ImageTransparentColor = Color.Magenta;
+largeIconsToolButton.Name = StringTable.abg(-2119132286);
+largeIconsToolButton.Size = new Size(40, 40);
+largeIconsToolButton.Text = StringTable.abg(-2119132272);
+largeIconsToolButton.Click += new System.EventHandler(this.OnLargeIconsClick);
+smallIconsToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+smallIconsToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119133067))));
+smallIconsToolButton.ImageTransparentColor = Color.Magenta;
+smallIconsToolButton.Name = StringTable.abg(-2119133091);
+smallIconsToolButton.Size = new Size(40, 40);
+smallIconsToolButton.Text = StringTable.abg(-2119133141);
+smallIconsToolButton.Click += new System.EventHandler(this.OnSmallIconsClick);
+listToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+listToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119133136))));
+listToolButton.ImageTransparentColor = Color.Magenta;
+listToolButton.Name = StringTable.abg(-2119133156);
+listToolButton.Size = new Size(40, 40);
+listToolButton.Text = StringTable.abg(-2119119553);
+listToolButton.Click += new System.EventHandler(this.OnListViewClick);
+toolBarHistorySeparator.Name = StringTable.abg(-2119132946);
+toolBarHistorySeparator.Size = new Size(6, 43);
+backToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+backToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132940))));
+backToolButton.ImageTransparentColor = Color.Magenta;
+backToolButton.Name = StringTable.abg(-2119132992);
+backToolButton.Size = new Size(40, 40);
+backToolButton.Text = StringTable.abg(-2119132974);
+backToolButton.Click += new System.EventHandler(this.OnTryRefreshClick);
+forwardToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+forwardToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119133019))));
+forwardToolButton.ImageTransparentColor = Color.Magenta;
+forwardToolButton.Name = StringTable.abg(-2119133042);
+forwardToolButton.Size = new Size(40, 40);
+forwardToolButton.Text = StringTable.abg(-2119133027);
+forwardToolButton.Click += new System.EventHandler(this.OnTryRefreshStateClick);
+toolBarArchiveSeparator.Name = StringTable.abg(-2119132819);
+toolBarArchiveSeparator.Size = new Size(6, 43);
+packToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+packToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132813))));
+packToolButton.ImageTransparentColor = Color.Magenta;
+packToolButton.Name = StringTable.abg(-2119132833);
+packToolButton.Size = new Size(40, 40);
+packToolButton.Text = StringTable.abg(-2119132847);
+packToolButton.Click += new System.EventHandler(this.OnPackClick);
+unpackToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+unpackToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132892))));
+unpackToolButton.ImageTransparentColor = Color.Magenta;
+unpackToolButton.Name = StringTable.abg(-2119132914);
+unpackToolButton.Size = new Size(40, 40);
+unpackToolButton.Text = StringTable.abg(-2119132898);
+unpackToolButton.Click += new System.EventHandler(this.OnUnpackClick);
+toolBarCryptSeparator.Name = StringTable.abg(-2119132689);
+toolBarCryptSeparator.Size = new Size(6, 43);
+encryptToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+encryptToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132683))));
+encryptToolButton.ImageTransparentColor = Color.Magenta;
+encryptToolButton.Name = StringTable.abg(-2119132706);
+encryptToolButton.Size = new Size(40, 40);
+encryptToolButton.Text = StringTable.abg(-2119132755);
+encryptToolButton.Click += new System.EventHandler(this.OnCopyMenuClick);
+decryptToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+decryptToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119132737))));
+decryptToolButton.ImageTransparentColor = Color.Magenta;
+decryptToolButton.Name = StringTable.abg(-2119132792);
+decryptToolButton.Size = new Size(40, 40);
+decryptToolButton.Text = StringTable.abg(-2119132777);
+decryptToolButton.Click += new System.EventHandler(this.OnMoveMenuClick);
+toolBarSearchSeparator.Name = StringTable.abg(-2119137689);
+toolBarSearchSeparator.Size = new Size(6, 43);
+searchToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+searchToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137715))));
+searchToolButton.ImageTransparentColor = Color.Magenta;
+searchToolButton.Name = StringTable.abg(-2119137705);
+searchToolButton.Size = new Size(40, 40);
+searchToolButton.Text = StringTable.abg(-2119137753);
+searchToolButton.Click += new System.EventHandler(this.OnPaneRefresh);
+multiRenameToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+multiRenameToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137734))));
+multiRenameToolButton.ImageTransparentColor = Color.Magenta;
+multiRenameToolButton.Name = StringTable.abg(-2119137791);
+multiRenameToolButton.Size = new Size(40, 40);
+multiRenameToolButton.Text = StringTable.abg(-2119137554);
+multiRenameToolButton.Click += new System.EventHandler(this.DeleteSelectedFiles);
+toolBarMultiEditSeparator.Name = StringTable.abg(-2119137621);
+toolBarMultiEditSeparator.Size = new Size(6, 43);
+multiEditToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+multiEditToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137615))));
+multiEditToolButton.ImageTransparentColor = Color.Magenta;
+multiEditToolButton.Name = StringTable.abg(-2119137640);
+multiEditToolButton.Size = new Size(40, 40);
+multiEditToolButton.Text = StringTable.abg(-2119137435);
+multiEditToolButton.Click += new System.EventHandler(this.ViewFile);
+toolBarNetworkSeparator.Name = StringTable.abg(-2119135213);
+toolBarNetworkSeparator.Size = new Size(6, 43);
+downloadFileToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+downloadFileToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137422))));
+downloadFileToolButton.ImageTransparentColor = Color.Magenta;
+downloadFileToolButton.Name = StringTable.abg(-2119137445);
+downloadFileToolButton.Size = new Size(40, 40);
+downloadFileToolButton.Text = StringTable.abg(-2119137494);
+downloadFileToolButton.Click += new System.EventHandler(this.ShowFolderProperties);
+ftpSiteManagerToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+ftpSiteManagerToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137533))));
+ftpSiteManagerToolButton.ImageTransparentColor = Color.Magenta;
+ftpSiteManagerToolButton.Name = StringTable.abg(-2119137300);
+ftpSiteManagerToolButton.Size = new Size(40, 40);
+ftpSiteManagerToolButton.Text = StringTable.abg(-2119137285);
+ftpSiteManagerToolButton.Click += new System.EventHandler(this.OnCommandTwoClick);
+ftpConnectToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+ftpConnectToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137342))));
+ftpConnectToolButton.ImageTransparentColor = Color.Magenta;
+ftpConnectToolButton.Name = StringTable.abg(-2119137361);
+ftpConnectToolButton.Size = new Size(40, 40);
+ftpConnectToolButton.Text = StringTable.abg(-2119118660);
+ftpConnectToolButton.Click += new System.EventHandler(this.ConnectRemote);
+toolBarCompareSeparator.Name = StringTable.abg(-2119135087);
+toolBarCompareSeparator.Size = new Size(6, 43);
+syncDirectoriesToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+syncDirectoriesToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137374))));
+syncDirectoriesToolButton.ImageTransparentColor = Color.Magenta;
+syncDirectoriesToolButton.Name = StringTable.abg(-2119137394);
+syncDirectoriesToolButton.Size = new Size(40, 40);
+syncDirectoriesToolButton.Text = StringTable.abg(-2119137408);
+syncDirectoriesToolButton.Click += new System.EventHandler(this.CompareFolders);
+compareFilesToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+compareFilesToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138203))));
+compareFilesToolButton.ImageTransparentColor = Color.Magenta;
+compareFilesToolButton.Name = StringTable.abg(-2119138226);
+compareFilesToolButton.Size = new Size(40, 40);
+compareFilesToolButton.Text = StringTable.abg(-2119138211);
+compareFilesToolButton.Click += new System.EventHandler(this.PackSelection);
+toolBarProcessesSeparator.Name = StringTable.abg(-2119138302);
+toolBarProcessesSeparator.Size = new Size(6, 43);
+processesToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+processesToolButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138073))));
+processesToolButton.ImageTransparentColor = Color.Magenta;
+processesToolButton.Name = StringTable.abg(-2119138061);
+processesToolButton.Size = new Size(40, 40);
+processesToolButton.Text = StringTable.abg(-2119111258);
+processesToolButton.Click += new System.EventHandler(this.OpenSearchDialog);
 leftPanel.BackgroundImageLayout = ImageLayout.None;
 leftPanel.Controls.Add(contentPanel);
 leftPanel.Controls.Add(addressBox);
@@ -463,84 +463,84 @@ StatusBar.BackgroundImageLayout = ImageLayout.None;
 StatusBar.Font = new Font(StringTable.abg(-2119115208), 9F);
 StatusBar.ImageScalingSize = new Size(18, 18);
 StatusBar.Items.AddRange(new ToolStripItem[] {
-SizedButton1,
-SizedButton3,
-SizedButton2,
-SizedButton4,
-SizedButton5,
-SizedButton6,
-SizedButton7,
-SizedButton8});
+renameKeyButton,
+viewKeyButton,
+editKeyButton,
+copyKeyButton,
+moveKeyButton,
+newFolderKeyButton,
+deleteKeyButton,
+exitKeyButton});
 StatusBar.Location = new Point(0, -1);
 StatusBar.Name = StringTable.abg(-2119138143);
 StatusBar.Size = new Size(1203, 22);
 StatusBar.SizingGrip = false;
 StatusBar.TabIndex = 2;
 StatusBar.Text = StringTable.abg(-2119138166);
-SizedButton1.AutoSize = false;
-SizedButton1.Image = ((Image)(i.GetObject (StringTable.abg(-2119138147))));
-SizedButton1.ImageTransparentColor = Color.Magenta;
-SizedButton1.Name = StringTable.abg(-2119137928);
-SizedButton1.ShowDropDownArrow = false;
-SizedButton1.Size = new Size(125, 20);
-SizedButton1.Text = StringTable.abg(-2119137959);
-SizedButton1.Click += new System.EventHandler(this.RefreshAll);
-SizedButton3.AutoSize = false;
-SizedButton3.Image = ((Image)(i.GetObject (StringTable.abg(-2119137998))));
-SizedButton3.ImageTransparentColor = Color.Magenta;
-SizedButton3.Name = StringTable.abg(-2119137811);
-SizedButton3.ShowDropDownArrow = false;
-SizedButton3.Size = new Size(125, 20);
-SizedButton3.Text = StringTable.abg(-2119137842);
-SizedButton3.Click += new System.EventHandler(this.NewFolder);
-SizedButton2.AutoSize = false;
-SizedButton2.Image = ((Image)(i.GetObject (StringTable.abg(-2119137879))));
-SizedButton2.ImageTransparentColor = Color.Magenta;
-SizedButton2.Name = StringTable.abg(-2119137916);
-SizedButton2.ShowDropDownArrow = false;
-SizedButton2.Size = new Size(125, 20);
-SizedButton2.Text = StringTable.abg(-2119138715);
-SizedButton2.Click += new System.EventHandler(this.MoveFiles);
-SizedButton4.AutoSize = false;
-SizedButton4.Image = ((Image)(i.GetObject (StringTable.abg(-2119138701))));
-SizedButton4.ImageTransparentColor = Color.Magenta;
-SizedButton4.Name = StringTable.abg(-2119138770);
-SizedButton4.ShowDropDownArrow = false;
-SizedButton4.Size = new Size(125, 20);
-SizedButton4.Text = StringTable.abg(-2119138801);
-SizedButton4.Click += new System.EventHandler(this.RenameItem);
-SizedButton5.AutoSize = false;
-SizedButton5.Image = ((Image)(i.GetObject (StringTable.abg(-2119138787))));
-SizedButton5.ImageTransparentColor = Color.Magenta;
-SizedButton5.Name = StringTable.abg(-2119138568);
-SizedButton5.ShowDropDownArrow = false;
-SizedButton5.Size = new Size(125, 20);
-SizedButton5.Text = StringTable.abg(-2119138599);
-SizedButton5.Click += new System.EventHandler(this.ShowProperties);
-SizedButton6.AutoSize = false;
-SizedButton6.Image = ((Image)(i.GetObject (StringTable.abg(-2119138632))));
-SizedButton6.ImageTransparentColor = Color.Magenta;
-SizedButton6.Name = StringTable.abg(-2119138669);
-SizedButton6.ShowDropDownArrow = false;
-SizedButton6.Size = new Size(125, 20);
-SizedButton6.Text = StringTable.abg(-2119138444);
-SizedButton6.Click += new System.EventHandler(this.ExecuteItem);
-SizedButton7.AutoSize = false;
-SizedButton7.Image = ((Image)(i.GetObject (StringTable.abg(-2119138469))));
-SizedButton7.ImageTransparentColor = Color.Magenta;
-SizedButton7.Name = StringTable.abg(-2119138506);
-SizedButton7.ShowDropDownArrow = false;
-SizedButton7.Size = new Size(125, 20);
-SizedButton7.Text = StringTable.abg(-2119138537);
-SizedButton7.Click += new System.EventHandler(this.OpenWithItem);
-SizedButton8.AutoSize = false;
-SizedButton8.Image = ((Image)(i.GetObject (StringTable.abg(-2119138306))));
-SizedButton8.ImageTransparentColor = Color.Magenta;
-SizedButton8.Name = StringTable.abg(-2119138343);
-SizedButton8.ShowDropDownArrow = false;
-SizedButton8.Size = new Size(125, 20);
-SizedButton8.Text = StringTable.abg(-2119138374);
-SizedButton8.Click += new System.EventHandler(this.CalculateSize);
+renameKeyButton.AutoSize = false;
+renameKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138147))));
+renameKeyButton.ImageTransparentColor = Color.Magenta;
+renameKeyButton.Name = StringTable.abg(-2119137928);
+renameKeyButton.ShowDropDownArrow = false;
+renameKeyButton.Size = new Size(125, 20);
+renameKeyButton.Text = StringTable.abg(-2119137959);
+renameKeyButton.Click += new System.EventHandler(this.RefreshAll);
+viewKeyButton.AutoSize = false;
+viewKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137998))));
+viewKeyButton.ImageTransparentColor = Color.Magenta;
+viewKeyButton.Name = StringTable.abg(-2119137811);
+viewKeyButton.ShowDropDownArrow = false;
+viewKeyButton.Size = new Size(125, 20);
+viewKeyButton.Text = StringTable.abg(-2119137842);
+viewKeyButton.Click += new System.EventHandler(this.NewFolder);
+editKeyButton.AutoSize = false;
+editKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119137879))));
+editKeyButton.ImageTransparentColor = Color.Magenta;
+editKeyButton.Name = StringTable.abg(-2119137916);
+editKeyButton.ShowDropDownArrow = false;
+editKeyButton.Size = new Size(125, 20);
+editKeyButton.Text = StringTable.abg(-2119138715);
+editKeyButton.Click += new System.EventHandler(this.MoveFiles);
+copyKeyButton.AutoSize = false;
+copyKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138701))));
+copyKeyButton.ImageTransparentColor = Color.Magenta;
+copyKeyButton.Name = StringTable.abg(-2119138770);
+copyKeyButton.ShowDropDownArrow = false;
+copyKeyButton.Size = new Size(125, 20);
+copyKeyButton.Text = StringTable.abg(-2119138801);
+copyKeyButton.Click += new System.EventHandler(this.RenameItem);
+moveKeyButton.AutoSize = false;
+moveKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138787))));
+moveKeyButton.ImageTransparentColor = Color.Magenta;
+moveKeyButton.Name = StringTable.abg(-2119138568);
+moveKeyButton.ShowDropDownArrow = false;
+moveKeyButton.Size = new Size(125, 20);
+moveKeyButton.Text = StringTable.abg(-2119138599);
+moveKeyButton.Click += new System.EventHandler(this.ShowProperties);
+newFolderKeyButton.AutoSize = false;
+newFolderKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138632))));
+newFolderKeyButton.ImageTransparentColor = Color.Magenta;
+newFolderKeyButton.Name = StringTable.abg(-2119138669);
+newFolderKeyButton.ShowDropDownArrow = false;
+newFolderKeyButton.Size = new Size(125, 20);
+newFolderKeyButton.Text = StringTable.abg(-2119138444);
+newFolderKeyButton.Click += new System.EventHandler(this.ExecuteItem);
+deleteKeyButton.AutoSize = false;
+deleteKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138469))));
+deleteKeyButton.ImageTransparentColor = Color.Magenta;
+deleteKeyButton.Name = StringTable.abg(-2119138506);
+deleteKeyButton.ShowDropDownArrow = false;
+deleteKeyButton.Size = new Size(125, 20);
+deleteKeyButton.Text = StringTable.abg(-2119138537);
+deleteKeyButton.Click += new System.EventHandler(this.OpenWithItem);
+exitKeyButton.AutoSize = false;
+exitKeyButton.Image = ((Image)(resources.GetObject (StringTable.abg(-2119138306))));
+exitKeyButton.ImageTransparentColor = Color.Magenta;
+exitKeyButton.Name = StringTable.abg(-2119138343);
+exitKeyButton.ShowDropDownArrow = false;
+exitKeyButton.Size = new Size(125, 20);
+exitKeyButton.Text = StringTable.abg(-2119138374);
+exitKeyButton.Click += new System.EventHandler(this.CalculateSize);
 addressBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 addressBox.AutoCompleteMode = AutoCompleteMode.Suggest;
 addressBox.AutoCompleteSource = AutoCompleteSource.HistoryList;
@@ -596,7 +596,7 @@ bottomPanel.Location = new Point(0, 25);
 bottomPanel.Name = StringTable.abg(-2119139234);
 bottomPanel.Size = new Size(581, 464);
 bottomPanel.TabIndex = 1;
-LeftTabs.Controls.Add(secondTabPage);
+LeftTabs.Controls.Add(leftTabPage);
 LeftTabs.Dock = DockStyle.Fill;
 LeftTabs.Font = new Font(StringTable.abg(-2119115208), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(238)));
 LeftTabs.Location = new Point(0, 0);
@@ -612,22 +612,22 @@ LeftTabs.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnLeftPan
 LeftTabs.TabIndexChanged += new System.EventHandler(this.OnItemFocusChanged);
 LeftTabs.SelectedIndexChanged += new System.EventHandler(this.OnLeftTabChanged);
 LeftTabs.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OnLeftTabsKeyDown);
-secondTabPage.BackColor = System.Drawing.Color.Teal;
-secondTabPage.Location = new System.Drawing.Point(4, 22);
-secondTabPage.Name = StringTable.abg(-2119121166);
-secondTabPage.Padding = new System.Windows.Forms.Padding(3);
-secondTabPage.Size = new System.Drawing.Size(573, 438);
-secondTabPage.TabIndex = 0;
-secondTabPage.Text = StringTable.abg(-2119121166);
+leftTabPage.BackColor = System.Drawing.Color.Teal;
+leftTabPage.Location = new System.Drawing.Point(4, 22);
+leftTabPage.Name = StringTable.abg(-2119121166);
+leftTabPage.Padding = new System.Windows.Forms.Padding(3);
+leftTabPage.Size = new System.Drawing.Size(573, 438);
+leftTabPage.TabIndex = 0;
+leftTabPage.Text = StringTable.abg(-2119121166);
 secondaryToolStrip.BackColor = System.Drawing.SystemColors.Control;
 secondaryToolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 secondaryToolStrip.ImageScalingSize = new System.Drawing.Size(18, 18);
 secondaryToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 leftDriveBox,
 LeftVolumeLabel,
-toolButton18,
-toolButton20,
-separator29});
+leftUpButton,
+leftRootButton,
+leftDriveBarSeparator});
 secondaryToolStrip.Location = new System.Drawing.Point(0, 0);
 secondaryToolStrip.Name = StringTable.abg(-2119139293);
 secondaryToolStrip.Size = new System.Drawing.Size(581, 25);
@@ -651,27 +651,27 @@ LeftVolumeLabel.Font = new Font(StringTable.abg(-2119115208), 9F, FontStyle.Bold
 LeftVolumeLabel.Name = StringTable.abg(-2119139309);
 LeftVolumeLabel.Size = new Size(31, 22);
 LeftVolumeLabel.Text = StringTable.abg(-2119139073);
-toolButton18.Alignment = ToolStripItemAlignment.Right;
-toolButton18.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton18.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119139084))));
-toolButton18.ImageTransparentColor = System.Drawing.Color.Magenta;
-toolButton18.Name = StringTable.abg(-2119139134);
-toolButton18.Size = new System.Drawing.Size(23, 22);
-toolButton18.Text = StringTable.abg(-2119114443);
-toolButton18.ToolTipText = StringTable.abg(-2119115381);
-toolButton18.Click += new System.EventHandler(this.ActivateLeftPanel);
-toolButton20.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-toolButton20.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton20.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119139114))));
-toolButton20.ImageTransparentColor = System.Drawing.Color.Magenta;
-toolButton20.Name = StringTable.abg(-2119139166);
-toolButton20.Size = new System.Drawing.Size(23, 22);
-toolButton20.Text = StringTable.abg(-2119139148);
-toolButton20.ToolTipText = StringTable.abg(-2119139188);
-toolButton20.Click += new System.EventHandler(this.LeftGoToRoot);
-separator29.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-separator29.Name = StringTable.abg(-2119138967);
-separator29.Size = new System.Drawing.Size(6, 25);
+leftUpButton.Alignment = ToolStripItemAlignment.Right;
+leftUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+leftUpButton.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119139084))));
+leftUpButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+leftUpButton.Name = StringTable.abg(-2119139134);
+leftUpButton.Size = new System.Drawing.Size(23, 22);
+leftUpButton.Text = StringTable.abg(-2119114443);
+leftUpButton.ToolTipText = StringTable.abg(-2119115381);
+leftUpButton.Click += new System.EventHandler(this.ActivateLeftPanel);
+leftRootButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+leftRootButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+leftRootButton.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119139114))));
+leftRootButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+leftRootButton.Name = StringTable.abg(-2119139166);
+leftRootButton.Size = new System.Drawing.Size(23, 22);
+leftRootButton.Text = StringTable.abg(-2119139148);
+leftRootButton.ToolTipText = StringTable.abg(-2119139188);
+leftRootButton.Click += new System.EventHandler(this.LeftGoToRoot);
+leftDriveBarSeparator.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+leftDriveBarSeparator.Name = StringTable.abg(-2119138967);
+leftDriveBarSeparator.Size = new System.Drawing.Size(6, 25);
 primaryStatusStrip.Items.AddRange(new ToolStripItem[] {
 LeftStatusLabel});
 primaryStatusStrip.Location = new System.Drawing.Point(0, 514);
@@ -707,7 +707,7 @@ rightSidePanel.Location = new Point(0, 25);
 rightSidePanel.Name = StringTable.abg(-2119138835);
 rightSidePanel.Size = new Size(618, 464);
 rightSidePanel.TabIndex = 1;
-RightTabs.Controls.Add(firstTabPage);
+RightTabs.Controls.Add(rightTabPage);
 RightTabs.Dock = DockStyle.Fill;
 RightTabs.Font = new Font(StringTable.abg(-2119115208), 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((System.Byte)(238)));
 RightTabs.Location = new Point(0, 0);
@@ -721,22 +721,22 @@ RightTabs.Enter += new System.EventHandler(this.OnRightGotFocus);
 RightTabs.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnRightPaneMouseUp);
 RightTabs.TabIndexChanged += new System.EventHandler(this.OnItemFocusChanged);
 RightTabs.SelectedIndexChanged += new System.EventHandler(this.OnRightTabChanged);
-firstTabPage.BackColor = System.Drawing.Color.Teal;
-firstTabPage.Location = new System.Drawing.Point(4, 22);
-firstTabPage.Name = StringTable.abg(-2119121596);
-firstTabPage.Padding = new System.Windows.Forms.Padding(3);
-firstTabPage.Size = new System.Drawing.Size(610, 438);
-firstTabPage.TabIndex = 0;
-firstTabPage.Text = StringTable.abg(-2119121596);
+rightTabPage.BackColor = System.Drawing.Color.Teal;
+rightTabPage.Location = new System.Drawing.Point(4, 22);
+rightTabPage.Name = StringTable.abg(-2119121596);
+rightTabPage.Padding = new System.Windows.Forms.Padding(3);
+rightTabPage.Size = new System.Drawing.Size(610, 438);
+rightTabPage.TabIndex = 0;
+rightTabPage.Text = StringTable.abg(-2119121596);
 navigationToolStrip.BackColor = System.Drawing.SystemColors.Control;
 navigationToolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 navigationToolStrip.ImageScalingSize = new System.Drawing.Size(18, 18);
 navigationToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 rightDriveBox,
 RightVolumeLabel,
-toolButton19,
-toolButton21,
-separator30});
+rightUpButton,
+rightRootButton,
+rightDriveBarSeparator});
 navigationToolStrip.Location = new System.Drawing.Point(0, 0);
 navigationToolStrip.Name = StringTable.abg(-2119138831);
 navigationToolStrip.Size = new System.Drawing.Size(618, 25);
@@ -760,27 +760,27 @@ RightVolumeLabel.Font = new Font(StringTable.abg(-2119115208), 9F, FontStyle.Bol
 RightVolumeLabel.Name = StringTable.abg(-2119138881);
 RightVolumeLabel.Size = new Size(31, 22);
 RightVolumeLabel.Text = StringTable.abg(-2119139073);
-toolButton19.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-toolButton19.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton19.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119138934))));
-toolButton19.ImageTransparentColor = System.Drawing.Color.Magenta;
-toolButton19.Name = StringTable.abg(-2119138920);
-toolButton19.Size = new System.Drawing.Size(23, 22);
-toolButton19.Text = StringTable.abg(-2119114443);
-toolButton19.ToolTipText = StringTable.abg(-2119115381);
-toolButton19.Click += new System.EventHandler(this.ActivateRightPanel);
-toolButton21.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-toolButton21.DisplayStyle = ToolStripItemDisplayStyle.Image;
-toolButton21.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119135636))));
-toolButton21.ImageTransparentColor = System.Drawing.Color.Magenta;
-toolButton21.Name = StringTable.abg(-2119135624);
-toolButton21.Size = new System.Drawing.Size(23, 22);
-toolButton21.Text = StringTable.abg(-2119139148);
-toolButton21.ToolTipText = StringTable.abg(-2119139188);
-toolButton21.Click += new System.EventHandler(this.RightGoToRoot);
-separator30.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-separator30.Name = StringTable.abg(-2119135670);
-separator30.Size = new System.Drawing.Size(6, 25);
+rightUpButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+rightUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+rightUpButton.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119138934))));
+rightUpButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+rightUpButton.Name = StringTable.abg(-2119138920);
+rightUpButton.Size = new System.Drawing.Size(23, 22);
+rightUpButton.Text = StringTable.abg(-2119114443);
+rightUpButton.ToolTipText = StringTable.abg(-2119115381);
+rightUpButton.Click += new System.EventHandler(this.ActivateRightPanel);
+rightRootButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+rightRootButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+rightRootButton.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119135636))));
+rightRootButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+rightRootButton.Name = StringTable.abg(-2119135624);
+rightRootButton.Size = new System.Drawing.Size(23, 22);
+rightRootButton.Text = StringTable.abg(-2119139148);
+rightRootButton.ToolTipText = StringTable.abg(-2119139188);
+rightRootButton.Click += new System.EventHandler(this.RightGoToRoot);
+rightDriveBarSeparator.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+rightDriveBarSeparator.Name = StringTable.abg(-2119135670);
+rightDriveBarSeparator.Size = new System.Drawing.Size(6, 25);
 secondaryStatusStrip.Items.AddRange(new ToolStripItem[] {
 RightStatusLabel});
 secondaryStatusStrip.Location = new System.Drawing.Point(0, 514);
@@ -804,24 +804,24 @@ RightDriveToolStrip.TabIndex = 0;
 RightDriveToolStrip.Text = StringTable.abg(-2119119385);
 RightDriveToolStrip.Click += new System.EventHandler(this.OnRightPaneActivated);
 contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem80,
-menuItem81});
+newTabContextMenuItem,
+closeTabContextMenuItem});
 contextMenu.Name = StringTable.abg(-2119135511);
 contextMenu.Size = new Size(234, 48);
 contextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.OnDirectoryClosing);
-menuItem80.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119135501))));
-menuItem80.Name = StringTable.abg(-2119135524);
-menuItem80.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
-menuItem80.Size = new Size(233, 22);
-menuItem80.Text = StringTable.abg(-2119135573);
-menuItem80.Click += new System.EventHandler(this.ShowFolderTree);
-menuItem81.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119135590))));
-menuItem81.Name = StringTable.abg(-2119135391);
-menuItem81.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
-menuItem81.Size = new Size(233, 22);
-menuItem81.Text = StringTable.abg(-2119135410);
-menuItem81.Click += new System.EventHandler(this.ActivatePaneItem);
-IconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(i.GetObject (StringTable.abg(-2119135451))));
+newTabContextMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119135501))));
+newTabContextMenuItem.Name = StringTable.abg(-2119135524);
+newTabContextMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
+newTabContextMenuItem.Size = new Size(233, 22);
+newTabContextMenuItem.Text = StringTable.abg(-2119135573);
+newTabContextMenuItem.Click += new System.EventHandler(this.ShowFolderTree);
+closeTabContextMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119135590))));
+closeTabContextMenuItem.Name = StringTable.abg(-2119135391);
+closeTabContextMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+closeTabContextMenuItem.Size = new Size(233, 22);
+closeTabContextMenuItem.Text = StringTable.abg(-2119135410);
+closeTabContextMenuItem.Click += new System.EventHandler(this.ActivatePaneItem);
+IconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject (StringTable.abg(-2119135451))));
 IconList.TransparentColor = System.Drawing.Color.Transparent;
 IconList.Images.SetKeyName (0, StringTable.abg(-2119135479));
 IconList.Images.SetKeyName (1, StringTable.abg(-2119135252));
@@ -843,7 +843,7 @@ IconList.Images.SetKeyName (16, StringTable.abg(-2119136073));
 IconList.Images.SetKeyName (17, StringTable.abg(-2119136125));
 IconList.Images.SetKeyName (18, StringTable.abg(-2119135891));
 toolTip.BackColor = System.Drawing.SystemColors.ControlLightLight;
-largeIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(i.GetObject (StringTable.abg(-2119135878))));
+largeIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject (StringTable.abg(-2119135878))));
 largeIcons.TransparentColor = System.Drawing.Color.Transparent;
 largeIcons.Images.SetKeyName (0, StringTable.abg(-2119135911));
 largeIcons.Images.SetKeyName (1, StringTable.abg(-2119135966));
@@ -856,7 +856,7 @@ largeIcons.Images.SetKeyName (7, StringTable.abg(-2119135791));
 largeIcons.Images.SetKeyName (8, StringTable.abg(-2119135838));
 largeIcons.Images.SetKeyName (9, StringTable.abg(-2119135849));
 largeIcons.Images.SetKeyName (10, StringTable.abg(-2119136672));
-smallIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(i.GetObject (StringTable.abg(-2119136694))));
+smallIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject (StringTable.abg(-2119136694))));
 smallIcons.TransparentColor = System.Drawing.Color.Transparent;
 smallIcons.Images.SetKeyName (0, StringTable.abg(-2119135911));
 smallIcons.Images.SetKeyName (1, StringTable.abg(-2119135966));
@@ -871,7 +871,7 @@ smallIcons.Images.SetKeyName (9, StringTable.abg(-2119135849));
 smallIcons.Images.SetKeyName (10, StringTable.abg(-2119136672));
 refreshTimer.Interval = 1000;
 refreshTimer.Tick += new System.EventHandler(this.OnDriveTimerTick);
-TreeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(i.GetObject (StringTable.abg(-2119136724))));
+TreeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject (StringTable.abg(-2119136724))));
 TreeImageList.TransparentColor = System.Drawing.Color.Transparent;
 TreeImageList.Images.SetKeyName (0, StringTable.abg(-2119135479));
 TreeImageList.Images.SetKeyName (1, StringTable.abg(-2119135252));
@@ -888,716 +888,716 @@ TreeImageList.Images.SetKeyName (11, StringTable.abg(-2119135986));
 TreeImageList.Images.SetKeyName (12, StringTable.abg(-2119113034));
 TreeImageList.Images.SetKeyName (13, StringTable.abg(-2119136756));
 TreeImageList.Images.SetKeyName (14, StringTable.abg(-2119135849));
-menuItem01.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem55,
-menuItem02,
-menuItem03,
-menuItem04,
-menuItem05,
-menuItem52,
-separator33,
-menuItem87,
-menuItem88,
-separator24,
-menuItem90,
-separator41,
-menuItem06,
-menuItem07,
-menuItem91,
-separator19,
-menuItem65,
-separator04,
-menuItem08,
-menuItem09,
-separator37,
-menuItem82,
-separator05,
-menuItem74,
-separator31,
-menuItem10,
-menuItem11,
-separator42,
-menuItem12,
-separator06,
-menuItem13,
-menuItem14,
-separator07,
-menuItem15,
-separator08,
-menuItem16});
-menuItem01.Name = StringTable.abg(-2119136742);
-menuItem01.Size = new Size(39, 20);
-menuItem01.Text = StringTable.abg(-2119136514);
-menuItem55.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136526))));
-menuItem55.Name = StringTable.abg(-2119136595);
-menuItem55.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F3)));
-menuItem55.Size = new Size(293, 24);
-menuItem55.Text = StringTable.abg(-2119136626);
-menuItem55.Click += new System.EventHandler(this.OnViewClick);
-menuItem02.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136612))));
-menuItem02.Name = StringTable.abg(-2119136392);
-menuItem02.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4)));
-menuItem02.Size = new Size(293, 24);
-menuItem02.Text = StringTable.abg(-2119118940);
-menuItem02.Click += new System.EventHandler(this.OnViewSelectedClick);
-menuItem03.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119113213))));
-menuItem03.Name = StringTable.abg(-2119112961);
-menuItem03.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F5)));
-menuItem03.Size = new Size(293, 24);
-menuItem03.Text = StringTable.abg(-2119136422);
-menuItem03.Click += new System.EventHandler(this.OnCopyClick);
-menuItem04.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136468))));
-menuItem04.Name = StringTable.abg(-2119136281);
-menuItem04.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F6)));
-menuItem04.Size = new Size(293, 24);
-menuItem04.Text = StringTable.abg(-2119136338);
-menuItem04.Click += new System.EventHandler(this.OnMoveClick);
-menuItem05.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136331))));
-menuItem05.Name = StringTable.abg(-2119137160);
-menuItem05.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F8)));
-menuItem05.Size = new Size(293, 24);
-menuItem05.Text = StringTable.abg(-2119137241);
-menuItem05.Click += new System.EventHandler(this.OnDeleteClick);
-menuItem52.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119137226))));
-menuItem52.Name = StringTable.abg(-2119137095);
-menuItem52.Size = new Size(293, 24);
-menuItem52.Text = StringTable.abg(-2119136984);
-menuItem52.Click += new System.EventHandler(this.OnSyncSelectionClick);
-separator33.Name = StringTable.abg(-2119136995);
-separator33.Size = new Size(290, 6);
-menuItem87.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136797))));
-menuItem87.Name = StringTable.abg(-2119136806);
-menuItem87.Size = new Size(293, 24);
-menuItem87.Text = StringTable.abg(-2119136841);
-menuItem87.Click += new System.EventHandler(this.CreateShortcuts);
-menuItem88.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119136892))));
-menuItem88.Name = StringTable.abg(-2119125391);
-menuItem88.ShortcutKeyDisplayString = "";
-menuItem88.Size = new Size(293, 24);
-menuItem88.Text = StringTable.abg(-2119125468);
-menuItem88.Click += new System.EventHandler(this.CreateSymbolicLinks);
-separator24.Name = StringTable.abg(-2119125499);
-separator24.Size = new Size(290, 6);
-menuItem90.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119125269))));
-menuItem90.Name = StringTable.abg(-2119125364);
-menuItem90.Size = new Size(293, 24);
-menuItem90.Text = StringTable.abg(-2119125159);
-menuItem90.Click += new System.EventHandler(this.CopySelectedFiles);
-separator41.Name = StringTable.abg(-2119125244);
-separator41.Size = new Size(290, 6);
-menuItem06.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119125013))));
-menuItem06.Name = StringTable.abg(-2119125086);
-menuItem06.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F2)));
-menuItem06.Size = new Size(293, 24);
-menuItem06.Text = StringTable.abg(-2119125915);
-menuItem06.Click += new System.EventHandler(this.OnRefreshClick);
-menuItem07.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119125946))));
-menuItem07.Name = StringTable.abg(-2119125993);
-menuItem07.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F9)));
-menuItem07.Size = new Size(293, 24);
-menuItem07.Text = StringTable.abg(-2119125804);
-menuItem07.Click += new System.EventHandler(this.OnAttributesClick);
-menuItem91.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119125873))));
-menuItem91.Name = StringTable.abg(-2119125726);
-menuItem91.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.M)));
-menuItem91.Size = new Size(293, 24);
-menuItem91.Text = StringTable.abg(-2119125567);
-menuItem91.Click += new System.EventHandler(this.DeleteSelectedFiles);
-separator19.Name = StringTable.abg(-2119125604);
-separator19.Size = new Size(290, 6);
-menuItem65.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126429))));
-menuItem65.Name = StringTable.abg(-2119126498);
-menuItem65.Size = new Size(293, 24);
-menuItem65.Text = StringTable.abg(-2119138211);
-menuItem65.Click += new System.EventHandler(this.PackSelection);
-separator04.Name = StringTable.abg(-2119126363);
-separator04.Size = new Size(290, 6);
-menuItem08.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126389))));
-menuItem08.Name = StringTable.abg(-2119126172);
-menuItem08.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F5 | System.Windows.Forms.Keys.Alt)));
-menuItem08.Size = new Size(293, 24);
-menuItem08.Text = StringTable.abg(-2119126205);
-menuItem08.Click += new System.EventHandler(this.OnPackClick);
-menuItem09.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126190))));
-menuItem09.Name = StringTable.abg(-2119126261);
-menuItem09.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F9 | System.Windows.Forms.Keys.Alt)));
-menuItem09.Size = new Size(293, 24);
-menuItem09.Text = StringTable.abg(-2119126038);
-menuItem09.Click += new System.EventHandler(this.OnUnpackClick);
-separator37.Name = StringTable.abg(-2119126025);
-separator37.Size = new Size(290, 6);
-menuItem82.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126051))));
-menuItem82.Name = StringTable.abg(-2119126130);
-menuItem82.Size = new Size(293, 24);
-menuItem82.Text = StringTable.abg(-2119126939);
-menuItem82.Click += new System.EventHandler(this.CompressSelectedItems);
-separator05.Name = StringTable.abg(-2119126968);
-separator05.Size = new Size(290, 6);
-menuItem74.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem75,
-menuItem76});
-menuItem74.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126993))));
-menuItem74.Name = StringTable.abg(-2119127010);
-menuItem74.Size = new Size(293, 24);
-menuItem74.Text = StringTable.abg(-2119126797);
-menuItem75.Name = StringTable.abg(-2119126818);
-menuItem75.Size = new Size(327, 22);
-menuItem75.Text = StringTable.abg(-2119126905);
-menuItem75.Click += new System.EventHandler(this.CreateChecksumFiles);
-menuItem76.Name = StringTable.abg(-2119126667);
-menuItem76.Size = new Size(327, 22);
-menuItem76.Text = StringTable.abg(-2119126722);
-menuItem76.Click += new System.EventHandler(this.VerifyChecksumsClick);
-separator31.Name = StringTable.abg(-2119126753);
-separator31.Size = new Size(290, 6);
-menuItem10.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126555))));
-menuItem10.Name = StringTable.abg(-2119126561);
-menuItem10.Size = new Size(293, 24);
-menuItem10.Text = StringTable.abg(-2119126593);
-menuItem10.Click += new System.EventHandler(this.OnCopyMenuClick);
-menuItem11.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119126643))));
-menuItem11.Name = StringTable.abg(-2119123354);
-menuItem11.Size = new Size(293, 24);
-menuItem11.Text = StringTable.abg(-2119123387);
-menuItem11.Click += new System.EventHandler(this.OnMoveMenuClick);
-separator42.Name = StringTable.abg(-2119123375);
-separator42.Size = new Size(290, 6);
-menuItem12.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem53,
-menuItem54,
-separator39,
-menuItem84});
-menuItem12.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123400))));
-menuItem12.Name = StringTable.abg(-2119123225);
-menuItem12.Size = new Size(293, 24);
-menuItem12.Text = StringTable.abg(-2119123236);
-menuItem53.Name = StringTable.abg(-2119123296);
-menuItem53.Size = new Size(212, 22);
-menuItem53.Text = StringTable.abg(-2119123299);
-menuItem53.Click += new System.EventHandler(this.OnDeleteMenuClick);
-menuItem54.Name = StringTable.abg(-2119123093);
-menuItem54.Size = new Size(212, 22);
-menuItem54.Text = StringTable.abg(-2119123133);
-menuItem54.Click += new System.EventHandler(this.OnVerifySignatureClick);
-separator39.Name = StringTable.abg(-2119123154);
-separator39.Size = new Size(209, 6);
-menuItem84.Name = StringTable.abg(-2119123148);
-menuItem84.Size = new Size(212, 22);
-menuItem84.Text = StringTable.abg(-2119122977);
-menuItem84.Click += new System.EventHandler(this.ExportSelectionTo);
-separator06.Name = StringTable.abg(-2119123068);
-separator06.Size = new Size(290, 6);
-menuItem13.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123861))));
-menuItem13.Name = StringTable.abg(-2119123898);
-menuItem13.Size = new Size(293, 24);
-menuItem13.Text = StringTable.abg(-2119123929);
-menuItem13.Click += new System.EventHandler(this.OnCopyToOtherPaneClick);
-menuItem14.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123915))));
-menuItem14.Name = StringTable.abg(-2119123949);
-menuItem14.Size = new Size(293, 24);
-menuItem14.Text = StringTable.abg(-2119123721);
-menuItem14.Click += new System.EventHandler(this.OnMergeClick);
-separator07.Name = StringTable.abg(-2119123768);
-separator07.Size = new Size(290, 6);
-menuItem15.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123794))));
-menuItem15.Name = StringTable.abg(-2119123830);
-menuItem15.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Alt)));
-menuItem15.Size = new Size(293, 24);
-menuItem15.Text = StringTable.abg(-2119123604);
-menuItem15.Click += new System.EventHandler(this.OnPaneRefresh);
-separator08.Name = StringTable.abg(-2119123589);
-separator08.Size = new Size(290, 6);
-menuItem16.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123646))));
-menuItem16.Name = StringTable.abg(-2119123650);
-menuItem16.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4 | System.Windows.Forms.Keys.Alt)));
-menuItem16.Size = new Size(293, 24);
-menuItem16.Text = StringTable.abg(-2119123712);
-menuItem16.Click += new System.EventHandler(this.OnExitClick);
-menuItem17.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem18,
-separator09,
-menuItem19,
-menuItem56,
-separator26,
-menuItem69,
-menuItem70,
-separator38,
-menuItem83});
-menuItem17.Name = StringTable.abg(-2119123479);
-menuItem17.Size = new Size(54, 20);
-menuItem17.Text = StringTable.abg(-2119123509);
-menuItem18.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119123491))));
-menuItem18.Name = StringTable.abg(-2119123527);
-menuItem18.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7)));
-menuItem18.Size = new Size(200, 24);
-menuItem18.Text = StringTable.abg(-2119123557);
-menuItem18.Click += new System.EventHandler(this.OnNewFolderClick);
-separator09.Name = StringTable.abg(-2119124383);
-separator09.Size = new Size(197, 6);
-menuItem19.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124408))));
-menuItem19.Name = StringTable.abg(-2119124419);
-menuItem19.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F12)));
-menuItem19.Size = new Size(200, 24);
-menuItem19.Text = StringTable.abg(-2119124456);
-menuItem19.Click += new System.EventHandler(this.OnChangeFolderClick);
-menuItem56.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124233))));
-menuItem56.Name = StringTable.abg(-2119124342);
-menuItem56.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F11)));
-menuItem56.Size = new Size(200, 24);
-menuItem56.Text = StringTable.abg(-2119124151);
-menuItem56.Click += new System.EventHandler(this.GoToDirectory);
-separator26.Name = StringTable.abg(-2119124162);
-separator26.Size = new Size(197, 6);
-menuItem69.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124220))));
-menuItem69.Name = StringTable.abg(-2119123981);
-menuItem69.Size = new Size(200, 24);
-menuItem69.Text = StringTable.abg(-2119124056);
-menuItem69.Click += new System.EventHandler(this.CompareFolders);
-menuItem70.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124084))));
-menuItem70.Name = StringTable.abg(-2119124890);
-menuItem70.Size = new Size(200, 24);
-menuItem70.Text = StringTable.abg(-2119124922);
-menuItem70.Click += new System.EventHandler(this.MarkDifferences);
-separator38.Name = StringTable.abg(-2119124909);
-separator38.Size = new Size(197, 6);
-menuItem83.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124935))));
-menuItem83.Name = StringTable.abg(-2119124792);
-menuItem83.Size = new Size(200, 24);
-menuItem83.Text = StringTable.abg(-2119124861);
-menuItem83.Click += new System.EventHandler(this.RenameVolumeLabel);
-menuItem20.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem21,
-menuItem22,
-menuItem23,
-menuItem24,
-menuItem25,
-separator10,
-menuItem26,
-menuItem27,
-menuItem28,
-menuItem66,
-menuItem29,
-separator25,
-menuItem67,
-menuItem68,
-menuItem89});
-menuItem20.Name = StringTable.abg(-2119124629);
-menuItem20.Size = new Size(66, 20);
-menuItem20.Text = StringTable.abg(-2119124660);
-menuItem21.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124644))));
-menuItem21.Name = StringTable.abg(-2119124497);
-menuItem21.ShortcutKeyDisplayString = "";
-menuItem21.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
-menuItem21.Size = new Size(352, 24);
-menuItem21.Text = StringTable.abg(-2119124562);
-menuItem21.Click += new System.EventHandler(this.OnMarkByPatternClick);
-menuItem22.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119124597))));
-menuItem22.Name = StringTable.abg(-2119129506);
-menuItem22.ShortcutKeyDisplayString = "";
-menuItem22.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.U)));
-menuItem22.Size = new Size(352, 24);
-menuItem22.Text = StringTable.abg(-2119129571);
-menuItem22.Click += new System.EventHandler(this.OnUnmarkByPatternClick);
-menuItem23.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119129350))));
-menuItem23.Name = StringTable.abg(-2119129427);
-menuItem23.ShortcutKeyDisplayString = "";
-menuItem23.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
-menuItem23.Size = new Size(352, 24);
-menuItem23.Text = StringTable.abg(-2119129466);
-menuItem23.Click += new System.EventHandler(this.OnRefreshClick2);
-menuItem24.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119129234))));
-menuItem24.Name = StringTable.abg(-2119129285);
-menuItem24.ShortcutKeyDisplayString = "";
-menuItem24.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
-menuItem24.Size = new Size(352, 24);
-menuItem24.Text = StringTable.abg(-2119129100);
-menuItem24.Click += new System.EventHandler(this.OnInvertMarksClick);
-menuItem25.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119129173))));
-menuItem25.Name = StringTable.abg(-2119129187);
-menuItem25.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
-menuItem25.Size = new Size(352, 24);
-menuItem25.Text = StringTable.abg(-2119129995);
-menuItem25.Click += new System.EventHandler(this.OnMarkInvalidClick);
-separator10.Name = StringTable.abg(-2119130019);
-separator10.Size = new Size(349, 6);
-menuItem26.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119130077))));
-menuItem26.Name = StringTable.abg(-2119129916);
-menuItem26.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F1))));
-menuItem26.Size = new Size(352, 24);
-menuItem26.Text = StringTable.abg(-2119129967);
-menuItem26.Click += new System.EventHandler(this.OnCopyNameClick);
-menuItem27.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119129764))));
-menuItem27.Name = StringTable.abg(-2119129605);
-menuItem27.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F2))));
-menuItem27.Size = new Size(352, 24);
-menuItem27.Text = StringTable.abg(-2119129722);
-menuItem27.Click += new System.EventHandler(this.OnCopyPathClick);
-menuItem28.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119130547))));
-menuItem28.Name = StringTable.abg(-2119130398);
-menuItem28.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F3))));
-menuItem28.Size = new Size(352, 24);
-menuItem28.Text = StringTable.abg(-2119130493);
-menuItem28.Click += new System.EventHandler(this.OnCopyFolderPathClick);
-menuItem66.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119130274))));
-menuItem66.Name = StringTable.abg(-2119130127);
-menuItem66.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F4))));
-menuItem66.Size = new Size(352, 24);
-menuItem66.Text = StringTable.abg(-2119130224);
-menuItem66.Click += new System.EventHandler(this.SelectAllItems);
-menuItem29.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119131099))));
-menuItem29.Name = StringTable.abg(-2119130942);
-menuItem29.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F5))));
-menuItem29.Size = new Size(352, 24);
-menuItem29.Text = StringTable.abg(-2119130773);
-menuItem29.Click += new System.EventHandler(this.OnExportClick);
-separator25.Name = StringTable.abg(-2119130820);
-separator25.Size = new Size(349, 6);
-menuItem67.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119130878))));
-menuItem67.Name = StringTable.abg(-2119130699);
-menuItem67.Size = new Size(352, 24);
-menuItem67.Text = StringTable.abg(-2119127468);
-menuItem67.Click += new System.EventHandler(this.DeselectAll);
-menuItem68.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119127319))));
-menuItem68.Name = StringTable.abg(-2119127424);
-menuItem68.Size = new Size(352, 24);
-menuItem68.Text = StringTable.abg(-2119127261);
-menuItem68.Click += new System.EventHandler(this.ToggleSelection);
-menuItem89.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119127044))));
-menuItem89.Name = StringTable.abg(-2119127139);
-menuItem89.Size = new Size(352, 24);
-menuItem89.Text = StringTable.abg(-2119128022);
-menuItem89.Click += new System.EventHandler(this.ImportMarkedFiles);
-menuItem30.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+viewFileMenuItem,
+editFileMenuItem,
+copyMenuItem,
+moveMenuItem,
+deleteMenuItem,
+wipeMenuItem,
+fileShortcutsSeparator,
+createShortcutsMenuItem,
+createLinksMenuItem,
+fileCodePageSeparator,
+convertCodePageMenuItem,
+fileRenameSeparator,
+renameMenuItem,
+changeAttributesMenuItem,
+multiRenameMenuItem,
+fileCompareSeparator,
+compareFilesMenuItem,
+filePackSeparator,
+packMenuItem,
+unpackMenuItem,
+fileIsoSeparator,
+createIsoMenuItem,
+fileChecksumsSeparator,
+checksumsMenu,
+fileEncryptSeparator,
+encryptMenuItem,
+decryptMenuItem,
+fileSignatureSeparator,
+signatureMenu,
+fileSplitSeparator,
+splitFileMenuItem,
+mergeFilesMenuItem,
+fileSearchSeparator,
+searchMenuItem,
+fileExitSeparator,
+exitMenuItem});
+fileMenu.Name = StringTable.abg(-2119136742);
+fileMenu.Size = new Size(39, 20);
+fileMenu.Text = StringTable.abg(-2119136514);
+viewFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136526))));
+viewFileMenuItem.Name = StringTable.abg(-2119136595);
+viewFileMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F3)));
+viewFileMenuItem.Size = new Size(293, 24);
+viewFileMenuItem.Text = StringTable.abg(-2119136626);
+viewFileMenuItem.Click += new System.EventHandler(this.OnViewClick);
+editFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136612))));
+editFileMenuItem.Name = StringTable.abg(-2119136392);
+editFileMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4)));
+editFileMenuItem.Size = new Size(293, 24);
+editFileMenuItem.Text = StringTable.abg(-2119118940);
+editFileMenuItem.Click += new System.EventHandler(this.OnViewSelectedClick);
+copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119113213))));
+copyMenuItem.Name = StringTable.abg(-2119112961);
+copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F5)));
+copyMenuItem.Size = new Size(293, 24);
+copyMenuItem.Text = StringTable.abg(-2119136422);
+copyMenuItem.Click += new System.EventHandler(this.OnCopyClick);
+moveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136468))));
+moveMenuItem.Name = StringTable.abg(-2119136281);
+moveMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F6)));
+moveMenuItem.Size = new Size(293, 24);
+moveMenuItem.Text = StringTable.abg(-2119136338);
+moveMenuItem.Click += new System.EventHandler(this.OnMoveClick);
+deleteMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136331))));
+deleteMenuItem.Name = StringTable.abg(-2119137160);
+deleteMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F8)));
+deleteMenuItem.Size = new Size(293, 24);
+deleteMenuItem.Text = StringTable.abg(-2119137241);
+deleteMenuItem.Click += new System.EventHandler(this.OnDeleteClick);
+wipeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119137226))));
+wipeMenuItem.Name = StringTable.abg(-2119137095);
+wipeMenuItem.Size = new Size(293, 24);
+wipeMenuItem.Text = StringTable.abg(-2119136984);
+wipeMenuItem.Click += new System.EventHandler(this.OnSyncSelectionClick);
+fileShortcutsSeparator.Name = StringTable.abg(-2119136995);
+fileShortcutsSeparator.Size = new Size(290, 6);
+createShortcutsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136797))));
+createShortcutsMenuItem.Name = StringTable.abg(-2119136806);
+createShortcutsMenuItem.Size = new Size(293, 24);
+createShortcutsMenuItem.Text = StringTable.abg(-2119136841);
+createShortcutsMenuItem.Click += new System.EventHandler(this.CreateShortcuts);
+createLinksMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119136892))));
+createLinksMenuItem.Name = StringTable.abg(-2119125391);
+createLinksMenuItem.ShortcutKeyDisplayString = "";
+createLinksMenuItem.Size = new Size(293, 24);
+createLinksMenuItem.Text = StringTable.abg(-2119125468);
+createLinksMenuItem.Click += new System.EventHandler(this.CreateSymbolicLinks);
+fileCodePageSeparator.Name = StringTable.abg(-2119125499);
+fileCodePageSeparator.Size = new Size(290, 6);
+convertCodePageMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119125269))));
+convertCodePageMenuItem.Name = StringTable.abg(-2119125364);
+convertCodePageMenuItem.Size = new Size(293, 24);
+convertCodePageMenuItem.Text = StringTable.abg(-2119125159);
+convertCodePageMenuItem.Click += new System.EventHandler(this.CopySelectedFiles);
+fileRenameSeparator.Name = StringTable.abg(-2119125244);
+fileRenameSeparator.Size = new Size(290, 6);
+renameMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119125013))));
+renameMenuItem.Name = StringTable.abg(-2119125086);
+renameMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F2)));
+renameMenuItem.Size = new Size(293, 24);
+renameMenuItem.Text = StringTable.abg(-2119125915);
+renameMenuItem.Click += new System.EventHandler(this.OnRefreshClick);
+changeAttributesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119125946))));
+changeAttributesMenuItem.Name = StringTable.abg(-2119125993);
+changeAttributesMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F9)));
+changeAttributesMenuItem.Size = new Size(293, 24);
+changeAttributesMenuItem.Text = StringTable.abg(-2119125804);
+changeAttributesMenuItem.Click += new System.EventHandler(this.OnAttributesClick);
+multiRenameMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119125873))));
+multiRenameMenuItem.Name = StringTable.abg(-2119125726);
+multiRenameMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.M)));
+multiRenameMenuItem.Size = new Size(293, 24);
+multiRenameMenuItem.Text = StringTable.abg(-2119125567);
+multiRenameMenuItem.Click += new System.EventHandler(this.DeleteSelectedFiles);
+fileCompareSeparator.Name = StringTable.abg(-2119125604);
+fileCompareSeparator.Size = new Size(290, 6);
+compareFilesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126429))));
+compareFilesMenuItem.Name = StringTable.abg(-2119126498);
+compareFilesMenuItem.Size = new Size(293, 24);
+compareFilesMenuItem.Text = StringTable.abg(-2119138211);
+compareFilesMenuItem.Click += new System.EventHandler(this.PackSelection);
+filePackSeparator.Name = StringTable.abg(-2119126363);
+filePackSeparator.Size = new Size(290, 6);
+packMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126389))));
+packMenuItem.Name = StringTable.abg(-2119126172);
+packMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F5 | System.Windows.Forms.Keys.Alt)));
+packMenuItem.Size = new Size(293, 24);
+packMenuItem.Text = StringTable.abg(-2119126205);
+packMenuItem.Click += new System.EventHandler(this.OnPackClick);
+unpackMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126190))));
+unpackMenuItem.Name = StringTable.abg(-2119126261);
+unpackMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F9 | System.Windows.Forms.Keys.Alt)));
+unpackMenuItem.Size = new Size(293, 24);
+unpackMenuItem.Text = StringTable.abg(-2119126038);
+unpackMenuItem.Click += new System.EventHandler(this.OnUnpackClick);
+fileIsoSeparator.Name = StringTable.abg(-2119126025);
+fileIsoSeparator.Size = new Size(290, 6);
+createIsoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126051))));
+createIsoMenuItem.Name = StringTable.abg(-2119126130);
+createIsoMenuItem.Size = new Size(293, 24);
+createIsoMenuItem.Text = StringTable.abg(-2119126939);
+createIsoMenuItem.Click += new System.EventHandler(this.CompressSelectedItems);
+fileChecksumsSeparator.Name = StringTable.abg(-2119126968);
+fileChecksumsSeparator.Size = new Size(290, 6);
+checksumsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+createChecksumsMenuItem,
+verifyChecksumsMenuItem});
+checksumsMenu.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126993))));
+checksumsMenu.Name = StringTable.abg(-2119127010);
+checksumsMenu.Size = new Size(293, 24);
+checksumsMenu.Text = StringTable.abg(-2119126797);
+createChecksumsMenuItem.Name = StringTable.abg(-2119126818);
+createChecksumsMenuItem.Size = new Size(327, 22);
+createChecksumsMenuItem.Text = StringTable.abg(-2119126905);
+createChecksumsMenuItem.Click += new System.EventHandler(this.CreateChecksumFiles);
+verifyChecksumsMenuItem.Name = StringTable.abg(-2119126667);
+verifyChecksumsMenuItem.Size = new Size(327, 22);
+verifyChecksumsMenuItem.Text = StringTable.abg(-2119126722);
+verifyChecksumsMenuItem.Click += new System.EventHandler(this.VerifyChecksumsClick);
+fileEncryptSeparator.Name = StringTable.abg(-2119126753);
+fileEncryptSeparator.Size = new Size(290, 6);
+encryptMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126555))));
+encryptMenuItem.Name = StringTable.abg(-2119126561);
+encryptMenuItem.Size = new Size(293, 24);
+encryptMenuItem.Text = StringTable.abg(-2119126593);
+encryptMenuItem.Click += new System.EventHandler(this.OnCopyMenuClick);
+decryptMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119126643))));
+decryptMenuItem.Name = StringTable.abg(-2119123354);
+decryptMenuItem.Size = new Size(293, 24);
+decryptMenuItem.Text = StringTable.abg(-2119123387);
+decryptMenuItem.Click += new System.EventHandler(this.OnMoveMenuClick);
+fileSignatureSeparator.Name = StringTable.abg(-2119123375);
+fileSignatureSeparator.Size = new Size(290, 6);
+signatureMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+signMenuItem,
+verifySignatureMenuItem,
+signatureExportSeparator,
+exportAsn1MenuItem});
+signatureMenu.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123400))));
+signatureMenu.Name = StringTable.abg(-2119123225);
+signatureMenu.Size = new Size(293, 24);
+signatureMenu.Text = StringTable.abg(-2119123236);
+signMenuItem.Name = StringTable.abg(-2119123296);
+signMenuItem.Size = new Size(212, 22);
+signMenuItem.Text = StringTable.abg(-2119123299);
+signMenuItem.Click += new System.EventHandler(this.OnDeleteMenuClick);
+verifySignatureMenuItem.Name = StringTable.abg(-2119123093);
+verifySignatureMenuItem.Size = new Size(212, 22);
+verifySignatureMenuItem.Text = StringTable.abg(-2119123133);
+verifySignatureMenuItem.Click += new System.EventHandler(this.OnVerifySignatureClick);
+signatureExportSeparator.Name = StringTable.abg(-2119123154);
+signatureExportSeparator.Size = new Size(209, 6);
+exportAsn1MenuItem.Name = StringTable.abg(-2119123148);
+exportAsn1MenuItem.Size = new Size(212, 22);
+exportAsn1MenuItem.Text = StringTable.abg(-2119122977);
+exportAsn1MenuItem.Click += new System.EventHandler(this.ExportSelectionTo);
+fileSplitSeparator.Name = StringTable.abg(-2119123068);
+fileSplitSeparator.Size = new Size(290, 6);
+splitFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123861))));
+splitFileMenuItem.Name = StringTable.abg(-2119123898);
+splitFileMenuItem.Size = new Size(293, 24);
+splitFileMenuItem.Text = StringTable.abg(-2119123929);
+splitFileMenuItem.Click += new System.EventHandler(this.OnCopyToOtherPaneClick);
+mergeFilesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123915))));
+mergeFilesMenuItem.Name = StringTable.abg(-2119123949);
+mergeFilesMenuItem.Size = new Size(293, 24);
+mergeFilesMenuItem.Text = StringTable.abg(-2119123721);
+mergeFilesMenuItem.Click += new System.EventHandler(this.OnMergeClick);
+fileSearchSeparator.Name = StringTable.abg(-2119123768);
+fileSearchSeparator.Size = new Size(290, 6);
+searchMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123794))));
+searchMenuItem.Name = StringTable.abg(-2119123830);
+searchMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7 | System.Windows.Forms.Keys.Alt)));
+searchMenuItem.Size = new Size(293, 24);
+searchMenuItem.Text = StringTable.abg(-2119123604);
+searchMenuItem.Click += new System.EventHandler(this.OnPaneRefresh);
+fileExitSeparator.Name = StringTable.abg(-2119123589);
+fileExitSeparator.Size = new Size(290, 6);
+exitMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123646))));
+exitMenuItem.Name = StringTable.abg(-2119123650);
+exitMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F4 | System.Windows.Forms.Keys.Alt)));
+exitMenuItem.Size = new Size(293, 24);
+exitMenuItem.Text = StringTable.abg(-2119123712);
+exitMenuItem.Click += new System.EventHandler(this.OnExitClick);
+directoryMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+newFolderMenuItem,
+directorySelectSeparator,
+selectDirectoryMenuItem,
+goToDirectoryMenuItem,
+directorySyncSeparator,
+syncDirectoriesMenuItem,
+compareDirectoriesMenuItem,
+directoryLabelSeparator,
+editVolumeLabelMenuItem});
+directoryMenu.Name = StringTable.abg(-2119123479);
+directoryMenu.Size = new Size(54, 20);
+directoryMenu.Text = StringTable.abg(-2119123509);
+newFolderMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119123491))));
+newFolderMenuItem.Name = StringTable.abg(-2119123527);
+newFolderMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F7)));
+newFolderMenuItem.Size = new Size(200, 24);
+newFolderMenuItem.Text = StringTable.abg(-2119123557);
+newFolderMenuItem.Click += new System.EventHandler(this.OnNewFolderClick);
+directorySelectSeparator.Name = StringTable.abg(-2119124383);
+directorySelectSeparator.Size = new Size(197, 6);
+selectDirectoryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124408))));
+selectDirectoryMenuItem.Name = StringTable.abg(-2119124419);
+selectDirectoryMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F12)));
+selectDirectoryMenuItem.Size = new Size(200, 24);
+selectDirectoryMenuItem.Text = StringTable.abg(-2119124456);
+selectDirectoryMenuItem.Click += new System.EventHandler(this.OnChangeFolderClick);
+goToDirectoryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124233))));
+goToDirectoryMenuItem.Name = StringTable.abg(-2119124342);
+goToDirectoryMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F11)));
+goToDirectoryMenuItem.Size = new Size(200, 24);
+goToDirectoryMenuItem.Text = StringTable.abg(-2119124151);
+goToDirectoryMenuItem.Click += new System.EventHandler(this.GoToDirectory);
+directorySyncSeparator.Name = StringTable.abg(-2119124162);
+directorySyncSeparator.Size = new Size(197, 6);
+syncDirectoriesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124220))));
+syncDirectoriesMenuItem.Name = StringTable.abg(-2119123981);
+syncDirectoriesMenuItem.Size = new Size(200, 24);
+syncDirectoriesMenuItem.Text = StringTable.abg(-2119124056);
+syncDirectoriesMenuItem.Click += new System.EventHandler(this.CompareFolders);
+compareDirectoriesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124084))));
+compareDirectoriesMenuItem.Name = StringTable.abg(-2119124890);
+compareDirectoriesMenuItem.Size = new Size(200, 24);
+compareDirectoriesMenuItem.Text = StringTable.abg(-2119124922);
+compareDirectoriesMenuItem.Click += new System.EventHandler(this.MarkDifferences);
+directoryLabelSeparator.Name = StringTable.abg(-2119124909);
+directoryLabelSeparator.Size = new Size(197, 6);
+editVolumeLabelMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124935))));
+editVolumeLabelMenuItem.Name = StringTable.abg(-2119124792);
+editVolumeLabelMenuItem.Size = new Size(200, 24);
+editVolumeLabelMenuItem.Text = StringTable.abg(-2119124861);
+editVolumeLabelMenuItem.Click += new System.EventHandler(this.RenameVolumeLabel);
+markMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+selectGroupMenuItem,
+unselectGroupMenuItem,
+unselectAllMenuItem,
+invertSelectionMenuItem,
+selectAllMenuItem,
+markClipboardSeparator,
+copyNameMenuItem,
+copyPathMenuItem,
+copyDirectoryMenuItem,
+copySelectedNamesMenuItem,
+copySelectedPathsMenuItem,
+markSaveSeparator,
+saveSelectedPathsMenuItem,
+saveSelectedNamesMenuItem,
+loadSelectionMenuItem});
+markMenu.Name = StringTable.abg(-2119124629);
+markMenu.Size = new Size(66, 20);
+markMenu.Text = StringTable.abg(-2119124660);
+selectGroupMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124644))));
+selectGroupMenuItem.Name = StringTable.abg(-2119124497);
+selectGroupMenuItem.ShortcutKeyDisplayString = "";
+selectGroupMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.G)));
+selectGroupMenuItem.Size = new Size(352, 24);
+selectGroupMenuItem.Text = StringTable.abg(-2119124562);
+selectGroupMenuItem.Click += new System.EventHandler(this.OnMarkByPatternClick);
+unselectGroupMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119124597))));
+unselectGroupMenuItem.Name = StringTable.abg(-2119129506);
+unselectGroupMenuItem.ShortcutKeyDisplayString = "";
+unselectGroupMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.U)));
+unselectGroupMenuItem.Size = new Size(352, 24);
+unselectGroupMenuItem.Text = StringTable.abg(-2119129571);
+unselectGroupMenuItem.Click += new System.EventHandler(this.OnUnmarkByPatternClick);
+unselectAllMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119129350))));
+unselectAllMenuItem.Name = StringTable.abg(-2119129427);
+unselectAllMenuItem.ShortcutKeyDisplayString = "";
+unselectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.L)));
+unselectAllMenuItem.Size = new Size(352, 24);
+unselectAllMenuItem.Text = StringTable.abg(-2119129466);
+unselectAllMenuItem.Click += new System.EventHandler(this.OnRefreshClick2);
+invertSelectionMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119129234))));
+invertSelectionMenuItem.Name = StringTable.abg(-2119129285);
+invertSelectionMenuItem.ShortcutKeyDisplayString = "";
+invertSelectionMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
+invertSelectionMenuItem.Size = new Size(352, 24);
+invertSelectionMenuItem.Text = StringTable.abg(-2119129100);
+invertSelectionMenuItem.Click += new System.EventHandler(this.OnInvertMarksClick);
+selectAllMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119129173))));
+selectAllMenuItem.Name = StringTable.abg(-2119129187);
+selectAllMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A)));
+selectAllMenuItem.Size = new Size(352, 24);
+selectAllMenuItem.Text = StringTable.abg(-2119129995);
+selectAllMenuItem.Click += new System.EventHandler(this.OnMarkInvalidClick);
+markClipboardSeparator.Name = StringTable.abg(-2119130019);
+markClipboardSeparator.Size = new Size(349, 6);
+copyNameMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119130077))));
+copyNameMenuItem.Name = StringTable.abg(-2119129916);
+copyNameMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F1))));
+copyNameMenuItem.Size = new Size(352, 24);
+copyNameMenuItem.Text = StringTable.abg(-2119129967);
+copyNameMenuItem.Click += new System.EventHandler(this.OnCopyNameClick);
+copyPathMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119129764))));
+copyPathMenuItem.Name = StringTable.abg(-2119129605);
+copyPathMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F2))));
+copyPathMenuItem.Size = new Size(352, 24);
+copyPathMenuItem.Text = StringTable.abg(-2119129722);
+copyPathMenuItem.Click += new System.EventHandler(this.OnCopyPathClick);
+copyDirectoryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119130547))));
+copyDirectoryMenuItem.Name = StringTable.abg(-2119130398);
+copyDirectoryMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F3))));
+copyDirectoryMenuItem.Size = new Size(352, 24);
+copyDirectoryMenuItem.Text = StringTable.abg(-2119130493);
+copyDirectoryMenuItem.Click += new System.EventHandler(this.OnCopyFolderPathClick);
+copySelectedNamesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119130274))));
+copySelectedNamesMenuItem.Name = StringTable.abg(-2119130127);
+copySelectedNamesMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F4))));
+copySelectedNamesMenuItem.Size = new Size(352, 24);
+copySelectedNamesMenuItem.Text = StringTable.abg(-2119130224);
+copySelectedNamesMenuItem.Click += new System.EventHandler(this.SelectAllItems);
+copySelectedPathsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119131099))));
+copySelectedPathsMenuItem.Name = StringTable.abg(-2119130942);
+copySelectedPathsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F5))));
+copySelectedPathsMenuItem.Size = new Size(352, 24);
+copySelectedPathsMenuItem.Text = StringTable.abg(-2119130773);
+copySelectedPathsMenuItem.Click += new System.EventHandler(this.OnExportClick);
+markSaveSeparator.Name = StringTable.abg(-2119130820);
+markSaveSeparator.Size = new Size(349, 6);
+saveSelectedPathsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119130878))));
+saveSelectedPathsMenuItem.Name = StringTable.abg(-2119130699);
+saveSelectedPathsMenuItem.Size = new Size(352, 24);
+saveSelectedPathsMenuItem.Text = StringTable.abg(-2119127468);
+saveSelectedPathsMenuItem.Click += new System.EventHandler(this.DeselectAll);
+saveSelectedNamesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119127319))));
+saveSelectedNamesMenuItem.Name = StringTable.abg(-2119127424);
+saveSelectedNamesMenuItem.Size = new Size(352, 24);
+saveSelectedNamesMenuItem.Text = StringTable.abg(-2119127261);
+saveSelectedNamesMenuItem.Click += new System.EventHandler(this.ToggleSelection);
+loadSelectionMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119127044))));
+loadSelectionMenuItem.Name = StringTable.abg(-2119127139);
+loadSelectionMenuItem.Size = new Size(352, 24);
+loadSelectionMenuItem.Text = StringTable.abg(-2119128022);
+loadSelectionMenuItem.Click += new System.EventHandler(this.ImportMarkedFiles);
+viewMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 detailsMenuItem,
 largeIconsMenuItem,
-menuItem33,
+smallIconsMenuItem,
 listMenuItem,
-separator11,
+viewLayoutSeparator,
 SyncViewMenuItem,
 LeftViewMenuItem,
 RightViewMenuItem,
-separator12,
-menuItem41,
-separator13,
-menuItem39,
-menuItem40,
-separator14,
-menuItem58,
-menuItem59,
-menuItem60,
-menuItem61,
-menuItem62,
-separator21,
-menuItem63,
-separator20,
-menuItem38});
-menuItem30.Name = StringTable.abg(-2119128045);
-menuItem30.Size = new Size(53, 20);
-menuItem30.Text = StringTable.abg(-2119127818);
-detailsMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119127863))));
+viewOrientationSeparator,
+orientationMenuItem,
+viewTabsSeparator,
+newTabMenuItem,
+closeTabMenuItem,
+viewSortSeparator,
+sortByNameMenuItem,
+sortByExtensionMenuItem,
+sortBySizeMenuItem,
+sortByDateMenuItem,
+sortByAttributesMenuItem,
+viewReverseSortSeparator,
+reverseSortMenuItem,
+viewRefreshSeparator,
+refreshMenuItem});
+viewMenu.Name = StringTable.abg(-2119128045);
+viewMenu.Size = new Size(53, 20);
+viewMenu.Text = StringTable.abg(-2119127818);
+detailsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119127863))));
 detailsMenuItem.Name = StringTable.abg(-2119127906);
 detailsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F1)));
 detailsMenuItem.Size = new Size(292, 24);
 detailsMenuItem.Text = StringTable.abg(-2119127713);
 detailsMenuItem.Click += new System.EventHandler(this.OnDetailsViewClick);
-largeIconsMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119127776))));
+largeIconsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119127776))));
 largeIconsMenuItem.Name = StringTable.abg(-2119127559);
 largeIconsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F2)));
 largeIconsMenuItem.Size = new Size(292, 24);
 largeIconsMenuItem.Text = StringTable.abg(-2119127618);
 largeIconsMenuItem.Click += new System.EventHandler(this.OnLargeIconsClick);
-menuItem33.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119127679))));
-menuItem33.Name = StringTable.abg(-2119128486);
-menuItem33.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3)));
-menuItem33.Size = new Size(292, 24);
-menuItem33.Text = StringTable.abg(-2119128545);
-menuItem33.Click += new System.EventHandler(this.OnSmallIconsClick);
-listMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128350))));
+smallIconsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119127679))));
+smallIconsMenuItem.Name = StringTable.abg(-2119128486);
+smallIconsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F3)));
+smallIconsMenuItem.Size = new Size(292, 24);
+smallIconsMenuItem.Text = StringTable.abg(-2119128545);
+smallIconsMenuItem.Click += new System.EventHandler(this.OnSmallIconsClick);
+listMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128350))));
 listMenuItem.Name = StringTable.abg(-2119128353);
 listMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F4)));
 listMenuItem.Size = new Size(292, 24);
 listMenuItem.Text = StringTable.abg(-2119128414);
 listMenuItem.Click += new System.EventHandler(this.OnListViewClick);
-separator11.Name = StringTable.abg(-2119128395);
-separator11.Size = new Size(289, 6);
-SyncViewMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128420))));
+viewLayoutSeparator.Name = StringTable.abg(-2119128395);
+viewLayoutSeparator.Size = new Size(289, 6);
+SyncViewMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128420))));
 SyncViewMenuItem.Name = StringTable.abg(-2119128203);
 SyncViewMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F10)));
 SyncViewMenuItem.Size = new Size(292, 24);
 SyncViewMenuItem.Text = StringTable.abg(-2119128236);
 SyncViewMenuItem.Click += new System.EventHandler(this.OnOpenClick);
-LeftViewMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128288))));
+LeftViewMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128288))));
 LeftViewMenuItem.Name = StringTable.abg(-2119128088);
 LeftViewMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F11)));
 LeftViewMenuItem.Size = new Size(292, 24);
 LeftViewMenuItem.Text = StringTable.abg(-2119128106);
 LeftViewMenuItem.Click += new System.EventHandler(this.OnListLayoutClick);
-RightViewMenuItem.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128144))));
+RightViewMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128144))));
 RightViewMenuItem.Name = StringTable.abg(-2119128988);
 RightViewMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F12)));
 RightViewMenuItem.Size = new Size(292, 24);
 RightViewMenuItem.Text = StringTable.abg(-2119128994);
 RightViewMenuItem.Click += new System.EventHandler(this.OnSplitLayoutClick);
-separator12.Name = StringTable.abg(-2119129049);
-separator12.Size = new Size(289, 6);
-menuItem41.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119129075))));
-menuItem41.Name = StringTable.abg(-2119128861);
-menuItem41.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F10))));
-menuItem41.Size = new Size(292, 24);
-menuItem41.Text = StringTable.abg(-2119128865);
-menuItem41.Click += new System.EventHandler(this.OnToggleOrientationClick);
-separator13.Name = StringTable.abg(-2119128918);
-separator13.Size = new Size(289, 6);
-menuItem39.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128912))));
-menuItem39.Name = StringTable.abg(-2119128745);
-menuItem39.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
-menuItem39.Size = new Size(292, 24);
-menuItem39.Text = StringTable.abg(-2119135573);
-menuItem39.Click += new System.EventHandler(this.OnOpenActivePaneClick);
-menuItem40.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119128598))));
-menuItem40.Name = StringTable.abg(-2119128651);
-menuItem40.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
-menuItem40.Size = new Size(292, 24);
-menuItem40.Text = StringTable.abg(-2119135410);
-menuItem40.Click += new System.EventHandler(this.OnShowActivePaneMenuClick);
-separator14.Name = StringTable.abg(-2119150004);
-separator14.Size = new Size(289, 6);
-menuItem58.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149998))));
-menuItem58.Name = StringTable.abg(-2119150065);
-menuItem58.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
-menuItem58.Size = new Size(292, 24);
-menuItem58.Text = StringTable.abg(-2119150062);
-menuItem58.Click += new System.EventHandler(this.SortByName);
-menuItem59.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149829))));
-menuItem59.Name = StringTable.abg(-2119149871);
-menuItem59.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F6)));
-menuItem59.Size = new Size(292, 24);
-menuItem59.Text = StringTable.abg(-2119149939);
-menuItem59.Click += new System.EventHandler(this.SortByExtension);
-menuItem60.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149936))));
-menuItem60.Name = StringTable.abg(-2119149781);
-menuItem60.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F7)));
-menuItem60.Size = new Size(292, 24);
-menuItem60.Text = StringTable.abg(-2119149806);
-menuItem60.Click += new System.EventHandler(this.SortBySize);
-menuItem61.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149627))));
-menuItem61.Name = StringTable.abg(-2119149661);
-menuItem61.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F8)));
-menuItem61.Size = new Size(292, 24);
-menuItem61.Text = StringTable.abg(-2119149689);
-menuItem61.Click += new System.EventHandler(this.SortByDate);
-menuItem62.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149679))));
-menuItem62.Name = StringTable.abg(-2119150517);
-menuItem62.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F9)));
-menuItem62.Size = new Size(292, 24);
-menuItem62.Text = StringTable.abg(-2119150549);
-menuItem62.Click += new System.EventHandler(this.SortByType);
-separator21.Name = StringTable.abg(-2119150544);
-separator21.Size = new Size(289, 6);
-menuItem63.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119150570))));
-menuItem63.Name = StringTable.abg(-2119150427);
-menuItem63.Size = new Size(292, 24);
-menuItem63.Text = StringTable.abg(-2119150240);
-menuItem63.Click += new System.EventHandler(this.SortByStoredColumn);
-separator20.Name = StringTable.abg(-2119150245);
-separator20.Size = new Size(289, 6);
-menuItem38.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119150302))));
-menuItem38.Name = StringTable.abg(-2119150081);
-menuItem38.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
-menuItem38.Size = new Size(292, 24);
-menuItem38.Text = StringTable.abg(-2119112707);
-menuItem38.Click += new System.EventHandler(this.OnReloadClick);
-menuItem42.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem64,
-menuItem94,
-separator23,
-menuItem57,
-separator15,
-menuItem78,
-menuItem85,
-menuItem43});
-menuItem42.Name = StringTable.abg(-2119150168);
-menuItem42.Size = new Size(75, 20);
-menuItem42.Text = StringTable.abg(-2119150201);
-menuItem64.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119150996))));
-menuItem64.Name = StringTable.abg(-2119151037);
-menuItem64.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F10 | System.Windows.Forms.Keys.Shift)));
-menuItem64.Size = new Size(324, 24);
-menuItem64.Text = StringTable.abg(-2119151072);
-menuItem64.Click += new System.EventHandler(this.ViewFile);
-menuItem94.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119151091))));
-menuItem94.Name = StringTable.abg(-2119150938);
-menuItem94.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F12))));
-menuItem94.Size = new Size(324, 24);
-menuItem94.Text = StringTable.abg(-2119150773);
-menuItem94.Click += new System.EventHandler(this.OnBurnClicked);
-separator23.Name = StringTable.abg(-2119150834);
-separator23.Size = new Size(321, 6);
-menuItem57.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119150828))));
-menuItem57.Name = StringTable.abg(-2119150641);
-menuItem57.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F11 | System.Windows.Forms.Keys.Shift)));
-menuItem57.Size = new Size(324, 24);
-menuItem57.Text = StringTable.abg(-2119111258);
-menuItem57.Click += new System.EventHandler(this.OpenSearchDialog);
-separator15.Name = StringTable.abg(-2119150640);
-separator15.Size = new Size(321, 6);
-menuItem78.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119150666))));
-menuItem78.Name = StringTable.abg(-2119151510);
-menuItem78.Size = new Size(324, 24);
-menuItem78.Text = StringTable.abg(-2119151548);
-menuItem78.Click += new System.EventHandler(this.OpenSystemTool);
-menuItem85.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119151571))));
-menuItem85.Name = StringTable.abg(-2119151611);
-menuItem85.Size = new Size(324, 24);
-menuItem85.Text = StringTable.abg(-2119151389);
-menuItem85.Click += new System.EventHandler(this.LaunchHelpTool);
-menuItem43.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119151402))));
-menuItem43.Name = StringTable.abg(-2119151435);
-menuItem43.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F12 | System.Windows.Forms.Keys.Shift)));
-menuItem43.Size = new Size(324, 24);
-menuItem43.Text = StringTable.abg(-2119151462);
-menuItem43.Click += new System.EventHandler(this.OnPlatformSpecificClick);
-menuItem44.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem45,
-menuItem46,
-separator16,
-menuItem71,
-menuItem72,
-separator28,
-menuItem79,
-separator32,
-menuItem73,
-menuItem95,
-separator43,
-menuItem96,
-separator44,
-menuItem77});
-menuItem44.Name = StringTable.abg(-2119151281);
-menuItem44.Size = new Size(43, 20);
-menuItem44.Text = StringTable.abg(-2119151298);
-menuItem45.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119151347))));
-menuItem45.Name = StringTable.abg(-2119151106);
-menuItem45.Size = new Size(306, 24);
-menuItem45.Text = StringTable.abg(-2119151147);
-menuItem45.Click += new System.EventHandler(this.OnMapNetworkDriveClick);
-menuItem46.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119151174))));
-menuItem46.Name = StringTable.abg(-2119151209);
-menuItem46.Size = new Size(306, 24);
-menuItem46.Text = StringTable.abg(-2119147910);
-menuItem46.Click += new System.EventHandler(this.OnDisconnectNetworkDriveClick);
-separator16.Name = StringTable.abg(-2119147991);
-separator16.Size = new Size(303, 6);
-menuItem71.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148017))));
-menuItem71.Name = StringTable.abg(-2119147860);
-menuItem71.Size = new Size(306, 24);
-menuItem71.Text = StringTable.abg(-2119147659);
-menuItem71.Click += new System.EventHandler(this.ShareFolder);
-menuItem72.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119147716))));
-menuItem72.Name = StringTable.abg(-2119147567);
-menuItem72.Size = new Size(306, 24);
-menuItem72.Text = StringTable.abg(-2119148430);
-menuItem72.Click += new System.EventHandler(this.UnshareFolder);
-separator28.Name = StringTable.abg(-2119148495);
-separator28.Size = new Size(303, 6);
-menuItem79.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148521))));
-menuItem79.Name = StringTable.abg(-2119148366);
-menuItem79.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.B)));
-menuItem79.Size = new Size(306, 24);
-menuItem79.Text = StringTable.abg(-2119148199);
-menuItem79.Click += new System.EventHandler(this.ShowFolderProperties);
-separator32.Name = StringTable.abg(-2119148239);
-separator32.Size = new Size(303, 6);
-menuItem73.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148265))));
-menuItem73.Name = StringTable.abg(-2119148128);
-menuItem73.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
-menuItem73.Size = new Size(306, 24);
-menuItem73.Text = StringTable.abg(-2119148939);
-menuItem73.Click += new System.EventHandler(this.ConnectRemote);
-menuItem95.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149022))));
-menuItem95.Name = StringTable.abg(-2119148807);
-menuItem95.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
-menuItem95.Size = new Size(306, 24);
-menuItem95.Text = StringTable.abg(-2119137285);
-menuItem95.Click += new System.EventHandler(this.OnCommandTwoClick);
-separator43.Name = StringTable.abg(-2119148868);
-separator43.Size = new Size(303, 6);
-menuItem96.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148926))));
-menuItem96.Name = StringTable.abg(-2119148674);
-menuItem96.Size = new Size(306, 24);
-menuItem96.Text = StringTable.abg(-2119148736);
-menuItem96.Click += new System.EventHandler(this.OnCommandThreeClick);
-separator44.Name = StringTable.abg(-2119148719);
-separator44.Size = new Size(303, 6);
-menuItem77.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148745))));
-menuItem77.Name = StringTable.abg(-2119148779);
-menuItem77.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.P))));
-menuItem77.Size = new Size(306, 24);
-menuItem77.Text = StringTable.abg(-2119148551);
-menuItem77.Click += new System.EventHandler(this.StartPingInBackground);
-menuItem47.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem48,
-separator17,
-menuItem49});
-menuItem47.Name = StringTable.abg(-2119148595);
-menuItem47.Size = new Size(51, 20);
-menuItem47.Text = StringTable.abg(-2119148592);
-menuItem48.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119148637))));
-menuItem48.Name = StringTable.abg(-2119148652);
-menuItem48.Size = new Size(194, 24);
-menuItem48.Text = StringTable.abg(-2119149493);
-menuItem48.Click += new System.EventHandler(this.OnOptionsClick);
-separator17.Name = StringTable.abg(-2119149488);
-separator17.Size = new Size(191, 6);
-menuItem49.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149514))));
-menuItem49.Name = StringTable.abg(-2119149550);
-menuItem49.Size = new Size(194, 24);
-menuItem49.Text = StringTable.abg(-2119149324);
-menuItem49.Click += new System.EventHandler(this.OnTabsChanged);
-menuItem50.Alignment = ToolStripItemAlignment.Right;
-menuItem50.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem86,
-menuItem93,
-menuItem92,
-separator40,
-menuItem51});
-menuItem50.Name = StringTable.abg(-2119149376);
-menuItem50.Size = new Size(58, 20);
-menuItem50.Text = StringTable.abg(-2119149405);
-menuItem50.Click += new System.EventHandler(this.OnSplitterMoved);
-menuItem86.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149386))));
-menuItem86.Name = StringTable.abg(-2119149424);
-menuItem86.Size = new Size(175, 24);
-menuItem86.Text = StringTable.abg(-2119122364);
-menuItem86.Click += new System.EventHandler(this.ShowOptionsDialog);
-menuItem93.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149200))));
-menuItem93.Name = StringTable.abg(-2119149269);
-menuItem93.Size = new Size(175, 24);
-menuItem93.Text = StringTable.abg(-2119149300);
-menuItem93.Click += new System.EventHandler(this.OpenHelpLink);
-menuItem92.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149283))));
-menuItem92.Name = StringTable.abg(-2119149063);
-menuItem92.Size = new Size(175, 24);
-menuItem92.Text = StringTable.abg(-2119149093);
-menuItem92.Click += new System.EventHandler(this.OnHelpRequested);
-separator40.Name = StringTable.abg(-2119149149);
-separator40.Size = new Size(172, 6);
-menuItem51.Image = ((System.Drawing.Image)(i.GetObject (StringTable.abg(-2119149175))));
-menuItem51.Name = StringTable.abg(-2119154079);
-menuItem51.Size = new Size(175, 24);
-menuItem51.Text = StringTable.abg(-2119154081);
-menuItem51.Click += new System.EventHandler(this.ShowAbout);
+viewOrientationSeparator.Name = StringTable.abg(-2119129049);
+viewOrientationSeparator.Size = new Size(289, 6);
+orientationMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119129075))));
+orientationMenuItem.Name = StringTable.abg(-2119128861);
+orientationMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F10))));
+orientationMenuItem.Size = new Size(292, 24);
+orientationMenuItem.Text = StringTable.abg(-2119128865);
+orientationMenuItem.Click += new System.EventHandler(this.OnToggleOrientationClick);
+viewTabsSeparator.Name = StringTable.abg(-2119128918);
+viewTabsSeparator.Size = new Size(289, 6);
+newTabMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128912))));
+newTabMenuItem.Name = StringTable.abg(-2119128745);
+newTabMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T)));
+newTabMenuItem.Size = new Size(292, 24);
+newTabMenuItem.Text = StringTable.abg(-2119135573);
+newTabMenuItem.Click += new System.EventHandler(this.OnOpenActivePaneClick);
+closeTabMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119128598))));
+closeTabMenuItem.Name = StringTable.abg(-2119128651);
+closeTabMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Q)));
+closeTabMenuItem.Size = new Size(292, 24);
+closeTabMenuItem.Text = StringTable.abg(-2119135410);
+closeTabMenuItem.Click += new System.EventHandler(this.OnShowActivePaneMenuClick);
+viewSortSeparator.Name = StringTable.abg(-2119150004);
+viewSortSeparator.Size = new Size(289, 6);
+sortByNameMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149998))));
+sortByNameMenuItem.Name = StringTable.abg(-2119150065);
+sortByNameMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F5)));
+sortByNameMenuItem.Size = new Size(292, 24);
+sortByNameMenuItem.Text = StringTable.abg(-2119150062);
+sortByNameMenuItem.Click += new System.EventHandler(this.SortByName);
+sortByExtensionMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149829))));
+sortByExtensionMenuItem.Name = StringTable.abg(-2119149871);
+sortByExtensionMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F6)));
+sortByExtensionMenuItem.Size = new Size(292, 24);
+sortByExtensionMenuItem.Text = StringTable.abg(-2119149939);
+sortByExtensionMenuItem.Click += new System.EventHandler(this.SortByExtension);
+sortBySizeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149936))));
+sortBySizeMenuItem.Name = StringTable.abg(-2119149781);
+sortBySizeMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F7)));
+sortBySizeMenuItem.Size = new Size(292, 24);
+sortBySizeMenuItem.Text = StringTable.abg(-2119149806);
+sortBySizeMenuItem.Click += new System.EventHandler(this.SortBySize);
+sortByDateMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149627))));
+sortByDateMenuItem.Name = StringTable.abg(-2119149661);
+sortByDateMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F8)));
+sortByDateMenuItem.Size = new Size(292, 24);
+sortByDateMenuItem.Text = StringTable.abg(-2119149689);
+sortByDateMenuItem.Click += new System.EventHandler(this.SortByDate);
+sortByAttributesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149679))));
+sortByAttributesMenuItem.Name = StringTable.abg(-2119150517);
+sortByAttributesMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F9)));
+sortByAttributesMenuItem.Size = new Size(292, 24);
+sortByAttributesMenuItem.Text = StringTable.abg(-2119150549);
+sortByAttributesMenuItem.Click += new System.EventHandler(this.SortByType);
+viewReverseSortSeparator.Name = StringTable.abg(-2119150544);
+viewReverseSortSeparator.Size = new Size(289, 6);
+reverseSortMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119150570))));
+reverseSortMenuItem.Name = StringTable.abg(-2119150427);
+reverseSortMenuItem.Size = new Size(292, 24);
+reverseSortMenuItem.Text = StringTable.abg(-2119150240);
+reverseSortMenuItem.Click += new System.EventHandler(this.SortByStoredColumn);
+viewRefreshSeparator.Name = StringTable.abg(-2119150245);
+viewRefreshSeparator.Size = new Size(289, 6);
+refreshMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119150302))));
+refreshMenuItem.Name = StringTable.abg(-2119150081);
+refreshMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.R)));
+refreshMenuItem.Size = new Size(292, 24);
+refreshMenuItem.Text = StringTable.abg(-2119112707);
+refreshMenuItem.Click += new System.EventHandler(this.OnReloadClick);
+toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+multiEditMenuItem,
+burnMenuItem,
+toolsProcessesSeparator,
+processesMenuItem,
+toolsSystemSeparator,
+registryEditorMenuItem,
+managementConsoleMenuItem,
+commandPromptMenuItem});
+toolsMenu.Name = StringTable.abg(-2119150168);
+toolsMenu.Size = new Size(75, 20);
+toolsMenu.Text = StringTable.abg(-2119150201);
+multiEditMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119150996))));
+multiEditMenuItem.Name = StringTable.abg(-2119151037);
+multiEditMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F10 | System.Windows.Forms.Keys.Shift)));
+multiEditMenuItem.Size = new Size(324, 24);
+multiEditMenuItem.Text = StringTable.abg(-2119151072);
+multiEditMenuItem.Click += new System.EventHandler(this.ViewFile);
+burnMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119151091))));
+burnMenuItem.Name = StringTable.abg(-2119150938);
+burnMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F12))));
+burnMenuItem.Size = new Size(324, 24);
+burnMenuItem.Text = StringTable.abg(-2119150773);
+burnMenuItem.Click += new System.EventHandler(this.OnBurnClicked);
+toolsProcessesSeparator.Name = StringTable.abg(-2119150834);
+toolsProcessesSeparator.Size = new Size(321, 6);
+processesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119150828))));
+processesMenuItem.Name = StringTable.abg(-2119150641);
+processesMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F11 | System.Windows.Forms.Keys.Shift)));
+processesMenuItem.Size = new Size(324, 24);
+processesMenuItem.Text = StringTable.abg(-2119111258);
+processesMenuItem.Click += new System.EventHandler(this.OpenSearchDialog);
+toolsSystemSeparator.Name = StringTable.abg(-2119150640);
+toolsSystemSeparator.Size = new Size(321, 6);
+registryEditorMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119150666))));
+registryEditorMenuItem.Name = StringTable.abg(-2119151510);
+registryEditorMenuItem.Size = new Size(324, 24);
+registryEditorMenuItem.Text = StringTable.abg(-2119151548);
+registryEditorMenuItem.Click += new System.EventHandler(this.OpenSystemTool);
+managementConsoleMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119151571))));
+managementConsoleMenuItem.Name = StringTable.abg(-2119151611);
+managementConsoleMenuItem.Size = new Size(324, 24);
+managementConsoleMenuItem.Text = StringTable.abg(-2119151389);
+managementConsoleMenuItem.Click += new System.EventHandler(this.LaunchHelpTool);
+commandPromptMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119151402))));
+commandPromptMenuItem.Name = StringTable.abg(-2119151435);
+commandPromptMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.F12 | System.Windows.Forms.Keys.Shift)));
+commandPromptMenuItem.Size = new Size(324, 24);
+commandPromptMenuItem.Text = StringTable.abg(-2119151462);
+commandPromptMenuItem.Click += new System.EventHandler(this.OnPlatformSpecificClick);
+networkMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+mapDriveMenuItem,
+disconnectDriveMenuItem,
+networkShareSeparator,
+shareDirectoryMenuItem,
+stopSharingMenuItem,
+networkDownloadSeparator,
+downloadFileMenuItem,
+networkFtpSeparator,
+ftpConnectMenuItem,
+ftpSiteManagerMenuItem,
+networkIpInfoSeparator,
+ipInfoMenuItem,
+networkPingSeparator,
+pingMenuItem});
+networkMenu.Name = StringTable.abg(-2119151281);
+networkMenu.Size = new Size(43, 20);
+networkMenu.Text = StringTable.abg(-2119151298);
+mapDriveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119151347))));
+mapDriveMenuItem.Name = StringTable.abg(-2119151106);
+mapDriveMenuItem.Size = new Size(306, 24);
+mapDriveMenuItem.Text = StringTable.abg(-2119151147);
+mapDriveMenuItem.Click += new System.EventHandler(this.OnMapNetworkDriveClick);
+disconnectDriveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119151174))));
+disconnectDriveMenuItem.Name = StringTable.abg(-2119151209);
+disconnectDriveMenuItem.Size = new Size(306, 24);
+disconnectDriveMenuItem.Text = StringTable.abg(-2119147910);
+disconnectDriveMenuItem.Click += new System.EventHandler(this.OnDisconnectNetworkDriveClick);
+networkShareSeparator.Name = StringTable.abg(-2119147991);
+networkShareSeparator.Size = new Size(303, 6);
+shareDirectoryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148017))));
+shareDirectoryMenuItem.Name = StringTable.abg(-2119147860);
+shareDirectoryMenuItem.Size = new Size(306, 24);
+shareDirectoryMenuItem.Text = StringTable.abg(-2119147659);
+shareDirectoryMenuItem.Click += new System.EventHandler(this.ShareFolder);
+stopSharingMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119147716))));
+stopSharingMenuItem.Name = StringTable.abg(-2119147567);
+stopSharingMenuItem.Size = new Size(306, 24);
+stopSharingMenuItem.Text = StringTable.abg(-2119148430);
+stopSharingMenuItem.Click += new System.EventHandler(this.UnshareFolder);
+networkDownloadSeparator.Name = StringTable.abg(-2119148495);
+networkDownloadSeparator.Size = new Size(303, 6);
+downloadFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148521))));
+downloadFileMenuItem.Name = StringTable.abg(-2119148366);
+downloadFileMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.B)));
+downloadFileMenuItem.Size = new Size(306, 24);
+downloadFileMenuItem.Text = StringTable.abg(-2119148199);
+downloadFileMenuItem.Click += new System.EventHandler(this.ShowFolderProperties);
+networkFtpSeparator.Name = StringTable.abg(-2119148239);
+networkFtpSeparator.Size = new Size(303, 6);
+ftpConnectMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148265))));
+ftpConnectMenuItem.Name = StringTable.abg(-2119148128);
+ftpConnectMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+ftpConnectMenuItem.Size = new Size(306, 24);
+ftpConnectMenuItem.Text = StringTable.abg(-2119148939);
+ftpConnectMenuItem.Click += new System.EventHandler(this.ConnectRemote);
+ftpSiteManagerMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149022))));
+ftpSiteManagerMenuItem.Name = StringTable.abg(-2119148807);
+ftpSiteManagerMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
+ftpSiteManagerMenuItem.Size = new Size(306, 24);
+ftpSiteManagerMenuItem.Text = StringTable.abg(-2119137285);
+ftpSiteManagerMenuItem.Click += new System.EventHandler(this.OnCommandTwoClick);
+networkIpInfoSeparator.Name = StringTable.abg(-2119148868);
+networkIpInfoSeparator.Size = new Size(303, 6);
+ipInfoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148926))));
+ipInfoMenuItem.Name = StringTable.abg(-2119148674);
+ipInfoMenuItem.Size = new Size(306, 24);
+ipInfoMenuItem.Text = StringTable.abg(-2119148736);
+ipInfoMenuItem.Click += new System.EventHandler(this.OnCommandThreeClick);
+networkPingSeparator.Name = StringTable.abg(-2119148719);
+networkPingSeparator.Size = new Size(303, 6);
+pingMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148745))));
+pingMenuItem.Name = StringTable.abg(-2119148779);
+pingMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.P))));
+pingMenuItem.Size = new Size(306, 24);
+pingMenuItem.Text = StringTable.abg(-2119148551);
+pingMenuItem.Click += new System.EventHandler(this.StartPingInBackground);
+optionsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+settingsMenuItem,
+optionsSaveSeparator,
+saveSettingsMenuItem});
+optionsMenu.Name = StringTable.abg(-2119148595);
+optionsMenu.Size = new Size(51, 20);
+optionsMenu.Text = StringTable.abg(-2119148592);
+settingsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119148637))));
+settingsMenuItem.Name = StringTable.abg(-2119148652);
+settingsMenuItem.Size = new Size(194, 24);
+settingsMenuItem.Text = StringTable.abg(-2119149493);
+settingsMenuItem.Click += new System.EventHandler(this.OnOptionsClick);
+optionsSaveSeparator.Name = StringTable.abg(-2119149488);
+optionsSaveSeparator.Size = new Size(191, 6);
+saveSettingsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149514))));
+saveSettingsMenuItem.Name = StringTable.abg(-2119149550);
+saveSettingsMenuItem.Size = new Size(194, 24);
+saveSettingsMenuItem.Text = StringTable.abg(-2119149324);
+saveSettingsMenuItem.Click += new System.EventHandler(this.OnTabsChanged);
+helpMenu.Alignment = ToolStripItemAlignment.Right;
+helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+licenceMenuItem,
+donateMenuItem,
+keyboardShortcutsMenuItem,
+helpAboutSeparator,
+aboutMenuItem});
+helpMenu.Name = StringTable.abg(-2119149376);
+helpMenu.Size = new Size(58, 20);
+helpMenu.Text = StringTable.abg(-2119149405);
+helpMenu.Click += new System.EventHandler(this.OnSplitterMoved);
+licenceMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149386))));
+licenceMenuItem.Name = StringTable.abg(-2119149424);
+licenceMenuItem.Size = new Size(175, 24);
+licenceMenuItem.Text = StringTable.abg(-2119122364);
+licenceMenuItem.Click += new System.EventHandler(this.ShowOptionsDialog);
+donateMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149200))));
+donateMenuItem.Name = StringTable.abg(-2119149269);
+donateMenuItem.Size = new Size(175, 24);
+donateMenuItem.Text = StringTable.abg(-2119149300);
+donateMenuItem.Click += new System.EventHandler(this.OpenHelpLink);
+keyboardShortcutsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149283))));
+keyboardShortcutsMenuItem.Name = StringTable.abg(-2119149063);
+keyboardShortcutsMenuItem.Size = new Size(175, 24);
+keyboardShortcutsMenuItem.Text = StringTable.abg(-2119149093);
+keyboardShortcutsMenuItem.Click += new System.EventHandler(this.OnHelpRequested);
+helpAboutSeparator.Name = StringTable.abg(-2119149149);
+helpAboutSeparator.Size = new Size(172, 6);
+aboutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject (StringTable.abg(-2119149175))));
+aboutMenuItem.Name = StringTable.abg(-2119154079);
+aboutMenuItem.Size = new Size(175, 24);
+aboutMenuItem.Text = StringTable.abg(-2119154081);
+aboutMenuItem.Click += new System.EventHandler(this.ShowAbout);
 mainMenu.BackColor = SystemColors.ControlLight;
 mainMenu.Font = new Font(StringTable.abg(-2119115208), 9F, FontStyle.Regular, GraphicsUnit.Point, ((System.Byte)(238)));
 mainMenu.ImageScalingSize = new Size(18, 18);
 mainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-menuItem01,
-menuItem17,
-menuItem20,
-menuItem30,
-menuItem42,
-menuItem44,
-menuItem47,
-menuItem50});
+fileMenu,
+directoryMenu,
+markMenu,
+viewMenu,
+toolsMenu,
+networkMenu,
+optionsMenu,
+helpMenu});
 mainMenu.Location = new System.Drawing.Point(0, 0);
 mainMenu.Name = StringTable.abg(-2119154135);
 mainMenu.Size = new System.Drawing.Size(1205, 24);
@@ -1608,7 +1608,7 @@ treeIconList.ImageSize = new System.Drawing.Size(32, 32);
 treeIconList.TransparentColor = System.Drawing.Color.Transparent;
 loadTimer.Interval = 300;
 loadTimer.Tick += new System.EventHandler(this.OnPollTimerTick);
-listIconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(i.GetObject (StringTable.abg(-2119154150))));
+listIconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject (StringTable.abg(-2119154150))));
 listIconList.TransparentColor = System.Drawing.Color.Transparent;
 listIconList.Images.SetKeyName (0, StringTable.abg(-2119153929));
 listIconList.Images.SetKeyName (1, StringTable.abg(-2119153981));
@@ -1622,7 +1622,7 @@ this.Controls.Add(rightPanel);
 this.Controls.Add(leftPanel);
 this.Controls.Add(mainToolStrip);
 this.Controls.Add(mainMenu);
-this.Icon = ((Icon)(i.GetObject (StringTable.abg(-2119118626))));
+this.Icon = ((Icon)(resources.GetObject (StringTable.abg(-2119118626))));
 this.MainMenuStrip = mainMenu;
 this.MinimumSize = new Size(100, 100);
 this.Name = StringTable.abg(-2119153810);

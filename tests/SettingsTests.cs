@@ -140,7 +140,7 @@ public class SettingsTests : IDisposable
         {
             using (MainForm form = Start())
             {
-                ToolStripItem fileMenu = Field<ToolStripItem>(form, "menuItem01");
+                ToolStripItem fileMenu = Field<ToolStripItem>(form, "fileMenu");
                 Assert.Equal("File", fileMenu.Text);
                 string saveText = null;
                 kViewers.kView viewer = null;
