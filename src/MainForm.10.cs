@@ -27,36 +27,36 @@ public sealed partial class MainForm : Form
 			McMsg.SetLang(AppSettings.ActiveOptions.LanguageFile);
 		}
 		ApplyMenuTexts();
-		contentPanel.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
-		StatusBar.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		functionKeyPanel.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		functionKeyBar.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
 		if (AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
 			PathLabel.Visible = true;
-			addressBox.Visible = true;
+			commandLineBox.Visible = true;
 		}
 		else
 		{
 			PathLabel.Visible = false;
-			addressBox.Visible = false;
+			commandLineBox.Visible = false;
 		}
 		if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = addressBox.Height + 8 + StatusBar.Height;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = commandLineBox.Height + 8 + functionKeyBar.Height;
 		}
 		else if (AppSettings.ActiveOptions.ShowFunctionKeys == false && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = addressBox.Height + 8;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = commandLineBox.Height + 8;
 		}
 		else if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == false)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = StatusBar.Height;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = functionKeyBar.Height;
 		}
 		else
 		{
-			leftPanel.Visible = false;
+			bottomPanel.Visible = false;
 		}
 		LeftDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
 		RightDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
@@ -80,8 +80,8 @@ public sealed partial class MainForm : Form
 		}
 		mainToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.ToolBarIconSize,AppSettings.ActiveOptions.ToolBarIconSize);
 		mainToolStrip.Size = new System.Drawing.Size(mainToolStrip.Size.Width,AppSettings.ActiveOptions.ToolBarIconSize+7);
-		secondaryToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
-		navigationToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
+		leftDriveBar.Visible = AppSettings.ActiveOptions.ShowDriveBar;
+		rightDriveBar.Visible = AppSettings.ActiveOptions.ShowDriveBar;
 		FilePane cvi = null;
 		if (LeftTabs != null && RightTabs != null)
 		{
@@ -255,11 +255,11 @@ public sealed partial class MainForm : Form
 					}
 				}
 				this.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				rightPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				bottomPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				rightSidePanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				primaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				secondaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				panesPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				leftTabsPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightTabsPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				leftStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
 				mainMenu.BackColor = AppSettings.ActiveOptions.MenuStripBKColor;
 				mainMenu.ForeColor = AppSettings.ActiveOptions.MenuColor;
 				mainMenu.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.MenuFontName, AppSettings.ActiveOptions.MenuFontSize, fsb);
@@ -269,21 +269,21 @@ public sealed partial class MainForm : Form
 				RightDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
 				LeftDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
 				RightDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
-				secondaryToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
-				secondaryToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
-				navigationToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
-				navigationToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
-				leftPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				leftPanel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				leftDriveBar.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				leftDriveBar.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				rightDriveBar.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				rightDriveBar.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				bottomPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				bottomPanel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
 				PathLabel.BackColor = AppSettings.ActiveOptions.MainBackColor;
 				PathLabel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
 				mainToolStrip.BackColor = AppSettings.ActiveOptions.ToolStripBKColor;
-				addressBox.BackColor = AppSettings.ActiveOptions.CommandLineBKColor;
-				addressBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
-				StatusBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
-				StatusBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
-				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
-				StatusBar.Refresh();
+				commandLineBox.BackColor = AppSettings.ActiveOptions.CommandLineBKColor;
+				commandLineBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				functionKeyBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
+				functionKeyBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
+				functionKeyBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
+				functionKeyBar.Refresh();
 				RefreshPanes();
 				if (x == true)
 				{
@@ -362,9 +362,9 @@ public sealed partial class MainForm : Form
 			largeIconsMenuItem.Text = McMsg.MNU_VIEW_LARGEICONS;
 			smallIconsMenuItem.Text = McMsg.MNU_VIEW_SMALLICONS;
 			listMenuItem.Text = McMsg.MNU_VIEW_LIST;
-			SyncViewMenuItem.Text = McMsg.MNU_VIEW_FILELIST;
-			LeftViewMenuItem.Text = McMsg.MNU_VIEW_FILELISTANDTREE;
-			RightViewMenuItem.Text = McMsg.MNU_VIEW_DIRTREE;
+			fileListMenuItem.Text = McMsg.MNU_VIEW_FILELIST;
+			fileListAndTreeMenuItem.Text = McMsg.MNU_VIEW_FILELISTANDTREE;
+			directoryTreeMenuItem.Text = McMsg.MNU_VIEW_DIRTREE;
 			orientationMenuItem.Text = McMsg.MNU_VIEW_HOR;
 			newTabMenuItem.Text = McMsg.MNU_VIEW_NEWTAB;
 			closeTabMenuItem.Text = McMsg.MNU_VIEW_CLOSETAB;

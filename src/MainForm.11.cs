@@ -630,7 +630,7 @@ public sealed partial class MainForm : Form
             _ = pane.Focus();
             if (e.Button == MouseButtons.Right)
             {
-                contextMenu.Show(Cursor.Position);
+                tabContextMenu.Show(Cursor.Position);
             }
             else if (e.Button == MouseButtons.Middle)
             {
@@ -655,7 +655,7 @@ public sealed partial class MainForm : Form
             _ = de.Focus();
             if (e.Button == MouseButtons.Right)
             {
-                contextMenu.Show(Cursor.Position);
+                tabContextMenu.Show(Cursor.Position);
             }
             else if (e.Button == MouseButtons.Middle)
             {
@@ -1201,7 +1201,7 @@ public sealed partial class MainForm : Form
             ShowContextMenu(Cursor.Position);
             dragInProgress = false;
             idleTicks = 0L;
-            loadTimer.Stop();
+            contextMenuTimer.Stop();
         }
     }
 }

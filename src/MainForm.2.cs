@@ -36,7 +36,7 @@ public sealed partial class MainForm : Form {
 					MainSplitter.SplitterDistance = iSpDistance;
 				}
 			}
-			int iMaxWidth = StatusBar.Width / 8;
+			int iMaxWidth = functionKeyBar.Width / 8;
 			renameKeyButton.Width = iMaxWidth;
 			editKeyButton.Width = iMaxWidth;
 			viewKeyButton.Width = iMaxWidth;
@@ -726,9 +726,9 @@ public sealed partial class MainForm : Form {
 		if(filePane == null) {
 			return;
 		}
-		SyncViewMenuItem.Checked	= filePane.IconMode == IconSize.Sync;
-		LeftViewMenuItem.Checked	= filePane.IconMode == IconSize.Left;
-		RightViewMenuItem.Checked	= filePane.IconMode == IconSize.Right;
+		fileListMenuItem.Checked	= filePane.IconMode == IconSize.Sync;
+		fileListAndTreeMenuItem.Checked	= filePane.IconMode == IconSize.Left;
+		directoryTreeMenuItem.Checked	= filePane.IconMode == IconSize.Right;
 	}
 	private void OnTreeDragOver(object sender, DragEventArgs e) {
 		if(e.Data.GetDataPresent(DataFormats.FileDrop)) {

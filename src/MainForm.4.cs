@@ -43,16 +43,16 @@ public sealed partial class MainForm : Form
 					{
 						leftList.Items[0].Focused = true;
 						leftList.Items[0].Selected = true;
-						if (!this.addressBox.Focused)
+						if (!this.commandLineBox.Focused)
 						{
 							this.ActivateSelectedItem(true);
 						}
 					}
 					break;
 				case Keys.Return:
-					if (this.addressBox.Text.Length > 0)
+					if (this.commandLineBox.Text.Length > 0)
 					{
-						this.ExecuteAddressBar();
+						this.ExecuteCommandLine();
 					}
 					else
 					{
@@ -134,7 +134,7 @@ public sealed partial class MainForm : Form
 				case Keys.Right:
 					if (e.Shift)
 					{
-						this.addressBox.Focus();
+						this.commandLineBox.Focus();
 					}
 					else if (e.Alt)
 					{
@@ -162,17 +162,17 @@ public sealed partial class MainForm : Form
 				case Keys.J:
 					if (e.Control && leftList.FocusedItem.Text.Length > 0)
 					{
-						this.addressBox.Text += leftList.FocusedItem.Text;
+						this.commandLineBox.Text += leftList.FocusedItem.Text;
 						if (leftList.FocusedItem.SubItems.Count > 1 && leftList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
-							this.addressBox.Text += StringTable.Get(-2119122181) + leftList.FocusedItem.SubItems[1].Text;
+							this.commandLineBox.Text += StringTable.Get(-2119122181) + leftList.FocusedItem.SubItems[1].Text;
 						}
 					}
 					break;
 				case Keys.P:
 					if (e.Control)
 					{
-						this.addressBox.Text += leftPane.CurrentPath;
+						this.commandLineBox.Text += leftPane.CurrentPath;
 					}
 					break;
 				case Keys.S:
@@ -289,16 +289,16 @@ public sealed partial class MainForm : Form
 					{
 						rightList.Items[0].Focused = true;
 						rightList.Items[0].Selected = true;
-						if (!this.addressBox.Focused)
+						if (!this.commandLineBox.Focused)
 						{
 							this.ActivateSelectedItem(false);
 						}
 					}
 					break;
 				case Keys.Return:
-					if (this.addressBox.Text.Length > 0)
+					if (this.commandLineBox.Text.Length > 0)
 					{
-						this.ExecuteAddressBar();
+						this.ExecuteCommandLine();
 					}
 					else
 					{
@@ -380,7 +380,7 @@ public sealed partial class MainForm : Form
 				case Keys.Right:
 					if (e.Shift)
 					{
-						this.addressBox.Focus();
+						this.commandLineBox.Focus();
 					}
 					else if (e.Alt)
 					{
@@ -408,17 +408,17 @@ public sealed partial class MainForm : Form
 				case Keys.J:
 					if (e.Control && rightList.FocusedItem.Text.Length > 0)
 					{
-						this.addressBox.Text += rightList.FocusedItem.Text;
+						this.commandLineBox.Text += rightList.FocusedItem.Text;
 						if (rightList.FocusedItem.SubItems.Count > 1 && rightList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
-							this.addressBox.Text += StringTable.Get(-2119122181) + rightList.FocusedItem.SubItems[1].Text;
+							this.commandLineBox.Text += StringTable.Get(-2119122181) + rightList.FocusedItem.SubItems[1].Text;
 						}
 					}
 					break;
 				case Keys.P:
 					if (e.Control)
 					{
-						this.addressBox.Text += rightPane.CurrentPath;
+						this.commandLineBox.Text += rightPane.CurrentPath;
 					}
 					break;
 				case Keys.S:
@@ -606,16 +606,16 @@ public sealed partial class MainForm : Form
 
 	private void RecallPreviousCommand()
 	{
-		if (this.addressBox.Items.Count > 0)
+		if (this.commandLineBox.Items.Count > 0)
 		{
-			if (this.historyIndex == -1 && this.addressBox.Items.Count > 0)
+			if (this.historyIndex == -1 && this.commandLineBox.Items.Count > 0)
 			{
-				this.historyIndex = this.addressBox.Items.Count - 1;
+				this.historyIndex = this.commandLineBox.Items.Count - 1;
 			}
-			if (this.historyIndex >= 0 && this.historyIndex < this.addressBox.Items.Count)
+			if (this.historyIndex >= 0 && this.historyIndex < this.commandLineBox.Items.Count)
 			{
-				this.addressBox.Text = (string)this.addressBox.Items[this.historyIndex];
-				this.addressBox.Focus();
+				this.commandLineBox.Text = (string)this.commandLineBox.Items[this.historyIndex];
+				this.commandLineBox.Focus();
 				this.historyIndex--;
 			}
 		}
@@ -770,7 +770,7 @@ public sealed partial class MainForm : Form
 		}
 	}
 
-	private void ExecuteAddressBar()
+	private void ExecuteCommandLine()
 	{
 		try
 		{
@@ -779,8 +779,8 @@ public sealed partial class MainForm : Form
 			{
 				return;
 			}
-			string text = this.addressBox.Text;
-			this.addressBox.Text = string.Empty;
+			string text = this.commandLineBox.Text;
+			this.commandLineBox.Text = string.Empty;
 			if (text.Length > 0)
 			{
 				string text2;
@@ -788,12 +788,12 @@ public sealed partial class MainForm : Form
 				FileUtils.ParseCommand(text, out text2, out text3);
 				string a = text2.ToLower();
 				string text4 = text3;
-				if (text.Trim().Length > 0 && !this.addressBox.Items.Contains(text))
+				if (text.Trim().Length > 0 && !this.commandLineBox.Items.Contains(text))
 				{
-					this.addressBox.Items.Add(text);
-					if (this.addressBox.Items.Count > 0)
+					this.commandLineBox.Items.Add(text);
+					if (this.commandLineBox.Items.Count > 0)
 					{
-						this.historyIndex = this.addressBox.Items.Count - 1;
+						this.historyIndex = this.commandLineBox.Items.Count - 1;
 					}
 				}
 				if (a == StringTable.Get(-2119154368))
@@ -875,15 +875,15 @@ public sealed partial class MainForm : Form
 
 	private void ExecuteCommand(string command)
 	{
-		this.addressBox.Text = command;
-		this.ExecuteAddressBar();
+		this.commandLineBox.Text = command;
+		this.ExecuteCommandLine();
 	}
 
-	private void OnAddressBoxKeyDown(object sender, KeyEventArgs e)
+	private void OnCommandLineKeyDown(object sender, KeyEventArgs e)
 	{
 		if (e.KeyCode == Keys.Return)
 		{
-			this.ExecuteAddressBar();
+			this.ExecuteCommandLine();
 			return;
 		}
 		if (e.KeyCode == Keys.E && e.Control)
@@ -893,7 +893,7 @@ public sealed partial class MainForm : Form
 		}
 		if (e.KeyCode == Keys.Escape)
 		{
-			this.addressBox.Text = string.Empty;
+			this.commandLineBox.Text = string.Empty;
 			FilePane pane = this.GetActiveTab(this.leftPaneActive);
 			if (pane != null)
 			{

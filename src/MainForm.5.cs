@@ -947,17 +947,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
   /// <param name="e">Event args.</param>
   private void OnMainFormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
   {
-    SaveAddressHistory();
+    SaveCommandHistory();
     SaveTabState();
   }
   /// <summary>
-  /// Load the address history.
+  /// Load the command history.
   /// </summary>
-  private void LoadAddressHistory()
+  private void LoadCommandHistory()
   {
     try
     {
-      if (addressBox!=null)
+      if (commandLineBox!=null)
       {
         string folder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
         string file = System.IO.Path.Combine(folder, StringTable.Get(-2119154396));
@@ -968,12 +968,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           foreach (string line in lines)
           {
             entry = line.Trim();
-            if (!entry.StartsWith(StringTable.Get(-2119153793)) && !addressBox.Items.Contains(entry))
+            if (!entry.StartsWith(StringTable.Get(-2119153793)) && !commandLineBox.Items.Contains(entry))
             {
-              addressBox.Items.Add(entry);
-              if (addressBox.Items.Count>0)
+              commandLineBox.Items.Add(entry);
+              if (commandLineBox.Items.Count>0)
               {
-                historyIndex = addressBox.Items.Count-1;
+                historyIndex = commandLineBox.Items.Count-1;
               }
             }
           }
@@ -985,13 +985,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     }
   }
   /// <summary>
-  /// Save the address history.
+  /// Save the command history.
   /// </summary>
-  private void SaveAddressHistory()
+  private void SaveCommandHistory()
   {
     try
     {
-      if (addressBox!=null && addressBox.Items.Count > 0)
+      if (commandLineBox!=null && commandLineBox.Items.Count > 0)
       {
         string folder = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
         string file = System.IO.Path.Combine(folder, StringTable.Get(-2119154396));
@@ -1002,7 +1002,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         }
         writer.WriteLine(StringTable.Get(-2119154383)+kControls.McMsg.LBL_MUSTBEUNICODE);
         string text;
-        foreach (object item in addressBox.Items)
+        foreach (object item in commandLineBox.Items)
         {
           if (item != null)
           {
@@ -1028,7 +1028,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
   private void OnLeftTabsKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
   {
   }
-  private void OnAddressBoxSelected(object sender, System.EventArgs e)
+  private void OnCommandLineSelected(object sender, System.EventArgs e)
   {
   }
   /// <summary>
@@ -1063,9 +1063,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
         smallIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
-        SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
-        LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
-        RightViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
+        fileListMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
+        fileListAndTreeMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
+        directoryTreeMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
         ShowTabLocation(true, ref pane);
       }
     }
@@ -1106,9 +1106,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         largeIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.LargeIcon;
         smallIconsMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.SmallIcon;
         listMenuItem.Checked = pane.ViewMode==System.Windows.Forms.View.List;
-        SyncViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
-        LeftViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
-        RightViewMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
+        fileListMenuItem.Checked = pane.IconMode==FilePane.IconSize.Sync;
+        fileListAndTreeMenuItem.Checked = pane.IconMode==FilePane.IconSize.Left;
+        directoryTreeMenuItem.Checked = pane.IconMode==FilePane.IconSize.Right;
         ShowTabLocation(false, ref pane);
       }
     }

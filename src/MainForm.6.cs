@@ -122,15 +122,15 @@ public sealed partial class MainForm : Form
             largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
             smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
             listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = false;
             if (dcs.IconMode == FilePane.IconSize.Sync) 
-                SyncViewMenuItem.Checked = true;
+                fileListMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Left)
-                LeftViewMenuItem.Checked = true;
+                fileListAndTreeMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Right)
-                RightViewMenuItem.Checked = true;
+                directoryTreeMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !isRefreshPending && !copyPending)
                 ActivateSelectedItem(true);
         }
@@ -152,15 +152,15 @@ public sealed partial class MainForm : Form
             largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
             smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
             listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = false;
             if (dcs.IconMode == FilePane.IconSize.Sync) 
-                SyncViewMenuItem.Checked = true;
+                fileListMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Left)
-                LeftViewMenuItem.Checked = true;
+                fileListAndTreeMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Right)
-                RightViewMenuItem.Checked = true;
+                directoryTreeMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !deletePending && !isClosing)
                 ActivateSelectedItem(false);
         }
@@ -355,9 +355,9 @@ public sealed partial class MainForm : Form
             lv.Visible = true;
             pane.TreePanel.Visible = false;
             lv.GridLines = options.ShowGridLines;
-            SyncViewMenuItem.Checked = true;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = true;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = false;
             pane.ApplyColumns();
             pane.UpdateStatus();
         }

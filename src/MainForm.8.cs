@@ -35,9 +35,9 @@ public sealed partial class MainForm : Form
             i.ListSplitter.Visible = false;
             i.TreePanel.Visible = false;
 
-            SyncViewMenuItem.Checked = true;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = true;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = false;
         }
     }
     private void OnListLayoutClick(object i, EventArgs x)
@@ -78,9 +78,9 @@ public sealed partial class MainForm : Form
             i.TreePanel.Dock = DockStyle.Fill;
             i.TreePanel.Visible = true;
 
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = true;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = true;
+            directoryTreeMenuItem.Checked = false;
         }
     }
     private void OnSplitLayoutClick(object i, EventArgs x)
@@ -119,9 +119,9 @@ public sealed partial class MainForm : Form
             i.TreePanel.Dock = DockStyle.Fill;
             i.TreePanel.Visible = true;
 
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = true;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = true;
         }
     }
     private void OnViewSelectedClick(object i, EventArgs x)
@@ -834,13 +834,13 @@ public sealed partial class MainForm : Form
         {
             this.dragInProgress = true;
             this.idleTicks = 0L;
-            this.loadTimer.Start();
+            this.contextMenuTimer.Start();
         }
     }
     private void OnListMouseUp(object i, MouseEventArgs x)
     {
         this.dragInProgress = false;
-        this.loadTimer.Stop();
+        this.contextMenuTimer.Stop();
     }
     // Apps key: the point below the focused item of the pane, else the middle of the pane.
     private Point GetPopupLocation(FilePane i, Form x)

@@ -133,24 +133,24 @@ public class HelpSystemTests : IDisposable
         Assert.Equal(kControls.McMsg.MSG_WARNING, caption);
     }
 
-    // right button held in a list: loadTimer runs; on the fourth tick the shell menu is asked for (Explorer's menu
+    // right button held in a list: contextMenuTimer runs; on the fourth tick the shell menu is asked for (Explorer's menu
     // over COM, which fails under Mono and is passed over), and the timer stops
     [Fact]
     public void HeldRightButtonOpensTheDelayedShellMenu()
     {
         AppSettings.ActiveOptions.DelayedContextMenu = true;
         FilePane pane = (FilePane)Call(form, "GetActiveTab", true);
-        Timer loadTimer = Field<Timer>(form, "loadTimer");
+        Timer contextMenuTimer = Field<Timer>(form, "contextMenuTimer");
 
         Call(form, "OnFileListMouseDown", pane.FileList, new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0));
-        Assert.True(loadTimer.Enabled);
+        Assert.True(contextMenuTimer.Enabled);
         for (int tick = 0; tick < 3; tick++)
-            Call(form, "OnPollTimerTick", loadTimer, EventArgs.Empty);
-        Assert.True(loadTimer.Enabled);
+            Call(form, "OnPollTimerTick", contextMenuTimer, EventArgs.Empty);
+        Assert.True(contextMenuTimer.Enabled);
         Assert.True(Field<bool>(form, "dragInProgress"));
 
-        Call(form, "OnPollTimerTick", loadTimer, EventArgs.Empty);
-        Assert.False(loadTimer.Enabled);
+        Call(form, "OnPollTimerTick", contextMenuTimer, EventArgs.Empty);
+        Assert.False(contextMenuTimer.Enabled);
         Assert.False(Field<bool>(form, "dragInProgress"));
     }
 }

@@ -161,16 +161,16 @@ public class MainWindowTests : IDisposable
     public void AddressBoxChangesFolderWithCdAndRunsOtherCommandsInTheCurrentFolder()
     {
         Start(data, right);
-        ComboBox box = Field<ComboBox>(form, "addressBox");
+        ComboBox box = Field<ComboBox>(form, "commandLineBox");
         box.Text = "cd sub"; // a relative folder is the pane's
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
         box.Text = "cd ..";
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(data, Pane(true).CurrentPath);
 
         box.Text = "touch made.txt";
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         FileUtils.LastProcess.WaitForExit(5000);
         Assert.True(File.Exists(Path.Combine(data, "made.txt")));
         Assert.Equal(new[] { "cd sub", "cd ..", "touch made.txt" }, box.Items.Cast<string>());
@@ -367,9 +367,9 @@ public class MainWindowTests : IDisposable
         Assert.True(File.Exists(AppSettings.SettingsFile));
         Assert.Equal(2, AppSettings.LeftTabStates.Count);
 
-        ComboBox box = Field<ComboBox>(form, "addressBox");
+        ComboBox box = Field<ComboBox>(form, "commandLineBox");
         box.Text = "cd " + right;
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Click("OnExitClick");
         Assert.True(form.IsDisposed);
         string history = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "history.txt");
@@ -388,7 +388,7 @@ public class MainWindowTests : IDisposable
             Assert.True(pane.ShowHidden);
             Field<TabControl>(form, "LeftTabs").SelectedIndex = 0;
             Assert.Equal(data, Pane(true).CurrentPath);
-            Assert.Contains("cd " + right, Field<ComboBox>(form, "addressBox").Items.Cast<string>());
+            Assert.Contains("cd " + right, Field<ComboBox>(form, "commandLineBox").Items.Cast<string>());
         }
         finally
         {

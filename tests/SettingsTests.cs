@@ -125,7 +125,7 @@ public class SettingsTests : IDisposable
             Assert.True(openAfterApply);
             Assert.True(AppSettings.ActiveOptions.ShowGridLines);
             Assert.True(AppSettings.ActiveOptions.ShowFunctionKeys);
-            Assert.True(Field<Control>(form, "StatusBar").Visible);
+            Assert.True(Field<Control>(form, "functionKeyBar").Visible);
             Assert.False(File.Exists(AppSettings.SettingsFile));
         }
     }
