@@ -156,15 +156,15 @@ public sealed partial class MainForm : Form
         rightWatcher?.Dispose();
         leftWatcher = null;
         rightWatcher = null;
-        if (isDragging)
-            driveNotFound = true;
+        if (filesChanged)
+            panesOutdated = true;
         else
-            driveNotFound = false;
-        dragInProgress = false;
+            panesOutdated = false;
+        rightButtonDown = false;
     }
     private void StartWatchers()
     {
-        isDragging = false;
+        filesChanged = false;
         BatchMode = false;
         try
         {
@@ -213,20 +213,20 @@ public sealed partial class MainForm : Form
     }
     private void ResetStateAndWatch(object sender, EventArgs e)
     {
-        dragInProgress = false;
-        isRefreshPending = false;
-        deletePending = false;
-        copyPending = false;
-        isClosing = false;
+        rightButtonDown = false;
+        leftControlDown = false;
+        rightControlDown = false;
+        leftShiftDown = false;
+        rightShiftDown = false;
         StartWatchers();
     }
     private void OnWatchedItemRenamed(object sender, RenamedEventArgs e)
     {
-        isDragging = true;
+        filesChanged = true;
     }
     private void OnWatchedItemChanged(object sender, FileSystemEventArgs e)
     {
-        isDragging = true;
+        filesChanged = true;
     }
     private void OpenSystemTool(object sender, EventArgs e)
     {
@@ -891,7 +891,7 @@ public sealed partial class MainForm : Form
 
                                 NativeMethods.CreateSymbolicLink(FileUtils.AddTrailingSlash(fulldn), FileUtils.AddTrailingSlash(fl), 1);
                                 RefreshMarks(leftPaneActive);
-                                driveNotFound = true;
+                                panesOutdated = true;
                             }
                             else if (File.Exists(fl))
                             {
@@ -899,7 +899,7 @@ public sealed partial class MainForm : Form
 
                                 NativeMethods.CreateSymbolicLink(fulldn, fl, 0);
                                 RefreshMarks(leftPaneActive);
-                                driveNotFound = true;
+                                panesOutdated = true;
                             }
                         }
                     }
@@ -947,7 +947,7 @@ public sealed partial class MainForm : Form
                                 sh.WorkingDirectory = Path.GetDirectoryName(fl);
                                 sh.Save();
                                 RefreshMarks(leftPaneActive);
-                                driveNotFound = true;
+                                panesOutdated = true;
                             }
                         }
                     }
@@ -1196,10 +1196,10 @@ public sealed partial class MainForm : Form
     private void OnPollTimerTick(object sender, EventArgs e)
     {
         idleTicks = idleTicks + 1L;
-        if (AppSettings.ActiveOptions.DelayedContextMenu && dragInProgress && idleTicks >= 4L)
+        if (AppSettings.ActiveOptions.DelayedContextMenu && rightButtonDown && idleTicks >= 4L)
         {
             ShowContextMenu(Cursor.Position);
-            dragInProgress = false;
+            rightButtonDown = false;
             idleTicks = 0L;
             contextMenuTimer.Stop();
         }

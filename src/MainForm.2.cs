@@ -675,7 +675,7 @@ public sealed partial class MainForm : Form {
 		tvTreeView.ItemDrag += new ItemDragEventHandler(OnTreeItemDrag);
 		tvTreeView.DragEnter += new DragEventHandler(OnTreeDragEnter);
 		tvTreeView.DragOver += new DragEventHandler(OnTreeDragOver);
-		tvTreeView.Click += new EventHandler(OnViewMenuOpening);
+		tvTreeView.Click += new EventHandler(OnTreeClick);
 
 		TreeNode tnDesktop		= tvTreeView.Nodes.Add(McMsg.LBL_DESKTOP, McMsg.LBL_DESKTOP, 13, 13);
 		TreeNode tnComputer		= tvTreeView.Nodes.Add(McMsg.LBL_COMPUTER, McMsg.LBL_COMPUTER, 12, 12);
@@ -721,7 +721,7 @@ public sealed partial class MainForm : Form {
 
 		return tvTreeView;
 	}
-	private void OnViewMenuOpening(object sender, EventArgs e) {
+	private void OnTreeClick(object sender, EventArgs e) {
 		FilePane filePane = GetActiveTab(leftPaneActive);
 		if(filePane == null) {
 			return;

@@ -355,7 +355,7 @@ public sealed partial class MainForm : Form
                         else
                         {
                             if (extension == AppSettings.Base64Extension || extension == AppSettings.DesExtension || extension == AppSettings.TripleDesExtension || extension == AppSettings.Aes128Extension || extension == AppSettings.Aes256Extension || extension == AppSettings.EncryptedExtension)
-                                MoveSelected();
+                                DecryptSelected();
                             else
                             {
                                 if (extension == StringTable.Get(-2119154586))
@@ -568,7 +568,7 @@ public sealed partial class MainForm : Form
                                             else
                                             {
                                                 if (extension == AppSettings.Base64Extension || extension == AppSettings.DesExtension || extension == AppSettings.TripleDesExtension || extension == AppSettings.Aes128Extension || extension == AppSettings.Aes256Extension || extension == AppSettings.EncryptedExtension)
-                                                    MoveSelected();
+                                                    DecryptSelected();
                                                 else
                                                 {
                                                     if (extension == StringTable.Get(-2119154586))

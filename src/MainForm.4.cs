@@ -30,8 +30,8 @@ public sealed partial class MainForm : Form
 			FilePane rightPane = this.GetActiveTab(false);
 			ListView leftList = leftPane?.FileList;
 			ListView rightList = rightPane?.FileList;
-			this.copyPending = e.Shift;
-			this.isRefreshPending = e.Control;
+			this.leftShiftDown = e.Shift;
+			this.leftControlDown = e.Control;
 			if (leftPane == null || rightPane == null)
 			{
 				return;
@@ -276,8 +276,8 @@ public sealed partial class MainForm : Form
 			FilePane rightPane = this.GetActiveTab(false);
 			ListView leftList = leftPane?.FileList;
 			ListView rightList = rightPane?.FileList;
-			this.isClosing = e.Shift;
-			this.deletePending = e.Control;
+			this.rightShiftDown = e.Shift;
+			this.rightControlDown = e.Control;
 			if (leftPane == null || rightPane == null)
 			{
 				return;

@@ -52,7 +52,7 @@ public sealed partial class MainForm : Form
     #endregion
         
     #region Menu items
-    private void OnTabsChanged(object sender, EventArgs e)
+    private void OnSaveSettingsClick(object sender, EventArgs e)
     {
         SaveTabState();
     }
@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
                 fileListAndTreeMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Right)
                 directoryTreeMenuItem.Checked = true;
-            if (AppSettings.ActiveOptions.AutoRefresh && !isRefreshPending && !copyPending)
+            if (AppSettings.ActiveOptions.AutoRefresh && !leftControlDown && !leftShiftDown)
                 ActivateSelectedItem(true);
         }
         catch (Exception err)
@@ -161,7 +161,7 @@ public sealed partial class MainForm : Form
                 fileListAndTreeMenuItem.Checked = true;
             else if (dcs.IconMode == FilePane.IconSize.Right)
                 directoryTreeMenuItem.Checked = true;
-            if (AppSettings.ActiveOptions.AutoRefresh && !deletePending && !isClosing)
+            if (AppSettings.ActiveOptions.AutoRefresh && !rightControlDown && !rightShiftDown)
                 ActivateSelectedItem(false);
         }
         catch (Exception err)
@@ -272,8 +272,8 @@ public sealed partial class MainForm : Form
                 lv.KeyDown += OnLeftListKeyDown;
                 lv.ColumnClick += OnLeftColumnClick;
                 lv.Click += OnLeftItemClick;
-                lv.BeforeLabelEdit += OnLabelEditBefore;
-                lv.AfterLabelEdit += OnLabelEditAfter;
+                lv.BeforeLabelEdit += OnLeftBeforeLabelEdit;
+                lv.AfterLabelEdit += OnLeftAfterLabelEdit;
                 pane.PathLabel.Click += OnLeftPaneActivated2;
             }
             else
@@ -285,8 +285,8 @@ public sealed partial class MainForm : Form
                 lv.KeyDown += OnRightListKeyDown;
                 lv.ColumnClick += OnRightColumnClick;
                 lv.Click += OnRightItemClick;
-                lv.BeforeLabelEdit += OnLabelEditCheck;
-                lv.AfterLabelEdit += OnLabelEditDone;
+                lv.BeforeLabelEdit += OnRightBeforeLabelEdit;
+                lv.AfterLabelEdit += OnRightAfterLabelEdit;
                 pane.PathLabel.Click += OnRightPaneActivated2;
             }
             lv.KeyUp += OnFileListKeyUp;
@@ -486,15 +486,15 @@ public sealed partial class MainForm : Form
     // a released Shift or Ctrl no longer blocks the single-click activation.
     private void OnFileListKeyUp(object sender, KeyEventArgs e)
     {
-        copyPending = e.Shift;
-        isRefreshPending = e.Control;
-        isClosing = e.Shift;
-        deletePending = e.Control;
+        leftShiftDown = e.Shift;
+        leftControlDown = e.Control;
+        rightShiftDown = e.Shift;
+        rightControlDown = e.Control;
     }
     // files changed outside while the window was inactive: list both panes again.
     private void RefreshChangedPanes()
     {
-        driveNotFound = false;
+        panesOutdated = false;
         RefreshPanes();
     }
     #endregion
@@ -535,7 +535,7 @@ public sealed partial class MainForm : Form
                     if (idx != -1)
                         leftDriveBox.SelectedIndex = idx;
                     else
-                        driveNotFound = true;
+                        panesOutdated = true;
                     HighlightDriveButton(true);
                     driveListReady = true;
                 }
@@ -548,12 +548,12 @@ public sealed partial class MainForm : Form
                     if (idx != -1)
                         rightDriveBox.SelectedIndex = idx;
                     else
-                        driveNotFound = true;
+                        panesOutdated = true;
                     HighlightDriveButton(false);
                     driveListReady = true;
                 }
             }
-            if (driveNotFound)
+            if (panesOutdated)
             {
                 RefreshChangedPanes();   
             }
@@ -576,19 +576,19 @@ public sealed partial class MainForm : Form
         }
     }
     // in-place rename of a list item (its name without the extension): not "..", only in a folder pane.
-    private void OnLabelEditBefore(object sender, LabelEditEventArgs e)
+    private void OnLeftBeforeLabelEdit(object sender, LabelEditEventArgs e)
     {
         CheckLabelEdit(true, (ListView)sender, e);
     }
-    private void OnLabelEditAfter(object sender, LabelEditEventArgs e)
+    private void OnLeftAfterLabelEdit(object sender, LabelEditEventArgs e)
     {
         RenameEditedItem(true, (ListView)sender, e);
     }
-    private void OnLabelEditCheck(object sender, LabelEditEventArgs e)
+    private void OnRightBeforeLabelEdit(object sender, LabelEditEventArgs e)
     {
         CheckLabelEdit(false, (ListView)sender, e);
     }
-    private void OnLabelEditDone(object sender, LabelEditEventArgs e)
+    private void OnRightAfterLabelEdit(object sender, LabelEditEventArgs e)
     {
         RenameEditedItem(false, (ListView)sender, e);
     }
@@ -699,16 +699,16 @@ public sealed partial class MainForm : Form
         }
     }
     
-    #region Copy, move and delete
-    private void CopySelected()
+    #region Encrypt, decrypt and sign
+    private void EncryptSelected()
     {
-        TransferSelected(true);
+        EncryptOrDecryptSelected(true);
     }
-    private void MoveSelected()
+    private void DecryptSelected()
     {
-        TransferSelected(false);
+        EncryptOrDecryptSelected(false);
     }
-    private void TransferSelected(bool copy)
+    private void EncryptOrDecryptSelected(bool encrypt)
     {
         try
         {
@@ -722,7 +722,7 @@ public sealed partial class MainForm : Form
                 || dcs.Kind == FilePane.PaneKind.Remote || newsrc.Kind == FilePane.PaneKind.Remote)
                 return;
 
-            using EncryptionDialog uf = new EncryptionDialog(copy);
+            using EncryptionDialog uf = new EncryptionDialog(encrypt);
             uf.destinationBox.Text = newsrc.CurrentPath;
             uf.sourceDirectory = dcs.CurrentPath;
             AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
@@ -736,15 +736,15 @@ public sealed partial class MainForm : Form
             ExMsgBox.Show(err);
         }
     }
-    private void OnCopyMenuClick(object sender, EventArgs e)
+    private void OnEncryptClick(object sender, EventArgs e)
     {
-        CopySelected();
+        EncryptSelected();
     }
-    private void OnMoveMenuClick(object sender, EventArgs e)
+    private void OnDecryptClick(object sender, EventArgs e)
     {
-        MoveSelected();
+        DecryptSelected();
     }
-    private void DeleteSelected()
+    private void SignSelected()
     {
         try
         {
@@ -772,9 +772,9 @@ public sealed partial class MainForm : Form
             ExMsgBox.Show(err);
         }
     }
-    private void OnDeleteMenuClick(object sender, EventArgs e)
+    private void OnSignClick(object sender, EventArgs e)
     {
-        DeleteSelected();
+        SignSelected();
     }
 
     // Adds the marked files of the pane that exist; when none, the selected ones.

@@ -832,14 +832,14 @@ public sealed partial class MainForm : Form
     {
         if (x.Button == MouseButtons.Right)
         {
-            this.dragInProgress = true;
+            this.rightButtonDown = true;
             this.idleTicks = 0L;
             this.contextMenuTimer.Start();
         }
     }
     private void OnListMouseUp(object i, MouseEventArgs x)
     {
-        this.dragInProgress = false;
+        this.rightButtonDown = false;
         this.contextMenuTimer.Stop();
     }
     // Apps key: the point below the focused item of the pane, else the middle of the pane.
@@ -904,11 +904,11 @@ public sealed partial class MainForm : Form
                     k2.Show(k1, i);
                 }
 
-                this.dragInProgress = false;
-                this.copyPending = false;
-                this.isClosing = false;
-                this.isRefreshPending = false;
-                this.deletePending = false;
+                this.rightButtonDown = false;
+                this.leftShiftDown = false;
+                this.rightShiftDown = false;
+                this.leftControlDown = false;
+                this.rightControlDown = false;
             }
         }
         catch (System.Exception)

@@ -178,12 +178,12 @@ public class FileOperationTests : IDisposable
         Assert.True(File.Exists(a + "first.md") && File.ReadAllText(a + "two.txt") == "2");
 
         ListView list = Pane(true).FileList;
-        Call(form, "OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "two").Index, "second"));
+        Call(form, "OnLeftAfterLabelEdit", list, new LabelEditEventArgs(Item(true, "two").Index, "second"));
         Assert.True(File.Exists(a + "second.txt"));
-        Call(form, "OnLabelEditAfter", list, new LabelEditEventArgs(Item(true, "second").Index, " "));
+        Call(form, "OnLeftAfterLabelEdit", list, new LabelEditEventArgs(Item(true, "second").Index, " "));
         Assert.True(File.Exists(a + "second.txt"));
         LabelEditEventArgs up = new LabelEditEventArgs(Item(true, "..").Index);
-        Call(form, "OnLabelEditBefore", list, up);
+        Call(form, "OnLeftBeforeLabelEdit", list, up);
         Assert.True(up.CancelEdit);
     }
 

@@ -147,10 +147,10 @@ public class HelpSystemTests : IDisposable
         for (int tick = 0; tick < 3; tick++)
             Call(form, "OnPollTimerTick", contextMenuTimer, EventArgs.Empty);
         Assert.True(contextMenuTimer.Enabled);
-        Assert.True(Field<bool>(form, "dragInProgress"));
+        Assert.True(Field<bool>(form, "rightButtonDown"));
 
         Call(form, "OnPollTimerTick", contextMenuTimer, EventArgs.Empty);
         Assert.False(contextMenuTimer.Enabled);
-        Assert.False(Field<bool>(form, "dragInProgress"));
+        Assert.False(Field<bool>(form, "rightButtonDown"));
     }
 }

@@ -363,7 +363,7 @@ public class MainWindowTests : IDisposable
         Click("OnListLayoutClick");
         Pane(true).SortColumn = 3;
         Pane(true).ShowHidden = true;
-        Click("OnTabsChanged");
+        Click("OnSaveSettingsClick");
         Assert.True(File.Exists(AppSettings.SettingsFile));
         Assert.Equal(2, AppSettings.LeftTabStates.Count);
 
@@ -402,7 +402,7 @@ public class MainWindowTests : IDisposable
         Start(data, right);
         Call(form, "ResetStateAndWatch", form, EventArgs.Empty);
         File.WriteAllText(Path.Combine(right, "outside.txt"), "o");
-        for (int wait = 0; wait < 50 && !Field<bool>(form, "isDragging"); wait++)
+        for (int wait = 0; wait < 50 && !Field<bool>(form, "filesChanged"); wait++)
         {
             Thread.Sleep(100);
             Application.DoEvents();

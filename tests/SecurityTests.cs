@@ -171,7 +171,7 @@ public class SecurityTests : IDisposable
     public void EncryptedFilesDecryptByEnterOnlyWithTheirPassword()
     {
         Press(true, Keys.Insert, "a.txt", "c.bin");
-        Assert.Empty(Answering(d => Fill(d, null, 4, "secret12"), () => Call(form, "OnCopyMenuClick", null, EventArgs.Empty)));
+        Assert.Empty(Answering(d => Fill(d, null, 4, "secret12"), () => Call(form, "OnEncryptClick", null, EventArgs.Empty)));
         Assert.NotEqual(File.ReadAllBytes(left + "c.bin").Take(32), File.ReadAllBytes(right + "c.bin.aes256").Take(32));
 
         string target = Path.Combine(root, "D");
@@ -183,9 +183,9 @@ public class SecurityTests : IDisposable
 
         // Base64 needs no password; decrypting picks the algorithm by extension
         Press(true, Keys.Insert, "b.txt");
-        Answering(d => Fill(d, null, 0, ""), () => Call(form, "OnCopyMenuClick", null, EventArgs.Empty));
+        Answering(d => Fill(d, null, 0, ""), () => Call(form, "OnEncryptClick", null, EventArgs.Empty));
         Press(false, Keys.Insert, "b.txt.b64");
-        Assert.Empty(Answering(d => Fill(d, target, -1, ""), () => Call(form, "OnMoveMenuClick", null, EventArgs.Empty)));
+        Assert.Empty(Answering(d => Fill(d, target, -1, ""), () => Call(form, "OnDecryptClick", null, EventArgs.Empty)));
         Assert.Equal("second file\n", File.ReadAllText(Path.Combine(target, "b.txt")));
     }
 
@@ -241,7 +241,7 @@ public class SecurityTests : IDisposable
             Press(true, Keys.Insert, "a.txt", "c.bin");
             string[] listed = null;
             Answering(d => { listed = Field<ListView>(d, "lsvWindowsCert").SelectedItems.Cast<ListViewItem>().Select(i => i.Text).ToArray(); Click(d, "btnOk"); },
-                () => Call(form, "OnDeleteMenuClick", null, EventArgs.Empty));
+                () => Call(form, "OnSignClick", null, EventArgs.Empty));
             Assert.Equal(new[] { "kCommanderTest" }, listed);
             Assert.True(File.Exists(right + "a.txt.p7m"));
 
@@ -272,7 +272,7 @@ public class SecurityTests : IDisposable
             ec = new X509Certificate2(root + "/ec.pem");
             AddToStore(StoreName.My, ec);
             Assert.Empty(Answering(d => { listed = Field<ListView>(d, "lsvWindowsCert").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToArray(); d.Close(); },
-                () => { Press(true, Keys.None, "a.txt"); Call(form, "OnDeleteMenuClick", null, EventArgs.Empty); }));
+                () => { Press(true, Keys.None, "a.txt"); Call(form, "OnSignClick", null, EventArgs.Empty); }));
             Assert.Equal(new[] { "kCommanderEc", "kCommanderTest" }, listed);
         }
         finally
