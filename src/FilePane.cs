@@ -423,7 +423,7 @@ public class FilePane : UserControl
         return true;
     }
     /// <summary>Steps forward again after RestorePreviousPath; false when there is nothing to step to.</summary>
-    public bool TryReloadState()
+    public bool RestoreNextPath()
     {
         if (forwardHistory.Count == 0)
         {
@@ -461,7 +461,7 @@ public class FilePane : UserControl
     }
     private void OnForwardClick(object sender, EventArgs e)
     {
-        if (TryReloadState() && paneChanged != null)
+        if (RestoreNextPath() && paneChanged != null)
         {
             paneChanged(this);
         }

@@ -59,12 +59,12 @@ public sealed class GlobalHook
 		return CallNextHookEx(hookHandle, nCode, wParam, lParam);
 		}
 
-		HookEventArgs df = new HookEventArgs();
-		df.Code = nCode;
-		df.WParam = wParam;
-		df.LParam = lParam;
+		HookEventArgs args = new HookEventArgs();
+		args.Code = nCode;
+		args.WParam = wParam;
+		args.LParam = lParam;
 
-		OnHookEvent(df);
+		OnHookEvent(args);
 
 		return CallNextHookEx(hookHandle, nCode, wParam, lParam);
 	}

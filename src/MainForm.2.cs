@@ -45,16 +45,16 @@ public sealed partial class MainForm : Form {
 			newFolderKeyButton.Width = iMaxWidth;
 			deleteKeyButton.Width = iMaxWidth;
 			exitKeyButton.Width = iMaxWidth;
-			FilePane filePane1 = GetActiveTab(leftPaneActive);
-			if(filePane1 == null) {
+			FilePane activePane = GetActiveTab(leftPaneActive);
+			if(activePane == null) {
 				return;
 			}
-			filePane1.UpdateStatus();
-			FilePane filePane2 = GetActiveTab(!leftPaneActive);
-			if(filePane2 == null) {
+			activePane.UpdateStatus();
+			FilePane otherPane = GetActiveTab(!leftPaneActive);
+			if(otherPane == null) {
 				return;
 			}
-			filePane2.UpdateStatus();
+			otherPane.UpdateStatus();
 		}
 		catch(Exception e) {
 			ExMsgBox.Show(e);
@@ -605,8 +605,8 @@ public sealed partial class MainForm : Form {
 				foreach(string sDir in asDirs) {
 					FileAttributes fiFileAttrb = File.GetAttributes(sDir);
 					int iCollapseIcon = 11;
-					if(((int)fiFileAttrb & (int)FileAttributes.System) > 0 ||
-						((int)fiFileAttrb & (int)FileAttributes.Hidden) > 0) {
+					if((fiFileAttrb & FileAttributes.System) > 0 ||
+						(fiFileAttrb & FileAttributes.Hidden) > 0) {
 						iCollapseIcon = 14;
 					}
 					string sDirName = Path.GetFileName(sDir);

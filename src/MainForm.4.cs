@@ -62,50 +62,50 @@ public sealed partial class MainForm : Form
 				case Keys.Space:
 					if (leftPane.IsReady && leftPane.Kind != FilePane.PaneKind.Archive && leftPane.Kind != FilePane.PaneKind.Remote && leftList.FocusedItem.Text != StringTable.Get(-2119114443))
 					{
-						string text = Path.Combine(leftPane.CurrentPath, leftList.FocusedItem.Text);
+						string folder = Path.Combine(leftPane.CurrentPath, leftList.FocusedItem.Text);
 						if (leftList.FocusedItem.SubItems.Count > 1 && leftList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
-							text = text + StringTable.Get(-2119122181) + leftList.FocusedItem.SubItems[1].Text;
+							folder = folder + StringTable.Get(-2119122181) + leftList.FocusedItem.SubItems[1].Text;
 						}
-						text = FileUtils.AddTrailingSlash(text);
-						if (Directory.Exists(text))
+						folder = FileUtils.AddTrailingSlash(folder);
+						if (Directory.Exists(folder))
 						{
-							long num = 0L;
+							long size = 0L;
 							try
 							{
-								FileUtils.GetDirectorySize(text, ref num);
+								FileUtils.GetDirectorySize(folder, ref size);
 							}
 							catch
 							{
 							}
-							if (num >= 0L)
+							if (size >= 0L)
 							{
 								if (AppSettings.ActiveOptions.SizeUnit == 0)
 								{
-									if (num >= 1048576L)
+									if (size >= 1048576L)
 									{
-										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
+										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1048576L, StringTable.Get(-2119111830));
 									}
-									else if (num >= 1024L)
+									else if (size >= 1024L)
 									{
-										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
+										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1024L, StringTable.Get(-2119110979));
 									}
 									else
 									{
-										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
+										leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1L, StringTable.Get(-2119110988));
 									}
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 1)
 								{
-									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
+									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1L, StringTable.Get(-2119110988));
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 2)
 								{
-									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
+									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1024L, StringTable.Get(-2119110979));
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 3)
 								{
-									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
+									leftList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1048576L, StringTable.Get(-2119111830));
 								}
 							}
 						}
@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				default:
-					if (e.KeyValue == 107)
+					if (e.KeyCode == Keys.Add)
 					{
 						if (e.Control)
 						{
@@ -239,7 +239,7 @@ public sealed partial class MainForm : Form
 							this.OnMarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyValue == 109)
+					else if (e.KeyCode == Keys.Subtract)
 					{
 						if (e.Control)
 						{
@@ -251,11 +251,11 @@ public sealed partial class MainForm : Form
 							this.OnUnmarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyValue == 106)
+					else if (e.KeyCode == Keys.Multiply)
 					{
 						this.OnInvertMarksClick(sender, new EventArgs());
 					}
-					else if (e.KeyValue == 111)
+					else if (e.KeyCode == Keys.Divide)
 					{
 						this.OnRefreshClick2(sender, new EventArgs());
 					}
@@ -308,50 +308,50 @@ public sealed partial class MainForm : Form
 				case Keys.Space:
 					if (rightPane.IsReady && rightPane.Kind != FilePane.PaneKind.Archive && rightPane.Kind != FilePane.PaneKind.Remote && rightList.FocusedItem.Text != StringTable.Get(-2119114443))
 					{
-						string text = Path.Combine(rightPane.CurrentPath, rightList.FocusedItem.Text);
+						string folder = Path.Combine(rightPane.CurrentPath, rightList.FocusedItem.Text);
 						if (rightList.FocusedItem.SubItems.Count > 1 && rightList.FocusedItem.SubItems[1].Text.Length > 0)
 						{
-							text = text + StringTable.Get(-2119122181) + rightList.FocusedItem.SubItems[1].Text;
+							folder = folder + StringTable.Get(-2119122181) + rightList.FocusedItem.SubItems[1].Text;
 						}
-						text = FileUtils.AddTrailingSlash(text);
-						if (Directory.Exists(text))
+						folder = FileUtils.AddTrailingSlash(folder);
+						if (Directory.Exists(folder))
 						{
-							long num = 0L;
+							long size = 0L;
 							try
 							{
-								FileUtils.GetDirectorySize(text, ref num);
+								FileUtils.GetDirectorySize(folder, ref size);
 							}
 							catch
 							{
 							}
-							if (num > 0L)
+							if (size > 0L)
 							{
 								if (AppSettings.ActiveOptions.SizeUnit == 0)
 								{
-									if (num >= 1048576L)
+									if (size >= 1048576L)
 									{
-										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
+										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1048576L, StringTable.Get(-2119111830));
 									}
-									else if (num >= 1024L)
+									else if (size >= 1024L)
 									{
-										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
+										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1024L, StringTable.Get(-2119110979));
 									}
 									else
 									{
-										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
+										rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1L, StringTable.Get(-2119110988));
 									}
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 1)
 								{
-									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1L, StringTable.Get(-2119110988));
+									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1L, StringTable.Get(-2119110988));
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 2)
 								{
-									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1024L, StringTable.Get(-2119110979));
+									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1024L, StringTable.Get(-2119110979));
 								}
 								else if (AppSettings.ActiveOptions.SizeUnit == 3)
 								{
-									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(num, 1048576L, StringTable.Get(-2119111830));
+									rightList.FocusedItem.SubItems[2].Text = FileUtils.FormatSize(size, 1048576L, StringTable.Get(-2119111830));
 								}
 							}
 						}
@@ -473,7 +473,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				default:
-					if (e.KeyValue == 107)
+					if (e.KeyCode == Keys.Add)
 					{
 						if (e.Control)
 						{
@@ -485,7 +485,7 @@ public sealed partial class MainForm : Form
 							this.OnMarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyValue == 109)
+					else if (e.KeyCode == Keys.Subtract)
 					{
 						if (e.Control)
 						{
@@ -497,11 +497,11 @@ public sealed partial class MainForm : Form
 							this.OnUnmarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyValue == 106)
+					else if (e.KeyCode == Keys.Multiply)
 					{
 						this.OnInvertMarksClick(sender, new EventArgs());
 					}
-					else if (e.KeyValue == 111)
+					else if (e.KeyCode == Keys.Divide)
 					{
 						this.OnRefreshClick2(sender, new EventArgs());
 					}
@@ -553,24 +553,24 @@ public sealed partial class MainForm : Form
 				if (folder != null)
 				{
 					pane.Connection = folder;
-					string text = FileUtils.AddSlash(entry.Checksum);
-					if (this.LoadDirectory(this.leftPaneActive, text))
+					string remotePath = FileUtils.AddSlash(entry.Checksum);
+					if (this.LoadDirectory(this.leftPaneActive, remotePath))
 					{
 						this.openFolders.Add(folder);
 						pane.HideBusyPanel();
-						pane.RemotePath = text;
+						pane.RemotePath = remotePath;
 						pane.Connection.ChangeDirectory(pane.RemotePath);
 						this.ReloadDriveList();
-						int value = this.openFolders.IndexOf(folder);
-						string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
+						int folderIndex = this.openFolders.IndexOf(folder);
+						string driveKey = StringTable.Get(-2119153793) + Convert.ToString(folderIndex);
 						this.driveListReady = false;
 						if (this.leftPaneActive)
 						{
-							this.leftDriveBox.SelectedIndex = this.leftDriveBox.FindString(text2);
+							this.leftDriveBox.SelectedIndex = this.leftDriveBox.FindString(driveKey);
 						}
 						else
 						{
-							this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString(text2);
+							this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString(driveKey);
 						}
 						this.ShowTabLocation(this.leftPaneActive, ref pane);
 						this.ReloadPane(!this.leftPaneActive);
@@ -633,23 +633,23 @@ public sealed partial class MainForm : Form
 			if (Clipboard.ContainsFileDropList() && (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network))
 			{
 				StringCollection fileDropList = Clipboard.GetFileDropList();
-				string text = string.Empty;
-				bool flag = true;
-				foreach (string text2 in fileDropList)
+				string sources = string.Empty;
+				bool fromOtherFolder = true;
+				foreach (string file in fileDropList)
 				{
-					if (FileUtils.TrimTrailingSlash(pane.CurrentPath).ToLower() == Path.GetDirectoryName(text2).ToLower())
+					if (FileUtils.TrimTrailingSlash(pane.CurrentPath).ToLower() == Path.GetDirectoryName(file).ToLower())
 					{
-						flag = false;
+						fromOtherFolder = false;
 						break;
 					}
-					text += FileUtils.TrimTrailingSlash(text2);
-					text += StringTable.Get(-2119153889);
+					sources += FileUtils.TrimTrailingSlash(file);
+					sources += StringTable.Get(-2119153889);
 				}
-				if (flag)
+				if (fromOtherFolder)
 				{
-					if (text.Length > 0)
+					if (sources.Length > 0)
 					{
-						text += StringTable.Get(-2119153889);
+						sources += StringTable.Get(-2119153889);
 						FileOperation operation = new FileOperation();
 						operation.Caption = McMsg.LBL_APP;
 						operation.Mode = AppOptions.OverwriteMode.Copy;
@@ -658,7 +658,7 @@ public sealed partial class MainForm : Form
 							operation.Mode = AppOptions.OverwriteMode.Move;
 						}
 						operation.Target = FileUtils.TrimTrailingSlash(pane.CurrentPath);
-						operation.Sources = FileUtils.TrimTrailingSlash(text);
+						operation.Sources = FileUtils.TrimTrailingSlash(sources);
 						operation.SetCallback(new FileOperation.FileOperationCallback(this.OnTaskFinished));
 						ThreadStart start = new ThreadStart(operation.Run);
 						Thread thread = new Thread(start);
@@ -667,57 +667,57 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					foreach (string text3 in fileDropList)
+					foreach (string file in fileDropList)
 					{
-						string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(text3);
-						string extension = Path.GetExtension(text3);
-						string text4 = FileUtils.AddTrailingSlash(pane.CurrentPath);
-						string text5 = text4 + fileNameWithoutExtension + extension;
-						if (File.Exists(text5))
+						string fileNameWithoutExtension = Path.GetFileNameWithoutExtension(file);
+						string extension = Path.GetExtension(file);
+						string folder = FileUtils.AddTrailingSlash(pane.CurrentPath);
+						string target = folder + fileNameWithoutExtension + extension;
+						if (File.Exists(target))
 						{
-							text5 = string.Concat(new string[]
+							target = string.Concat(new string[]
 							{
-								text4,
+								folder,
 								fileNameWithoutExtension,
 								StringTable.Get(-2119113263),
 								McMsg.LBL_FILEDUPLICATE,
 								extension
 							});
 						}
-						int num = 2;
-						while (File.Exists(text5))
+						int copyNumber = 2;
+						while (File.Exists(target))
 						{
-							text5 = string.Concat(new string[]
+							target = string.Concat(new string[]
 							{
-								text4,
+								folder,
 								fileNameWithoutExtension,
 								StringTable.Get(-2119113263),
 								McMsg.LBL_FILEDUPLICATE,
 								StringTable.Get(-2119154325),
-								num.ToString(),
+								copyNumber.ToString(),
 								StringTable.Get(-2119154333),
 								extension
 							});
-							num++;
-							if (num <= 2147483646 && num >= 0)
+							copyNumber++;
+							if (copyNumber <= 2147483646 && copyNumber >= 0)
 							{
 								continue;
 							}
 							break;
 						}
-						FileOperation operation2 = new FileOperation();
-						operation2.Caption = McMsg.LBL_APP;
-						operation2.Mode = AppOptions.OverwriteMode.Copy;
+						FileOperation operation = new FileOperation();
+						operation.Caption = McMsg.LBL_APP;
+						operation.Mode = AppOptions.OverwriteMode.Copy;
 						if (!this.copyMode)
 						{
-							operation2.Mode = AppOptions.OverwriteMode.Move;
+							operation.Mode = AppOptions.OverwriteMode.Move;
 						}
-						operation2.Target = FileUtils.TrimTrailingSlash(text5);
-						operation2.Sources = FileUtils.TrimTrailingSlash(text3);
-						operation2.SetCallback(new FileOperation.FileOperationCallback(this.OnTaskFinished));
-						ThreadStart start2 = new ThreadStart(operation2.Run);
-						Thread thread2 = new Thread(start2);
-						thread2.Start();
+						operation.Target = FileUtils.TrimTrailingSlash(target);
+						operation.Sources = FileUtils.TrimTrailingSlash(file);
+						operation.SetCallback(new FileOperation.FileOperationCallback(this.OnTaskFinished));
+						ThreadStart start = new ThreadStart(operation.Run);
+						Thread thread = new Thread(start);
+						thread.Start();
 					}
 				}
 			}
@@ -739,9 +739,9 @@ public sealed partial class MainForm : Form
 			}
 			List<string> list = this.CollectSelectedPaths(left, false, true, true);
 			StringCollection stringCollection = new StringCollection();
-			foreach (string value in list)
+			foreach (string path in list)
 			{
-				stringCollection.Add(value);
+				stringCollection.Add(path);
 			}
 			if (copy)
 			{
@@ -779,39 +779,39 @@ public sealed partial class MainForm : Form
 			{
 				return;
 			}
-			string text = this.commandLineBox.Text;
+			string commandLine = this.commandLineBox.Text;
 			this.commandLineBox.Text = string.Empty;
-			if (text.Length > 0)
+			if (commandLine.Length > 0)
 			{
-				string text2;
-				string text3;
-				FileUtils.ParseCommand(text, out text2, out text3);
-				string a = text2.ToLower();
-				string text4 = text3;
-				if (text.Trim().Length > 0 && !this.commandLineBox.Items.Contains(text))
+				string command;
+				string arguments;
+				FileUtils.ParseCommand(commandLine, out command, out arguments);
+				string commandName = command.ToLower();
+				string path = arguments;
+				if (commandLine.Trim().Length > 0 && !this.commandLineBox.Items.Contains(commandLine))
 				{
-					this.commandLineBox.Items.Add(text);
+					this.commandLineBox.Items.Add(commandLine);
 					if (this.commandLineBox.Items.Count > 0)
 					{
 						this.historyIndex = this.commandLineBox.Items.Count - 1;
 					}
 				}
-				if (a == StringTable.Get(-2119154368))
+				if (commandName == StringTable.Get(-2119154368))
 				{
-					if (!text4.StartsWith(StringTable.Get(-2119153681)))
+					if (!path.StartsWith(StringTable.Get(-2119153681)))
 					{
-						if (text4 == StringTable.Get(-2119114443))
+						if (path == StringTable.Get(-2119114443))
 						{
-							text4 = FileUtils.GetParentPath(pane.CurrentPath);
+							path = FileUtils.GetParentPath(pane.CurrentPath);
 						}
 						else
 						{
-							text4 = Path.GetFullPath(Path.Combine(pane.CurrentPath, text4));
-							if (!Path.IsPathRooted(text4))
+							path = Path.GetFullPath(Path.Combine(pane.CurrentPath, path));
+							if (!Path.IsPathRooted(path))
 							{
 								return;
 							}
-							if (!Directory.Exists(text4))
+							if (!Directory.Exists(path))
 							{
 								ExMsgBox.Show(McMsg.MSG_NOPATH, true);
 								return;
@@ -822,7 +822,7 @@ public sealed partial class MainForm : Form
 					{
 						try
 						{
-							Path.GetFullPath(text4);
+							Path.GetFullPath(path);
 							this.driveListReady = false;
 							if (this.leftPaneActive)
 							{
@@ -836,13 +836,13 @@ public sealed partial class MainForm : Form
 						}
 						catch
 						{
-							this.ShowShares(this.leftPaneActive, FileUtils.AddTrailingSlash(text4));
+							this.ShowShares(this.leftPaneActive, FileUtils.AddTrailingSlash(path));
 							return;
 						}
 					}
-					if (pane != null && text4 != null && text4.Length > 0 && text4.ToLower() != pane.CurrentPath.ToLower())
+					if (pane != null && path != null && path.Length > 0 && path.ToLower() != pane.CurrentPath.ToLower())
 					{
-						pane.CurrentPath = FileUtils.AddTrailingSlash(text4);
+						pane.CurrentPath = FileUtils.AddTrailingSlash(path);
 						this.RegisterRootPath(pane.CurrentPath);
 						if (!FileUtils.FillFileList(pane.CurrentPath, pane.FileList, this.leftPaneActive, ref this.smallIcons, ref this.largeIcons, pane.ShowHidden, pane.SortColumn, pane.SortDescending) && pane.RestorePreviousPath())
 						{
@@ -857,9 +857,9 @@ public sealed partial class MainForm : Form
 						}
 					}
 				}
-				else if (!FileUtils.TryRunInternal(text2, text3, this.lastPath))
+				else if (!FileUtils.TryRunInternal(command, arguments, this.lastPath))
 				{
-					FileUtils.RunExternal(text2, text3, this.lastPath);
+					FileUtils.RunExternal(command, arguments, this.lastPath);
 				}
 			}
 			if (pane != null)
@@ -907,35 +907,35 @@ public sealed partial class MainForm : Form
 		FilePane pane = this.GetActiveTab(true);
 		if (pane != null)
 		{
-			string text = string.Empty;
+			string location = string.Empty;
 			if (pane.Kind == FilePane.PaneKind.Local)
 			{
-				text = pane.CurrentPath;
+				location = pane.CurrentPath;
 			}
 			else if (pane.Kind == FilePane.PaneKind.Network)
 			{
-				text = pane.CurrentPath;
+				location = pane.CurrentPath;
 			}
 			else if (pane.Kind == FilePane.PaneKind.Remote)
 			{
 				if (pane.Connection != null)
 				{
-					text = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
+					location = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
 				}
 				else
 				{
-					text = pane.CurrentPath;
+					location = pane.CurrentPath;
 				}
 			}
 			else if (pane.Kind == FilePane.PaneKind.Archive)
 			{
-				text = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
+				location = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
 				if (pane.ArchiveFolder.Length > 0)
 				{
-					text = text + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
+					location = location + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
 				}
 			}
-			this.PathLabel.Text = text + StringTable.Get(-2119153871);
+			this.PathLabel.Text = location + StringTable.Get(-2119153871);
 			this.lastPath = pane.CurrentPath;
 		}
 	}
@@ -945,35 +945,35 @@ public sealed partial class MainForm : Form
 		FilePane pane = this.GetActiveTab(false);
 		if (pane != null)
 		{
-			string text = string.Empty;
+			string location = string.Empty;
 			if (pane.Kind == FilePane.PaneKind.Local)
 			{
-				text = pane.CurrentPath;
+				location = pane.CurrentPath;
 			}
 			else if (pane.Kind == FilePane.PaneKind.Network)
 			{
-				text = pane.CurrentPath;
+				location = pane.CurrentPath;
 			}
 			else if (pane.Kind == FilePane.PaneKind.Remote)
 			{
 				if (pane.Connection != null)
 				{
-					text = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
+					location = FileUtils.FormatAddress(pane.Connection.GetAddress()) + pane.RemotePath;
 				}
 				else
 				{
-					text = pane.CurrentPath;
+					location = pane.CurrentPath;
 				}
 			}
 			else if (pane.Kind == FilePane.PaneKind.Archive)
 			{
-				text = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
+				location = pane.CurrentPath + Path.GetFileName(FileUtils.TrimTrailingSlash(pane.ArchiveFile));
 				if (pane.ArchiveFolder.Length > 0)
 				{
-					text = text + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
+					location = location + StringTable.Get(-2119153885) + pane.ArchiveFolder + StringTable.Get(-2119153863);
 				}
 			}
-			this.PathLabel.Text = text + StringTable.Get(-2119153871);
+			this.PathLabel.Text = location + StringTable.Get(-2119153871);
 			this.lastPath = pane.CurrentPath;
 		}
 	}
@@ -1030,8 +1030,8 @@ public sealed partial class MainForm : Form
 		{
 			return;
 		}
-		string text = this.GetSelectedDrive(ref this.leftDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
-		int index = Convert.ToInt32(text);
+		string folderNumber = this.GetSelectedDrive(ref this.leftDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
+		int index = Convert.ToInt32(folderNumber);
 		FilePane pane = this.GetActiveTab(true);
 		FolderItem2 folder = this.openFolders[index];
 		if (pane != null)
@@ -1046,10 +1046,10 @@ public sealed partial class MainForm : Form
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
 			this.ShowTabLocation(true, ref pane);
-			int value = this.openFolders.IndexOf(folder);
-			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
+			int folderIndex = this.openFolders.IndexOf(folder);
+			string driveKey = StringTable.Get(-2119153793) + Convert.ToString(folderIndex);
 			this.driveListReady = false;
-			this.leftDriveBox.SelectedIndex = this.leftDriveBox.FindString(text2);
+			this.leftDriveBox.SelectedIndex = this.leftDriveBox.FindString(driveKey);
 			this.driveListReady = true;
 			return;
 		}
@@ -1071,8 +1071,8 @@ public sealed partial class MainForm : Form
 		{
 			return;
 		}
-		string text = this.GetSelectedDrive(ref this.rightDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
-		int index = Convert.ToInt32(text);
+		string folderNumber = this.GetSelectedDrive(ref this.rightDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
+		int index = Convert.ToInt32(folderNumber);
 		FilePane pane = this.GetActiveTab(false);
 		FolderItem2 folder = this.openFolders[index];
 		if (pane != null)
@@ -1087,10 +1087,10 @@ public sealed partial class MainForm : Form
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
 			this.ShowTabLocation(false, ref pane);
-			int value = this.openFolders.IndexOf(folder);
-			string text2 = StringTable.Get(-2119153793) + Convert.ToString(value);
+			int folderIndex = this.openFolders.IndexOf(folder);
+			string driveKey = StringTable.Get(-2119153793) + Convert.ToString(folderIndex);
 			this.driveListReady = false;
-			this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString(text2);
+			this.rightDriveBox.SelectedIndex = this.rightDriveBox.FindString(driveKey);
 			this.driveListReady = true;
 			return;
 		}
@@ -1104,23 +1104,23 @@ public sealed partial class MainForm : Form
 		{
 			FilePane pane = this.GetActiveTab(true);
 			ListViewItem focusedItem = pane?.FileList.FocusedItem;
-			string text = pane?.CurrentPath;
+			string path = pane?.CurrentPath;
 			if (pane == null)
 			{
 				return;
 			}
 			if (focusedItem.Text != StringTable.Get(-2119114443))
 			{
-				text += focusedItem.Text;
+				path += focusedItem.Text;
 				if (focusedItem.SubItems.Count > 1 && focusedItem.SubItems[1].Text.Length > 0)
 				{
-					text = text + StringTable.Get(-2119122181) + focusedItem.SubItems[1].Text;
+					path = path + StringTable.Get(-2119122181) + focusedItem.SubItems[1].Text;
 				}
 			}
 			else
 			{
-				text = FileUtils.GetParentPath(text);
-				text = FileUtils.TrimTrailingSlash(text);
+				path = FileUtils.GetParentPath(path);
+				path = FileUtils.TrimTrailingSlash(path);
 			}
 			this.ActivateSelectedItem(true);
 		}

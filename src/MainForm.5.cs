@@ -720,8 +720,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           {
             FileEntry entry = new FileEntry();
             entry.Name = reader.CurrentEntry().Name.Replace('\\', '/');
-            entry.Size = (long) reader.CurrentEntry().Size;
-            entry.Attributes = (System.IO.FileAttributes) reader.CurrentEntry().Attributes;
+            entry.Size = reader.CurrentEntry().Size;
+            entry.Attributes = reader.CurrentEntry().Attributes;
             entry.Modified = reader.CurrentEntry().Modified;
             FileUtils.AddEntry(entry, ref tree, reader.CurrentEntry().IsDirectory);
           }
@@ -741,7 +741,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
           FileEntry entry = new FileEntry();
           entry.Name = info.FileName.Replace('\\', '/');
           entry.Size = Convert.ToInt64(info.Size);
-          entry.Attributes = (System.IO.FileAttributes) ((int) info.Attributes);
+          entry.Attributes = (System.IO.FileAttributes) info.Attributes;
           entry.IsDirectory = info.IsDirectory;
           entry.Modified = info.LastWriteTime;
           FileUtils.AddEntry(entry, ref tree, info.IsDirectory);

@@ -18,15 +18,15 @@ public sealed partial class MainForm : Form
             AppSettings.LeftTabStates.Clear();
             AppSettings.RightTabStates.Clear();
             // iterate through each source tab and its controls and add the following tab lists.
-            FilePane dcs;
+            FilePane pane;
             for (int iTabs = 0; iTabs < LeftTabs.TabPages.Count; iTabs++)
             {
                 for (int iControls = 0; iControls < LeftTabs.TabPages[iTabs].Controls.Count; iControls++)
                 {
                     if (LeftTabs.TabPages[iTabs].Controls[iControls] is FilePane)
                     {
-                        dcs = (FilePane)LeftTabs.TabPages[iTabs].Controls[iControls];
-                        AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.ShowHidden));
+                        pane = (FilePane)LeftTabs.TabPages[iTabs].Controls[iControls];
+                        AppSettings.LeftTabStates.Add(new AppSettings.TabSnapshot(pane.CurrentPath, pane.IconMode, pane.SortColumn, pane.ShowHidden));
                     }
                 }
             }
@@ -37,8 +37,8 @@ public sealed partial class MainForm : Form
                 {
                     if (RightTabs.TabPages[iTabs].Controls[iControls] is FilePane)
                     {
-                        dcs = (FilePane)RightTabs.TabPages[iTabs].Controls[iControls];
-                        AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(dcs.CurrentPath, dcs.IconMode, dcs.SortColumn, dcs.ShowHidden));
+                        pane = (FilePane)RightTabs.TabPages[iTabs].Controls[iControls];
+                        AppSettings.RightTabStates.Add(new AppSettings.TabSnapshot(pane.CurrentPath, pane.IconMode, pane.SortColumn, pane.ShowHidden));
                     }
                 }
             }
@@ -61,13 +61,13 @@ public sealed partial class MainForm : Form
         try
         {
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
+            FilePane pane = GetActiveTab(leftPaneActive);
             ListView lv;
-            if (dcs == null)
+            if (pane == null)
                 return;
-            lv = dcs.FileList;
+            lv = pane.FileList;
             lv.View = View.LargeIcon;
-            dcs.ViewMode = lv.View;
+            pane.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = true;
             smallIconsMenuItem.Checked = false;
@@ -85,13 +85,13 @@ public sealed partial class MainForm : Form
             // force the Source as the active tab.
             leftPaneActive = true;
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(true);
-            if (dcs != null && dcs.FileList.FocusedItem == null && dcs.FileList.Items.Count > 0)
+            FilePane pane = GetActiveTab(true);
+            if (pane != null && pane.FileList.FocusedItem == null && pane.FileList.Items.Count > 0)
             {
                 // move focused state onto the first item.
-                dcs.FileList.Items[0].Selected = true;
-                dcs.FileList.Items[0].Focused = true;
-                dcs.FileList.Items[0].EnsureVisible();
+                pane.FileList.Items[0].Selected = true;
+                pane.FileList.Items[0].Focused = true;
+                pane.FileList.Items[0].EnsureVisible();
             }
         }
         catch (Exception err)
@@ -114,22 +114,22 @@ public sealed partial class MainForm : Form
         {
             leftPaneActive = true;
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            if (dcs == null)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            if (pane == null)
                 return;
             // set which view of the listview menu item will be checked on.
-            detailsMenuItem.Checked = dcs.ViewMode == View.Details ? true : false;
-            largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
-            smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
-            listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
+            detailsMenuItem.Checked = pane.ViewMode == View.Details ? true : false;
+            largeIconsMenuItem.Checked = pane.ViewMode == View.LargeIcon ? true : false;
+            smallIconsMenuItem.Checked = pane.ViewMode == View.SmallIcon ? true : false;
+            listMenuItem.Checked = pane.ViewMode == View.List ? true : false;
             fileListMenuItem.Checked = false;
             fileListAndTreeMenuItem.Checked = false;
             directoryTreeMenuItem.Checked = false;
-            if (dcs.IconMode == FilePane.IconSize.Sync) 
+            if (pane.IconMode == FilePane.IconSize.Sync) 
                 fileListMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Left)
+            else if (pane.IconMode == FilePane.IconSize.Left)
                 fileListAndTreeMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Right)
+            else if (pane.IconMode == FilePane.IconSize.Right)
                 directoryTreeMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !leftControlDown && !leftShiftDown)
                 ActivateSelectedItem(true);
@@ -145,21 +145,21 @@ public sealed partial class MainForm : Form
         {
             leftPaneActive = false;
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            if (dcs == null)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            if (pane == null)
                 return;
-            detailsMenuItem.Checked = dcs.ViewMode == View.Details ? true : false;
-            largeIconsMenuItem.Checked = dcs.ViewMode == View.LargeIcon ? true : false;
-            smallIconsMenuItem.Checked = dcs.ViewMode == View.SmallIcon ? true : false;
-            listMenuItem.Checked = dcs.ViewMode == View.List ? true : false;
+            detailsMenuItem.Checked = pane.ViewMode == View.Details ? true : false;
+            largeIconsMenuItem.Checked = pane.ViewMode == View.LargeIcon ? true : false;
+            smallIconsMenuItem.Checked = pane.ViewMode == View.SmallIcon ? true : false;
+            listMenuItem.Checked = pane.ViewMode == View.List ? true : false;
             fileListMenuItem.Checked = false;
             fileListAndTreeMenuItem.Checked = false;
             directoryTreeMenuItem.Checked = false;
-            if (dcs.IconMode == FilePane.IconSize.Sync) 
+            if (pane.IconMode == FilePane.IconSize.Sync) 
                 fileListMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Left)
+            else if (pane.IconMode == FilePane.IconSize.Left)
                 fileListAndTreeMenuItem.Checked = true;
-            else if (dcs.IconMode == FilePane.IconSize.Right)
+            else if (pane.IconMode == FilePane.IconSize.Right)
                 directoryTreeMenuItem.Checked = true;
             if (AppSettings.ActiveOptions.AutoRefresh && !rightControlDown && !rightShiftDown)
                 ActivateSelectedItem(false);
@@ -174,13 +174,13 @@ public sealed partial class MainForm : Form
         try
         {
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
+            FilePane pane = GetActiveTab(leftPaneActive);
             System.Windows.Forms.ListView lv;
-            if (dcs == null)
+            if (pane == null)
                 return;
-            lv = dcs.FileList;
+            lv = pane.FileList;
             lv.View = View.SmallIcon;
-            dcs.ViewMode = lv.View;
+            pane.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = false;
             smallIconsMenuItem.Checked = true;
@@ -196,13 +196,13 @@ public sealed partial class MainForm : Form
         try
         {
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
+            FilePane pane = GetActiveTab(leftPaneActive);
             ListView lv;
-            if (dcs == null)
+            if (pane == null)
                 return;
-            lv = dcs.FileList;
+            lv = pane.FileList;
             lv.View = View.List;
-            dcs.ViewMode = lv.View;
+            pane.ViewMode = lv.View;
             detailsMenuItem.Checked = false;
             largeIconsMenuItem.Checked = false;
             smallIconsMenuItem.Checked = false;
@@ -214,13 +214,13 @@ public sealed partial class MainForm : Form
         try
         {
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
+            FilePane pane = GetActiveTab(leftPaneActive);
             ListView lv;
-            if (dcs == null)
+            if (pane == null)
                 return;
-            lv = dcs.FileList;
+            lv = pane.FileList;
             lv.View = View.Details;
-            dcs.ViewMode = lv.View;
+            pane.ViewMode = lv.View;
             detailsMenuItem.Checked = true;
             largeIconsMenuItem.Checked = false;
             smallIconsMenuItem.Checked = false;
@@ -237,10 +237,10 @@ public sealed partial class MainForm : Form
     public void AddTab(bool left)
     {
         // check if tabcontrol's tab pages and active tab page have been setup.
-        FilePane dcs = GetActiveTab(left);
-        if (dcs == null)
+        FilePane pane = GetActiveTab(left);
+        if (pane == null)
             return;
-        AddTab(left, dcs.CurrentPath);
+        AddTab(left, pane.CurrentPath);
     }
     // add a tab with a new pane on the folder to a side and list it.
     public void AddTab(bool left, string path)
@@ -446,15 +446,15 @@ public sealed partial class MainForm : Form
             if (path == null || !Directory.Exists(path))
                 path = home;
             AddTab(left, FileUtils.AddTrailingSlash(path));
-            FilePane dcs = GetActiveTab(left);
-            if (dcs == null)
+            FilePane pane = GetActiveTab(left);
+            if (pane == null)
                 continue;
-            dcs.ShowHidden = state.ShowHidden;
-            dcs.SortColumn = state.SortColumn;
+            pane.ShowHidden = state.ShowHidden;
+            pane.SortColumn = state.SortColumn;
             if (state.IconMode == FilePane.IconSize.Left)
-                ApplySplitLayout(ref dcs);
+                ApplySplitLayout(ref pane);
             else if (state.IconMode == FilePane.IconSize.Right)
-                ApplyPreviewLayout(ref dcs);
+                ApplyPreviewLayout(ref pane);
             OpenPath(left);
         }
         if (selected < 0 || selected >= tabs.TabCount)
@@ -504,19 +504,19 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            DriveInfo[] inf = System.IO.DriveInfo.GetDrives();
+            DriveInfo[] currentDrives = System.IO.DriveInfo.GetDrives();
             bool isChanged = false;
-            if (inf.Length != drives.Length)
+            if (currentDrives.Length != drives.Length)
             {
                 isChanged = true;
             }
             else
             {
-                for (int i = 0; i < inf.Length; ++i)
+                for (int i = 0; i < currentDrives.Length; ++i)
                 {
                     // Drive already present; check if changed.
-                    if (inf[i].Name != drives[i].Name
-                        || inf[i].DriveType != drives[i].DriveType)
+                    if (currentDrives[i].Name != drives[i].Name
+                        || currentDrives[i].DriveType != drives[i].DriveType)
                     {
                         isChanged = true;
                         break;
@@ -526,11 +526,11 @@ public sealed partial class MainForm : Form
             if (isChanged)
             {
                 ScanDrives();
-                FilePane dcs = GetActiveTab(true);
-                if (dcs != null)
+                FilePane pane = GetActiveTab(true);
+                if (pane != null)
                 {
-                    string s = Directory.GetDirectoryRoot(dcs.CurrentPath);
-                    int idx = leftDriveBox.FindString(s);
+                    string root = Directory.GetDirectoryRoot(pane.CurrentPath);
+                    int idx = leftDriveBox.FindString(root);
                     driveListReady = false;
                     if (idx != -1)
                         leftDriveBox.SelectedIndex = idx;
@@ -539,11 +539,11 @@ public sealed partial class MainForm : Form
                     HighlightDriveButton(true);
                     driveListReady = true;
                 }
-                dcs = GetActiveTab(false);
-                if (dcs != null)
+                pane = GetActiveTab(false);
+                if (pane != null)
                 {
-                    string s = Directory.GetDirectoryRoot(dcs.CurrentPath);
-                    int idx = rightDriveBox.FindString(s);
+                    string root = Directory.GetDirectoryRoot(pane.CurrentPath);
+                    int idx = rightDriveBox.FindString(root);
                     driveListReady = false;
                     if (idx != -1)
                         rightDriveBox.SelectedIndex = idx;
@@ -559,13 +559,13 @@ public sealed partial class MainForm : Form
             }
             else if (!driveListLoading)
             {
-                string wt = GetSelectedDrive(ref leftDriveBox);
-                if (wt.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
+                string drive = GetSelectedDrive(ref leftDriveBox);
+                if (drive.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
                 {
                     leftDriveBox.SelectedIndex = leftDriveBox.FindString(StringTable.Get(-2119122800));
                 }
-                wt = GetSelectedDrive(ref rightDriveBox);
-                if (wt.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
+                drive = GetSelectedDrive(ref rightDriveBox);
+                if (drive.Length == 0 && Directory.Exists(StringTable.Get(-2119122800)))
                 {
                     rightDriveBox.SelectedIndex = rightDriveBox.FindString(StringTable.Get(-2119122800)); 
                 }
@@ -594,8 +594,8 @@ public sealed partial class MainForm : Form
     }
     private void CheckLabelEdit(bool left, ListView lv, LabelEditEventArgs e)
     {
-        FilePane dcs = GetActiveTab(left);
-        e.CancelEdit = dcs == null || !dcs.IsReady || (dcs.Kind != FilePane.PaneKind.Local && dcs.Kind != FilePane.PaneKind.Network) || lv.Items[e.Item].Text == StringTable.Get(-2119114443);
+        FilePane pane = GetActiveTab(left);
+        e.CancelEdit = pane == null || !pane.IsReady || (pane.Kind != FilePane.PaneKind.Local && pane.Kind != FilePane.PaneKind.Network) || lv.Items[e.Item].Text == StringTable.Get(-2119114443);
     }
     // the edited label is the new name and the item keeps its extension; RenameListItem lists the pane again.
     private void RenameEditedItem(bool left, ListView lv, LabelEditEventArgs e)
@@ -616,8 +616,8 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            using SettingsDialog dcs = new SettingsDialog();
-            if (dcs.ShowDialog() != DialogResult.OK)
+            using SettingsDialog dialog = new SettingsDialog();
+            if (dialog.ShowDialog() != DialogResult.OK)
                 return;
             // refresh file listing.
             ApplyViewSettings(true, true);
@@ -633,13 +633,13 @@ public sealed partial class MainForm : Form
         {
             leftPaneActive = false;
             // check if tabcontrol's tab pages and active tab page have been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            if (dcs != null && dcs.FileList.FocusedItem == null && dcs.FileList.Items.Count > 0)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            if (pane != null && pane.FileList.FocusedItem == null && pane.FileList.Items.Count > 0)
             {
                 // move focused state onto the first item.
-                dcs.FileList.Items[0].Selected = true;
-                dcs.FileList.Items[0].Focused = true;
-                dcs.FileList.Items[0].EnsureVisible();
+                pane.FileList.Items[0].Selected = true;
+                pane.FileList.Items[0].Focused = true;
+                pane.FileList.Items[0].EnsureVisible();
             }
         } catch (Exception err) { ExMsgBox.Show(err); }
     }
@@ -647,21 +647,21 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            if (dcs != null && dcs.IsReady)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            if (pane != null && pane.IsReady)
             {
-                ListView lvc = dcs.FileList;
+                ListView lvc = pane.FileList;
                 List<string> paths = new List<string>();
                 for (int j = 0; j < lvc.Items.Count; j++)
                 {
                     if (FileUtils.IsMarked(lvc.Items[j]))
                     {
-                        paths.Add(Path.Combine(dcs.CurrentPath, GetItemFileName(lvc.Items[j])));
+                        paths.Add(Path.Combine(pane.CurrentPath, GetItemFileName(lvc.Items[j])));
                     }
                 }
                 if (paths.Count == 0 && lvc.FocusedItem != null && lvc.FocusedItem.Text != StringTable.Get(-2119114443))
                 {
-                    string fnam = Path.Combine(dcs.CurrentPath, lvc.FocusedItem.Text);
+                    string fnam = Path.Combine(pane.CurrentPath, lvc.FocusedItem.Text);
                     if (lvc.FocusedItem.SubItems.Count > 1 && lvc.FocusedItem.SubItems[1].Text.Length > 0)
                     {
                         fnam += StringTable.Get(-2119122181) + lvc.FocusedItem.SubItems[1].Text;
@@ -714,19 +714,19 @@ public sealed partial class MainForm : Form
         {
             // check if tabcontrol's tab pages and active tab page
             // has been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            FilePane newsrc = GetActiveTab(!leftPaneActive);
-            if (dcs == null || newsrc == null || !dcs.IsReady || !newsrc.IsReady)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            FilePane otherPane = GetActiveTab(!leftPaneActive);
+            if (pane == null || otherPane == null || !pane.IsReady || !otherPane.IsReady)
                 return;
-            if (dcs.Kind == FilePane.PaneKind.Archive || newsrc.Kind == FilePane.PaneKind.Archive
-                || dcs.Kind == FilePane.PaneKind.Remote || newsrc.Kind == FilePane.PaneKind.Remote)
+            if (pane.Kind == FilePane.PaneKind.Archive || otherPane.Kind == FilePane.PaneKind.Archive
+                || pane.Kind == FilePane.PaneKind.Remote || otherPane.Kind == FilePane.PaneKind.Remote)
                 return;
 
-            using EncryptionDialog uf = new EncryptionDialog(encrypt);
-            uf.destinationBox.Text = newsrc.CurrentPath;
-            uf.sourceDirectory = dcs.CurrentPath;
-            AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
-            if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
+            using EncryptionDialog dialog = new EncryptionDialog(encrypt);
+            dialog.destinationBox.Text = otherPane.CurrentPath;
+            dialog.sourceDirectory = pane.CurrentPath;
+            AddExistingFiles(pane, fnam => dialog.AddFile(fnam), () => dialog.GetFileCount());
+            if (dialog.GetFileCount() > 0 && dialog.ShowDialog() == DialogResult.OK)
             {
                 RefreshPanes();
             }
@@ -750,19 +750,19 @@ public sealed partial class MainForm : Form
         {
             // check if tabcontrol's tab pages and active tab page
             // has been setup.
-            FilePane dcs = GetActiveTab(leftPaneActive);
-            FilePane newsrc = GetActiveTab(!leftPaneActive);
-            if (dcs == null || newsrc == null || !dcs.IsReady || !newsrc.IsReady)
+            FilePane pane = GetActiveTab(leftPaneActive);
+            FilePane otherPane = GetActiveTab(!leftPaneActive);
+            if (pane == null || otherPane == null || !pane.IsReady || !otherPane.IsReady)
                 return;
-            if (dcs.Kind == FilePane.PaneKind.Archive || newsrc.Kind == FilePane.PaneKind.Archive
-                || dcs.Kind == FilePane.PaneKind.Remote || newsrc.Kind == FilePane.PaneKind.Remote)
+            if (pane.Kind == FilePane.PaneKind.Archive || otherPane.Kind == FilePane.PaneKind.Archive
+                || pane.Kind == FilePane.PaneKind.Remote || otherPane.Kind == FilePane.PaneKind.Remote)
                 return;
 
-            using CertificateSelectionForm uf = new CertificateSelectionForm();
-            uf.SelectedSubject = dcs.CurrentPath;
-            uf.SelectedIssuer = newsrc.CurrentPath;
-            AddExistingFiles(dcs, fnam => uf.AddFile(fnam), () => uf.GetFileCount());
-            if (uf.GetFileCount() > 0 && uf.ShowDialog() == DialogResult.OK)
+            using CertificateSelectionForm dialog = new CertificateSelectionForm();
+            dialog.SelectedSubject = pane.CurrentPath;
+            dialog.SelectedIssuer = otherPane.CurrentPath;
+            AddExistingFiles(pane, fnam => dialog.AddFile(fnam), () => dialog.GetFileCount());
+            if (dialog.GetFileCount() > 0 && dialog.ShowDialog() == DialogResult.OK)
             {
                 RefreshPanes();
             }
@@ -778,15 +778,15 @@ public sealed partial class MainForm : Form
     }
 
     // Adds the marked files of the pane that exist; when none, the selected ones.
-    private void AddExistingFiles(FilePane dcs, Action<string> addFile, Func<int> fileCount)
+    private void AddExistingFiles(FilePane pane, Action<string> addFile, Func<int> fileCount)
     {
-        ListView lvc = dcs.FileList;
+        ListView lvc = pane.FileList;
         for (int j = 0; j < lvc.Items.Count; j++)
         {
             if (FileUtils.IsMarked(lvc.Items[j]))
             {
                 string fnam = GetItemFileName(lvc.Items[j]);
-                string truefnam = Path.Combine(dcs.CurrentPath, fnam);
+                string truefnam = Path.Combine(pane.CurrentPath, fnam);
                 if (File.Exists(FileUtils.TrimTrailingSlash(truefnam)))
                 {
                     addFile(fnam);
@@ -800,7 +800,7 @@ public sealed partial class MainForm : Form
                 string fnam = GetItemFileName(lvi);
                 if (fnam != StringTable.Get(-2119114443))
                 {
-                    string truefnam = Path.Combine(dcs.CurrentPath, fnam);
+                    string truefnam = Path.Combine(pane.CurrentPath, fnam);
                     if (File.Exists(FileUtils.TrimTrailingSlash(truefnam)))
                     {
                         addFile(fnam);

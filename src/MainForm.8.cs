@@ -1225,7 +1225,7 @@ public sealed partial class MainForm : Form
         if (y == null)
             return;
 
-        if (y.TryReloadState())
+        if (y.RestoreNextPath())
             this.ReloadPane(leftPaneActive);
     }
     private void OnTryRefreshStateClick(object i, EventArgs x)
