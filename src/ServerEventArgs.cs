@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The event data of ServerEventHandler (mcmman_title.cs); no handler reads a member of it.
+/// The event data of ServerEventHandler (EventHandlers.cs); no handler reads a member of it.
 /// </summary>
 public sealed class ServerEventArgs : EventArgs
 {

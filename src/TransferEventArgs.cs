@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// The event data of TransferEventHandler (mcmman_title.cs); no handler reads a member of it.
+/// The event data of TransferEventHandler (EventHandlers.cs); no handler reads a member of it.
 /// </summary>
 public sealed class TransferEventArgs : EventArgs
 {
