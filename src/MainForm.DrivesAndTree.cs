@@ -66,8 +66,8 @@ public sealed partial class MainForm : Form {
 	private void RegisterRootPath(string i_Path) {
 		int iFound = -1;
 		string sRoot = Path.GetPathRoot(FileUtils.AddTrailingSlash(i_Path)).ToLower();
-		for(int i = 0; i < navigationHistory.Count; i++) {
-			NavigationEntry entry = navigationHistory[i];
+		for(int i = 0; i < lastPathsPerDrive.Count; i++) {
+			NavigationEntry entry = lastPathsPerDrive[i];
 			string sEntryRoot = FileUtils.AddTrailingSlash(entry.First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
@@ -75,18 +75,18 @@ public sealed partial class MainForm : Form {
 			}
 		}
 		if(iFound >= 0) {
-			navigationHistory.RemoveAt(iFound);
+			lastPathsPerDrive.RemoveAt(iFound);
 		}
 		NavigationEntry newEntry = new NavigationEntry();
 		newEntry.First = Path.GetPathRoot(i_Path);
 		newEntry.Second = i_Path;
-		navigationHistory.Add(newEntry);
+		lastPathsPerDrive.Add(newEntry);
 	}
 	private string ResolveRootPath(string i_Path) {
 		int iFound = -1;
 		string sRoot = FileUtils.AddTrailingSlash(i_Path).ToLower();
-		for(int i = 0; i < navigationHistory.Count; i++) {
-			string sEntryRoot = FileUtils.AddTrailingSlash(navigationHistory[i].First).ToLower();
+		for(int i = 0; i < lastPathsPerDrive.Count; i++) {
+			string sEntryRoot = FileUtils.AddTrailingSlash(lastPathsPerDrive[i].First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -94,8 +94,8 @@ public sealed partial class MainForm : Form {
 		}
 		if(iFound >= 0) {
 			try {
-				if(Directory.Exists(navigationHistory[iFound].Second)) {
-					i_Path = navigationHistory[iFound].Second;
+				if(Directory.Exists(lastPathsPerDrive[iFound].Second)) {
+					i_Path = lastPathsPerDrive[iFound].Second;
 				}
 			}
 			catch {

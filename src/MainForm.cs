@@ -229,7 +229,7 @@ public sealed partial class MainForm : Form
     private int rightSortColumn;
     private DriveInfo[] drives;
     private List<FolderItem2> openFolders;
-    private List<NavigationEntry> navigationHistory;
+    private List<NavigationEntry> lastPathsPerDrive;
     private FileSystemWatcher leftWatcher;
     private FileSystemWatcher rightWatcher;
     private bool filesChanged;
@@ -270,7 +270,7 @@ public sealed partial class MainForm : Form
         idleTicks = 0L;
         historyIndex = -1;
         openFolders = new List<FolderItem2>();
-        navigationHistory = new List<NavigationEntry>();
+        lastPathsPerDrive = new List<NavigationEntry>();
         leftWatcher = null;
         rightWatcher = null;
         filesChanged = false;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using static Reflect;
 
-// The main window's jobs (drives, go to, address box, refresh, history, tabs, views and sorting, marking, names and
+// The main window's jobs (drives, go to, command line, refresh, history, tabs, views and sorting, marking, names and
 // paths, save and restore, auto-refresh), each run through the handler its menu item, button or key is wired to, on
 // folders made here, in the real MainForm started by its own start-up. Modal dialogs are filled and closed by Dialogs,
 // as a user would.
@@ -158,7 +158,7 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void AddressBoxChangesFolderWithCdAndRunsOtherCommandsInTheCurrentFolder()
+    public void CommandLineChangesFolderWithCdAndRunsOtherCommandsInTheCurrentFolder()
     {
         Start(data, right);
         ComboBox box = Field<ComboBox>(form, "commandLineBox");
