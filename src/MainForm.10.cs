@@ -27,36 +27,36 @@ public sealed partial class MainForm : Form
 			McMsg.SetLang(AppSettings.ActiveOptions.LanguageFile);
 		}
 		ApplyMenuTexts();
-		contentPanel.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
-		StatusBar.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		functionKeyPanel.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
+		functionKeyBar.Visible = AppSettings.ActiveOptions.ShowFunctionKeys;
 		if (AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
 			PathLabel.Visible = true;
-			addressBox.Visible = true;
+			commandLineBox.Visible = true;
 		}
 		else
 		{
 			PathLabel.Visible = false;
-			addressBox.Visible = false;
+			commandLineBox.Visible = false;
 		}
 		if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = addressBox.Height + 8 + StatusBar.Height;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = commandLineBox.Height + 8 + functionKeyBar.Height;
 		}
 		else if (AppSettings.ActiveOptions.ShowFunctionKeys == false && AppSettings.ActiveOptions.ShowCommandLine == true)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = addressBox.Height + 8;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = commandLineBox.Height + 8;
 		}
 		else if (AppSettings.ActiveOptions.ShowFunctionKeys == true && AppSettings.ActiveOptions.ShowCommandLine == false)
 		{
-			leftPanel.Visible = true;
-			leftPanel.Height = StatusBar.Height;
+			bottomPanel.Visible = true;
+			bottomPanel.Height = functionKeyBar.Height;
 		}
 		else
 		{
-			leftPanel.Visible = false;
+			bottomPanel.Visible = false;
 		}
 		LeftDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
 		RightDriveToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveList;
@@ -80,8 +80,8 @@ public sealed partial class MainForm : Form
 		}
 		mainToolStrip.ImageScalingSize = new System.Drawing.Size(AppSettings.ActiveOptions.ToolBarIconSize,AppSettings.ActiveOptions.ToolBarIconSize);
 		mainToolStrip.Size = new System.Drawing.Size(mainToolStrip.Size.Width,AppSettings.ActiveOptions.ToolBarIconSize+7);
-		secondaryToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
-		navigationToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
+		leftDriveBar.Visible = AppSettings.ActiveOptions.ShowDriveBar;
+		rightDriveBar.Visible = AppSettings.ActiveOptions.ShowDriveBar;
 		FilePane cvi = null;
 		if (LeftTabs != null && RightTabs != null)
 		{
@@ -255,11 +255,11 @@ public sealed partial class MainForm : Form
 					}
 				}
 				this.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				rightPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				bottomPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				rightSidePanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				primaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				secondaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				panesPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				leftTabsPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightTabsPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				leftStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				rightStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
 				mainMenu.BackColor = AppSettings.ActiveOptions.MenuStripBKColor;
 				mainMenu.ForeColor = AppSettings.ActiveOptions.MenuColor;
 				mainMenu.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.MenuFontName, AppSettings.ActiveOptions.MenuFontSize, fsb);
@@ -269,21 +269,21 @@ public sealed partial class MainForm : Form
 				RightDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
 				LeftDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
 				RightDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
-				secondaryToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
-				secondaryToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
-				navigationToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
-				navigationToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
-				leftPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
-				leftPanel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				leftDriveBar.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				leftDriveBar.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				rightDriveBar.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
+				rightDriveBar.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
+				bottomPanel.BackColor = AppSettings.ActiveOptions.MainBackColor;
+				bottomPanel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
 				PathLabel.BackColor = AppSettings.ActiveOptions.MainBackColor;
 				PathLabel.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
 				mainToolStrip.BackColor = AppSettings.ActiveOptions.ToolStripBKColor;
-				addressBox.BackColor = AppSettings.ActiveOptions.CommandLineBKColor;
-				addressBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
-				StatusBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
-				StatusBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
-				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
-				StatusBar.Refresh();
+				commandLineBox.BackColor = AppSettings.ActiveOptions.CommandLineBKColor;
+				commandLineBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
+				functionKeyBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
+				functionKeyBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
+				functionKeyBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
+				functionKeyBar.Refresh();
 				RefreshPanes();
 				if (x == true)
 				{
@@ -303,146 +303,146 @@ public sealed partial class MainForm : Form
 	{
 		try
 		{
-			menuItem01.Text = McMsg.MNU_MAIN_FILE;
-			menuItem17.Text = McMsg.MNU_MAIN_DIR;
-			menuItem20.Text = McMsg.MNU_MAIN_MARK;
-			menuItem30.Text = McMsg.MNU_MAIN_VIEW;
-			menuItem42.Text = McMsg.MNU_MAIN_TOOLS;
-			menuItem44.Text = McMsg.MNU_MAIN_NET;
-			menuItem47.Text = McMsg.MNU_MAIN_OPTIONS;
-			menuItem50.Text = McMsg.MNU_MAIN_HELP;
-			menuItem55.Text = McMsg.MNU_FILE_VIEW;
-			menuItem02.Text = McMsg.MNU_FILE_EDIT;
-			menuItem03.Text = McMsg.MNU_FILE_COPY;
-			menuItem04.Text = McMsg.MNU_FILE_MOVE;
-			menuItem05.Text = McMsg.MNU_FILE_DELETE;
-			menuItem52.Text = McMsg.MNU_FILE_WIPEOUT;
-			menuItem87.Text = McMsg.MNU_FILE_SHORTCUT;
-			menuItem90.Text = McMsg.MNU_FILE_CDPCONVERT;
-			menuItem06.Text = McMsg.MNU_FILE_RENAME;
-			menuItem07.Text = McMsg.MNU_FILE_CHANGEATTR;
-			menuItem91.Text = McMsg.MNU_FILE_MULTIRENAMETOOL;
-			menuItem65.Text = McMsg.MNU_FILE_COMPARETOOL;
-			menuItem08.Text = McMsg.MNU_FILE_COMPRESS;
-			menuItem09.Text = McMsg.MNU_FILE_DECOMPRESS;
-			menuItem82.Text = McMsg.MNU_FILE_ISOCREATE;
-			menuItem74.Text = McMsg.MNU_FILE_CRCSUMS;
-			menuItem75.Text = McMsg.MNU_FILE_CRCMD5CREATE;
-			menuItem76.Text = McMsg.MNU_FILE_CRCVERIFY;
-			menuItem10.Text = McMsg.MNU_FILE_ENCRYPT;
-			menuItem11.Text = McMsg.MNU_FILE_DECRYPT;
-			menuItem12.Text = McMsg.MNU_FILE_DIGSIGN;
-			menuItem53.Text = McMsg.MNU_FILE_SIGN;
-			menuItem54.Text = McMsg.MNU_FILE_VERIFY;
-			menuItem84.Text = McMsg.MNU_FILE_EXPORTASN1;
-			menuItem13.Text = McMsg.MNU_FILE_SPLIT;
-			menuItem14.Text = McMsg.MNU_FILE_MERGE;
-			menuItem15.Text = McMsg.MNU_FILE_SEARCH;
-			menuItem16.Text = McMsg.MNU_FILE_EXIT;
-			menuItem18.Text = McMsg.MNU_DIR_CREATE;
-			menuItem19.Text = McMsg.MNU_DIR_SELECT;
-			menuItem56.Text = McMsg.MNU_DIR_GOTO;
-			menuItem69.Text = McMsg.MNU_DIR_SYNCDIRS;
-			menuItem70.Text = McMsg.MNU_DIR_COMPARE;
-			menuItem83.Text = McMsg.MNU_DIR_EDITLABEL;
-			menuItem21.Text = McMsg.MNU_MARK_SELECTGROUP;
-			menuItem22.Text = McMsg.MNU_MARK_UNSELECTGROUP;
-			menuItem23.Text = McMsg.MNU_MARK_UNSELECTALL;
-			menuItem24.Text = McMsg.MNU_MARK_INVSELECTION;
-			menuItem25.Text = McMsg.MNU_MARK_SELECTALL;
-			menuItem26.Text = McMsg.MNU_MARK_COPYNAMECLIPB;
-			menuItem27.Text = McMsg.MNU_MARK_COPYPATHCLIPB;
-			menuItem28.Text = McMsg.MNU_MARK_COPYDIRCLIPB;
-			menuItem29.Text = McMsg.MNU_MARK_COPYSELPATHSCLIB;
-			menuItem66.Text = McMsg.MNU_MARK_COPYSELNAMESCLIB;
-			menuItem67.Text = McMsg.MNU_MARK_SAVESELPATH;
-			menuItem68.Text = McMsg.MNU_MARK_SAVESELNAME;
-			menuItem89.Text = McMsg.MNU_MARK_LOADSEL;
+			fileMenu.Text = McMsg.MNU_MAIN_FILE;
+			directoryMenu.Text = McMsg.MNU_MAIN_DIR;
+			markMenu.Text = McMsg.MNU_MAIN_MARK;
+			viewMenu.Text = McMsg.MNU_MAIN_VIEW;
+			toolsMenu.Text = McMsg.MNU_MAIN_TOOLS;
+			networkMenu.Text = McMsg.MNU_MAIN_NET;
+			optionsMenu.Text = McMsg.MNU_MAIN_OPTIONS;
+			helpMenu.Text = McMsg.MNU_MAIN_HELP;
+			viewFileMenuItem.Text = McMsg.MNU_FILE_VIEW;
+			editFileMenuItem.Text = McMsg.MNU_FILE_EDIT;
+			copyMenuItem.Text = McMsg.MNU_FILE_COPY;
+			moveMenuItem.Text = McMsg.MNU_FILE_MOVE;
+			deleteMenuItem.Text = McMsg.MNU_FILE_DELETE;
+			wipeMenuItem.Text = McMsg.MNU_FILE_WIPEOUT;
+			createShortcutsMenuItem.Text = McMsg.MNU_FILE_SHORTCUT;
+			convertCodePageMenuItem.Text = McMsg.MNU_FILE_CDPCONVERT;
+			renameMenuItem.Text = McMsg.MNU_FILE_RENAME;
+			changeAttributesMenuItem.Text = McMsg.MNU_FILE_CHANGEATTR;
+			multiRenameMenuItem.Text = McMsg.MNU_FILE_MULTIRENAMETOOL;
+			compareFilesMenuItem.Text = McMsg.MNU_FILE_COMPARETOOL;
+			packMenuItem.Text = McMsg.MNU_FILE_COMPRESS;
+			unpackMenuItem.Text = McMsg.MNU_FILE_DECOMPRESS;
+			createIsoMenuItem.Text = McMsg.MNU_FILE_ISOCREATE;
+			checksumsMenu.Text = McMsg.MNU_FILE_CRCSUMS;
+			createChecksumsMenuItem.Text = McMsg.MNU_FILE_CRCMD5CREATE;
+			verifyChecksumsMenuItem.Text = McMsg.MNU_FILE_CRCVERIFY;
+			encryptMenuItem.Text = McMsg.MNU_FILE_ENCRYPT;
+			decryptMenuItem.Text = McMsg.MNU_FILE_DECRYPT;
+			signatureMenu.Text = McMsg.MNU_FILE_DIGSIGN;
+			signMenuItem.Text = McMsg.MNU_FILE_SIGN;
+			verifySignatureMenuItem.Text = McMsg.MNU_FILE_VERIFY;
+			exportAsn1MenuItem.Text = McMsg.MNU_FILE_EXPORTASN1;
+			splitFileMenuItem.Text = McMsg.MNU_FILE_SPLIT;
+			mergeFilesMenuItem.Text = McMsg.MNU_FILE_MERGE;
+			searchMenuItem.Text = McMsg.MNU_FILE_SEARCH;
+			exitMenuItem.Text = McMsg.MNU_FILE_EXIT;
+			newFolderMenuItem.Text = McMsg.MNU_DIR_CREATE;
+			selectDirectoryMenuItem.Text = McMsg.MNU_DIR_SELECT;
+			goToDirectoryMenuItem.Text = McMsg.MNU_DIR_GOTO;
+			syncDirectoriesMenuItem.Text = McMsg.MNU_DIR_SYNCDIRS;
+			compareDirectoriesMenuItem.Text = McMsg.MNU_DIR_COMPARE;
+			editVolumeLabelMenuItem.Text = McMsg.MNU_DIR_EDITLABEL;
+			selectGroupMenuItem.Text = McMsg.MNU_MARK_SELECTGROUP;
+			unselectGroupMenuItem.Text = McMsg.MNU_MARK_UNSELECTGROUP;
+			unselectAllMenuItem.Text = McMsg.MNU_MARK_UNSELECTALL;
+			invertSelectionMenuItem.Text = McMsg.MNU_MARK_INVSELECTION;
+			selectAllMenuItem.Text = McMsg.MNU_MARK_SELECTALL;
+			copyNameMenuItem.Text = McMsg.MNU_MARK_COPYNAMECLIPB;
+			copyPathMenuItem.Text = McMsg.MNU_MARK_COPYPATHCLIPB;
+			copyDirectoryMenuItem.Text = McMsg.MNU_MARK_COPYDIRCLIPB;
+			copySelectedPathsMenuItem.Text = McMsg.MNU_MARK_COPYSELPATHSCLIB;
+			copySelectedNamesMenuItem.Text = McMsg.MNU_MARK_COPYSELNAMESCLIB;
+			saveSelectedPathsMenuItem.Text = McMsg.MNU_MARK_SAVESELPATH;
+			saveSelectedNamesMenuItem.Text = McMsg.MNU_MARK_SAVESELNAME;
+			loadSelectionMenuItem.Text = McMsg.MNU_MARK_LOADSEL;
 			detailsMenuItem.Text = McMsg.MNU_VIEW_DETAILS;
 			largeIconsMenuItem.Text = McMsg.MNU_VIEW_LARGEICONS;
-			menuItem33.Text = McMsg.MNU_VIEW_SMALLICONS;
+			smallIconsMenuItem.Text = McMsg.MNU_VIEW_SMALLICONS;
 			listMenuItem.Text = McMsg.MNU_VIEW_LIST;
-			SyncViewMenuItem.Text = McMsg.MNU_VIEW_FILELIST;
-			LeftViewMenuItem.Text = McMsg.MNU_VIEW_FILELISTANDTREE;
-			RightViewMenuItem.Text = McMsg.MNU_VIEW_DIRTREE;
-			menuItem41.Text = McMsg.MNU_VIEW_HOR;
-			menuItem39.Text = McMsg.MNU_VIEW_NEWTAB;
-			menuItem40.Text = McMsg.MNU_VIEW_CLOSETAB;
-			menuItem80.Text = McMsg.MNU_VIEW_NEWTAB;
-			menuItem81.Text = McMsg.MNU_VIEW_CLOSETAB;
-			menuItem58.Text = McMsg.MNU_VIEW_SORTBYNAME;
-			menuItem59.Text = McMsg.MNU_VIEW_SORTBYEXT;
-			menuItem60.Text = McMsg.MNU_VIEW_SORTBYSIZE;
-			menuItem61.Text = McMsg.MNU_VIEW_SORTBYDATE;
-			menuItem62.Text = McMsg.MNU_VIEW_SORTBYATTR;
-			menuItem63.Text = McMsg.MNU_VIEW_INVERTORDER;
-			menuItem38.Text = McMsg.MNU_VIEW_REFRESH;
-			menuItem64.Text = McMsg.MNU_TOOLS_MULTIEDIT;
-			menuItem57.Text = McMsg.MNU_TOOLS_PROCESSES;
-			menuItem78.Text = McMsg.MNU_TOOLS_REGEDIT;
-			menuItem85.Text = McMsg.MNU_TOOLS_MMC;
-			menuItem43.Text = McMsg.MNU_TOOLS_CMD;
-			menuItem45.Text = McMsg.MNU_NET_MAPDRIVE;
-			menuItem46.Text = McMsg.MNU_NET_UNMAPDRIVE;
-			menuItem71.Text = McMsg.MNU_NET_SHARECURRDIR;
-			menuItem72.Text = McMsg.MNU_NET_STOPSHARE;
-			menuItem79.Text = McMsg.MNU_NET_DOWNLOADFILE;
-			menuItem73.Text = McMsg.MNU_NET_FTPCONNECT;
-			menuItem95.Text = McMsg.MNU_NET_FTPLIST;
-			menuItem77.Text = McMsg.MNU_NET_PING;
-			menuItem96.Text = McMsg.MNU_NET_IPINFO;
-			menuItem48.Text = McMsg.MNU_OPTIONS_SETTINGS;
-			menuItem49.Text = McMsg.MNU_OPTIONS_SAVENOW;
-			menuItem86.Text = McMsg.MNU_HELP_LICENCE;
-			menuItem93.Text = McMsg.MNU_HELP_DONATE;
-			menuItem51.Text = McMsg.MNU_HELP_ABOUT;
-			SizedButton1.Text = McMsg.STU_RENAME;
-			SizedButton3.Text = McMsg.STU_VIEW;
-			SizedButton2.Text = McMsg.STU_EDIT;
-			SizedButton4.Text = McMsg.STU_COPY;
-			SizedButton5.Text = McMsg.STU_MOVE;
-			SizedButton6.Text = McMsg.STU_NEWFOLDER;
-			SizedButton7.Text = McMsg.STU_DELETE;
-			SizedButton8.Text = McMsg.STU_EXIT;
-			menuItem88.Text = McMsg.MNU_FILE_LINK;
-			menuItem94.Text = McMsg.MNU_TOOLS_DATARECORDING;
-			toolButton20.ToolTipText = McMsg.TBS_DRVPATH;
-			toolButton21.ToolTipText = McMsg.TBS_DRVPATH;
-			toolButton18.ToolTipText = McMsg.TBS_UP;
-			toolButton19.ToolTipText = McMsg.TBS_UP;
-			menuItem92.Text = McMsg.MNU_HELP_SHORTCUTS;
-			toolButton10.Text = McMsg.TBS_REFRESH;
-			toolButton01.Text = McMsg.TBS_DETAILS;
-			toolButton02.Text = McMsg.TBS_LARGEICO;
-			toolButton03.Text = McMsg.TBS_SMALLICO;
-			toolButton04.Text = McMsg.TBS_LIST;
-			toolButton11.Text = McMsg.TBS_BACK;
-			toolButton12.Text = McMsg.TBS_FORWARD;
-			toolButton08.Text = McMsg.TBS_PACK;
-			toolButton09.Text = McMsg.TBS_UNPACK;
-			toolButton05.Text = McMsg.TBS_ENCRYPT;
-			toolButton06.Text = McMsg.TBS_DECRYPT;
-			toolButton07.Text = McMsg.TBS_SEARCH;
-			toolButton13.Text = McMsg.TBS_MULTITOOL;
-			toolButton15.Text = McMsg.TBS_MULTIEDIT;
-			toolButton23.Text = McMsg.TBS_DOWNLOAD;
-			toolButton22.Text = McMsg.TBS_FTP;
-			toolButton24.Text = McMsg.TBS_FTPLIST;
-			toolButton17.Text = McMsg.TBS_SYNC;
-			toolButton16.Text = McMsg.TBS_COMPARE;
-			toolButton14.Text = McMsg.TBS_PROCS;
+			fileListMenuItem.Text = McMsg.MNU_VIEW_FILELIST;
+			fileListAndTreeMenuItem.Text = McMsg.MNU_VIEW_FILELISTANDTREE;
+			directoryTreeMenuItem.Text = McMsg.MNU_VIEW_DIRTREE;
+			orientationMenuItem.Text = McMsg.MNU_VIEW_HOR;
+			newTabMenuItem.Text = McMsg.MNU_VIEW_NEWTAB;
+			closeTabMenuItem.Text = McMsg.MNU_VIEW_CLOSETAB;
+			newTabContextMenuItem.Text = McMsg.MNU_VIEW_NEWTAB;
+			closeTabContextMenuItem.Text = McMsg.MNU_VIEW_CLOSETAB;
+			sortByNameMenuItem.Text = McMsg.MNU_VIEW_SORTBYNAME;
+			sortByExtensionMenuItem.Text = McMsg.MNU_VIEW_SORTBYEXT;
+			sortBySizeMenuItem.Text = McMsg.MNU_VIEW_SORTBYSIZE;
+			sortByDateMenuItem.Text = McMsg.MNU_VIEW_SORTBYDATE;
+			sortByAttributesMenuItem.Text = McMsg.MNU_VIEW_SORTBYATTR;
+			reverseSortMenuItem.Text = McMsg.MNU_VIEW_INVERTORDER;
+			refreshMenuItem.Text = McMsg.MNU_VIEW_REFRESH;
+			multiEditMenuItem.Text = McMsg.MNU_TOOLS_MULTIEDIT;
+			processesMenuItem.Text = McMsg.MNU_TOOLS_PROCESSES;
+			registryEditorMenuItem.Text = McMsg.MNU_TOOLS_REGEDIT;
+			managementConsoleMenuItem.Text = McMsg.MNU_TOOLS_MMC;
+			commandPromptMenuItem.Text = McMsg.MNU_TOOLS_CMD;
+			mapDriveMenuItem.Text = McMsg.MNU_NET_MAPDRIVE;
+			disconnectDriveMenuItem.Text = McMsg.MNU_NET_UNMAPDRIVE;
+			shareDirectoryMenuItem.Text = McMsg.MNU_NET_SHARECURRDIR;
+			stopSharingMenuItem.Text = McMsg.MNU_NET_STOPSHARE;
+			downloadFileMenuItem.Text = McMsg.MNU_NET_DOWNLOADFILE;
+			ftpConnectMenuItem.Text = McMsg.MNU_NET_FTPCONNECT;
+			ftpSiteManagerMenuItem.Text = McMsg.MNU_NET_FTPLIST;
+			pingMenuItem.Text = McMsg.MNU_NET_PING;
+			ipInfoMenuItem.Text = McMsg.MNU_NET_IPINFO;
+			settingsMenuItem.Text = McMsg.MNU_OPTIONS_SETTINGS;
+			saveSettingsMenuItem.Text = McMsg.MNU_OPTIONS_SAVENOW;
+			licenceMenuItem.Text = McMsg.MNU_HELP_LICENCE;
+			donateMenuItem.Text = McMsg.MNU_HELP_DONATE;
+			aboutMenuItem.Text = McMsg.MNU_HELP_ABOUT;
+			renameKeyButton.Text = McMsg.STU_RENAME;
+			viewKeyButton.Text = McMsg.STU_VIEW;
+			editKeyButton.Text = McMsg.STU_EDIT;
+			copyKeyButton.Text = McMsg.STU_COPY;
+			moveKeyButton.Text = McMsg.STU_MOVE;
+			newFolderKeyButton.Text = McMsg.STU_NEWFOLDER;
+			deleteKeyButton.Text = McMsg.STU_DELETE;
+			exitKeyButton.Text = McMsg.STU_EXIT;
+			createLinksMenuItem.Text = McMsg.MNU_FILE_LINK;
+			burnMenuItem.Text = McMsg.MNU_TOOLS_DATARECORDING;
+			leftRootButton.ToolTipText = McMsg.TBS_DRVPATH;
+			rightRootButton.ToolTipText = McMsg.TBS_DRVPATH;
+			leftUpButton.ToolTipText = McMsg.TBS_UP;
+			rightUpButton.ToolTipText = McMsg.TBS_UP;
+			keyboardShortcutsMenuItem.Text = McMsg.MNU_HELP_SHORTCUTS;
+			refreshToolButton.Text = McMsg.TBS_REFRESH;
+			detailsToolButton.Text = McMsg.TBS_DETAILS;
+			largeIconsToolButton.Text = McMsg.TBS_LARGEICO;
+			smallIconsToolButton.Text = McMsg.TBS_SMALLICO;
+			listToolButton.Text = McMsg.TBS_LIST;
+			backToolButton.Text = McMsg.TBS_BACK;
+			forwardToolButton.Text = McMsg.TBS_FORWARD;
+			packToolButton.Text = McMsg.TBS_PACK;
+			unpackToolButton.Text = McMsg.TBS_UNPACK;
+			encryptToolButton.Text = McMsg.TBS_ENCRYPT;
+			decryptToolButton.Text = McMsg.TBS_DECRYPT;
+			searchToolButton.Text = McMsg.TBS_SEARCH;
+			multiRenameToolButton.Text = McMsg.TBS_MULTITOOL;
+			multiEditToolButton.Text = McMsg.TBS_MULTIEDIT;
+			downloadFileToolButton.Text = McMsg.TBS_DOWNLOAD;
+			ftpConnectToolButton.Text = McMsg.TBS_FTP;
+			ftpSiteManagerToolButton.Text = McMsg.TBS_FTPLIST;
+			syncDirectoriesToolButton.Text = McMsg.TBS_SYNC;
+			compareFilesToolButton.Text = McMsg.TBS_COMPARE;
+			processesToolButton.Text = McMsg.TBS_PROCS;
 			if (AppSettings.ToolbarIconStyle == AppSettings.ViewKind.Modern && listIconList.Images.Count > 4)
 			{
-				toolButton01.Image = listIconList.Images[0];
+				detailsToolButton.Image = listIconList.Images[0];
 				detailsMenuItem.Image = listIconList.Images[0];
-				toolButton02.Image = listIconList.Images[1];
+				largeIconsToolButton.Image = listIconList.Images[1];
 				largeIconsMenuItem.Image = listIconList.Images[1];
-				toolButton03.Image = listIconList.Images[2];
-				menuItem33.Image = listIconList.Images[2];
-				toolButton04.Image = listIconList.Images[3];
+				smallIconsToolButton.Image = listIconList.Images[2];
+				smallIconsMenuItem.Image = listIconList.Images[2];
+				listToolButton.Image = listIconList.Images[3];
 				listMenuItem.Image = listIconList.Images[3];
-				toolButton14.Image = listIconList.Images[4];
-				menuItem57.Image = listIconList.Images[4];
+				processesToolButton.Image = listIconList.Images[4];
+				processesMenuItem.Image = listIconList.Images[4];
 			}
 		}
 		catch {}

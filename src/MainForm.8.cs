@@ -35,9 +35,9 @@ public sealed partial class MainForm : Form
             i.ListSplitter.Visible = false;
             i.TreePanel.Visible = false;
 
-            SyncViewMenuItem.Checked = true;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = true;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = false;
         }
     }
     private void OnListLayoutClick(object i, EventArgs x)
@@ -78,9 +78,9 @@ public sealed partial class MainForm : Form
             i.TreePanel.Dock = DockStyle.Fill;
             i.TreePanel.Visible = true;
 
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = true;
-            RightViewMenuItem.Checked = false;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = true;
+            directoryTreeMenuItem.Checked = false;
         }
     }
     private void OnSplitLayoutClick(object i, EventArgs x)
@@ -119,9 +119,9 @@ public sealed partial class MainForm : Form
             i.TreePanel.Dock = DockStyle.Fill;
             i.TreePanel.Visible = true;
 
-            SyncViewMenuItem.Checked = false;
-            LeftViewMenuItem.Checked = false;
-            RightViewMenuItem.Checked = true;
+            fileListMenuItem.Checked = false;
+            fileListAndTreeMenuItem.Checked = false;
+            directoryTreeMenuItem.Checked = true;
         }
     }
     private void OnViewSelectedClick(object i, EventArgs x)
@@ -801,13 +801,13 @@ public sealed partial class MainForm : Form
     {
         if (this.MainSplitter.Orientation == Orientation.Vertical)
         {
-            this.menuItem41.Text = McMsg.MNU_VIEW_VERT;
+            this.orientationMenuItem.Text = McMsg.MNU_VIEW_VERT;
 
             this.MainSplitter.Orientation = Orientation.Horizontal;
         }
         else
         {
-            this.menuItem41.Text = McMsg.MNU_VIEW_HOR;
+            this.orientationMenuItem.Text = McMsg.MNU_VIEW_HOR;
 
             this.MainSplitter.Orientation = Orientation.Vertical;
         }
@@ -832,15 +832,15 @@ public sealed partial class MainForm : Form
     {
         if (x.Button == MouseButtons.Right)
         {
-            this.dragInProgress = true;
+            this.rightButtonDown = true;
             this.idleTicks = 0L;
-            this.loadTimer.Start();
+            this.contextMenuTimer.Start();
         }
     }
     private void OnListMouseUp(object i, MouseEventArgs x)
     {
-        this.dragInProgress = false;
-        this.loadTimer.Stop();
+        this.rightButtonDown = false;
+        this.contextMenuTimer.Stop();
     }
     // Apps key: the point below the focused item of the pane, else the middle of the pane.
     private Point GetPopupLocation(FilePane i, Form x)
@@ -904,11 +904,11 @@ public sealed partial class MainForm : Form
                     k2.Show(k1, i);
                 }
 
-                this.dragInProgress = false;
-                this.copyPending = false;
-                this.isClosing = false;
-                this.isRefreshPending = false;
-                this.deletePending = false;
+                this.rightButtonDown = false;
+                this.leftShiftDown = false;
+                this.rightShiftDown = false;
+                this.leftControlDown = false;
+                this.rightControlDown = false;
             }
         }
         catch (System.Exception)
@@ -1225,7 +1225,7 @@ public sealed partial class MainForm : Form
         if (y == null)
             return;
 
-        if (y.TryReloadState())
+        if (y.RestoreNextPath())
             this.ReloadPane(leftPaneActive);
     }
     private void OnTryRefreshStateClick(object i, EventArgs x)

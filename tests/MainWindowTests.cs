@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using static Reflect;
 
-// The main window's jobs (drives, go to, address box, refresh, history, tabs, views and sorting, marking, names and
+// The main window's jobs (drives, go to, command line, refresh, history, tabs, views and sorting, marking, names and
 // paths, save and restore, auto-refresh), each run through the handler its menu item, button or key is wired to, on
 // folders made here, in the real MainForm started by its own start-up. Modal dialogs are filled and closed by Dialogs,
 // as a user would.
@@ -158,19 +158,19 @@ public class MainWindowTests : IDisposable
     }
 
     [Fact]
-    public void AddressBoxChangesFolderWithCdAndRunsOtherCommandsInTheCurrentFolder()
+    public void CommandLineChangesFolderWithCdAndRunsOtherCommandsInTheCurrentFolder()
     {
         Start(data, right);
-        ComboBox box = Field<ComboBox>(form, "addressBox");
+        ComboBox box = Field<ComboBox>(form, "commandLineBox");
         box.Text = "cd sub"; // a relative folder is the pane's
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
         box.Text = "cd ..";
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Assert.Equal(data, Pane(true).CurrentPath);
 
         box.Text = "touch made.txt";
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         FileUtils.LastProcess.WaitForExit(5000);
         Assert.True(File.Exists(Path.Combine(data, "made.txt")));
         Assert.Equal(new[] { "cd sub", "cd ..", "touch made.txt" }, box.Items.Cast<string>());
@@ -363,13 +363,13 @@ public class MainWindowTests : IDisposable
         Click("OnListLayoutClick");
         Pane(true).SortColumn = 3;
         Pane(true).ShowHidden = true;
-        Click("OnTabsChanged");
+        Click("OnSaveSettingsClick");
         Assert.True(File.Exists(AppSettings.SettingsFile));
         Assert.Equal(2, AppSettings.LeftTabStates.Count);
 
-        ComboBox box = Field<ComboBox>(form, "addressBox");
+        ComboBox box = Field<ComboBox>(form, "commandLineBox");
         box.Text = "cd " + right;
-        Call(form, "OnAddressBoxKeyDown", box, new KeyEventArgs(Keys.Return));
+        Call(form, "OnCommandLineKeyDown", box, new KeyEventArgs(Keys.Return));
         Click("OnExitClick");
         Assert.True(form.IsDisposed);
         string history = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "history.txt");
@@ -388,7 +388,7 @@ public class MainWindowTests : IDisposable
             Assert.True(pane.ShowHidden);
             Field<TabControl>(form, "LeftTabs").SelectedIndex = 0;
             Assert.Equal(data, Pane(true).CurrentPath);
-            Assert.Contains("cd " + right, Field<ComboBox>(form, "addressBox").Items.Cast<string>());
+            Assert.Contains("cd " + right, Field<ComboBox>(form, "commandLineBox").Items.Cast<string>());
         }
         finally
         {
@@ -402,7 +402,7 @@ public class MainWindowTests : IDisposable
         Start(data, right);
         Call(form, "ResetStateAndWatch", form, EventArgs.Empty);
         File.WriteAllText(Path.Combine(right, "outside.txt"), "o");
-        for (int wait = 0; wait < 50 && !Field<bool>(form, "isDragging"); wait++)
+        for (int wait = 0; wait < 50 && !Field<bool>(form, "filesChanged"); wait++)
         {
             Thread.Sleep(100);
             Application.DoEvents();

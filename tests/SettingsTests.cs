@@ -125,7 +125,7 @@ public class SettingsTests : IDisposable
             Assert.True(openAfterApply);
             Assert.True(AppSettings.ActiveOptions.ShowGridLines);
             Assert.True(AppSettings.ActiveOptions.ShowFunctionKeys);
-            Assert.True(Field<Control>(form, "StatusBar").Visible);
+            Assert.True(Field<Control>(form, "functionKeyBar").Visible);
             Assert.False(File.Exists(AppSettings.SettingsFile));
         }
     }
@@ -140,7 +140,7 @@ public class SettingsTests : IDisposable
         {
             using (MainForm form = Start())
             {
-                ToolStripItem fileMenu = Field<ToolStripItem>(form, "menuItem01");
+                ToolStripItem fileMenu = Field<ToolStripItem>(form, "fileMenu");
                 Assert.Equal("File", fileMenu.Text);
                 string saveText = null;
                 kViewers.kView viewer = null;

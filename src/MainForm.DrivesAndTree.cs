@@ -36,25 +36,25 @@ public sealed partial class MainForm : Form {
 					MainSplitter.SplitterDistance = iSpDistance;
 				}
 			}
-			int iMaxWidth = StatusBar.Width / 8;
-			SizedButton1.Width = iMaxWidth;
-			SizedButton2.Width = iMaxWidth;
-			SizedButton3.Width = iMaxWidth;
-			SizedButton4.Width = iMaxWidth;
-			SizedButton5.Width = iMaxWidth;
-			SizedButton6.Width = iMaxWidth;
-			SizedButton7.Width = iMaxWidth;
-			SizedButton8.Width = iMaxWidth;
-			FilePane filePane1 = GetActiveTab(leftPaneActive);
-			if(filePane1 == null) {
+			int iMaxWidth = functionKeyBar.Width / 8;
+			renameKeyButton.Width = iMaxWidth;
+			editKeyButton.Width = iMaxWidth;
+			viewKeyButton.Width = iMaxWidth;
+			copyKeyButton.Width = iMaxWidth;
+			moveKeyButton.Width = iMaxWidth;
+			newFolderKeyButton.Width = iMaxWidth;
+			deleteKeyButton.Width = iMaxWidth;
+			exitKeyButton.Width = iMaxWidth;
+			FilePane activePane = GetActiveTab(leftPaneActive);
+			if(activePane == null) {
 				return;
 			}
-			filePane1.UpdateStatus();
-			FilePane filePane2 = GetActiveTab(!leftPaneActive);
-			if(filePane2 == null) {
+			activePane.UpdateStatus();
+			FilePane otherPane = GetActiveTab(!leftPaneActive);
+			if(otherPane == null) {
 				return;
 			}
-			filePane2.UpdateStatus();
+			otherPane.UpdateStatus();
 		}
 		catch(Exception e) {
 			ExMsgBox.Show(e);
@@ -66,8 +66,8 @@ public sealed partial class MainForm : Form {
 	private void RegisterRootPath(string i_Path) {
 		int iFound = -1;
 		string sRoot = Path.GetPathRoot(FileUtils.AddTrailingSlash(i_Path)).ToLower();
-		for(int i = 0; i < navigationHistory.Count; i++) {
-			NavigationEntry entry = navigationHistory[i];
+		for(int i = 0; i < lastPathsPerDrive.Count; i++) {
+			NavigationEntry entry = lastPathsPerDrive[i];
 			string sEntryRoot = FileUtils.AddTrailingSlash(entry.First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
@@ -75,18 +75,18 @@ public sealed partial class MainForm : Form {
 			}
 		}
 		if(iFound >= 0) {
-			navigationHistory.RemoveAt(iFound);
+			lastPathsPerDrive.RemoveAt(iFound);
 		}
 		NavigationEntry newEntry = new NavigationEntry();
 		newEntry.First = Path.GetPathRoot(i_Path);
 		newEntry.Second = i_Path;
-		navigationHistory.Add(newEntry);
+		lastPathsPerDrive.Add(newEntry);
 	}
 	private string ResolveRootPath(string i_Path) {
 		int iFound = -1;
 		string sRoot = FileUtils.AddTrailingSlash(i_Path).ToLower();
-		for(int i = 0; i < navigationHistory.Count; i++) {
-			string sEntryRoot = FileUtils.AddTrailingSlash(navigationHistory[i].First).ToLower();
+		for(int i = 0; i < lastPathsPerDrive.Count; i++) {
+			string sEntryRoot = FileUtils.AddTrailingSlash(lastPathsPerDrive[i].First).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -94,8 +94,8 @@ public sealed partial class MainForm : Form {
 		}
 		if(iFound >= 0) {
 			try {
-				if(Directory.Exists(navigationHistory[iFound].Second)) {
-					i_Path = navigationHistory[iFound].Second;
+				if(Directory.Exists(lastPathsPerDrive[iFound].Second)) {
+					i_Path = lastPathsPerDrive[iFound].Second;
 				}
 			}
 			catch {
@@ -605,8 +605,8 @@ public sealed partial class MainForm : Form {
 				foreach(string sDir in asDirs) {
 					FileAttributes fiFileAttrb = File.GetAttributes(sDir);
 					int iCollapseIcon = 11;
-					if(((int)fiFileAttrb & (int)FileAttributes.System) > 0 ||
-						((int)fiFileAttrb & (int)FileAttributes.Hidden) > 0) {
+					if((fiFileAttrb & FileAttributes.System) > 0 ||
+						(fiFileAttrb & FileAttributes.Hidden) > 0) {
 						iCollapseIcon = 14;
 					}
 					string sDirName = Path.GetFileName(sDir);
@@ -675,7 +675,7 @@ public sealed partial class MainForm : Form {
 		tvTreeView.ItemDrag += new ItemDragEventHandler(OnTreeItemDrag);
 		tvTreeView.DragEnter += new DragEventHandler(OnTreeDragEnter);
 		tvTreeView.DragOver += new DragEventHandler(OnTreeDragOver);
-		tvTreeView.Click += new EventHandler(OnViewMenuOpening);
+		tvTreeView.Click += new EventHandler(OnTreeClick);
 
 		TreeNode tnDesktop		= tvTreeView.Nodes.Add(McMsg.LBL_DESKTOP, McMsg.LBL_DESKTOP, 13, 13);
 		TreeNode tnComputer		= tvTreeView.Nodes.Add(McMsg.LBL_COMPUTER, McMsg.LBL_COMPUTER, 12, 12);
@@ -721,14 +721,14 @@ public sealed partial class MainForm : Form {
 
 		return tvTreeView;
 	}
-	private void OnViewMenuOpening(object sender, EventArgs e) {
+	private void OnTreeClick(object sender, EventArgs e) {
 		FilePane filePane = GetActiveTab(leftPaneActive);
 		if(filePane == null) {
 			return;
 		}
-		SyncViewMenuItem.Checked	= filePane.IconMode == IconSize.Sync;
-		LeftViewMenuItem.Checked	= filePane.IconMode == IconSize.Left;
-		RightViewMenuItem.Checked	= filePane.IconMode == IconSize.Right;
+		fileListMenuItem.Checked	= filePane.IconMode == IconSize.Sync;
+		fileListAndTreeMenuItem.Checked	= filePane.IconMode == IconSize.Left;
+		directoryTreeMenuItem.Checked	= filePane.IconMode == IconSize.Right;
 	}
 	private void OnTreeDragOver(object sender, DragEventArgs e) {
 		if(e.Data.GetDataPresent(DataFormats.FileDrop)) {
