@@ -46,7 +46,7 @@ public class FilePane : UserControl
     public delegate void PaneChangedHandler(FilePane pane);
     public delegate void ColumnSortHandler(FilePane pane, int column);
     public delegate void ItemActivateHandler(FilePane pane);
-    public delegate void CloseHandler(ref FolderItem2 folder);
+    public delegate void CloseHandler(ref FtpConnection folder);
 
     private readonly ToolStrip pathBar;
     private readonly ToolStripButton backButton;
@@ -222,7 +222,7 @@ public class FilePane : UserControl
     #endregion
 
     #region FTP
-    public FolderItem2 Connection { get; set; }
+    public FtpConnection Connection { get; set; }
     /// <summary>The folder on the server, '/'-separated.</summary>
     public string RemotePath { get; set; }
     public bool IsAnonymous { get; set; }
@@ -268,7 +268,7 @@ public class FilePane : UserControl
     {
         if (Kind == PaneKind.Remote && Connection != null && closeHandler != null)
         {
-            FolderItem2 folder = Connection;
+            FtpConnection folder = Connection;
             closeHandler(ref folder);
         }
     }

@@ -535,7 +535,7 @@ public sealed partial class MainForm : Form
 				pane.Kind = FilePane.PaneKind.Remote;
 				pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
 				pane.SetCloseHandler(new FilePane.CloseHandler(this.RemoveTab));
-				FolderItem2 folder = new FolderItem2(entry.Description, entry.ExecutablePath, entry.Arguments, entry.IsDefault, entry.IsHidden);
+				FtpConnection folder = new FtpConnection(entry.Description, entry.ExecutablePath, entry.Arguments, entry.IsDefault, entry.IsHidden);
 				if (entry.IsInstalled)
 				{
 					string proxyUsername;
@@ -1033,7 +1033,7 @@ public sealed partial class MainForm : Form
 		string text = this.GetSelectedDrive(ref this.leftDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
 		int index = Convert.ToInt32(text);
 		FilePane pane = this.GetActiveTab(true);
-		FolderItem2 folder = this.openFolders[index];
+		FtpConnection folder = this.openFolders[index];
 		if (pane != null)
 		{
 			pane.Reset();
@@ -1074,7 +1074,7 @@ public sealed partial class MainForm : Form
 		string text = this.GetSelectedDrive(ref this.rightDriveBox).Replace(StringTable.Get(-2119118560), string.Empty).Replace(StringTable.Get(-2119153793), string.Empty);
 		int index = Convert.ToInt32(text);
 		FilePane pane = this.GetActiveTab(false);
-		FolderItem2 folder = this.openFolders[index];
+		FtpConnection folder = this.openFolders[index];
 		if (pane != null)
 		{
 			pane.Reset();

@@ -567,7 +567,7 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(exc);
         }
     }
-    private void RemoveTab(ref FolderItem2 folder)
+    private void RemoveTab(ref FtpConnection folder)
     {
         try
         {
@@ -595,7 +595,7 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(exc);
         }
     }
-    private int CountTabReferences(ref FolderItem2 folder)
+    private int CountTabReferences(ref FtpConnection folder)
     {
         int l_iCount = 0;
         FilePane l_CPanelTemp = null;
@@ -652,9 +652,9 @@ public sealed partial class MainForm : Form
                 l_ListViewItemUpLevel.SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_UP + StringTable.GetString(-2119153871));
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
-                FileEntry2[] l_MyClassArray = l_Panel.Connection.ListDirectory(path);
+                FtpEntry[] l_MyClassArray = l_Panel.Connection.ListDirectory(path);
                 EntryList l_ClassList = new EntryList();
-                foreach (FileEntry2 l_ClassItemTemp in l_MyClassArray)
+                foreach (FtpEntry l_ClassItemTemp in l_MyClassArray)
                 {
                     if (l_ClassItemTemp.GetName() != StringTable.GetString(-2119122181) && l_ClassItemTemp.GetName() != StringTable.GetString(-2119114443))
                     {
@@ -669,7 +669,7 @@ public sealed partial class MainForm : Form
                 }
                 for (int l_nListViewItemTempIndex = 0; l_nListViewItemTempIndex < l_ClassList.Count; l_nListViewItemTempIndex++)
                 {
-                    if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.Directory)
+                    if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FtpEntry.EntryKind.Directory)
                     {
                         // Drawing a directory icon
                         l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetName(), AppSettings.FolderIconIndex);
@@ -681,7 +681,7 @@ public sealed partial class MainForm : Form
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetAttributes());
                         if (l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length > l_iFileNameLength) l_iFileNameLength = l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length;
                     }
-                    else if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.File)
+                    else if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FtpEntry.EntryKind.File)
                     {
                         // Drawing a file icon
                         l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetBaseName(), AppSettings.FileIconOffset);
@@ -831,7 +831,7 @@ public sealed partial class MainForm : Form
                 CPanel.Kind = FilePane.PaneKind.Remote;
                 CPanel.SetCloseHandler(RemoveTab);
                 AppSettings.AddRecentConnection(connectDialog.nameCombo.Text); // Insert it in the connections list
-                FolderItem2 l_Connection = new FolderItem2(connectDialog.nameCombo.Text, l_sUsername, l_sPassword, l_bTransparent, l_bLocalMachineRead);
+                FtpConnection l_Connection = new FtpConnection(connectDialog.nameCombo.Text, l_sUsername, l_sPassword, l_bTransparent, l_bLocalMachineRead);
                 string l_sProxyAddress=null;
                 string l_sProxyUsername=null;
                 string l_sProxyPassword=null;

@@ -228,7 +228,7 @@ public sealed partial class MainForm : Form
     private int rightTabIndex;
     private int rightSortColumn;
     private DriveInfo[] drives;
-    private List<FolderItem2> openFolders;
+    private List<FtpConnection> openFolders;
     private List<NavigationEntry> navigationHistory;
     private FileSystemWatcher leftWatcher;
     private FileSystemWatcher rightWatcher;
@@ -269,7 +269,7 @@ public sealed partial class MainForm : Form
         rightSortColumn = 0;
         idleTicks = 0L;
         historyIndex = -1;
-        openFolders = new List<FolderItem2>();
+        openFolders = new List<FtpConnection>();
         navigationHistory = new List<NavigationEntry>();
         leftWatcher = null;
         rightWatcher = null;

@@ -58,8 +58,8 @@ public sealed class OperationForm : Form
     public string ReplaceText { get; set; }
     public bool DeleteSource { get; set; }
     public decimal Recurse { get; set; }
-    public FolderItem2 SourceConnection { get; set; }
-    public FolderItem2 TargetConnection { get; set; }
+    public FtpConnection SourceConnection { get; set; }
+    public FtpConnection TargetConnection { get; set; }
 
     public OperationForm( ImageKind kind )
     {
@@ -1110,10 +1110,10 @@ public sealed class OperationForm : Form
     }
 
     /// <summary>The entry of a remote item, from the listing of its folder (null if it is not there).</summary>
-    private static FileEntry2 FindEntry( FileEntry2[] listing, string path )
+    private static FtpEntry FindEntry( FtpEntry[] listing, string path )
     {
         string name = GetRemoteName( path );
-        foreach ( FileEntry2 entry in listing )
+        foreach ( FtpEntry entry in listing )
         {
             if ( entry.GetName() == name )
             {
@@ -1126,7 +1126,7 @@ public sealed class OperationForm : Form
     /// <summary>Downloads the items (full remote paths below SourcePath) into the local folder TargetPath.</summary>
     private void Download()
     {
-        FileEntry2[] listing = SourceConnection.ListDirectory( SourcePath );
+        FtpEntry[] listing = SourceConnection.ListDirectory( SourcePath );
         for ( int i = 0; i < items.Count; i++ )
         {
             NextItem( i );
@@ -1134,12 +1134,12 @@ public sealed class OperationForm : Form
         }
     }
 
-    private void DownloadEntry( string remote, FileEntry2 entry, string local )
+    private void DownloadEntry( string remote, FtpEntry entry, string local )
     {
-        if ( entry != null && entry.GetKind() == FileEntry2.EntryKind.Directory )
+        if ( entry != null && entry.GetKind() == FtpEntry.EntryKind.Directory )
         {
             Directory.CreateDirectory( local );
-            foreach ( FileEntry2 child in SourceConnection.ListDirectory( remote ) )
+            foreach ( FtpEntry child in SourceConnection.ListDirectory( remote ) )
             {
                 if ( child.GetName() != "." && child.GetName() != ".." )
                 {
@@ -1161,7 +1161,7 @@ public sealed class OperationForm : Form
     /// deletes each local file once uploaded, and the emptied folders.</summary>
     private void Upload( bool move )
     {
-        FileEntry2[] listing = TargetConnection.ListDirectory( TargetPath );
+        FtpEntry[] listing = TargetConnection.ListDirectory( TargetPath );
         for ( int i = 0; i < items.Count; i++ )
         {
             NextItem( i );
@@ -1170,12 +1170,12 @@ public sealed class OperationForm : Form
         }
     }
 
-    private void UploadEntry( string local, string remote, FileEntry2[] listing, bool move )
+    private void UploadEntry( string local, string remote, FtpEntry[] listing, bool move )
     {
-        FileEntry2 existing = FindEntry( listing, remote );
+        FtpEntry existing = FindEntry( listing, remote );
         if ( Directory.Exists( local ) )
         {
-            FileEntry2[] children = new FileEntry2[0];
+            FtpEntry[] children = new FtpEntry[0];
             if ( existing == null )
             {
                 TargetConnection.CreateDirectory( remote );
@@ -1211,7 +1211,7 @@ public sealed class OperationForm : Form
     /// <summary>Deletes the items (full remote paths below SourcePath), folders with their contents.</summary>
     private void RemoteDelete()
     {
-        FileEntry2[] listing = SourceConnection.ListDirectory( SourcePath );
+        FtpEntry[] listing = SourceConnection.ListDirectory( SourcePath );
         for ( int i = 0; i < items.Count; i++ )
         {
             NextItem( i );
@@ -1219,12 +1219,12 @@ public sealed class OperationForm : Form
         }
     }
 
-    private void RemoteDeleteEntry( string remote, FileEntry2 entry )
+    private void RemoteDeleteEntry( string remote, FtpEntry entry )
     {
         BeginFile( remote, string.Empty, 0 );
-        if ( entry != null && entry.GetKind() == FileEntry2.EntryKind.Directory )
+        if ( entry != null && entry.GetKind() == FtpEntry.EntryKind.Directory )
         {
-            foreach ( FileEntry2 child in SourceConnection.ListDirectory( remote ) )
+            foreach ( FtpEntry child in SourceConnection.ListDirectory( remote ) )
             {
                 if ( child.GetName() != "." && child.GetName() != ".." )
                 {

@@ -1,9 +1,9 @@
-public sealed class FileEntry3
+public sealed class PathEntry
 {
 	public string FilePath;
 	public bool Enabled = true;
 
-	public FileEntry3(string path)
+	public PathEntry(string path)
 	{
 		FilePath = path;
 	}

@@ -13,7 +13,7 @@ using System.Threading;
 /// The program's FTP client: one control connection to a server (binary mode, passive data connections),
 /// opened on the first command, optionally over explicit TLS (AUTH TLS) and through an HTTP proxy (CONNECT tunnel).
 /// </summary>
-public class FolderItem2
+public class FtpConnection
 {
 	private readonly string address;
 	private readonly string host;
@@ -30,7 +30,7 @@ public class FolderItem2
 
 	public WebProxy Proxy { get; set; }
 
-	public FolderItem2(string address, string user, string password, bool useSsl, bool keepAlive)
+	public FtpConnection(string address, string user, string password, bool useSsl, bool keepAlive)
 	{
 		this.address = address.Trim();
 		this.host = this.address;
@@ -72,7 +72,7 @@ public class FolderItem2
 		}
 	}
 
-	public FileEntry2[] ListDirectory(string path)
+	public FtpEntry[] ListDirectory(string path)
 	{
 		string listing;
 		lock (this.sync)
@@ -82,10 +82,10 @@ public class FolderItem2
 			this.Transfer("LIST", () => buffer, true);
 			listing = Encoding.UTF8.GetString(buffer.ToArray());
 		}
-		List<FileEntry2> entries = new List<FileEntry2>();
+		List<FtpEntry> entries = new List<FtpEntry>();
 		foreach (string line in listing.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
 		{
-			FileEntry2 entry = FileEntry2.Parse(line, path);
+			FtpEntry entry = FtpEntry.Parse(line, path);
 			if (entry != null)
 			{
 				entries.Add(entry);

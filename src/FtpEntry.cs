@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// One entry of a remote (FTP) directory listing, parsed from a LIST line (Unix "ls -l" or DOS/IIS style).
 /// </summary>
-public class FileEntry2
+public class FtpEntry
 {
 	public enum EntryKind
 	{
@@ -24,7 +24,7 @@ public class FileEntry2
 	private readonly string attributes;
 	private readonly string fullPath;
 
-	private FileEntry2(EntryKind kind, string name, long size, DateTime modified, string attributes, string folder)
+	private FtpEntry(EntryKind kind, string name, long size, DateTime modified, string attributes, string folder)
 	{
 		this.kind = kind;
 		this.name = name;
@@ -77,7 +77,7 @@ public class FileEntry2
 	}
 
 	// One line of a LIST reply of the folder; null for a line that is no entry ("total 12").
-	internal static FileEntry2 Parse(string line, string folder)
+	internal static FtpEntry Parse(string line, string folder)
 	{
 		Match dos = DosLine.Match(line);
 		if (dos.Success)
@@ -86,7 +86,7 @@ public class FileEntry2
 			string[] formats = { "MM-dd-yy hh:mmtt", "MM-dd-yyyy hh:mmtt", "MM-dd-yy HH:mm", "MM-dd-yyyy HH:mm" };
 			DateTime.TryParseExact(dos.Groups[1].Value + " " + dos.Groups[2].Value.Replace(" ", string.Empty).ToUpperInvariant(), formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date);
 			bool folderEntry = dos.Groups[3].Value == "<DIR>";
-			return new FileEntry2(folderEntry ? EntryKind.Directory : EntryKind.File, dos.Groups[4].Value, folderEntry ? -1 : long.Parse(dos.Groups[3].Value), date, string.Empty, folder);
+			return new FtpEntry(folderEntry ? EntryKind.Directory : EntryKind.File, dos.Groups[4].Value, folderEntry ? -1 : long.Parse(dos.Groups[3].Value), date, string.Empty, folder);
 		}
 		// Unix: permissions, links, owner, [group], size, month, day, time or year, name (" -> target" for a link)
 		MatchCollection tokens = Regex.Matches(line, @"\S+");
@@ -131,7 +131,7 @@ public class FileEntry2
 			{
 				name = name.Substring(0, name.IndexOf(" -> "));
 			}
-			return new FileEntry2(type == 'd' || type == 'l' ? EntryKind.Directory : EntryKind.File, name, size, date, tokens[0].Value, folder);
+			return new FtpEntry(type == 'd' || type == 'l' ? EntryKind.Directory : EntryKind.File, name, size, date, tokens[0].Value, folder);
 		}
 		return null;
 	}
