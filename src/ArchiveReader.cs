@@ -11,7 +11,7 @@ using SharpCompress.Compressors.LZMA;
 /// stored plain or compressed with gzip or bzip2 (SharpZipLib) or xz (its LZMA2 blocks decoded by SharpCompress;
 /// SharpCompress's own XZStream refuses the SHA-256 check that rpm writes). Other compressions (zstd, lzma) are
 /// refused with an error.
-/// Raises the status handler for each entry read (Cancel stops the reading). The folder handler answers a
+/// Raises the status handler for each entry read (Cancel stops the reading). The password handler answers a
 /// password request; RPM payloads are never encrypted, so the reader never raises it.
 /// </summary>
 public sealed class ArchiveReader
@@ -25,7 +25,7 @@ public sealed class ArchiveReader
     private const int CpioHeaderSize = 110;
 
     private StatusEventHandler statusHandler;
-    private FolderEventHandler folderHandler;
+    private FolderEventHandler passwordHandler;
     private FileStream file;
     private Stream payload;
     private FileEntry current;
@@ -39,9 +39,9 @@ public sealed class ArchiveReader
         statusHandler += handler;
     }
 
-    public void AddFolderHandler( FolderEventHandler handler )
+    public void AddPasswordHandler( FolderEventHandler handler )
     {
-        folderHandler += handler;
+        passwordHandler += handler;
     }
 
     /// <summary>

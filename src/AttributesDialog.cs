@@ -26,7 +26,7 @@ public sealed class AttributesDialog : Form {
 
 	public CheckBox SystemCheckBox;
 
-	public DateTimePicker StartDatePicker;
+	public DateTimePicker DatePicker;
 
 	public DateTimePicker TimePicker;
 
@@ -50,7 +50,7 @@ public sealed class AttributesDialog : Form {
 		ArchiveCheckBox = new CheckBox();
 		dateTimeGroupBox = new GroupBox();
 		TimePicker = new DateTimePicker();
-		StartDatePicker = new DateTimePicker();
+		DatePicker = new DateTimePicker();
 		cancelButton = new Button();
 		okButton = new Button();
 		attributesGroupBox.SuspendLayout();
@@ -118,7 +118,7 @@ public sealed class AttributesDialog : Form {
 		ArchiveCheckBox.UseVisualStyleBackColor = true;
 		ArchiveCheckBox.Click += new EventHandler(ArchiveCheckBox_Click);
 		dateTimeGroupBox.Controls.Add(TimePicker);
-		dateTimeGroupBox.Controls.Add(StartDatePicker);
+		dateTimeGroupBox.Controls.Add(DatePicker);
 		dateTimeGroupBox.Location = new Point(12, 157);
 		dateTimeGroupBox.Name = "_grpTimes";
 		dateTimeGroupBox.Size = new Size(317, 54);
@@ -133,12 +133,12 @@ public sealed class AttributesDialog : Form {
 		TimePicker.ShowUpDown = true;
 		TimePicker.Size = new Size(124, 20);
 		TimePicker.TabIndex = 2;
-		StartDatePicker.Checked = false;
-		StartDatePicker.Location = new Point(6, 19);
-		StartDatePicker.Name = "_dtmDate";
-		StartDatePicker.ShowCheckBox = true;
-		StartDatePicker.Size = new Size(175, 20);
-		StartDatePicker.TabIndex = 1;
+		DatePicker.Checked = false;
+		DatePicker.Location = new Point(6, 19);
+		DatePicker.Name = "_dtmDate";
+		DatePicker.ShowCheckBox = true;
+		DatePicker.Size = new Size(175, 20);
+		DatePicker.TabIndex = 1;
 		cancelButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 		cancelButton.DialogResult = DialogResult.Cancel;
 		cancelButton.Location = new Point(254, 219);

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 /// <summary>
-/// Code page conversion: the target folder, the code page of the files (BlockSize) and the one to write (BlockCount).
+/// Code page conversion: the target folder, the code page of the files (SourceCodePage) and the one to write (TargetCodePage).
 /// </summary>
 public sealed class CopyOptionsDialog : Form
 {
@@ -37,7 +37,7 @@ public sealed class CopyOptionsDialog : Form
     /// <summary>
     /// Code page the files are read in.
     /// </summary>
-    public int BlockSize
+    public int SourceCodePage
     {
         get { return CodePageAt( sourcePageComboBox.SelectedIndex ); }
     }
@@ -45,7 +45,7 @@ public sealed class CopyOptionsDialog : Form
     /// <summary>
     /// Code page the files are written in.
     /// </summary>
-    public int BlockCount
+    public int TargetCodePage
     {
         get { return CodePageAt( targetPageComboBox.SelectedIndex ); }
     }

@@ -277,8 +277,8 @@ public sealed partial class MainForm : Form
                         int iSize, iCluster;
                         if (fs.ShowDialog() == DialogResult.OK)
                         {
-                            iSize = fs.BlockSize;
-                            iCluster = fs.BlockCount;
+                            iSize = fs.SourceCodePage;
+                            iCluster = fs.TargetCodePage;
                         }
                         else
                         {

@@ -329,9 +329,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         return;
       }
       pane.Reset();
-      PickerDialog picker = new PickerDialog();
+      NetworkScanner picker = new NetworkScanner();
       picker.IsLeftPane = left;
-      picker.SetCallback(new PickerDialog.PickerCallback(ShowPickedItems));
+      picker.SetCallback(new NetworkScanner.PickerCallback(ShowPickedItems));
       picker.Open(this);
     }
     catch (System.Exception ex)
@@ -711,7 +711,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       {
         ArchiveReader reader = new ArchiveReader();
         reader.AddStatusHandler(new StatusEventHandler(this.OnArchiveStatus));
-        reader.AddFolderHandler(new FolderEventHandler(this.OnExtractFolderRequest));
+        reader.AddPasswordHandler(new FolderEventHandler(this.OnExtractFolderRequest));
         reader.Open(path, ArchiveReader.ArchiveReaderOption.UNDEFINED);
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
         while(reader.HasMore())

@@ -673,7 +673,7 @@ public sealed partial class MainForm : Form
                     using AttributesDialog dlg = new AttributesDialog();
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        FileUtils.SetAttributes(paths, dlg.RecurseSubdirsCheckBox.Checked, dlg.ArchiveCheckBox.CheckState, dlg.ReadOnlyCheckBox.CheckState, dlg.HiddenCheckBox.CheckState, dlg.SystemCheckBox.CheckState, dlg.StartDatePicker.Checked, dlg.StartDatePicker.Value, dlg.TimePicker.Checked, dlg.TimePicker.Value);
+                        FileUtils.SetAttributes(paths, dlg.RecurseSubdirsCheckBox.Checked, dlg.ArchiveCheckBox.CheckState, dlg.ReadOnlyCheckBox.CheckState, dlg.HiddenCheckBox.CheckState, dlg.SystemCheckBox.CheckState, dlg.DatePicker.Checked, dlg.DatePicker.Value, dlg.TimePicker.Checked, dlg.TimePicker.Value);
                         RefreshPanes();
                     }
                 }

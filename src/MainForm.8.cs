@@ -1075,7 +1075,7 @@ public sealed partial class MainForm : Form
 
                 if (kxs.Count > 0)
                 {
-                    CopyDialog k = new CopyDialog();
+                    SplitDialog k = new SplitDialog();
                     k.TargetTextBox.Text = z.CurrentPath;
                     if (k.ShowDialog() == DialogResult.OK)
                     {
@@ -1089,7 +1089,7 @@ public sealed partial class MainForm : Form
 
                         th.TargetPath = k.TargetTextBox.Text;
                         th.ReplaceText = string.Empty;
-                        th.Recurse = k.RecurseBox.Value;
+                        th.PieceSize = k.PieceSizeBox.Value;
 
                         foreach (string l in kxs)
                             th.AddItem(l);

@@ -17,7 +17,7 @@ using ImageKind = FileUtils.ImageKind;
 
 /// <summary>
 /// Progress form that runs one task of a given kind over the items added to it, on a worker thread, when shown:
-/// Copy (a split into pieces of Recurse KB when Recurse is set), Move, Delete, Attributes (wipe), Extract (merge
+/// Copy (a split into pieces of PieceSize KB when PieceSize is set), Move, Delete, Attributes (wipe), Extract (merge
 /// of split pieces), Unpack (whole archives), Asn1 (ISO 9660 image), Upload, RemoteMove, Download, RemoteDelete,
 /// and the archive kinds: extraction of the items from the archive SourcePath when it is a file, else packing of
 /// the items into the archive TargetPath. Items are names relative to SourcePath or full paths (remote ones for
@@ -57,7 +57,7 @@ public sealed class OperationForm : Form
     public string VolumeName { get; set; }
     public string ReplaceText { get; set; }
     public bool DeleteSource { get; set; }
-    public decimal Recurse { get; set; }
+    public decimal PieceSize { get; set; }
     public FtpConnection SourceConnection { get; set; }
     public FtpConnection TargetConnection { get; set; }
 
@@ -108,7 +108,7 @@ public sealed class OperationForm : Form
 
     void OperationForm_Shown( object sender, EventArgs e )
     {
-        if ( kind == ImageKind.Copy && Recurse > 0 )
+        if ( kind == ImageKind.Copy && PieceSize > 0 )
         {
             Text = McMsg.MNU_FILE_SPLIT.Replace( "&", string.Empty );
         }
@@ -158,7 +158,7 @@ public sealed class OperationForm : Form
             switch ( kind )
             {
                 case ImageKind.Copy:
-                    if ( Recurse > 0 )
+                    if ( PieceSize > 0 )
                     {
                         Split();
                     }
@@ -555,12 +555,12 @@ public sealed class OperationForm : Form
     }
 
     /// <summary>
-    /// Splits each file into TargetPath as NAME.001, NAME.002... of Recurse KB each (NAME: the file name without
+    /// Splits each file into TargetPath as NAME.001, NAME.002... of PieceSize KB each (NAME: the file name without
     /// its extension), and writes NAME.crc with the original name, size and CRC-32 for Merge.
     /// </summary>
     private void Split()
     {
-        long pieceSize = (long) Recurse * 1024;
+        long pieceSize = (long) PieceSize * 1024;
         for ( int i = 0; i < items.Count; i++ )
         {
             NextItem( i );

@@ -9,9 +9,9 @@ public sealed class RenameDialog : Form
     /// </summary>
     private System.ComponentModel.IContainer components = null;
 
-    private System.Windows.Forms.Label label1;
-    private System.Windows.Forms.Label label2;
-    private System.Windows.Forms.Label label3;
+    private System.Windows.Forms.Label pathLabel;
+    private System.Windows.Forms.Label newNameLabel;
+    private System.Windows.Forms.Label extensionLabel;
     private System.Windows.Forms.Button btnCancel;
     private System.Windows.Forms.Button btnOK;
     public System.Windows.Forms.TextBox newNameTextBox;
@@ -31,9 +31,9 @@ public sealed class RenameDialog : Form
     void Localize()
     {
         Text = kControls.McMsg.LBL_RENAME;
-        label1.Text = kControls.McMsg.LBL_PATHTOFILE + ":"; //PathToFile
-        label2.Text = kControls.McMsg.LBL_NEWNAME + ":";    //NewName
-        label3.Text = kControls.McMsg.LBL_EXTENSION + ":";  //Extension
+        pathLabel.Text = kControls.McMsg.LBL_PATHTOFILE + ":"; //PathToFile
+        newNameLabel.Text = kControls.McMsg.LBL_NEWNAME + ":";    //NewName
+        extensionLabel.Text = kControls.McMsg.LBL_EXTENSION + ":";  //Extension
         btnCancel.Text = kControls.McMsg.BTN_CANCEL; //Cancel
         btnOK.Text = kControls.McMsg.BTN_OK;         //OK
     }
@@ -59,24 +59,24 @@ public sealed class RenameDialog : Form
     /// </summary>
     private void InitializeComponent()
     {
-        this.label1 = new System.Windows.Forms.Label();
+        this.pathLabel = new System.Windows.Forms.Label();
         this.pathTextBox = new System.Windows.Forms.TextBox();
-        this.label2 = new System.Windows.Forms.Label();
+        this.newNameLabel = new System.Windows.Forms.Label();
         this.newNameTextBox = new System.Windows.Forms.TextBox();
-        this.label3 = new System.Windows.Forms.Label();
+        this.extensionLabel = new System.Windows.Forms.Label();
         this.extensionTextBox = new System.Windows.Forms.TextBox();
         this.btnCancel = new System.Windows.Forms.Button();
         this.btnOK = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
-        // label1
+        // pathLabel
         // 
-        this.label1.AutoSize = true;
-        this.label1.Location = new System.Drawing.Point(12, 9);
-        this.label1.Name = "label1";
-        this.label1.Size = new System.Drawing.Size(88, 13);
-        this.label1.TabIndex = 0;
-        this.label1.Text = "Path to Folder:";
+        this.pathLabel.AutoSize = true;
+        this.pathLabel.Location = new System.Drawing.Point(12, 9);
+        this.pathLabel.Name = "label1";
+        this.pathLabel.Size = new System.Drawing.Size(88, 13);
+        this.pathLabel.TabIndex = 0;
+        this.pathLabel.Text = "Path to Folder:";
         // 
         // pathTextBox
         // 
@@ -86,14 +86,14 @@ public sealed class RenameDialog : Form
         this.pathTextBox.Size = new System.Drawing.Size(488, 20);
         this.pathTextBox.TabIndex = 1;
         // 
-        // label2
+        // newNameLabel
         // 
-        this.label2.AutoSize = true;
-        this.label2.Location = new System.Drawing.Point(12, 58);
-        this.label2.Name = "label2";
-        this.label2.Size = new System.Drawing.Size(72, 13);
-        this.label2.TabIndex = 2;
-        this.label2.Text = "New Name:";
+        this.newNameLabel.AutoSize = true;
+        this.newNameLabel.Location = new System.Drawing.Point(12, 58);
+        this.newNameLabel.Name = "label2";
+        this.newNameLabel.Size = new System.Drawing.Size(72, 13);
+        this.newNameLabel.TabIndex = 2;
+        this.newNameLabel.Text = "New Name:";
         // 
         // newNameTextBox
         // 
@@ -102,14 +102,14 @@ public sealed class RenameDialog : Form
         this.newNameTextBox.Size = new System.Drawing.Size(314, 20);
         this.newNameTextBox.TabIndex = 3;
         // 
-        // label3
+        // extensionLabel
         // 
-        this.label3.AutoSize = true;
-        this.label3.Location = new System.Drawing.Point(344, 58);
-        this.label3.Name = "label3";
-        this.label3.Size = new System.Drawing.Size(73, 13);
-        this.label3.TabIndex = 4;
-        this.label3.Text = "Extension for ";
+        this.extensionLabel.AutoSize = true;
+        this.extensionLabel.Location = new System.Drawing.Point(344, 58);
+        this.extensionLabel.Name = "label3";
+        this.extensionLabel.Size = new System.Drawing.Size(73, 13);
+        this.extensionLabel.TabIndex = 4;
+        this.extensionLabel.Text = "Extension for ";
         // 
         // extensionTextBox
         // 
@@ -150,11 +150,11 @@ public sealed class RenameDialog : Form
         this.Controls.Add(this.btnOK);
         this.Controls.Add(this.btnCancel);
         this.Controls.Add(this.extensionTextBox);
-        this.Controls.Add(this.label3);
+        this.Controls.Add(this.extensionLabel);
         this.Controls.Add(this.newNameTextBox);
-        this.Controls.Add(this.label2);
+        this.Controls.Add(this.newNameLabel);
         this.Controls.Add(this.pathTextBox);
-        this.Controls.Add(this.label1);
+        this.Controls.Add(this.pathLabel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;

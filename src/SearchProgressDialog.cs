@@ -20,7 +20,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.Timer tmrAnim;
 
 	private System.Threading.Thread scanThread;
-	public PickerDialog Searcher;
+	public NetworkScanner Searcher;
 	public delegate void ResultsHandler(
 		ref ListViewItem[] vitems, bool isColHeader);
 	public delegate void CloseHandler();
@@ -55,7 +55,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	{
 		try
 		{
-			Searcher.EnumAdapters();
+			Searcher.EnumServers();
 		
 			StopSearch();
 		}
@@ -75,7 +75,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	{
 		if (fillSrvAdaps != null)
 		{
-			fillSrvAdaps(ref Searcher.m_ret, IsPartial);
+			fillSrvAdaps(ref Searcher.ServerItems, IsPartial);
 		}
 	}
 

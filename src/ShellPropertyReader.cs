@@ -207,9 +207,9 @@ public sealed class ShellPropertyReader
         Clear();
     }
 
-    public ShellPropertyReader( string k )
+    public ShellPropertyReader( string path )
     {
-        LoadFromPath( k );
+        LoadFromPath( path );
     }
 
     void Clear()
@@ -226,12 +226,12 @@ public sealed class ShellPropertyReader
         Tags = string.Empty;
     }
 
-    public void LoadFromPath( string k )
+    public void LoadFromPath( string path )
     {
         try
         {
             Clear();
-            ReadShellDetails( k );
+            ReadShellDetails( path );
         }
         catch
         {
@@ -252,18 +252,18 @@ public sealed class ShellPropertyReader
         Tags = FileUtils.Trans( Tags );
     }
 
-    void ReadShellDetails( string k )
+    void ReadShellDetails( string path )
     {
         try
         {
-            string fileN = System.IO.Path.GetFileName( k );
-            string filePath = System.IO.Path.GetDirectoryName( System.IO.Path.GetFullPath( k ) );
+            string fileName = System.IO.Path.GetFileName( path );
+            string folderPath = System.IO.Path.GetDirectoryName( System.IO.Path.GetFullPath( path ) );
 
             object shell = new Shell32.ShellClass();
-            Shell32.Folder objFolder = ( (Shell32.IShellDispatch5)shell ).NameSpace( filePath );
+            Shell32.Folder objFolder = ( (Shell32.IShellDispatch5)shell ).NameSpace( folderPath );
 
 
-            Shell32.FolderItem objfolderItem = objFolder.ParseName( fileN );
+            Shell32.FolderItem objfolderItem = objFolder.ParseName( fileName );
 
             if ( objfolderItem != null )
             {

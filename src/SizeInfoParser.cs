@@ -22,7 +22,7 @@ public sealed class SizeInfoParser
         TagArray = new List<TaggedSegment>();
     }
 
-    static string[] L2Tags = new string[]
+    static string[] SizePatterns = new string[]
     {
         StringTable.abg( -2119171803 ),
         StringTable.abg( -2119171607 ),
@@ -40,9 +40,9 @@ public sealed class SizeInfoParser
     {
         Regex re;
         Match m;
-        for ( int i = 0; i <= L2Tags.Length - 1; i++ )
+        for ( int i = 0; i <= SizePatterns.Length - 1; i++ )
         {
-            re = new Regex( L2Tags[i] );
+            re = new Regex( SizePatterns[i] );
             m = re.Match( s );
             if ( m.Success )
                 return m;
@@ -50,9 +50,9 @@ public sealed class SizeInfoParser
         return null;
     }
 
-    public void ParseTaggedSegments( string X )
+    public void ParseTaggedSegments( string text )
     {
-        int index = 0, l = X.Length;
+        int index = 0, l = text.Length;
         char ch;
         bool Opened = false, Closed = false;
         int Cnt = 0;
@@ -60,7 +60,7 @@ public sealed class SizeInfoParser
 
         while ( index < l )
         {
-            ch = X[index++];
+            ch = text[index++];
             if ( !Opened ) // Search start of tag
             {
                 if ( ch == '<' ) // Start tag found. Value 
@@ -111,7 +111,7 @@ public sealed class SizeInfoParser
 
     public List<SizeEntry> ParseSizeEntries()
     {
-        List<SizeEntry> L = new List<SizeEntry>();
+        List<SizeEntry> entries = new List<SizeEntry>();
         for ( int i = 0; i < TagArray.Count; i++ )
         {
             TaggedSegment t = TagArray[i];
@@ -119,15 +119,15 @@ public sealed class SizeInfoParser
             if ( ( t.Tag.ToLower().StartsWith( "<!--" ) || t.Tag.ToLower().StartsWith( "<?xml" ) ) )
                 if ( tag.Length > 0 )
                 {
-                    SizeEntry l2dr = new SizeEntry();
+                    SizeEntry entry = new SizeEntry();
                     bool addTag = false;
                     if ( ( t.Tag.IndexOf( tag ) >= 0 ) && ( t.Tag.IndexOf( "<{SRV" + tag ) == -1 ) )
                     {
-                        l2dr.Tag = t.Text;
-                        l2dr.IgnoreCase = false;
+                        entry.Tag = t.Text;
+                        entry.IgnoreCase = false;
                         addTag = true;
                         if ( ( t.Tag.IndexOf( tag + "*" ) >= 0 ) || ( t.Tag.IndexOf( tag + @"\" ) >= 0 ) )
-                            l2dr.IgnoreCase = true;
+                            entry.IgnoreCase = true;
                         if ( i + 1 < TagArray.Count )
                         {
                             string newValue = TagArray[i + 1].Text.Trim( new char[] { ' ', '.', '\n', '\r' } );
@@ -140,7 +140,7 @@ public sealed class SizeInfoParser
                                 {
                                     string description = m.Groups[StringTable.abg( -2119113303 )].Value;
                                     string val = m.Groups[StringTable.abg( -2119122285 )].Value.ToUpper();
-                                    l2dr.Description = FileUtils.U2C( description );
+                                    entry.Description = FileUtils.U2C( description );
                                     int k1 = val.IndexOf( "MB" );
                                     int k2 = val.IndexOf( StringTable.abg( -2119111830 ) );
                                     if ( k1 >= 0 || k2 >= 0 )
@@ -150,7 +150,7 @@ public sealed class SizeInfoParser
                                         long ln = 0;
                                         try { ln = Convert.ToInt64( val ); }
                                         catch { }
-                                        l2dr.Value = 1048576L * ln;
+                                        entry.Value = 1048576L * ln;
                                     }
                                     else
                                     {
@@ -163,7 +163,7 @@ public sealed class SizeInfoParser
                                             long ln = 0;
                                             try { ln = Convert.ToInt64( val ); }
                                             catch { }
-                                            l2dr.Value = 1024L * ln;
+                                            entry.Value = 1024L * ln;
                                         }
                                         else
                                         {
@@ -175,7 +175,7 @@ public sealed class SizeInfoParser
                                                 long ln = 0;
                                                 try { ln = Convert.ToInt64( val ); }
                                                 catch { }
-                                                l2dr.Value = ln;
+                                                entry.Value = ln;
                                             }
                                         }
                                     }
@@ -186,25 +186,25 @@ public sealed class SizeInfoParser
                     if ( addTag )
                     {
                         bool found = false;
-                        foreach ( SizeEntry p in L )
+                        foreach ( SizeEntry p in entries )
                         {
-                            if ( p.Tag == l2dr.Tag )
+                            if ( p.Tag == entry.Tag )
                             {
-                                if ( l2dr.IgnoreCase == true && p.IgnoreCase == false )
+                                if ( entry.IgnoreCase == true && p.IgnoreCase == false )
                                 {
-                                    p.IgnoreCase = l2dr.IgnoreCase;
-                                    p.Description = l2dr.Description;
-                                    if ( l2dr.Value > 0 ) p.Value = l2dr.Value;
+                                    p.IgnoreCase = entry.IgnoreCase;
+                                    p.Description = entry.Description;
+                                    if ( entry.Value > 0 ) p.Value = entry.Value;
                                 }
                                 found = true;
                                 break;
                             }
                         }
-                        if ( !found && l2dr.Tag.IndexOf( "*" ) == -1 )
-                            L.Add( l2dr );
+                        if ( !found && entry.Tag.IndexOf( "*" ) == -1 )
+                            entries.Add( entry );
                     }
                 }
         }
-        return L;
+        return entries;
     }
 }

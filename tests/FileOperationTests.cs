@@ -232,8 +232,8 @@ public class FileOperationTests : IDisposable
             AttributesDialog d = (AttributesDialog)f;
             d.RecurseSubdirsCheckBox.Checked = true;
             d.ReadOnlyCheckBox.CheckState = CheckState.Checked;
-            d.StartDatePicker.Checked = true;
-            d.StartDatePicker.Value = new DateTime(2001, 2, 3);
+            d.DatePicker.Checked = true;
+            d.DatePicker.Value = new DateTime(2001, 2, 3);
         });
         Click("OnAttributesClick");
         foreach (string path in new[] { inner, top }) Assert.True((File.GetAttributes(path) & FileAttributes.ReadOnly) != 0);
@@ -283,7 +283,7 @@ public class FileOperationTests : IDisposable
         new Random(7).NextBytes(data);
         File.WriteAllBytes(a + "big.bin", data);
         Focus(true, "big");
-        Answer(DialogResult.OK, f => ((CopyDialog)f).RecurseBox.Value = 2);
+        Answer(DialogResult.OK, f => ((SplitDialog)f).PieceSizeBox.Value = 2);
         Click("OnCopyToOtherPaneClick");
         Dialogs.WaitFor(() => File.Exists(b + "big.crc") && dialogs.Pending == 0);
         Assert.Equal(new long[] { 2048, 2048, 904 }, new[] { "001", "002", "003" }.Select(n => new FileInfo(b + "big." + n).Length));

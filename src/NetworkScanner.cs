@@ -7,12 +7,12 @@ using System.Windows.Forms;
 /// Finds the computers of the network neighbourhood behind a SearchProgressDialog and hands the
 /// found items to the pane through the callback.
 /// </summary>
-public sealed class PickerDialog
+public sealed class NetworkScanner
 {
     public delegate void PickerCallback( ref ListViewItem[] items, bool left );
 
     public bool IsLeftPane;
-    public ListViewItem[] m_ret;
+    public ListViewItem[] ServerItems;
 
     private PickerCallback callback;
 
@@ -38,13 +38,13 @@ public sealed class PickerDialog
     }
 
     /// <summary>
-    /// Walks the network (WNetOpenEnum / WNetEnumResource) and collects its servers in m_ret.
+    /// Walks the network (WNetOpenEnum / WNetEnumResource) and collects its servers in ServerItems.
     /// </summary>
-    public void EnumAdapters()
+    public void EnumServers()
     {
         List<ListViewItem> found = new List<ListViewItem>();
         EnumContainer( null, found );
-        m_ret = found.ToArray();
+        ServerItems = found.ToArray();
     }
 
     private void EnumContainer( NativeMethods.NetResource container, List<ListViewItem> found )

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Split: the folder that receives the pieces and the size of one piece in KB.
 /// </summary>
-public sealed class CopyDialog : Form
+public sealed class SplitDialog : Form
 {
     private System.ComponentModel.IContainer components = null;
 
@@ -14,14 +14,14 @@ public sealed class CopyDialog : Form
     private System.Windows.Forms.Button btnOK;
     private System.Windows.Forms.Button btnCancel;
     public System.Windows.Forms.TextBox TargetTextBox;
-    public System.Windows.Forms.NumericUpDown RecurseBox;
+    public System.Windows.Forms.NumericUpDown PieceSizeBox;
 
-    public CopyDialog()
+    public SplitDialog()
     {
         InitializeComponent();
     }
 
-    void CopyDialog_Load( object sender, EventArgs e )
+    void SplitDialog_Load( object sender, EventArgs e )
     {
         Text = kControls.McMsg.MNU_FILE_SPLIT.Replace( "&", string.Empty );
         targetLabel.Text = kControls.McMsg.LBL_DSTDIR + ":";
@@ -45,10 +45,10 @@ public sealed class CopyDialog : Form
         this.targetLabel = new System.Windows.Forms.Label();
         this.TargetTextBox = new System.Windows.Forms.TextBox();
         this.sizeLabel = new System.Windows.Forms.Label();
-        this.RecurseBox = new System.Windows.Forms.NumericUpDown();
+        this.PieceSizeBox = new System.Windows.Forms.NumericUpDown();
         this.btnOK = new System.Windows.Forms.Button();
         this.btnCancel = new System.Windows.Forms.Button();
-        ((System.ComponentModel.ISupportInitialize)(this.RecurseBox)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.PieceSizeBox)).BeginInit();
         this.SuspendLayout();
         // 
         // targetLabel
@@ -76,24 +76,24 @@ public sealed class CopyDialog : Form
         this.sizeLabel.TabIndex = 2;
         this.sizeLabel.Text = "Piece size (KB):";
         // 
-        // RecurseBox
+        // PieceSizeBox
         // 
-        this.RecurseBox.Location = new System.Drawing.Point(15, 72);
-        this.RecurseBox.Maximum = new decimal(new int[] {
+        this.PieceSizeBox.Location = new System.Drawing.Point(15, 72);
+        this.PieceSizeBox.Maximum = new decimal(new int[] {
         4194304,
         0,
         0,
         0});
-        this.RecurseBox.Minimum = new decimal(new int[] {
+        this.PieceSizeBox.Minimum = new decimal(new int[] {
         1,
         0,
         0,
         0});
-        this.RecurseBox.Name = "RecurseBox";
-        this.RecurseBox.Size = new System.Drawing.Size(120, 20);
-        this.RecurseBox.TabIndex = 3;
-        this.RecurseBox.ThousandsSeparator = true;
-        this.RecurseBox.Value = new decimal(new int[] {
+        this.PieceSizeBox.Name = "PieceSizeBox";
+        this.PieceSizeBox.Size = new System.Drawing.Size(120, 20);
+        this.PieceSizeBox.TabIndex = 3;
+        this.PieceSizeBox.ThousandsSeparator = true;
+        this.PieceSizeBox.Value = new decimal(new int[] {
         1024,
         0,
         0,
@@ -121,7 +121,7 @@ public sealed class CopyDialog : Form
         this.btnCancel.Text = "Cancel";
         this.btnCancel.UseVisualStyleBackColor = true;
         // 
-        // CopyDialog
+        // SplitDialog
         // 
         this.AcceptButton = this.btnOK;
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -130,19 +130,19 @@ public sealed class CopyDialog : Form
         this.ClientSize = new System.Drawing.Size(427, 143);
         this.Controls.Add(this.btnCancel);
         this.Controls.Add(this.btnOK);
-        this.Controls.Add(this.RecurseBox);
+        this.Controls.Add(this.PieceSizeBox);
         this.Controls.Add(this.sizeLabel);
         this.Controls.Add(this.TargetTextBox);
         this.Controls.Add(this.targetLabel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "CopyDialog";
+        this.Name = "SplitDialog";
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Split";
-        this.Load += new System.EventHandler(this.CopyDialog_Load);
-        ((System.ComponentModel.ISupportInitialize)(this.RecurseBox)).EndInit();
+        this.Load += new System.EventHandler(this.SplitDialog_Load);
+        ((System.ComponentModel.ISupportInitialize)(this.PieceSizeBox)).EndInit();
         this.ResumeLayout(false);
         this.PerformLayout();
     }
