@@ -948,7 +948,7 @@ public static class FileUtils
 	}
 
 	/// <summary>A shell property text without the zero and direction marks Windows puts in it.</summary>
-	public static string Trans(string text)
+	public static string StripMarks(string text)
 	{
 		if (text == null)
 		{
@@ -966,7 +966,7 @@ public static class FileUtils
 	}
 
 	/// <summary>Turns the escapes "\uXXXX" and "&amp;#NNN;" / "&amp;#xHH;" of a text into their characters.</summary>
-	public static string U2C(string text)
+	public static string DecodeEscapes(string text)
 	{
 		text = Regex.Replace(text, @"\\u([0-9a-fA-F]{4})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
 		text = Regex.Replace(text, @"&#x([0-9a-fA-F]+);", m => char.ConvertFromUtf32(Convert.ToInt32(m.Groups[1].Value, 16)));

@@ -35,7 +35,6 @@ public sealed class QualityPickerForm : System.Windows.Forms.Form
 		this.formatLabel.Text = StringTable.abg(-2119134053);
 		this.formatComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 		this.formatComboBox.FormattingEnabled = true;
-		System.Windows.Forms.ComboBox.ObjectCollection items = this.formatComboBox.Items;
 		object[] formats = new object[6];
 		formats[0] = StringTable.abg(-2119133851);
 		formats[1] = StringTable.abg(-2119133877);
@@ -43,7 +42,7 @@ public sealed class QualityPickerForm : System.Windows.Forms.Form
 		formats[3] = StringTable.abg(-2119133902);
 		formats[4] = StringTable.abg(-2119133930);
 		formats[5] = StringTable.abg(-2119133703);
-		items.AddRange(formats);
+		this.formatComboBox.Items.AddRange(formats);
 		this.formatComboBox.Location = new System.Drawing.Point(12, 25);
 		this.formatComboBox.Name = StringTable.abg(-2119133733);
 		this.formatComboBox.Size = new System.Drawing.Size(318, 21);

@@ -709,15 +709,12 @@ public sealed class RenameForm : Form
             {
             item.SubItems.Add(FileUtils.FormatSize(info.Length, 1, " f"));
             }
-          DateTime fileDate = FileUtils.GetFileTime(fullPath, false);
-          item.SubItems.Add(fileDate.ToString(AppSettings.DateFormat));
+          item.SubItems.Add(FileUtils.GetFileTime(fullPath, false).ToString(AppSettings.DateFormat));
           }
         else
           {
-          string dirLabel = "<" + McMsg.LBL_DIR + ">";
-          item.SubItems.Add(dirLabel);
-          DateTime dirDate = FileUtils.GetFileTime(fullPath, true);
-          item.SubItems.Add(dirDate.ToString(AppSettings.DateFormat));
+          item.SubItems.Add("<" + McMsg.LBL_DIR + ">");
+          item.SubItems.Add(FileUtils.GetFileTime(fullPath, true).ToString(AppSettings.DateFormat));
           }
         filesGrid.Items.Add(item);
         }
@@ -1068,8 +1065,7 @@ public sealed class RenameForm : Form
     decimal step = additionValue.Value;
     int counter = 0;
     string format = "0";
-    int digitsIndex = digits.SelectedIndex;
-    switch (digitsIndex)
+    switch (digits.SelectedIndex)
       {
       case 0:
         format = "0";
@@ -1131,10 +1127,8 @@ public sealed class RenameForm : Form
           {
           date = FileUtils.GetFileTime(fullPath, true);
           }
-        string namePattern = editName.Text;
-        newName = BuildName(namePattern, name, ext, size, date, counter.ToString(format), fullPath);
-        string extPattern = editExt.Text;
-        newExt = BuildName(extPattern, name, ext, size, date, counter.ToString(format), fullPath);
+        newName = BuildName(editName.Text, name, ext, size, date, counter.ToString(format), fullPath);
+        newExt = BuildName(editExt.Text, name, ext, size, date, counter.ToString(format), fullPath);
         switch (ignoreCase.SelectedIndex)
           {
           case 1:

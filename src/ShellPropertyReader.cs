@@ -240,16 +240,16 @@ public sealed class ShellPropertyReader
 
     void FilterProps()
     {
-        Comments = FileUtils.Trans( Comments );
-        Author = FileUtils.Trans( Author );
-        Title = FileUtils.Trans( Title );
-        Subject = FileUtils.Trans( Subject );
-        Category = FileUtils.Trans( Category );
-        Keywords = FileUtils.Trans( Keywords );
-        Company = FileUtils.Trans( Company );
-        Copyright = FileUtils.Trans( Copyright );
-        Rating = FileUtils.Trans( Rating );
-        Tags = FileUtils.Trans( Tags );
+        Comments = FileUtils.StripMarks( Comments );
+        Author = FileUtils.StripMarks( Author );
+        Title = FileUtils.StripMarks( Title );
+        Subject = FileUtils.StripMarks( Subject );
+        Category = FileUtils.StripMarks( Category );
+        Keywords = FileUtils.StripMarks( Keywords );
+        Company = FileUtils.StripMarks( Company );
+        Copyright = FileUtils.StripMarks( Copyright );
+        Rating = FileUtils.StripMarks( Rating );
+        Tags = FileUtils.StripMarks( Tags );
     }
 
     void ReadShellDetails( string path )

@@ -140,7 +140,7 @@ public sealed class SizeInfoParser
                                 {
                                     string description = m.Groups[StringTable.abg( -2119113303 )].Value;
                                     string val = m.Groups[StringTable.abg( -2119122285 )].Value.ToUpper();
-                                    entry.Description = FileUtils.U2C( description );
+                                    entry.Description = FileUtils.DecodeEscapes( description );
                                     int k1 = val.IndexOf( "MB" );
                                     int k2 = val.IndexOf( StringTable.abg( -2119111830 ) );
                                     if ( k1 >= 0 || k2 >= 0 )

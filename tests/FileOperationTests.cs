@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using static Reflect;
 
-// The file operations of the main window (issue 7), each through the handler its menu item, button or key is
+// The file operations of the main window, each through the handler its menu item, button or key is
 // wired to, on a left folder "a" and a right folder "b" made here. The dialogs the jobs open are answered by
 // Dialogs: each answer gets the next modal form, fills it and closes it.
 public class FileOperationTests : IDisposable
