@@ -26,7 +26,7 @@ public sealed class FileOperation
     {
         try
         {
-            OperationForm operation = new OperationForm( Mode == AppOptions.OverwriteMode.Move ? FileUtils.OperationKind.Move : FileUtils.OperationKind.Copy );
+            OperationForm operation = new OperationForm( Mode == AppOptions.OverwriteMode.Move ? FileUtils.ImageKind.Move : FileUtils.ImageKind.Copy );
             operation.Text = Caption;
             operation.StartPosition = FormStartPosition.CenterScreen;
             operation.SourcePath = string.Empty;

@@ -281,7 +281,7 @@ public class FilePane : UserControl
     public string ArchiveFolder { get; set; }
     public ArchiveKind ArchiveType { get; set; }
     /// <summary>The archive format as the task kind of an OperationForm.</summary>
-    public FileUtils.OperationKind ArchiveImage { get; set; }
+    public FileUtils.ImageKind ArchiveImage { get; set; }
     public string ArchivePassword { get; set; }
     public FileTree<FileEntry> ArchiveTree { get; set; }
     #endregion

@@ -16,7 +16,7 @@ using kControls;
 public static class FileUtils
 {
 	/// <summary>The task kind of an OperationForm and of RunOperation (Attributes is the wipe task).</summary>
-	public enum OperationKind
+	public enum ImageKind
 	{
 		None,
 		Copy,
@@ -806,9 +806,9 @@ public static class FileUtils
 	/// Copy and Move ask for the target, Delete and Attributes (wipe) for a confirmation; NewFolder asks for a
 	/// name and makes the folder in source. False when nothing was started.
 	/// </summary>
-	public static bool RunOperation(OperationKind kind, string source, string target, ref ListView list)
+	public static bool RunOperation(ImageKind kind, string source, string target, ref ListView list)
 	{
-		if (kind == OperationKind.NewFolder)
+		if (kind == ImageKind.NewFolder)
 		{
 			LastCreatedName = string.Empty;
 			OptionPickerDialog dialog = new OptionPickerDialog();
@@ -851,11 +851,11 @@ public static class FileUtils
 		{
 			return false;
 		}
-		if (kind == OperationKind.Copy || kind == OperationKind.Move)
+		if (kind == ImageKind.Copy || kind == ImageKind.Move)
 		{
 			OptionPickerDialog dialog = new OptionPickerDialog();
 			dialog.Text = McMsg.LBL_APP;
-			dialog.PromptLabel.Text = kind == OperationKind.Copy ? McMsg.LBL_COPYFILES : McMsg.LBL_MOVEFILES;
+			dialog.PromptLabel.Text = kind == ImageKind.Copy ? McMsg.LBL_COPYFILES : McMsg.LBL_MOVEFILES;
 			dialog.SelectionCombo.Text = target;
 			if (dialog.ShowDialog() != DialogResult.OK || dialog.SelectionCombo.Text.Trim().Length == 0)
 			{
@@ -865,7 +865,7 @@ public static class FileUtils
 		}
 		else
 		{
-			string caption = kind == OperationKind.Attributes ? McMsg.MNU_FILE_WIPEOUT : McMsg.LBL_APP;
+			string caption = kind == ImageKind.Attributes ? McMsg.MNU_FILE_WIPEOUT : McMsg.LBL_APP;
 			if (MessageBox.Show(McMsg.LBL_ASKDELETE + (paths.Count == 1 ? paths[0] : source) + StringTable.Get(-2119154424), caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) != DialogResult.Yes)
 			{
 				return false;

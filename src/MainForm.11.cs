@@ -706,7 +706,7 @@ public sealed partial class MainForm : Form
 
                 if (rs.ShowDialog() == DialogResult.OK)
                 {
-                    var task = new OperationForm(FileUtils.OperationKind.Asn1);
+                    var task = new OperationForm(FileUtils.ImageKind.Asn1);
                     FileUtils.CenterForm(this, task);
                     task.SetCallback(new OperationForm.ItemCallback(OnTaskFinished));
                     task.TargetPath = rs.PathBox.Text;

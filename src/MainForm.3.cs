@@ -307,26 +307,26 @@ public sealed partial class MainForm : Form
                             if (AppSettings.BrowseArchives)
                             {
                                 FilePane.ArchiveKind archiveKind = FilePane.ArchiveKind.Zip;
-                                FileUtils.OperationKind imageKind = FileUtils.OperationKind.None;
+                                FileUtils.ImageKind imageKind = FileUtils.ImageKind.None;
 
                                 if (extension == StringTable.Get(-2119153690))
-                                { archiveKind = FilePane.ArchiveKind.Zip; imageKind = FileUtils.OperationKind.Zip; }
+                                { archiveKind = FilePane.ArchiveKind.Zip; imageKind = FileUtils.ImageKind.Zip; }
                                 else if (extension == StringTable.Get(-2119153668))
-                                { archiveKind = FilePane.ArchiveKind.Rar; imageKind = FileUtils.OperationKind.Rar; }
+                                { archiveKind = FilePane.ArchiveKind.Rar; imageKind = FileUtils.ImageKind.Rar; }
                                 else if (extension == StringTable.Get(-2119153720))
-                                { archiveKind = FilePane.ArchiveKind.SevenZip; imageKind = FileUtils.OperationKind.SevenZip; }
+                                { archiveKind = FilePane.ArchiveKind.SevenZip; imageKind = FileUtils.ImageKind.SevenZip; }
                                 else if (extension == StringTable.Get(-2119153678))
-                                { archiveKind = FilePane.ArchiveKind.GZip; imageKind = FileUtils.OperationKind.GZip; }
+                                { archiveKind = FilePane.ArchiveKind.GZip; imageKind = FileUtils.ImageKind.GZip; }
                                 else if (extension == StringTable.Get(-2119153697))
-                                { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.OperationKind.BZip2; }
+                                { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.ImageKind.BZip2; }
                                 else if (extension == StringTable.Get(-2119153707))
-                                { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.OperationKind.Xz; }
+                                { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.ImageKind.Xz; }
                                 else if (extension == StringTable.Get(-2119153758))
-                                { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.OperationKind.GZip; }
+                                { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.ImageKind.GZip; }
                                 else if (extension == StringTable.Get(-2119153776))
-                                { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.OperationKind.Tar; }
+                                { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.ImageKind.Tar; }
                                 else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
-                                { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.OperationKind.Tar; }
+                                { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 
                                 if (LoadArchive(left, target, archiveKind))
                                 {
@@ -520,26 +520,26 @@ public sealed partial class MainForm : Form
                                                 if (AppSettings.BrowseArchives)
                                                 {
                                                     FilePane.ArchiveKind archiveKind = FilePane.ArchiveKind.Zip;
-                                                    FileUtils.OperationKind imageKind = FileUtils.OperationKind.None;
+                                                    FileUtils.ImageKind imageKind = FileUtils.ImageKind.None;
 
                                                     if (extension == StringTable.Get(-2119153690))
-                                                    { archiveKind = FilePane.ArchiveKind.Zip; imageKind = FileUtils.OperationKind.Zip; }
+                                                    { archiveKind = FilePane.ArchiveKind.Zip; imageKind = FileUtils.ImageKind.Zip; }
                                                     else if (extension == StringTable.Get(-2119153668))
-                                                    { archiveKind = FilePane.ArchiveKind.Rar; imageKind = FileUtils.OperationKind.Rar; }
+                                                    { archiveKind = FilePane.ArchiveKind.Rar; imageKind = FileUtils.ImageKind.Rar; }
                                                     else if (extension == StringTable.Get(-2119153720))
-                                                    { archiveKind = FilePane.ArchiveKind.SevenZip; imageKind = FileUtils.OperationKind.SevenZip; }
+                                                    { archiveKind = FilePane.ArchiveKind.SevenZip; imageKind = FileUtils.ImageKind.SevenZip; }
                                                     else if (extension == StringTable.Get(-2119153678))
-                                                    { archiveKind = FilePane.ArchiveKind.GZip; imageKind = FileUtils.OperationKind.GZip; }
+                                                    { archiveKind = FilePane.ArchiveKind.GZip; imageKind = FileUtils.ImageKind.GZip; }
                                                     else if (extension == StringTable.Get(-2119153697))
-                                                    { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.OperationKind.BZip2; }
+                                                    { archiveKind = FilePane.ArchiveKind.BZip2; imageKind = FileUtils.ImageKind.BZip2; }
                                                     else if (extension == StringTable.Get(-2119153707))
-                                                    { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.OperationKind.Xz; }
+                                                    { archiveKind = FilePane.ArchiveKind.Xz; imageKind = FileUtils.ImageKind.Xz; }
                                                     else if (extension == StringTable.Get(-2119153758))
-                                                    { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.OperationKind.GZip; }
+                                                    { archiveKind = FilePane.ArchiveKind.TGZ; imageKind = FileUtils.ImageKind.GZip; }
                                                     else if (extension == StringTable.Get(-2119153776))
-                                                    { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.OperationKind.Tar; }
+                                                    { archiveKind = FilePane.ArchiveKind.RPM; imageKind = FileUtils.ImageKind.Tar; }
                                                     else if (extension == StringTable.Get(-2119153749) || extension == StringTable.Get(-2119153758) || extension == StringTable.Get(-2119153736) || extension == StringTable.Get(-2119153778) || extension == StringTable.Get(-2119153788) || extension == StringTable.Get(-2119153766) || extension == StringTable.Get(-2119153776))
-                                                    { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.OperationKind.Tar; }
+                                                    { archiveKind = FilePane.ArchiveKind.Tar; imageKind = FileUtils.ImageKind.Tar; }
 
                                                     if (LoadArchive(left, target, archiveKind))
                                                     {

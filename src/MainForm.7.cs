@@ -4,7 +4,7 @@ using System.IO;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
-using OperationKind = FileUtils.OperationKind;
+using ImageKind = FileUtils.ImageKind;
 using PaneKind = FilePane.PaneKind;
 sealed public partial class MainForm : System.Windows.Forms.Form {
 	public bool VerifyCmsSignature (byte[] content, byte[] signature, bool detached, ref byte[] embedded, ref X509Certificate2 signer) {
@@ -241,7 +241,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			kControls.ExMsgBox.Show ( ex );
 		}
 	}
-	void StartTransfer (OperationKind kind) {
+	void StartTransfer (ImageKind kind) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			FilePane other = GetActiveTab ( ! leftPaneActive );
@@ -252,12 +252,12 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			if (pane.IsReady) {
 				string target = other.RemotePath ;
 				OptionPickerDialog dialog = new OptionPickerDialog ( );
-				if (kind == OperationKind.Upload) {
+				if (kind == ImageKind.Upload) {
 					dialog.Text = kControls.McMsg.LBL_UPLOADING ;
 					dialog.PromptLabel.Text = kControls.McMsg.LBL_UPLOADTO + StringTable.Get ( -2119117868 );
 				}
 				else {
-					if (kind == OperationKind.RemoteMove) {
+					if (kind == ImageKind.RemoteMove) {
 						dialog.Text = kControls.McMsg.LBL_MOVEF ;
 						dialog.PromptLabel.Text = kControls.McMsg.LBL_MOVETOF + StringTable.Get ( -2119117868 );
 					}
@@ -369,17 +369,17 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				}
 				else {
 					if (pane.Kind == PaneKind.Remote) {
-						OperationKind kind = OperationKind.None;
+						ImageKind kind = ImageKind.None;
 						if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
-							kind = OperationKind.Download;
+							kind = ImageKind.Download;
 						}
-						if (kind != OperationKind.None) {
+						if (kind != ImageKind.None) {
 							string destination = string.Empty ;
-							if (kind == OperationKind.Download) {
+							if (kind == ImageKind.Download) {
 								destination = other.CurrentPath ;
 							}
 							OptionPickerDialog picker = new OptionPickerDialog ( );
-							if (kind == OperationKind.Download) {
+							if (kind == ImageKind.Download) {
 								picker.Text = kControls.McMsg.LBL_DOWNL ;
 								picker.PromptLabel.Text = kControls.McMsg.LBL_DOWNLTO + StringTable.Get ( -2119117868 );
 							}
@@ -391,12 +391,12 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 								return ;
 							}
 							OperationForm transfer = new OperationForm ( kind );
-							if (kind == OperationKind.Download) {
+							if (kind == ImageKind.Download) {
 								transfer.SourceConnection = pane.Connection ;
 							}
 							FileUtils.CenterForm ( this , transfer );
 							transfer.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
-							if (kind == OperationKind.Download) {
+							if (kind == ImageKind.Download) {
 								transfer.TargetPath = destination ;
 								transfer.SourcePath = pane.RemotePath ;
 							}
@@ -429,11 +429,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					else {
 						if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
 							if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
-								FileUtils.RunOperation ( OperationKind.Copy , pane.CurrentPath , other.CurrentPath , ref list );
+								FileUtils.RunOperation ( ImageKind.Copy , pane.CurrentPath , other.CurrentPath , ref list );
 							}
 							else {
 								if (other.Kind == PaneKind.Remote) {
-									StartTransfer ( OperationKind.Upload );
+									StartTransfer ( ImageKind.Upload );
 								}
 							}
 						}
@@ -463,11 +463,11 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					else {
 						if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
 							if (other.Kind == PaneKind.Local || other.Kind == PaneKind.Network) {
-								FileUtils.RunOperation ( OperationKind.Move , pane.CurrentPath , other.CurrentPath , ref list );
+								FileUtils.RunOperation ( ImageKind.Move , pane.CurrentPath , other.CurrentPath , ref list );
 							}
 							else {
 								if (other.Kind == PaneKind.Remote) {
-									StartTransfer ( OperationKind.RemoteMove );
+									StartTransfer ( ImageKind.RemoteMove );
 								}
 							}
 						}
@@ -492,7 +492,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					if (answer != DialogResult.Yes) {
 						return ;
 					}
-					OperationForm operation = new OperationForm ( OperationKind.RemoteDelete );
+					OperationForm operation = new OperationForm ( ImageKind.RemoteDelete );
 					operation.SourceConnection = pane.Connection ;
 					FileUtils.CenterForm ( this , operation );
 					operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinishedSilently ) );
@@ -527,7 +527,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 					if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
 						List<string> selected = CollectSelectedPaths ( leftPaneActive , false , true , true );
 						if (selected.Count > 0) {
-							FileUtils.RunOperation ( OperationKind.Delete , pane.CurrentPath , other.CurrentPath , ref list );
+							FileUtils.RunOperation ( ImageKind.Delete , pane.CurrentPath , other.CurrentPath , ref list );
 						}
 						StartWatchers ( );
 					}
@@ -561,7 +561,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				}
 				else {
 					if (pane.Kind == PaneKind.Local || pane.Kind == PaneKind.Network) {
-						if (FileUtils.RunOperation ( OperationKind.NewFolder , pane.CurrentPath , other.CurrentPath , ref list )) {
+						if (FileUtils.RunOperation ( ImageKind.NewFolder , pane.CurrentPath , other.CurrentPath , ref list )) {
 							int focusedIndex = 0;
 							if (pane.FileList.FocusedItem != null) {
 								focusedIndex = pane.FileList.FocusedItem.Index;
@@ -645,8 +645,8 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				dialog.ArchiveName = archiveName ;
 				dialog.PathBox.Text = FileUtils.AddTrailingSlash ( other.CurrentPath ) + archiveName ;
 				if (dialog.ShowDialog ( ) == DialogResult.OK) {
-					if (dialog.ArchiveKind == OperationKind.Rar || dialog.ArchiveKind == OperationKind.SevenZip) {
-						if (dialog.ArchiveKind == OperationKind.Rar) {
+					if (dialog.ArchiveKind == ImageKind.Rar || dialog.ArchiveKind == ImageKind.SevenZip) {
+						if (dialog.ArchiveKind == ImageKind.Rar) {
 							if (File.Exists ( AppSettings.RarPath )) {
 								List<string> files = GetSelectedPaths ( false );
 								string program = StringTable.Get ( -2119122421 ) + AppSettings.RarPath + StringTable.Get ( -2119122421 );
@@ -664,7 +664,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 							}
 						}
 						else {
-							if (dialog.ArchiveKind == OperationKind.SevenZip) {
+							if (dialog.ArchiveKind == ImageKind.SevenZip) {
 								if (File.Exists ( AppSettings.SevenZipPath )) {
 									List<string> files = GetSelectedPaths ( false );
 									string program = StringTable.Get ( -2119122421 ) + AppSettings.SevenZipPath + StringTable.Get ( -2119122421 );
@@ -699,7 +699,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 								}
 								fullPath = Path.Combine ( pane.CurrentPath , name );
 								bool filesOnly = false ;
-								if (dialog.ArchiveKind == OperationKind.BZip2 || dialog.ArchiveKind == OperationKind.GZip) {
+								if (dialog.ArchiveKind == ImageKind.BZip2 || dialog.ArchiveKind == ImageKind.GZip) {
 									filesOnly = true ;
 								}
 								if (filesOnly) {
@@ -721,7 +721,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 								if (name != StringTable.Get ( -2119114443 )) {
 									fullPath = Path.Combine ( pane.CurrentPath , name );
 									bool filesOnly = false ;
-									if (dialog.ArchiveKind == OperationKind.BZip2 || dialog.ArchiveKind == OperationKind.GZip) {
+									if (dialog.ArchiveKind == ImageKind.BZip2 || dialog.ArchiveKind == ImageKind.GZip) {
 										filesOnly = true ;
 									}
 									if (filesOnly) {
@@ -771,7 +771,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 				else {
 					return ;
 				}
-				OperationForm operation = new OperationForm ( OperationKind.Unpack );
+				OperationForm operation = new OperationForm ( ImageKind.Unpack );
 				FileUtils.CenterForm ( this , operation );
 				operation.SetCallback ( new OperationForm.ItemCallback ( OnTaskFinished ) );
 				operation.TargetPath = target ;

@@ -1079,7 +1079,7 @@ public sealed partial class MainForm : Form
                     k.TargetTextBox.Text = z.CurrentPath;
                     if (k.ShowDialog() == DialogResult.OK)
                     {
-                        OperationForm th = new OperationForm(FileUtils.OperationKind.Copy);
+                        OperationForm th = new OperationForm(FileUtils.ImageKind.Copy);
 
                         th.Left = this.Left + (this.Width - th.Width) / 2;
                         th.Top = this.Top + (this.Height - th.Height) / 2;
@@ -1180,7 +1180,7 @@ public sealed partial class MainForm : Form
 
                         if (k.ShowDialog() == DialogResult.OK)
                         {
-                            OperationForm th = new OperationForm(FileUtils.OperationKind.Extract);
+                            OperationForm th = new OperationForm(FileUtils.ImageKind.Extract);
 
                             th.Left = this.Left + (this.Width - th.Width) / 2;
                             th.Top = this.Top + (this.Height - th.Height) / 2;
@@ -1254,7 +1254,7 @@ public sealed partial class MainForm : Form
             {
                 if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
                 {
-                    FileUtils.RunOperation(FileUtils.OperationKind.Attributes, y.CurrentPath, z.CurrentPath, ref lv);
+                    FileUtils.RunOperation(FileUtils.ImageKind.Attributes, y.CurrentPath, z.CurrentPath, ref lv);
                 }
             }
         }

@@ -1201,7 +1201,7 @@ try
                                       (string)lbFiles.Items[lbFilesSelIndex]+"?", McMsg.LBL_APP,
                                          MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     if( TstResult != DialogResult.Yes ) return;
-    OperationForm fDialog = new OperationForm(FileUtils.OperationKind.Delete);
+    OperationForm fDialog = new OperationForm(FileUtils.ImageKind.Delete);
     FileUtils.CenterForm(this, fDialog);
     fDialog.TargetPath = String.Empty; fDialog.SourcePath = String.Empty;
     fDialog.AddItem((string)lbFiles.Items[lbFilesSelIndex]);
@@ -1228,7 +1228,7 @@ try
     DialogResult TstResult = MessageBox.Show(McMsg.LBL_ASKDELALLFILES+"?", McMsg.LBL_APP,
                                          MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
     if( TstResult != DialogResult.Yes ) return;
-    OperationForm fDialog = new OperationForm(FileUtils.OperationKind.Delete);
+    OperationForm fDialog = new OperationForm(FileUtils.ImageKind.Delete);
     FileUtils.CenterForm(this, fDialog);
     fDialog.TargetPath = String.Empty; fDialog.SourcePath = String.Empty;
     for(int i=0; i<lbFiles.Items.Count; i++)

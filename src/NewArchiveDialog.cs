@@ -8,7 +8,7 @@ using System.Windows.Forms;
 public sealed class NewArchiveDialog : Form
 {
     private static readonly string[] Extensions = { "zip", "tar", "gz", "bz2", "rar", "7z" };
-    private static readonly FileUtils.OperationKind[] Kinds = { FileUtils.OperationKind.Zip, FileUtils.OperationKind.Tar, FileUtils.OperationKind.GZip, FileUtils.OperationKind.BZip2, FileUtils.OperationKind.Rar, FileUtils.OperationKind.SevenZip };
+    private static readonly FileUtils.ImageKind[] Kinds = { FileUtils.ImageKind.Zip, FileUtils.ImageKind.Tar, FileUtils.ImageKind.GZip, FileUtils.ImageKind.BZip2, FileUtils.ImageKind.Rar, FileUtils.ImageKind.SevenZip };
 
     private System.ComponentModel.IContainer components = null;
 
@@ -30,7 +30,7 @@ public sealed class NewArchiveDialog : Form
     /// <summary>
     /// The chosen format.
     /// </summary>
-    public FileUtils.OperationKind ArchiveKind
+    public FileUtils.ImageKind ArchiveKind
     {
         get
         {

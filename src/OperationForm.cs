@@ -13,7 +13,7 @@ using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Zip;
 using kControls;
 using SevenZip;
-using OperationKind = FileUtils.OperationKind;
+using ImageKind = FileUtils.ImageKind;
 
 /// <summary>
 /// Progress form that runs one task of a given kind over the items added to it, on a worker thread, when shown:
@@ -36,7 +36,7 @@ public sealed class OperationForm : Form
     private System.Windows.Forms.ProgressBar totalProgressBar;
     private System.Windows.Forms.Button btnCancel;
 
-    private OperationKind kind;
+    private ImageKind kind;
     private ItemCallback callback;
     private List<string> items;
     private Thread worker;
@@ -61,7 +61,7 @@ public sealed class OperationForm : Form
     public FtpConnection SourceConnection { get; set; }
     public FtpConnection TargetConnection { get; set; }
 
-    public OperationForm( OperationKind kind )
+    public OperationForm( ImageKind kind )
     {
         this.kind = kind;
         items = new List<string>();
@@ -87,28 +87,28 @@ public sealed class OperationForm : Form
         return items.Count;
     }
 
-    private static string GetTitle( OperationKind kind )
+    private static string GetTitle( ImageKind kind )
     {
         switch ( kind )
         {
-            case OperationKind.Copy: return McMsg.MNU_FILE_COPY.Replace( "&", string.Empty );
-            case OperationKind.Move: return McMsg.MNU_FILE_MOVE.Replace( "&", string.Empty );
-            case OperationKind.Delete:
-            case OperationKind.RemoteDelete: return McMsg.MNU_FILE_DELETE.Replace( "&", string.Empty );
-            case OperationKind.Attributes: return McMsg.MNU_FILE_WIPEOUT.Replace( "&", string.Empty );
-            case OperationKind.Extract: return McMsg.LBL_MERGE;
-            case OperationKind.Unpack: return McMsg.LBL_UNPACK;
-            case OperationKind.Asn1: return McMsg.MNU_FILE_ISOCREATE.Replace( "&", string.Empty );
-            case OperationKind.Upload: return McMsg.LBL_UPLOADING;
-            case OperationKind.RemoteMove: return McMsg.LBL_MOVEF;
-            case OperationKind.Download: return McMsg.LBL_DOWNL;
+            case ImageKind.Copy: return McMsg.MNU_FILE_COPY.Replace( "&", string.Empty );
+            case ImageKind.Move: return McMsg.MNU_FILE_MOVE.Replace( "&", string.Empty );
+            case ImageKind.Delete:
+            case ImageKind.RemoteDelete: return McMsg.MNU_FILE_DELETE.Replace( "&", string.Empty );
+            case ImageKind.Attributes: return McMsg.MNU_FILE_WIPEOUT.Replace( "&", string.Empty );
+            case ImageKind.Extract: return McMsg.LBL_MERGE;
+            case ImageKind.Unpack: return McMsg.LBL_UNPACK;
+            case ImageKind.Asn1: return McMsg.MNU_FILE_ISOCREATE.Replace( "&", string.Empty );
+            case ImageKind.Upload: return McMsg.LBL_UPLOADING;
+            case ImageKind.RemoteMove: return McMsg.LBL_MOVEF;
+            case ImageKind.Download: return McMsg.LBL_DOWNL;
         }
         return McMsg.LBL_FILEOPERATIONS;
     }
 
     void OperationForm_Shown( object sender, EventArgs e )
     {
-        if ( kind == OperationKind.Copy && PieceSize > 0 )
+        if ( kind == ImageKind.Copy && PieceSize > 0 )
         {
             Text = McMsg.MNU_FILE_SPLIT.Replace( "&", string.Empty );
         }
@@ -117,7 +117,7 @@ public sealed class OperationForm : Form
             Text = File.Exists( SourcePath ) ? McMsg.LBL_COPYARCH : McMsg.MNU_FILE_COMPRESS.Replace( "&", string.Empty );
         }
         conflicts = new ConflictPrompt( false );
-        multiple = items.Count != 1 || kind == OperationKind.Unpack || !File.Exists( GetFullPath( items[0] ) );
+        multiple = items.Count != 1 || kind == ImageKind.Unpack || !File.Exists( GetFullPath( items[0] ) );
         buffer = new byte[81920];
         worker = new Thread( Work );
         worker.IsBackground = true;
@@ -139,10 +139,10 @@ public sealed class OperationForm : Form
         }
     }
 
-    private static bool IsArchiveKind( OperationKind kind )
+    private static bool IsArchiveKind( ImageKind kind )
     {
-        return kind == OperationKind.Zip || kind == OperationKind.Tar || kind == OperationKind.GZip || kind == OperationKind.BZip2
-            || kind == OperationKind.SevenZip || kind == OperationKind.Rar || kind == OperationKind.Xz;
+        return kind == ImageKind.Zip || kind == ImageKind.Tar || kind == ImageKind.GZip || kind == ImageKind.BZip2
+            || kind == ImageKind.SevenZip || kind == ImageKind.Rar || kind == ImageKind.Xz;
     }
 
     #region Worker
@@ -157,7 +157,7 @@ public sealed class OperationForm : Form
         {
             switch ( kind )
             {
-                case OperationKind.Copy:
+                case ImageKind.Copy:
                     if ( PieceSize > 0 )
                     {
                         Split();
@@ -167,21 +167,21 @@ public sealed class OperationForm : Form
                         CopyItems( false );
                     }
                     break;
-                case OperationKind.Move:
+                case ImageKind.Move:
                     CopyItems( true );
                     break;
-                case OperationKind.Delete:
-                case OperationKind.Attributes:
+                case ImageKind.Delete:
+                case ImageKind.Attributes:
                     for ( int i = 0; i < items.Count; i++ )
                     {
                         NextItem( i );
-                        DeletePath( GetFullPath( items[i] ), kind == OperationKind.Attributes );
+                        DeletePath( GetFullPath( items[i] ), kind == ImageKind.Attributes );
                     }
                     break;
-                case OperationKind.Extract:
+                case ImageKind.Extract:
                     Merge();
                     break;
-                case OperationKind.Unpack:
+                case ImageKind.Unpack:
                     wholeArchive = true;
                     for ( int i = 0; i < items.Count; i++ )
                     {
@@ -194,17 +194,17 @@ public sealed class OperationForm : Form
                         }
                     }
                     break;
-                case OperationKind.Asn1:
+                case ImageKind.Asn1:
                     BuildImage();
                     break;
-                case OperationKind.Upload:
-                case OperationKind.RemoteMove:
-                    Upload( kind == OperationKind.RemoteMove );
+                case ImageKind.Upload:
+                case ImageKind.RemoteMove:
+                    Upload( kind == ImageKind.RemoteMove );
                     break;
-                case OperationKind.Download:
+                case ImageKind.Download:
                     Download();
                     break;
-                case OperationKind.RemoteDelete:
+                case ImageKind.RemoteDelete:
                     RemoteDelete();
                     break;
                 default:
@@ -707,13 +707,13 @@ public sealed class OperationForm : Form
     /// </summary>
     private void Pack()
     {
-        if ( kind == OperationKind.GZip || kind == OperationKind.BZip2 )
+        if ( kind == ImageKind.GZip || kind == ImageKind.BZip2 )
         {
             for ( int i = 0; i < items.Count; i++ )
             {
                 NextItem( i );
                 string source = GetFullPath( items[i] );
-                string target = items.Count == 1 ? TargetPath : Path.Combine( Path.GetDirectoryName( TargetPath ), Path.GetFileName( source ) + ( kind == OperationKind.GZip ? ".gz" : ".bz2" ) );
+                string target = items.Count == 1 ? TargetPath : Path.Combine( Path.GetDirectoryName( TargetPath ), Path.GetFileName( source ) + ( kind == ImageKind.GZip ? ".gz" : ".bz2" ) );
                 FileInfo info = new FileInfo( source );
                 BeginFile( source, target, info.Length );
                 if ( !ResolveLocal( source, info.LastWriteTime, ref target ) )
@@ -724,7 +724,7 @@ public sealed class OperationForm : Form
                 {
                     WriteFile( target, delegate( Stream output )
                     {
-                        Stream packed = kind == OperationKind.GZip ? (Stream) new GZipOutputStream( output ) : new BZip2OutputStream( output );
+                        Stream packed = kind == ImageKind.GZip ? (Stream) new GZipOutputStream( output ) : new BZip2OutputStream( output );
                         using ( packed )
                         {
                             CopyData( input, packed, -1 );
@@ -742,7 +742,7 @@ public sealed class OperationForm : Form
         }
         WriteFile( archive, delegate( Stream output )
         {
-            if ( kind == OperationKind.Tar )
+            if ( kind == ImageKind.Tar )
             {
                 using ( TarOutputStream tar = new TarOutputStream( output, Encoding.UTF8 ) )
                 {
@@ -823,26 +823,26 @@ public sealed class OperationForm : Form
     }
 
     /// <summary>The kind of archive a file is, by its extension (Unpack); a .tar.gz / .tar.bz2 is a Tar.</summary>
-    private static OperationKind GetArchiveKind( string archive )
+    private static ImageKind GetArchiveKind( string archive )
     {
         string extension = Path.GetExtension( archive ).ToLower();
         if ( extension == ".gz" || extension == ".bz2" )
         {
             if ( Path.GetExtension( Path.GetFileNameWithoutExtension( archive ) ).ToLower() == ".tar" )
             {
-                return OperationKind.Tar;
+                return ImageKind.Tar;
             }
-            return extension == ".gz" ? OperationKind.GZip : OperationKind.BZip2;
+            return extension == ".gz" ? ImageKind.GZip : ImageKind.BZip2;
         }
         if ( extension == ".zip" )
         {
-            return OperationKind.Zip;
+            return ImageKind.Zip;
         }
         if ( extension == ".7z" || extension == ".rar" || extension == ".xz" )
         {
-            return OperationKind.SevenZip;
+            return ImageKind.SevenZip;
         }
-        return OperationKind.Tar;
+        return ImageKind.Tar;
     }
 
     /// <summary>
@@ -850,7 +850,7 @@ public sealed class OperationForm : Form
     /// and those below them. Zip and RPM are known by their first bytes; a Tar may be compressed (gzip, bzip2,
     /// compress); GZip and BZip2 hold one file; 7z, rar and xz go through SevenZipExtractor.
     /// </summary>
-    private void Extract( string archive, OperationKind format )
+    private void Extract( string archive, ImageKind format )
     {
         byte[] head = new byte[4];
         using ( FileStream file = File.OpenRead( archive ) )
@@ -865,20 +865,20 @@ public sealed class OperationForm : Form
         {
             ExtractRpm( archive );
         }
-        else if ( format == OperationKind.GZip || format == OperationKind.BZip2 )
+        else if ( format == ImageKind.GZip || format == ImageKind.BZip2 )
         {
             // a .tgz holds NAME.tar, as the archive pane lists it
             string name = MapEntry( Path.GetExtension( archive ).ToLower() == ".tgz" ? Path.ChangeExtension( Path.GetFileName( archive ), ".tar" ) : Path.GetFileNameWithoutExtension( archive ) );
             if ( name != null )
             {
                 using ( FileStream file = File.OpenRead( archive ) )
-                using ( Stream input = format == OperationKind.GZip ? (Stream) new GZipInputStream( file ) : new BZip2InputStream( file ) )
+                using ( Stream input = format == ImageKind.GZip ? (Stream) new GZipInputStream( file ) : new BZip2InputStream( file ) )
                 {
                     WriteEntry( name, File.GetLastWriteTime( archive ), 0, delegate( Stream output ) { CopyData( input, output, -1 ); } );
                 }
             }
         }
-        else if ( format == OperationKind.Tar )
+        else if ( format == ImageKind.Tar )
         {
             ExtractTar( archive, head );
         }
