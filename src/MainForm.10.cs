@@ -18,7 +18,7 @@ public sealed partial class MainForm : Form
 	{
 		try
 		{
-			SevenZipExtractor.SetLibraryPath( Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) , StringTable.abg(-2119154216) ) );
+			SevenPath.LibPath = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) , StringTable.abg(-2119154216) );
 		}
 		catch{}
 		

@@ -50,14 +50,6 @@ namespace SevenZip
 			}
 		}
 
-		/// <summary>
-		/// Sets where the native 7-zip library lies (in SevenZipSharp a member of SevenZipBase, the base of
-		/// SevenZipExtractor). This stand-in reads through SharpCompress, which needs no native library: the path is not used.
-		/// </summary>
-		public static void SetLibraryPath(string libraryPath)
-		{
-		}
-
 		public ReadOnlyCollection<ArchiveFileInfo> ArchiveFileData
 		{
 			get
