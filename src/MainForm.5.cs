@@ -329,9 +329,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         return;
       }
       pane.Reset();
-      NetworkScanner picker = new NetworkScanner();
+      PickerDialog picker = new PickerDialog();
       picker.IsLeftPane = left;
-      picker.SetCallback(new NetworkScanner.PickerCallback(ShowPickedItems));
+      picker.SetCallback(new PickerDialog.PickerCallback(ShowPickedItems));
       picker.Open(this);
     }
     catch (System.Exception ex)

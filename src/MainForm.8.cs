@@ -1075,7 +1075,7 @@ public sealed partial class MainForm : Form
 
                 if (kxs.Count > 0)
                 {
-                    SplitDialog k = new SplitDialog();
+                    CopyDialog k = new CopyDialog();
                     k.TargetTextBox.Text = z.CurrentPath;
                     if (k.ShowDialog() == DialogResult.OK)
                     {

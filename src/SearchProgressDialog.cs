@@ -20,7 +20,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	private System.Windows.Forms.Timer tmrAnim;
 
 	private System.Threading.Thread scanThread;
-	public NetworkScanner Searcher;
+	public PickerDialog Searcher;
 	public delegate void ResultsHandler(
 		ref ListViewItem[] vitems, bool isColHeader);
 	public delegate void CloseHandler();

@@ -283,7 +283,7 @@ public class FileOperationTests : IDisposable
         new Random(7).NextBytes(data);
         File.WriteAllBytes(a + "big.bin", data);
         Focus(true, "big");
-        Answer(DialogResult.OK, f => ((SplitDialog)f).PieceSizeBox.Value = 2);
+        Answer(DialogResult.OK, f => ((CopyDialog)f).PieceSizeBox.Value = 2);
         Click("OnCopyToOtherPaneClick");
         Dialogs.WaitFor(() => File.Exists(b + "big.crc") && dialogs.Pending == 0);
         Assert.Equal(new long[] { 2048, 2048, 904 }, new[] { "001", "002", "003" }.Select(n => new FileInfo(b + "big." + n).Length));

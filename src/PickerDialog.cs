@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// Finds the computers of the network neighbourhood behind a SearchProgressDialog and hands the
 /// found items to the pane through the callback.
 /// </summary>
-public sealed class NetworkScanner
+public sealed class PickerDialog
 {
     public delegate void PickerCallback( ref ListViewItem[] items, bool left );
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Split: the folder that receives the pieces and the size of one piece in KB.
 /// </summary>
-public sealed class SplitDialog : Form
+public sealed class CopyDialog : Form
 {
     private System.ComponentModel.IContainer components = null;
 
@@ -16,12 +16,12 @@ public sealed class SplitDialog : Form
     public System.Windows.Forms.TextBox TargetTextBox;
     public System.Windows.Forms.NumericUpDown PieceSizeBox;
 
-    public SplitDialog()
+    public CopyDialog()
     {
         InitializeComponent();
     }
 
-    void SplitDialog_Load( object sender, EventArgs e )
+    void CopyDialog_Load( object sender, EventArgs e )
     {
         Text = kControls.McMsg.MNU_FILE_SPLIT.Replace( "&", string.Empty );
         targetLabel.Text = kControls.McMsg.LBL_DSTDIR + ":";
@@ -121,7 +121,7 @@ public sealed class SplitDialog : Form
         this.btnCancel.Text = "Cancel";
         this.btnCancel.UseVisualStyleBackColor = true;
         // 
-        // SplitDialog
+        // CopyDialog
         // 
         this.AcceptButton = this.btnOK;
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -137,11 +137,11 @@ public sealed class SplitDialog : Form
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "SplitDialog";
+        this.Name = "CopyDialog";
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
         this.Text = "Split";
-        this.Load += new System.EventHandler(this.SplitDialog_Load);
+        this.Load += new System.EventHandler(this.CopyDialog_Load);
         ((System.ComponentModel.ISupportInitialize)(this.PieceSizeBox)).EndInit();
         this.ResumeLayout(false);
         this.PerformLayout();
