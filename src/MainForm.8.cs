@@ -1089,7 +1089,7 @@ public sealed partial class MainForm : Form
 
                         th.TargetPath = k.TargetTextBox.Text;
                         th.ReplaceText = string.Empty;
-                        th.Recurse = k.RecurseBox.Value;
+                        th.PieceSize = k.PieceSizeBox.Value;
 
                         foreach (string l in kxs)
                             th.AddItem(l);

@@ -711,7 +711,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
       {
         ArchiveReader reader = new ArchiveReader();
         reader.AddStatusHandler(new StatusEventHandler(this.OnArchiveStatus));
-        reader.AddFolderHandler(new FolderEventHandler(this.OnExtractFolderRequest));
+        reader.AddPasswordHandler(new FolderEventHandler(this.OnExtractFolderRequest));
         reader.Open(path, ArchiveReader.ArchiveReaderOption.UNDEFINED);
         FileTree<FileEntry> tree = new FileTree<FileEntry>();
         while(reader.HasMore())

@@ -55,7 +55,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	{
 		try
 		{
-			Searcher.EnumAdapters();
+			Searcher.EnumServers();
 		
 			StopSearch();
 		}
@@ -75,7 +75,7 @@ public sealed class SearchProgressDialog : System.Windows.Forms.Form
 	{
 		if (resultsHandler != null)
 		{
-			resultsHandler(ref Searcher.m_ret, IsPartial);
+			resultsHandler(ref Searcher.ServerItems, IsPartial);
 		}
 	}
 

@@ -207,9 +207,9 @@ public sealed class ShellPropertyReader
         Clear();
     }
 
-    public ShellPropertyReader( string k )
+    public ShellPropertyReader( string path )
     {
-        LoadFromPath( k );
+        LoadFromPath( path );
     }
 
     void Clear()
@@ -226,12 +226,12 @@ public sealed class ShellPropertyReader
         Tags = string.Empty;
     }
 
-    public void LoadFromPath( string k )
+    public void LoadFromPath( string path )
     {
         try
         {
             Clear();
-            ReadShellDetails( k );
+            ReadShellDetails( path );
         }
         catch
         {
@@ -240,30 +240,30 @@ public sealed class ShellPropertyReader
 
     void FilterProps()
     {
-        Comments = FileUtils.Trans( Comments );
-        Author = FileUtils.Trans( Author );
-        Title = FileUtils.Trans( Title );
-        Subject = FileUtils.Trans( Subject );
-        Category = FileUtils.Trans( Category );
-        Keywords = FileUtils.Trans( Keywords );
-        Company = FileUtils.Trans( Company );
-        Copyright = FileUtils.Trans( Copyright );
-        Rating = FileUtils.Trans( Rating );
-        Tags = FileUtils.Trans( Tags );
+        Comments = FileUtils.StripMarks( Comments );
+        Author = FileUtils.StripMarks( Author );
+        Title = FileUtils.StripMarks( Title );
+        Subject = FileUtils.StripMarks( Subject );
+        Category = FileUtils.StripMarks( Category );
+        Keywords = FileUtils.StripMarks( Keywords );
+        Company = FileUtils.StripMarks( Company );
+        Copyright = FileUtils.StripMarks( Copyright );
+        Rating = FileUtils.StripMarks( Rating );
+        Tags = FileUtils.StripMarks( Tags );
     }
 
-    void ReadShellDetails( string k )
+    void ReadShellDetails( string path )
     {
         try
         {
-            string fileN = System.IO.Path.GetFileName( k );
-            string filePath = System.IO.Path.GetDirectoryName( System.IO.Path.GetFullPath( k ) );
+            string fileName = System.IO.Path.GetFileName( path );
+            string folderPath = System.IO.Path.GetDirectoryName( System.IO.Path.GetFullPath( path ) );
 
             object shell = new Shell32.ShellClass();
-            Shell32.Folder objFolder = ( (Shell32.IShellDispatch5)shell ).NameSpace( filePath );
+            Shell32.Folder objFolder = ( (Shell32.IShellDispatch5)shell ).NameSpace( folderPath );
 
 
-            Shell32.FolderItem objfolderItem = objFolder.ParseName( fileN );
+            Shell32.FolderItem objfolderItem = objFolder.ParseName( fileName );
 
             if ( objfolderItem != null )
             {
