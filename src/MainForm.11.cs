@@ -131,7 +131,7 @@ public sealed partial class MainForm : Form
                 }
 
                 ShowChecksumReport(de.CurrentPath, nl);
-                RefreshMarks(leftPaneActive);
+                ClearMarks(leftPaneActive);
             }
         }
         catch (Exception ex)
@@ -890,7 +890,7 @@ public sealed partial class MainForm : Form
                                 }
 
                                 NativeMethods.CreateSymbolicLink(FileUtils.AddTrailingSlash(fulldn), FileUtils.AddTrailingSlash(fl), 1);
-                                RefreshMarks(leftPaneActive);
+                                ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
                             else if (File.Exists(fl))
@@ -898,7 +898,7 @@ public sealed partial class MainForm : Form
                                 var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text) + Path.GetFileName(fl);
 
                                 NativeMethods.CreateSymbolicLink(fulldn, fl, 0);
-                                RefreshMarks(leftPaneActive);
+                                ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
                         }
@@ -946,7 +946,7 @@ public sealed partial class MainForm : Form
                                 sh.Path = fl;
                                 sh.WorkingDirectory = Path.GetDirectoryName(fl);
                                 sh.Save();
-                                RefreshMarks(leftPaneActive);
+                                ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
                         }

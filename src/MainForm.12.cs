@@ -53,7 +53,7 @@ public sealed partial class MainForm : Form {
 
                 bbfrm.Show();
 
-                RefreshActivePane();
+                ClearActivePaneMarks();
             }
         } catch (Exception exc) {
             ExMsgBox.Show(exc);

@@ -121,7 +121,7 @@ public sealed partial class MainForm : Form
 				case Keys.Left:
 					if (e.Alt)
 					{
-						this.TryRefreshActivePane();
+						this.GoBack();
 					}
 					break;
 				case Keys.Up:
@@ -138,7 +138,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.Alt)
 					{
-						this.TryRefreshActivePaneState();
+						this.GoForward();
 					}
 					break;
 				case Keys.C:
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
 				case Keys.F4:
 					if (e.Shift && leftPane.IsReady)
 					{
-						this.CreateNewFolder(leftPane.CurrentPath);
+						this.CreateNewFile(leftPane.CurrentPath);
 					}
 					break;
 				default:
@@ -231,7 +231,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnMarkInvalidClick(sender, new EventArgs());
+							this.OnMarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -243,7 +243,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnRefreshClick2(sender, new EventArgs());
+							this.OnUnmarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -257,7 +257,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.KeyValue == 111)
 					{
-						this.OnRefreshClick2(sender, new EventArgs());
+						this.OnUnmarkAllClick(sender, new EventArgs());
 					}
 					break;
 			}
@@ -367,7 +367,7 @@ public sealed partial class MainForm : Form
 				case Keys.Left:
 					if (e.Alt)
 					{
-						this.TryRefreshActivePane();
+						this.GoBack();
 					}
 					break;
 				case Keys.Up:
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.Alt)
 					{
-						this.TryRefreshActivePaneState();
+						this.GoForward();
 					}
 					break;
 				case Keys.C:
@@ -469,7 +469,7 @@ public sealed partial class MainForm : Form
 				case Keys.F4:
 					if (e.Shift && rightPane.IsReady)
 					{
-						this.CreateNewFolder(rightPane.CurrentPath);
+						this.CreateNewFile(rightPane.CurrentPath);
 					}
 					break;
 				default:
@@ -477,7 +477,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnMarkInvalidClick(sender, new EventArgs());
+							this.OnMarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -489,7 +489,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnRefreshClick2(sender, new EventArgs());
+							this.OnUnmarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -503,7 +503,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.KeyValue == 111)
 					{
-						this.OnRefreshClick2(sender, new EventArgs());
+						this.OnUnmarkAllClick(sender, new EventArgs());
 					}
 					break;
 			}

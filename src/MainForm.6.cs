@@ -274,7 +274,7 @@ public sealed partial class MainForm : Form
                 lv.Click += OnLeftItemClick;
                 lv.BeforeLabelEdit += OnLabelEditBefore;
                 lv.AfterLabelEdit += OnLabelEditAfter;
-                pane.PathLabel.Click += OnLeftPaneActivated2;
+                pane.PathLabel.Click += OnLeftPathLabelClick;
             }
             else
             {
@@ -287,10 +287,10 @@ public sealed partial class MainForm : Form
                 lv.Click += OnRightItemClick;
                 lv.BeforeLabelEdit += OnLabelEditCheck;
                 lv.AfterLabelEdit += OnLabelEditDone;
-                pane.PathLabel.Click += OnRightPaneActivated2;
+                pane.PathLabel.Click += OnRightPathLabelClick;
             }
             lv.KeyUp += OnFileListKeyUp;
-            lv.MouseClick += OnFileListMouseUp;
+            lv.MouseClick += OnFileListMouseClick;
             lv.MouseDown += OnFileListMouseDown;
             lv.MouseUp += OnListMouseUp;
             lv.AllowDrop = true;
@@ -454,7 +454,7 @@ public sealed partial class MainForm : Form
             if (state.IconMode == FilePane.IconSize.Left)
                 ApplySplitLayout(ref dcs);
             else if (state.IconMode == FilePane.IconSize.Right)
-                ApplyPreviewLayout(ref dcs);
+                ApplyTreeLayout(ref dcs);
             OpenPath(left);
         }
         if (selected < 0 || selected >= tabs.TabCount)

@@ -83,7 +83,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void OnRightPaneActivated (object sender , System.EventArgs e) {
 		leftPaneActive = false ;
 	}
-	void OnPaneRefresh (object sender , System.EventArgs e) {
+	void OnSearchClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			if (pane != null) {
@@ -197,7 +197,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		ShowFolderProperties ( this , new System.EventArgs ( ) );
 	}
 	// the viewer's File > Show in panel: the file's folder in the active pane (an archive or FTP pane turns local), the file focused
-	void TranslateFromViewer (string path) {
+	void LocateFromViewer (string path) {
 		FilePane pane = GetActiveTab ( leftPaneActive );
 		if (pane != null && pane.Kind != PaneKind.Local) {
 			pane.Kind = PaneKind.Local ;
@@ -218,9 +218,9 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 						kViewers.kView viewer = new kViewers.kView ( );
 						viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
 						viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
-						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+						viewer.OnTranslateThis += new kViewers.kView.TranslateThis (LocateFromViewer);
 						viewer.ViewList ( files , AppSettings.ViewerOptions , tempFolder , true );
-						OnRefreshClick2 ( sender , new System.EventArgs ( ) );
+						OnUnmarkAllClick ( sender , new System.EventArgs ( ) );
 					}
 				}
 				else {
@@ -230,9 +230,9 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 							kViewers.kView viewer = new kViewers.kView ( );
 							viewer.OnCloseMultiEdit += new kViewers.kView.CloseMultiEdit (OnViewerClosed);
 							viewer.OnDownloadThis += new kViewers.kView.DownloadThis (DownloadFromViewer);
-							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (TranslateFromViewer);
+							viewer.OnTranslateThis += new kViewers.kView.TranslateThis (LocateFromViewer);
 							viewer.ViewList ( files , AppSettings.ViewerOptions , pane.CurrentPath );
-							OnRefreshClick2 ( sender , new System.EventArgs ( ) );
+							OnUnmarkAllClick ( sender , new System.EventArgs ( ) );
 						}
 					}
 				}
@@ -594,13 +594,13 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 			kControls.ExMsgBox.Show ( ex );
 		}
 	}
-	void OnRefreshClick (object sender , System.EventArgs e) {
+	void OnRenameClick (object sender , System.EventArgs e) {
 		RefreshAll ( sender , e );
 	}
-	void OnMarkInvalidClick (object sender , System.EventArgs e) {
-		MarkInvalidItems ( leftPaneActive );
+	void OnMarkAllClick (object sender , System.EventArgs e) {
+		MarkAllItems ( leftPaneActive );
 	}
-	void MarkInvalidItems (bool left) {
+	void MarkAllItems (bool left) {
 		try {
 			FilePane pane = GetActiveTab ( left );
 			if (pane == null) {
@@ -856,7 +856,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void OnReloadClick (object sender , System.EventArgs e) {
 		ReloadPane ( leftPaneActive );
 	}
-	void OnOpenClick (object sender , System.EventArgs e) {
+	void OnListLayoutClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
 			ApplyListLayout ( ref pane );

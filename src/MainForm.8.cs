@@ -14,195 +14,195 @@ public sealed partial class MainForm : Form
 {
     private const uint ResourceTypeDisk = 1;
 
-    private void ApplyListLayout(ref FilePane i)
+    private void ApplyListLayout(ref FilePane pane)
     {
-        if (i == null)
+        if (pane == null)
             return;
 
-        if (i.IconMode != FilePane.IconSize.Sync)
+        if (pane.IconMode != FilePane.IconSize.Sync)
         {
-            i.FileList.Dock = DockStyle.None;
-            i.FileList.Visible = false;
-            i.ListSplitter.Dock = DockStyle.Left;
-            i.ListSplitter.Visible = false;
-            i.TreePanel.Dock = DockStyle.None;
-            i.TreePanel.Visible = false;
+            pane.FileList.Dock = DockStyle.None;
+            pane.FileList.Visible = false;
+            pane.ListSplitter.Dock = DockStyle.Left;
+            pane.ListSplitter.Visible = false;
+            pane.TreePanel.Dock = DockStyle.None;
+            pane.TreePanel.Visible = false;
 
-            i.IconMode = FilePane.IconSize.Sync;
+            pane.IconMode = FilePane.IconSize.Sync;
 
-            i.FileList.Dock = DockStyle.Fill;
-            i.FileList.Visible = true;
-            i.ListSplitter.Visible = false;
-            i.TreePanel.Visible = false;
+            pane.FileList.Dock = DockStyle.Fill;
+            pane.FileList.Visible = true;
+            pane.ListSplitter.Visible = false;
+            pane.TreePanel.Visible = false;
 
             SyncViewMenuItem.Checked = true;
             LeftViewMenuItem.Checked = false;
             RightViewMenuItem.Checked = false;
         }
     }
-    private void OnListLayoutClick(object i, EventArgs x)
+    private void OnSplitLayoutClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            this.ApplySplitLayout(ref y);
+            this.ApplySplitLayout(ref pane);
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void ApplySplitLayout(ref FilePane i)
+    private void ApplySplitLayout(ref FilePane pane)
     {
-        if (i == null)
+        if (pane == null)
             return;
 
-        if (i.IconMode != FilePane.IconSize.Left)
+        if (pane.IconMode != FilePane.IconSize.Left)
         {
-            i.IconMode = FilePane.IconSize.Left;
+            pane.IconMode = FilePane.IconSize.Left;
 
-            i.FileList.Dock = DockStyle.None;
-            i.FileList.Visible = false;
-            i.ListSplitter.Dock = DockStyle.Left;
-            i.ListSplitter.Visible = false;
-            i.TreePanel.Dock = DockStyle.None;
-            i.TreePanel.Visible = false;
+            pane.FileList.Dock = DockStyle.None;
+            pane.FileList.Visible = false;
+            pane.ListSplitter.Dock = DockStyle.Left;
+            pane.ListSplitter.Visible = false;
+            pane.TreePanel.Dock = DockStyle.None;
+            pane.TreePanel.Visible = false;
 
-            i.FileList.Dock = DockStyle.Right;
-            i.FileList.Visible = true;
-            i.ListSplitter.Dock = DockStyle.Right;
-            i.ListSplitter.Visible = true;
-            i.TreePanel.Dock = DockStyle.Fill;
-            i.TreePanel.Visible = true;
+            pane.FileList.Dock = DockStyle.Right;
+            pane.FileList.Visible = true;
+            pane.ListSplitter.Dock = DockStyle.Right;
+            pane.ListSplitter.Visible = true;
+            pane.TreePanel.Dock = DockStyle.Fill;
+            pane.TreePanel.Visible = true;
 
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = true;
             RightViewMenuItem.Checked = false;
         }
     }
-    private void OnSplitLayoutClick(object i, EventArgs x)
+    private void OnTreeLayoutClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            this.ApplyPreviewLayout(ref y);
+            this.ApplyTreeLayout(ref pane);
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void ApplyPreviewLayout(ref FilePane i)
+    private void ApplyTreeLayout(ref FilePane pane)
     {
-        if (i == null)
+        if (pane == null)
             return;
 
-        if (i.IconMode != FilePane.IconSize.Right)
+        if (pane.IconMode != FilePane.IconSize.Right)
         {
-            i.FileList.Dock = DockStyle.None;
-            i.FileList.Visible = false;
-            i.ListSplitter.Dock = DockStyle.Left;
-            i.ListSplitter.Visible = false;
-            i.TreePanel.Dock = DockStyle.None;
-            i.TreePanel.Visible = false;
+            pane.FileList.Dock = DockStyle.None;
+            pane.FileList.Visible = false;
+            pane.ListSplitter.Dock = DockStyle.Left;
+            pane.ListSplitter.Visible = false;
+            pane.TreePanel.Dock = DockStyle.None;
+            pane.TreePanel.Visible = false;
 
-            i.IconMode = FilePane.IconSize.Right;
+            pane.IconMode = FilePane.IconSize.Right;
 
-            i.FileList.Visible = false;
-            i.ListSplitter.Visible = false;
-            i.TreePanel.Dock = DockStyle.Fill;
-            i.TreePanel.Visible = true;
+            pane.FileList.Visible = false;
+            pane.ListSplitter.Visible = false;
+            pane.TreePanel.Dock = DockStyle.Fill;
+            pane.TreePanel.Visible = true;
 
             SyncViewMenuItem.Checked = false;
             LeftViewMenuItem.Checked = false;
             RightViewMenuItem.Checked = true;
         }
     }
-    private void OnViewSelectedClick(object i, EventArgs x)
+    private void OnEditClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            if (y.IsReady == false)
+            if (pane.IsReady == false)
                 return;
 
-            List<string> kxs;
+            List<string> files;
 
-            kxs = this.GetSelectedPaths(true);
+            files = this.GetSelectedPaths(true);
 
-            if (kxs.Count > 0 && y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
+            if (files.Count > 0 && pane.Kind != FilePane.PaneKind.Archive && pane.Kind != FilePane.PaneKind.Remote)
             {
-                kView f = new kView();
-                f.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
-                f.OnDownloadThis += new kView.DownloadThis(this.DownloadFromViewer);
-                f.OnTranslateThis += new kView.TranslateThis(this.TranslateFromViewer);
-                f.ViewList(kxs, false, y.CurrentPath);
+                kView viewer = new kView();
+                viewer.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
+                viewer.OnDownloadThis += new kView.DownloadThis(this.DownloadFromViewer);
+                viewer.OnTranslateThis += new kView.TranslateThis(this.LocateFromViewer);
+                viewer.ViewList(files, false, pane.CurrentPath);
 
-                this.OnRefreshClick2(i, new EventArgs());
+                this.OnUnmarkAllClick(sender, new EventArgs());
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
-    private void RefreshMarks(bool i)
+    private void ClearMarks(bool left)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(i);
+            pane = this.GetActiveTab(left);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            if (y.IsReady)
+            if (pane.IsReady)
             {
-                y.FileList.BeginUpdate();
+                pane.FileList.BeginUpdate();
 
-                for (int j = 0; j < y.FileList.Items.Count; j++)
+                for (int j = 0; j < pane.FileList.Items.Count; j++)
                 {
-                    if (y.FileList.Items[j].Text != StringTable.Get(-2119114443) && FileUtils.IsMarked(y.FileList.Items[j]))
+                    if (pane.FileList.Items[j].Text != StringTable.Get(-2119114443) && FileUtils.IsMarked(pane.FileList.Items[j]))
                     {
-                        y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
-                        y.FileList.Items[j].Tag = string.Empty;
+                        pane.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
+                        pane.FileList.Items[j].Tag = string.Empty;
                     }
                 }
 
-                y.FileList.EndUpdate();
-                y.FileList.Refresh();
+                pane.FileList.EndUpdate();
+                pane.FileList.Refresh();
 
-                this.UpdateSelectionStatus(i);
+                this.UpdateSelectionStatus(left);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    public void RefreshActivePane()
+    public void ClearActivePaneMarks()
     {
-        this.RefreshMarks(leftPaneActive);
+        this.ClearMarks(leftPaneActive);
     }
-    private void OnRefreshClick2(object i, EventArgs x)
+    private void OnUnmarkAllClick(object sender, EventArgs e)
     {
-        this.RefreshMarks(leftPaneActive);
+        this.ClearMarks(leftPaneActive);
     }
-    private void OnPlatformSpecificClick(object i, EventArgs x)
+    private void OnCommandPromptClick(object sender, EventArgs e)
     {
         try
         {
@@ -219,74 +219,74 @@ public sealed partial class MainForm : Form
                     break;
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void CreateNewFolder(string i)
+    private void CreateNewFile(string folder)
     {
-        FilePane y;
+        FilePane pane;
 
-        y = this.GetActiveTab(leftPaneActive);
+        pane = this.GetActiveTab(leftPaneActive);
 
-        if (y == null)
+        if (pane == null)
             return;
 
         try
         {
-            NewFileDialog rgo = new NewFileDialog(true);
+            NewFileDialog dialog = new NewFileDialog(true);
 
-            Encoding def = Encoding.Default;
+            Encoding encoding = Encoding.Default;
 
-            if (AppSettings.NewFileTypeIndex >= 0 && AppSettings.NewFileTypeIndex < rgo.TypeCombo.Items.Count)
-                rgo.TypeCombo.SelectedIndex = AppSettings.NewFileTypeIndex;
+            if (AppSettings.NewFileTypeIndex >= 0 && AppSettings.NewFileTypeIndex < dialog.TypeCombo.Items.Count)
+                dialog.TypeCombo.SelectedIndex = AppSettings.NewFileTypeIndex;
 
             // dodaj nazwę tylko dla plików tekstowych
-            if (y.FileList != null && y.FileList.FocusedItem != null &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.UpIconIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.NetworkIconIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.FolderIconIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.SpecialIconIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.DriveIconIndex &&
-                y.FileList.FocusedItem.ImageIndex != AppSettings.ArchiveIconIndex)
+            if (pane.FileList != null && pane.FileList.FocusedItem != null &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.UpIconIndex &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.NetworkIconIndex &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.FolderIconIndex &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.SpecialIconIndex &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.DriveIconIndex &&
+                pane.FileList.FocusedItem.ImageIndex != AppSettings.ArchiveIconIndex)
             {
-                rgo.NameTextBox.Text = y.FileList.FocusedItem.Text;
+                dialog.NameTextBox.Text = pane.FileList.FocusedItem.Text;
 
-                if (y.FileList.FocusedItem.SubItems.Count > 1 && y.FileList.FocusedItem.SubItems[1].Text.Length > 0)
-                    rgo.NameTextBox.Text += StringTable.Get(-2119122181) + y.FileList.FocusedItem.SubItems[1].Text;
+                if (pane.FileList.FocusedItem.SubItems.Count > 1 && pane.FileList.FocusedItem.SubItems[1].Text.Length > 0)
+                    dialog.NameTextBox.Text += StringTable.Get(-2119122181) + pane.FileList.FocusedItem.SubItems[1].Text;
             }
 
-            if (rgo.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                AppSettings.NewFileTypeIndex = rgo.TypeCombo.SelectedIndex;
+                AppSettings.NewFileTypeIndex = dialog.TypeCombo.SelectedIndex;
 
-                if (rgo.NameTextBox.Text.Length > 0)
+                if (dialog.NameTextBox.Text.Length > 0)
                 {
                     string path;
-                    path = FileUtils.AddTrailingSlash(i);
-                    path = path + rgo.NameTextBox.Text;
+                    path = FileUtils.AddTrailingSlash(folder);
+                    path = path + dialog.NameTextBox.Text;
 
-                    kViewers.kView.xEditType edtT;
-                    edtT = kView.xEditType.Text;
+                    kViewers.kView.xEditType editType;
+                    editType = kView.xEditType.Text;
 
-                    def = rgo.SelectedEncoding;
+                    encoding = dialog.SelectedEncoding;
 
-                    if (rgo.CodeCheckBox.Checked)
+                    if (dialog.CodeCheckBox.Checked)
                     {
-                        switch (rgo.TypeCombo.SelectedIndex)
+                        switch (dialog.TypeCombo.SelectedIndex)
                         {
                             case 0:
-                                edtT = kView.xEditType.HtmlCode;
+                                editType = kView.xEditType.HtmlCode;
                                 break;
                             case 1:
-                                edtT = kView.xEditType.RtfCode;
+                                editType = kView.xEditType.RtfCode;
                                 break;
                             case 2:
-                                edtT = kView.xEditType.XmlCode;
+                                editType = kView.xEditType.XmlCode;
                                 break;
                             case 3:
-                                edtT = kView.xEditType.ShCode;
+                                editType = kView.xEditType.ShCode;
                                 break;
                         }
                     }
@@ -297,9 +297,9 @@ public sealed partial class MainForm : Form
                         {
                             if (!File.Exists(path))
                             {
-                                FileStream tmp;
-                                tmp = File.Create(path);
-                                tmp.Close();
+                                FileStream stream;
+                                stream = File.Create(path);
+                                stream.Close();
                             }
 
                             if (File.Exists(path))
@@ -308,9 +308,9 @@ public sealed partial class MainForm : Form
                                 view = new kView();
                                 view.OnCloseMultiEdit += new kView.CloseMultiEdit(this.OnViewerClosed);
                                 view.OnDownloadThis += new kView.DownloadThis(this.DownloadFromViewer);
-                                view.OnTranslateThis += new kView.TranslateThis(this.TranslateFromViewer);
-                                view.SetDefaultEncoding(def);
-                                view.View(path, false, i, edtT);
+                                view.OnTranslateThis += new kView.TranslateThis(this.LocateFromViewer);
+                                view.SetDefaultEncoding(encoding);
+                                view.View(path, false, folder, editType);
                             }
                         }
                         else
@@ -318,202 +318,202 @@ public sealed partial class MainForm : Form
                             ExMsgBox.Show(McMsg.MSG_DIREXISTS, true);
                         }
                     }
-                    catch (System.Exception e)
+                    catch (System.Exception ex)
                     {
-                        ExMsgBox.Show(e);
+                        ExMsgBox.Show(ex);
                     }
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
-    private void OnMarkByPatternClick(object i, EventArgs x)
+    private void OnMarkByPatternClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            if (y.IsReady)
+            if (pane.IsReady)
             {
-                MaskFileDialog t = new MaskFileDialog();
-                t.MaskCombo.Text = StringTable.Get(-2119114433);
+                MaskFileDialog dialog = new MaskFileDialog();
+                dialog.MaskCombo.Text = StringTable.Get(-2119114433);
 
-                if (t.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string mask = t.MaskCombo.Text;
+                    string mask = dialog.MaskCombo.Text;
 
-                    y.FileList.BeginUpdate();
+                    pane.FileList.BeginUpdate();
 
-                    for (int j = 0; j < y.FileList.Items.Count; j++)
+                    for (int j = 0; j < pane.FileList.Items.Count; j++)
                     {
-                        string name = y.FileList.Items[j].Text;
-                        if (y.FileList.Items[j].SubItems.Count > 1 && y.FileList.Items[j].SubItems[1].Text.Length > 0)
-                            name = name + StringTable.Get(-2119122181) + y.FileList.Items[j].SubItems[1].Text;
+                        string name = pane.FileList.Items[j].Text;
+                        if (pane.FileList.Items[j].SubItems.Count > 1 && pane.FileList.Items[j].SubItems[1].Text.Length > 0)
+                            name = name + StringTable.Get(-2119122181) + pane.FileList.Items[j].SubItems[1].Text;
 
-                        if (y.FileList.Items[j].Text != StringTable.Get(-2119114443))
+                        if (pane.FileList.Items[j].Text != StringTable.Get(-2119114443))
                         {
                             bool match = FileUtils.MatchesMask(name, mask);
-                            if (match && !FileUtils.IsMarked(y.FileList.Items[j]))
+                            if (match && !FileUtils.IsMarked(pane.FileList.Items[j]))
                             {
-                                y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.MarkedColor;
-                                y.FileList.Items[j].Tag = StringTable.Get(-2119153897);
+                                pane.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.MarkedColor;
+                                pane.FileList.Items[j].Tag = StringTable.Get(-2119153897);
                             }
                         }
                     }
 
-                    y.FileList.EndUpdate();
-                    y.FileList.Refresh();
+                    pane.FileList.EndUpdate();
+                    pane.FileList.Refresh();
                 }
 
                 this.UpdateSelectionStatus(leftPaneActive);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
-    private void OnUnmarkByPatternClick(object i, EventArgs x)
+    private void OnUnmarkByPatternClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            if (y.IsReady)
+            if (pane.IsReady)
             {
-                MaskFileDialog t = new MaskFileDialog();
-                t.MaskCombo.Text = StringTable.Get(-2119114433);
+                MaskFileDialog dialog = new MaskFileDialog();
+                dialog.MaskCombo.Text = StringTable.Get(-2119114433);
 
-                if (t.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    string mask = t.MaskCombo.Text;
+                    string mask = dialog.MaskCombo.Text;
 
-                    y.FileList.BeginUpdate();
+                    pane.FileList.BeginUpdate();
 
-                    for (int j = 0; j < y.FileList.Items.Count; j++)
+                    for (int j = 0; j < pane.FileList.Items.Count; j++)
                     {
-                        string name = y.FileList.Items[j].Text;
-                        if (y.FileList.Items[j].SubItems.Count > 1 && y.FileList.Items[j].SubItems[1].Text.Length > 0)
-                            name = name + StringTable.Get(-2119122181) + y.FileList.Items[j].SubItems[1].Text;
+                        string name = pane.FileList.Items[j].Text;
+                        if (pane.FileList.Items[j].SubItems.Count > 1 && pane.FileList.Items[j].SubItems[1].Text.Length > 0)
+                            name = name + StringTable.Get(-2119122181) + pane.FileList.Items[j].SubItems[1].Text;
 
-                        if (y.FileList.Items[j].Text != StringTable.Get(-2119114443))
+                        if (pane.FileList.Items[j].Text != StringTable.Get(-2119114443))
                         {
                             bool match = FileUtils.MatchesMask(name, mask);
-                            if (match && FileUtils.IsMarked(y.FileList.Items[j]))
+                            if (match && FileUtils.IsMarked(pane.FileList.Items[j]))
                             {
-                                y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
-                                y.FileList.Items[j].Tag = string.Empty;
+                                pane.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
+                                pane.FileList.Items[j].Tag = string.Empty;
                             }
                         }
                     }
 
-                    y.FileList.EndUpdate();
-                    y.FileList.Refresh();
+                    pane.FileList.EndUpdate();
+                    pane.FileList.Refresh();
                 }
 
                 this.UpdateSelectionStatus(leftPaneActive);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
-    private void OnInvertMarksClick(object i, EventArgs x)
+    private void OnInvertMarksClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            if (y.IsReady)
+            if (pane.IsReady)
             {
-                y.FileList.BeginUpdate();
+                pane.FileList.BeginUpdate();
 
-                for (int j = 0; j < y.FileList.Items.Count; j++)
+                for (int j = 0; j < pane.FileList.Items.Count; j++)
                 {
-                    if (y.FileList.Items[j].Text != StringTable.Get(-2119114443))
+                    if (pane.FileList.Items[j].Text != StringTable.Get(-2119114443))
                     {
-                        if (FileUtils.IsMarked(y.FileList.Items[j]))
+                        if (FileUtils.IsMarked(pane.FileList.Items[j]))
                         {
-                            y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
-                            y.FileList.Items[j].Tag = string.Empty;
+                            pane.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.ListForeColor;
+                            pane.FileList.Items[j].Tag = string.Empty;
                         }
                         else
                         {
-                            y.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.MarkedColor;
-                            y.FileList.Items[j].Tag = StringTable.Get(-2119153897);
+                            pane.FileList.Items[j].ForeColor = AppSettings.ActiveOptions.MarkedColor;
+                            pane.FileList.Items[j].Tag = StringTable.Get(-2119153897);
                         }
                     }
                 }
 
-                y.FileList.EndUpdate();
-                y.FileList.Refresh();
+                pane.FileList.EndUpdate();
+                pane.FileList.Refresh();
 
                 this.UpdateSelectionStatus(leftPaneActive);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnLeftPaneActivated2(object i, EventArgs x)
+    private void OnLeftPathLabelClick(object sender, EventArgs e)
     {
         try
         {
             this.leftPaneActive = true;
-            FilePane y;
+            FilePane pane;
             
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            y.Focus();
+            pane.Focus();
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnRightPaneActivated2(object i, EventArgs x)
+    private void OnRightPathLabelClick(object sender, EventArgs e)
     {
         try
         {
             this.leftPaneActive = false;
-            FilePane y;
+            FilePane pane;
             
-            y = this.GetActiveTab(leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            y.Focus();
+            pane.Focus();
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
@@ -521,283 +521,281 @@ public sealed partial class MainForm : Form
     {
         this.CopyPaneState(this.leftPaneActive, true);
     }
-    public void CopyPaneState(bool i, bool x)
+    public void CopyPaneState(bool left, bool withArchive)
     {
         try
         {
-            FilePane y = this.GetActiveTab(i);
-            FilePane z = this.GetActiveTab(!i);
+            FilePane pane = this.GetActiveTab(left);
+            FilePane other = this.GetActiveTab(!left);
 
-            if (y == null || z == null)
+            if (pane == null || other == null)
                 return;
 
-            y.IsReady = z.IsReady;
-            y.CurrentPath = z.CurrentPath;
+            pane.IsReady = other.IsReady;
+            pane.CurrentPath = other.CurrentPath;
 
-            if (x)
+            if (withArchive)
             {
-                if (z.Kind == FilePane.PaneKind.Local || z.Kind == FilePane.PaneKind.Network || z.Kind == FilePane.PaneKind.Archive)
+                if (other.Kind == FilePane.PaneKind.Local || other.Kind == FilePane.PaneKind.Network || other.Kind == FilePane.PaneKind.Archive)
                 {
-                    if (y.Kind == FilePane.PaneKind.Remote)
-                        y.BusyPanel.Visible = false;
-                    y.Kind = z.Kind;
+                    if (pane.Kind == FilePane.PaneKind.Remote)
+                        pane.BusyPanel.Visible = false;
+                    pane.Kind = other.Kind;
 
-                    if (z.Kind == FilePane.PaneKind.Archive)
+                    if (other.Kind == FilePane.PaneKind.Archive)
                     {
-                        y.ArchiveFile = z.ArchiveFile;
-                        y.ArchiveFolder = z.ArchiveFolder;
-                        y.ArchiveTree = z.ArchiveTree;
-                        y.ArchiveImage = z.ArchiveImage;
+                        pane.ArchiveFile = other.ArchiveFile;
+                        pane.ArchiveFolder = other.ArchiveFolder;
+                        pane.ArchiveTree = other.ArchiveTree;
+                        pane.ArchiveImage = other.ArchiveImage;
                     }
                 }
             }
             else
             {
-                if (z.Kind == FilePane.PaneKind.Remote || z.Kind == FilePane.PaneKind.Archive)
-                    y.Kind = FilePane.PaneKind.Local;
+                if (other.Kind == FilePane.PaneKind.Remote || other.Kind == FilePane.PaneKind.Archive)
+                    pane.Kind = FilePane.PaneKind.Local;
                 else
-                    y.Kind = z.Kind;
+                    pane.Kind = other.Kind;
             }
 
-            this.ReloadPane(i);
+            this.ReloadPane(left);
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnCopyNameClick(object i, EventArgs x)
+    private void OnCopyNameClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView t1;
+            FilePane pane;
+            ListView list;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
+            list = pane?.FileList;
 
-            if (y != null)
+            if (pane != null)
             {
-                string tl = t1.FocusedItem.Text;
-                if (t1.FocusedItem.SubItems.Count > 1 && t1.FocusedItem.SubItems[1].Text.Length > 0)
-                    tl += StringTable.Get(-2119122181) + t1.FocusedItem.SubItems[1].Text;
+                string name = list.FocusedItem.Text;
+                if (list.FocusedItem.SubItems.Count > 1 && list.FocusedItem.SubItems[1].Text.Length > 0)
+                    name += StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
 
-                Clipboard.SetText(tl);
+                Clipboard.SetText(name);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnCopyPathClick(object i, EventArgs x)
+    private void OnCopyPathClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView t1;
+            FilePane pane;
+            ListView list;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
+            list = pane?.FileList;
 
-            if (y != null)
+            if (pane != null)
             {
-                string t2 = System.IO.Path.Combine(y.CurrentPath, t1.FocusedItem.Text);
-                if (t1.FocusedItem.SubItems.Count > 1 && t1.FocusedItem.SubItems[1].Text.Length > 0)
-                    t2 += StringTable.Get(-2119122181) + t1.FocusedItem.SubItems[1].Text;
+                string path = System.IO.Path.Combine(pane.CurrentPath, list.FocusedItem.Text);
+                if (list.FocusedItem.SubItems.Count > 1 && list.FocusedItem.SubItems[1].Text.Length > 0)
+                    path += StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
 
-                Clipboard.SetText(t2);
+                Clipboard.SetText(path);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnCopyFolderPathClick(object i, EventArgs x)
+    private void OnCopyFolderPathClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView t1;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y != null)
+            if (pane != null)
             {
-                Clipboard.SetText(y.CurrentPath);
+                Clipboard.SetText(pane.CurrentPath);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    public string GetFocusedPath()
+    public string GetFocusedName()
     {
         try
         {
-            FilePane y;
-            ListView t1;
+            FilePane pane;
+            ListView list;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
+            list = pane?.FileList;
 
-            if (y == null)
+            if (pane == null)
                 return string.Empty;
 
-            string tl = string.Empty;
+            string name = string.Empty;
 
-            if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
+            if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
             {
-                if (t1.FocusedItem.Text != StringTable.Get(-2119114443))
+                if (list.FocusedItem.Text != StringTable.Get(-2119114443))
                 {
-                    tl = t1.FocusedItem.Text;
-                    if (t1.FocusedItem.SubItems.Count > 1 && t1.FocusedItem.SubItems[1].Text.Length > 0)
-                        tl += StringTable.Get(-2119122181) + t1.FocusedItem.SubItems[1].Text;
+                    name = list.FocusedItem.Text;
+                    if (list.FocusedItem.SubItems.Count > 1 && list.FocusedItem.SubItems[1].Text.Length > 0)
+                        name += StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
                 }
             }
 
-            return tl;
+            return name;
         }
         catch
         {
             return string.Empty;
         }
     }
-    private void ExportSelection(bool i, bool x)
+    private void ExportSelection(bool toClipboard, bool fullPaths)
     {
         try
         {
-            FilePane y;
-            ListView t1;
+            FilePane pane;
+            ListView list;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
+            list = pane?.FileList;
 
-            if (y == null)
+            if (pane == null)
                 return;
 
-            string csq, csk;
+            string text, name;
 
-            csq = string.Empty;
-            if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
+            text = string.Empty;
+            if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
             {
                 // skopiuj zaznaczone pliki
-                for (int j = 0; j < t1.Items.Count; j++)
+                for (int j = 0; j < list.Items.Count; j++)
                 {
-                    if (FileUtils.IsMarked(t1.Items[j]))
+                    if (FileUtils.IsMarked(list.Items[j]))
                     {
-                        csk = t1.Items[j].Text;
-                        if (t1.Items[j].SubItems.Count > 1 && t1.Items[j].SubItems[1].Text.Length > 0)
-                            csk += StringTable.Get(-2119122181) + t1.Items[j].SubItems[1].Text;
+                        name = list.Items[j].Text;
+                        if (list.Items[j].SubItems.Count > 1 && list.Items[j].SubItems[1].Text.Length > 0)
+                            name += StringTable.Get(-2119122181) + list.Items[j].SubItems[1].Text;
 
-                        if (x)
-                            csk = Path.Combine(y.CurrentPath, csk);
+                        if (fullPaths)
+                            name = Path.Combine(pane.CurrentPath, name);
 
-                        csq = csq + csk;
-                        csq += StringTable.Get(-2119113586);
+                        text = text + name;
+                        text += StringTable.Get(-2119113586);
                     }
                 }
 
                 // jeżeli niczego nie zaznaczono i podświetlony jest plik, to skopiuj go
-                if (csq.Length == 0 && t1.FocusedItem.Text != StringTable.Get(-2119114443))
+                if (text.Length == 0 && list.FocusedItem.Text != StringTable.Get(-2119114443))
                 {
-                    string csm = Path.Combine(y.CurrentPath, t1.FocusedItem.Text);
-                    csk = t1.FocusedItem.Text;
-                    if (t1.FocusedItem.SubItems.Count > 1 && t1.FocusedItem.SubItems[1].Text.Length > 0)
+                    string path = Path.Combine(pane.CurrentPath, list.FocusedItem.Text);
+                    name = list.FocusedItem.Text;
+                    if (list.FocusedItem.SubItems.Count > 1 && list.FocusedItem.SubItems[1].Text.Length > 0)
                     {
-                        csm = csm + StringTable.Get(-2119122181) + t1.FocusedItem.SubItems[1].Text;
-                        csk = csk + StringTable.Get(-2119122181) + t1.FocusedItem.SubItems[1].Text;
+                        path = path + StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
+                        name = name + StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
                     }
-                    if (x)
-                        csq = csq + csm;
+                    if (fullPaths)
+                        text = text + path;
                     else
-                        csq = csq + csk;
-                    csq += StringTable.Get(-2119113586);
+                        text = text + name;
+                    text += StringTable.Get(-2119113586);
                 }
             }
 
-            if (i)
+            if (toClipboard)
             {
-                if (csq.Length > 0)
+                if (text.Length > 0)
                 {
-                    Clipboard.SetText(csq);
+                    Clipboard.SetText(text);
                 }
             }
             else
             {
 
-                SaveFileDialog t2 = new SaveFileDialog();
-                t2.InitialDirectory = y.CurrentPath;
-                t2.DefaultExt = StringTable.Get(-2119154228);
-                t2.Filter = McMsg.LBL_FILTERLST;
-                t2.FilterIndex = 0;
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.InitialDirectory = pane.CurrentPath;
+                dialog.DefaultExt = StringTable.Get(-2119154228);
+                dialog.Filter = McMsg.LBL_FILTERLST;
+                dialog.FilterIndex = 0;
 
-                if (t2.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    System.IO.File.WriteAllText(t2.FileName, csq, Encoding.GetEncoding(1250)); //Windows-1250
+                    System.IO.File.WriteAllText(dialog.FileName, text, Encoding.GetEncoding(1250)); //Windows-1250
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnExportClick(object i, EventArgs x)
+    private void OnCopyMarkedPathsClick(object sender, EventArgs e)
     {
         this.ExportSelection(true, true);
 
         // odznacz zaznaczone pliki
-        this.OnRefreshClick2(i, new EventArgs());
+        this.OnUnmarkAllClick(sender, new EventArgs());
     }
     #region Net functions
 
-    private void OnMapNetworkDriveClick(object i, EventArgs x)
+    private void OnMapNetworkDriveClick(object sender, EventArgs e)
     {
         try
         {
-            int j = NativeMethods.WNetConnectionDialog(this.Handle, ResourceTypeDisk);
-            if (j != 0 && j != -1)
+            int result = NativeMethods.WNetConnectionDialog(this.Handle, ResourceTypeDisk);
+            if (result != 0 && result != -1)
             {
                 ExMsgBox.Show(McMsg.MSG_MAPDRV, true);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnDisconnectNetworkDriveClick(object i, EventArgs x)
+    private void OnDisconnectNetworkDriveClick(object sender, EventArgs e)
     {
         try
         {
-            int j = NativeMethods.WNetDisconnectDialog(this.Handle, ResourceTypeDisk);
-            if (j != 0 && j != -1)
+            int result = NativeMethods.WNetDisconnectDialog(this.Handle, ResourceTypeDisk);
+            if (result != 0 && result != -1)
             {
                 ExMsgBox.Show(McMsg.MSG_MAPDRV, true);
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 
     #endregion
 
-    private void OnOpenActivePaneClick(object i, EventArgs x)
+    private void OnNewTabMenuClick(object sender, EventArgs e)
     {
         this.AddTab(this.leftPaneActive);
     }
-    private void OnShowActivePaneMenuClick(object i, EventArgs x)
+    private void OnCloseTabMenuClick(object sender, EventArgs e)
     {
         this.RemoveTab(this.leftPaneActive);
     }
 
-    private void OnToggleOrientationClick(object i, EventArgs x)
+    private void OnToggleOrientationClick(object sender, EventArgs e)
     {
         if (this.MainSplitter.Orientation == Orientation.Vertical)
         {
@@ -818,9 +816,9 @@ public sealed partial class MainForm : Form
     private void OnMenuClosed()
     {
     }
-    private void OnFileListMouseUp(object i, MouseEventArgs x)
+    private void OnFileListMouseClick(object sender, MouseEventArgs e)
     {
-        if (x.Button == MouseButtons.Right)
+        if (e.Button == MouseButtons.Right)
         {
             if (AppSettings.ActiveOptions.MarkWithRightClick)
                 this.ToggleFocusedMark(leftPaneActive, false);
@@ -828,80 +826,78 @@ public sealed partial class MainForm : Form
                 this.ShowContextMenu(Cursor.Position);
         }
     }
-    private void OnFileListMouseDown(object i, MouseEventArgs x)
+    private void OnFileListMouseDown(object sender, MouseEventArgs e)
     {
-        if (x.Button == MouseButtons.Right)
+        if (e.Button == MouseButtons.Right)
         {
             this.dragInProgress = true;
             this.idleTicks = 0L;
             this.loadTimer.Start();
         }
     }
-    private void OnListMouseUp(object i, MouseEventArgs x)
+    private void OnListMouseUp(object sender, MouseEventArgs e)
     {
         this.dragInProgress = false;
         this.loadTimer.Stop();
     }
     // Apps key: the point below the focused item of the pane, else the middle of the pane.
-    private Point GetPopupLocation(FilePane i, Form x)
+    private Point GetPopupLocation(FilePane pane, Form owner)
     {
-        ListView t1 = i.FileList;
+        ListView list = pane.FileList;
 
-        if (t1.FocusedItem != null)
-            return t1.PointToScreen(new Point(t1.FocusedItem.Bounds.Left + 16, t1.FocusedItem.Bounds.Bottom));
+        if (list.FocusedItem != null)
+            return list.PointToScreen(new Point(list.FocusedItem.Bounds.Left + 16, list.FocusedItem.Bounds.Bottom));
 
-        return i.PointToScreen(new Point(i.Width / 2, i.Height / 2));
+        return pane.PointToScreen(new Point(pane.Width / 2, pane.Height / 2));
     }
-    private void ShowContextMenu(Point i)
+    private void ShowContextMenu(Point location)
     {
         try
         {
-            List<string> ktv;
-            ktv = new List<string>();
+            List<string> paths;
+            paths = new List<string>();
 
-            FilePane y;
-            ListView t1;
+            FilePane pane;
 
-            y = this.GetActiveTab(leftPaneActive);
-            t1 = y?.FileList;
+            pane = this.GetActiveTab(leftPaneActive);
 
-            if (y != null)
+            if (pane != null)
             {
-                ktv = this.GetSelectedPaths(false);
+                paths = this.GetSelectedPaths(false);
 
-                if (ktv.Count > 0)
+                if (paths.Count > 0)
                 {
                     this.StartWatchers();
 
-                    ShellContextMenu k2 = new ShellContextMenu();
-                    k2.SetCloseCallback(new ShellContextMenu.ShellMenuCallback(this.OnMenuClosed));
+                    ShellContextMenu menu = new ShellContextMenu();
+                    menu.SetCloseCallback(new ShellContextMenu.ShellMenuCallback(this.OnMenuClosed));
 
-                    FileInfo[] k1;
+                    FileInfo[] files;
 
-                    k1 = new System.IO.FileInfo[ktv.Count];
+                    files = new System.IO.FileInfo[paths.Count];
 
-                    for (int j = 0; j < ktv.Count; j++)
-                        k1[j] = new System.IO.FileInfo(ktv[j]);
+                    for (int j = 0; j < paths.Count; j++)
+                        files[j] = new System.IO.FileInfo(paths[j]);
 
-                    k2.Show(k1, i);
+                    menu.Show(files, location);
                 }
                 else
                 {
                     this.StartWatchers();
 
-                    ktv.Add(FileUtils.TrimTrailingSlash(y.CurrentPath));
+                    paths.Add(FileUtils.TrimTrailingSlash(pane.CurrentPath));
 
-                    ShellContextMenu k2 = new ShellContextMenu();
-                    k2.SetCloseCallback(new ShellContextMenu.ShellMenuCallback(this.OnMenuClosed));
+                    ShellContextMenu menu = new ShellContextMenu();
+                    menu.SetCloseCallback(new ShellContextMenu.ShellMenuCallback(this.OnMenuClosed));
 
-                    FileInfo[] k1;
+                    FileInfo[] files;
 
-                    k1 = new System.IO.FileInfo[ktv.Count];
+                    files = new System.IO.FileInfo[paths.Count];
 
-                    for (int j = 0; j < ktv.Count; j++)
-                        k1[j] = new System.IO.FileInfo(ktv[j]);
+                    for (int j = 0; j < paths.Count; j++)
+                        files[j] = new System.IO.FileInfo(paths[j]);
 
-                    k2.Show(k1, i);
+                    menu.Show(files, location);
                 }
 
                 this.dragInProgress = false;
@@ -915,352 +911,346 @@ public sealed partial class MainForm : Form
         {
         }
     }
-    private List<string> CollectSelectedPaths(bool i, bool x, bool y, bool z)
+    private List<string> CollectSelectedPaths(bool left, bool filesOnly, bool withFocused, bool fullPaths)
     {
-        List<string> tl = new List<string>();
+        List<string> paths = new List<string>();
 
         try
         {
-            FilePane t1;
-            ListView t2;
+            FilePane pane;
+            ListView list;
 
-            t1 = this.GetActiveTab(i);
-            t2 = t1?.FileList;
+            pane = this.GetActiveTab(left);
+            list = pane?.FileList;
 
-            if (t1 != null)
+            if (pane != null)
             {
                 // czy są zaznaczone pliki
-                for (int j = 0; j < t2.Items.Count; j++)
+                for (int j = 0; j < list.Items.Count; j++)
                 {
-                    if (FileUtils.IsMarked(t2.Items[j]))
+                    if (FileUtils.IsMarked(list.Items[j]))
                     {
-                        string ctj, cti;
+                        string name, entry;
 
                         // nazwij pliki
-                        ctj = t2.Items[j].Text;
-                        if (t2.Items[j].SubItems.Count > 1 && t2.Items[j].SubItems[1].Text.Length > 0)
-                            ctj += StringTable.Get(-2119122181) + t2.Items[j].SubItems[1].Text;
+                        name = list.Items[j].Text;
+                        if (list.Items[j].SubItems.Count > 1 && list.Items[j].SubItems[1].Text.Length > 0)
+                            name += StringTable.Get(-2119122181) + list.Items[j].SubItems[1].Text;
 
-                        if (z)
-                            cti = Path.Combine(t1.CurrentPath, ctj);
+                        if (fullPaths)
+                            entry = Path.Combine(pane.CurrentPath, name);
                         else
-                            cti = ctj;
+                            entry = name;
 
-                        if (x)
+                        if (filesOnly)
                         {
-                            if (z)
+                            if (fullPaths)
                             {
-                                if (File.Exists(cti))
-                                    tl.Add(cti);
+                                if (File.Exists(entry))
+                                    paths.Add(entry);
                             }
                             else
                             {
-                                if (File.Exists(Path.Combine(t1.CurrentPath, ctj)))
-                                    tl.Add(cti);
+                                if (File.Exists(Path.Combine(pane.CurrentPath, name)))
+                                    paths.Add(entry);
                             }
                         }
                         else
-                            tl.Add(cti);
+                            paths.Add(entry);
                     }
                 }
 
-                if (t2 != null)
+                if (list != null)
                 {
-                    if (t2.FocusedItem != null)
+                    if (list.FocusedItem != null)
                     {
                         // jeżeli nie to jest podświetlony element i jest to plik
-                        if (y && tl.Count == 0 && t2.FocusedItem.Text != StringTable.Get(-2119114443))
+                        if (withFocused && paths.Count == 0 && list.FocusedItem.Text != StringTable.Get(-2119114443))
                         {
-                            string d1, path;
+                            string entry, path;
 
-                            d1 = t2.FocusedItem.Text;
-                            path = Path.Combine(t1.CurrentPath, t2.FocusedItem.Text);
-                            if (t2.FocusedItem.SubItems.Count > 1 && t2.FocusedItem.SubItems[1].Text.Length > 0)
+                            entry = list.FocusedItem.Text;
+                            path = Path.Combine(pane.CurrentPath, list.FocusedItem.Text);
+                            if (list.FocusedItem.SubItems.Count > 1 && list.FocusedItem.SubItems[1].Text.Length > 0)
                             {
-                                d1 += StringTable.Get(-2119122181) + t2.FocusedItem.SubItems[1].Text;
-                                path += StringTable.Get(-2119122181) + t2.FocusedItem.SubItems[1].Text;
+                                entry += StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
+                                path += StringTable.Get(-2119122181) + list.FocusedItem.SubItems[1].Text;
                             }
-                            if (z)
-                                d1 = path;
+                            if (fullPaths)
+                                entry = path;
 
-                            if (x)
+                            if (filesOnly)
                             {
                                 if (File.Exists(path))
-                                    tl.Add(d1);
+                                    paths.Add(entry);
                             }
                             else
-                                tl.Add(d1);
+                                paths.Add(entry);
                         }
                     }
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
 
-        return tl;
+        return paths;
     }
-    private List<string> GetItemPaths(bool i, bool x)
+    private List<string> GetItemNames(bool left, bool filesOnly)
     {
-        List<string> ktv;
+        List<string> names;
 
-        ktv = new List<string>();
+        names = new List<string>();
         try
         {
-            FilePane t1;
-            ListView t2;
+            FilePane pane;
+            ListView list;
 
-            t1 = this.GetActiveTab(i);
-            t2 = t1?.FileList;
+            pane = this.GetActiveTab(left);
+            list = pane?.FileList;
 
-            if (t1 != null)
+            if (pane != null)
             {
-                for (int j = 0; j < t2.Items.Count; j++)
+                for (int j = 0; j < list.Items.Count; j++)
                 {
-                    string d1, d2;
+                    string name, path;
 
-                    d1 = t2.Items[j].Text;
-                    if (t2.Items[j].SubItems.Count > 1 && t2.Items[j].SubItems[1].Text.Length > 0)
-                        d1 += StringTable.Get(-2119122181) + t2.Items[j].SubItems[1].Text;
+                    name = list.Items[j].Text;
+                    if (list.Items[j].SubItems.Count > 1 && list.Items[j].SubItems[1].Text.Length > 0)
+                        name += StringTable.Get(-2119122181) + list.Items[j].SubItems[1].Text;
 
-                    d2 = Path.Combine(t1.CurrentPath, d1);
+                    path = Path.Combine(pane.CurrentPath, name);
 
-                    if (x)
+                    if (filesOnly)
                     {
-                        if (File.Exists(d2))
-                            ktv.Add(d1);
+                        if (File.Exists(path))
+                            names.Add(name);
                     }
                     else
-                        ktv.Add(d1);
+                        names.Add(name);
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
 
-        return ktv;
+        return names;
     }
 
-    private List<string> GetSelectedPaths(bool i)
+    private List<string> GetSelectedPaths(bool filesOnly)
     {
-        return this.CollectSelectedPaths(this.leftPaneActive, i, true, true);
+        return this.CollectSelectedPaths(this.leftPaneActive, filesOnly, true, true);
     }
-    private void OnCopyToOtherPaneClick(object i, EventArgs x)
+    private void OnSplitFileClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView t1;
-            FilePane z;
+            FilePane pane;
+            FilePane other;
 
-            y = this.GetActiveTab(leftPaneActive);
-            z = this.GetActiveTab(!leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
+            other = this.GetActiveTab(!leftPaneActive);
 
-            t1 = y?.FileList;
-
-            if (y == null || z == null)
+            if (pane == null || other == null)
                 return;
 
-            if (y.IsReady == false || z.IsReady == false)
+            if (pane.IsReady == false || other.IsReady == false)
                 return;
 
-            if (y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
+            if (pane.Kind != FilePane.PaneKind.Archive && pane.Kind != FilePane.PaneKind.Remote)
             {
-                List<string> kxs;
-                kxs = this.GetSelectedPaths(true);
+                List<string> files;
+                files = this.GetSelectedPaths(true);
 
-                if (kxs.Count > 0)
+                if (files.Count > 0)
                 {
-                    CopyDialog k = new CopyDialog();
-                    k.TargetTextBox.Text = z.CurrentPath;
-                    if (k.ShowDialog() == DialogResult.OK)
+                    CopyDialog dialog = new CopyDialog();
+                    dialog.TargetTextBox.Text = other.CurrentPath;
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        OperationForm th = new OperationForm(FileUtils.ImageKind.Copy);
+                        OperationForm operation = new OperationForm(FileUtils.ImageKind.Copy);
 
-                        th.Left = this.Left + (this.Width - th.Width) / 2;
-                        th.Top = this.Top + (this.Height - th.Height) / 2;
-                        th.StartPosition = FormStartPosition.Manual;
+                        operation.Left = this.Left + (this.Width - operation.Width) / 2;
+                        operation.Top = this.Top + (this.Height - operation.Height) / 2;
+                        operation.StartPosition = FormStartPosition.Manual;
 
-                        th.SetCallback(new OperationForm.ItemCallback(this.OnTaskFinished));
+                        operation.SetCallback(new OperationForm.ItemCallback(this.OnTaskFinished));
 
-                        th.TargetPath = k.TargetTextBox.Text;
-                        th.ReplaceText = string.Empty;
-                        th.Recurse = k.RecurseBox.Value;
+                        operation.TargetPath = dialog.TargetTextBox.Text;
+                        operation.ReplaceText = string.Empty;
+                        operation.Recurse = dialog.RecurseBox.Value;
 
-                        foreach (string l in kxs)
-                            th.AddItem(l);
+                        foreach (string file in files)
+                            operation.AddItem(file);
 
-                        th.Show();
+                        operation.Show();
                     }
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnMergeClick(object i, EventArgs x)
+    private void OnMergeClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView t1;
-            FilePane z;
+            FilePane pane;
+            FilePane other;
 
-            y = this.GetActiveTab(leftPaneActive);
-            z = this.GetActiveTab(!leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
+            other = this.GetActiveTab(!leftPaneActive);
 
-            t1 = y?.FileList;
-
-            if (y == null || z == null)
+            if (pane == null || other == null)
                 return;
 
-            if (y.IsReady == false || z.IsReady == false)
+            if (pane.IsReady == false || other.IsReady == false)
                 return;
 
-            if (y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
+            if (pane.Kind != FilePane.PaneKind.Archive && pane.Kind != FilePane.PaneKind.Remote)
             {
-                List<string> kxs;
-                List<string> kxt;
-                string ktk;
+                List<string> files;
+                List<string> pieces;
+                string extension;
 
-                kxs = this.GetSelectedPaths(true);
-                kxt = new List<string>();
+                files = this.GetSelectedPaths(true);
+                pieces = new List<string>();
 
-                if (kxs.Count > 0 && y.Kind == FilePane.PaneKind.Local)
+                if (files.Count > 0 && pane.Kind == FilePane.PaneKind.Local)
                 {
-                    foreach (string l in kxs)
+                    foreach (string file in files)
                     {
-                        ktk = Path.GetExtension(l).ToLower();
-                        if (ktk.Length == 4)
+                        extension = Path.GetExtension(file).ToLower();
+                        if (extension.Length == 4)
                         {
-                            if (ktk == StringTable.Get(-2119122239) || (ktk[0] == '.' && ktk[1] >= '0' && ktk[1] <= '9' && ktk[2] >= '0' && ktk[2] <= '9' && ktk[3] >= '0' && ktk[3] <= '9'))
-                                kxt.Add(l);
+                            if (extension == StringTable.Get(-2119122239) || (extension[0] == '.' && extension[1] >= '0' && extension[1] <= '9' && extension[2] >= '0' && extension[2] <= '9' && extension[3] >= '0' && extension[3] <= '9'))
+                                pieces.Add(file);
                         }
                     }
 
-                    kxs.Clear();
+                    files.Clear();
 
-                    string a1;
-                    bool b1;
-                    foreach (string m1 in kxt)
+                    string baseName;
+                    bool found;
+                    foreach (string piece in pieces)
                     {
-                        a1 = Path.GetFileNameWithoutExtension(m1).ToLower();
-                        b1 = false;
+                        baseName = Path.GetFileNameWithoutExtension(piece).ToLower();
+                        found = false;
 
-                        foreach (string m in kxs)
+                        foreach (string listed in files)
                         {
-                            if (a1 == Path.GetFileNameWithoutExtension(m).ToLower())
+                            if (baseName == Path.GetFileNameWithoutExtension(listed).ToLower())
                             {
-                                b1 = true;
+                                found = true;
                                 break;
                             }
                         }
 
-                        if (b1 == false)
-                            kxs.Add(m1);
+                        if (found == false)
+                            files.Add(piece);
                     }
 
-                    if (kxs.Count > 0)
+                    if (files.Count > 0)
                     {
-                        OptionPickerDialog k = new OptionPickerDialog();
+                        OptionPickerDialog dialog = new OptionPickerDialog();
 
-                        k.Text = kControls.McMsg.LBL_MERGE;
-                        k.PromptLabel.Text = kControls.McMsg.LBL_MERGE_IN + StringTable.Get(-2119117868);
-                        k.SelectionCombo.Text = z.CurrentPath;
+                        dialog.Text = kControls.McMsg.LBL_MERGE;
+                        dialog.PromptLabel.Text = kControls.McMsg.LBL_MERGE_IN + StringTable.Get(-2119117868);
+                        dialog.SelectionCombo.Text = other.CurrentPath;
 
-                        k.SelectionCombo.Items.Clear();
-                        k.SelectionCombo.Items.Add(y.CurrentPath);
-                        k.SelectionCombo.Items.Add(z.CurrentPath);
+                        dialog.SelectionCombo.Items.Clear();
+                        dialog.SelectionCombo.Items.Add(pane.CurrentPath);
+                        dialog.SelectionCombo.Items.Add(other.CurrentPath);
 
-                        if (k.ShowDialog() == DialogResult.OK)
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
-                            OperationForm th = new OperationForm(FileUtils.ImageKind.Extract);
+                            OperationForm operation = new OperationForm(FileUtils.ImageKind.Extract);
 
-                            th.Left = this.Left + (this.Width - th.Width) / 2;
-                            th.Top = this.Top + (this.Height - th.Height) / 2;
-                            th.StartPosition = FormStartPosition.Manual;
+                            operation.Left = this.Left + (this.Width - operation.Width) / 2;
+                            operation.Top = this.Top + (this.Height - operation.Height) / 2;
+                            operation.StartPosition = FormStartPosition.Manual;
 
-                            th.SetCallback(new OperationForm.ItemCallback(this.OnTaskFinished));
+                            operation.SetCallback(new OperationForm.ItemCallback(this.OnTaskFinished));
 
-                            th.TargetPath = k.SelectionCombo.Text;
+                            operation.TargetPath = dialog.SelectionCombo.Text;
 
-                            foreach (string l in kxs)
-                                th.AddItem(l);
+                            foreach (string file in files)
+                                operation.AddItem(file);
 
-                            th.Show();
+                            operation.Show();
                         }
                     }
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnTryRefreshClick(object i, EventArgs x)
+    private void OnBackClick(object sender, EventArgs e)
     {
-        this.TryRefreshActivePane();
+        this.GoBack();
     }
-    private void TryRefreshActivePane()
+    private void GoBack()
     {
-        FilePane y = this.GetActiveTab(leftPaneActive);
+        FilePane pane = this.GetActiveTab(leftPaneActive);
 
-        if (y == null)
+        if (pane == null)
             return;
 
-        if (y.RestorePreviousPath())
+        if (pane.RestorePreviousPath())
             this.ReloadPane(leftPaneActive);
     }
-    private void TryRefreshActivePaneState()
+    private void GoForward()
     {
-        FilePane y = this.GetActiveTab(leftPaneActive);
+        FilePane pane = this.GetActiveTab(leftPaneActive);
 
-        if (y == null)
+        if (pane == null)
             return;
 
-        if (y.TryReloadState())
+        if (pane.TryReloadState())
             this.ReloadPane(leftPaneActive);
     }
-    private void OnTryRefreshStateClick(object i, EventArgs x)
+    private void OnForwardClick(object sender, EventArgs e)
     {
-        this.TryRefreshActivePaneState();
+        this.GoForward();
     }
     #region Odczyt właściwości
 
-    private void OnSyncSelectionClick(object i, EventArgs x)
+    private void OnWipeClick(object sender, EventArgs e)
     {
         try
         {
-            FilePane y;
-            ListView lv;
-            FilePane z;
+            FilePane pane;
+            ListView list;
+            FilePane other;
 
-            y = this.GetActiveTab(leftPaneActive);
-            z = this.GetActiveTab(!leftPaneActive);
+            pane = this.GetActiveTab(leftPaneActive);
+            other = this.GetActiveTab(!leftPaneActive);
 
-            lv = y?.FileList;
+            list = pane?.FileList;
 
-            if (y == null || z == null)
+            if (pane == null || other == null)
                 return;
 
-            if (y.IsReady && y.Kind != FilePane.PaneKind.Archive && y.Kind != FilePane.PaneKind.Remote)
+            if (pane.IsReady && pane.Kind != FilePane.PaneKind.Archive && pane.Kind != FilePane.PaneKind.Remote)
             {
-                if (y.Kind == FilePane.PaneKind.Local || y.Kind == FilePane.PaneKind.Network)
+                if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
                 {
-                    FileUtils.RunOperation(FileUtils.ImageKind.Attributes, y.CurrentPath, z.CurrentPath, ref lv);
+                    FileUtils.RunOperation(FileUtils.ImageKind.Attributes, pane.CurrentPath, other.CurrentPath, ref list);
                 }
             }
         }
-        catch (Exception e)
+        catch (Exception ex)
         {
-            kControls.ExMsgBox.Show(e);
+            kControls.ExMsgBox.Show(ex);
         }
     }
 

@@ -280,8 +280,8 @@ public sealed partial class MainForm : Form
             if (l_bThereIsError) l_DiffForm = new FileCompareForm(l_LeftSelectedFiles, l_RightSelectedFiles);
             else l_DiffForm = new FileCompareForm(l_sFile1, l_sFile2);
             l_DiffForm.Show();
-            RefreshMarks(true);
-            RefreshMarks(false);
+            ClearMarks(true);
+            ClearMarks(false);
         }
         catch (Exception exc)
         {
@@ -292,7 +292,7 @@ public sealed partial class MainForm : Form
     private void SelectAllItems(object sender, EventArgs e)
     {
         ExportSelection(true, false);
-        OnRefreshClick2(sender, new EventArgs());
+        OnUnmarkAllClick(sender, new EventArgs());
     }
 
     private void DeselectAll(object sender, EventArgs e)
@@ -342,10 +342,10 @@ public sealed partial class MainForm : Form
             FilePane l_Panel2 = GetActiveTab(!leftPaneActive);
             bool l_bThereIsAnyDifference = false;
             if (l_Panel1 == null || l_Panel2 == null) return;
-            RefreshMarks(true);
-            RefreshMarks(false);
-            List<string> l_Panel1Items = GetItemPaths(leftPaneActive, true);
-            List<string> l_Panel2Items = GetItemPaths(!leftPaneActive, true);
+            ClearMarks(true);
+            ClearMarks(false);
+            List<string> l_Panel1Items = GetItemNames(leftPaneActive, true);
+            List<string> l_Panel2Items = GetItemNames(!leftPaneActive, true);
             bool l_bItemFound = false;
             string l_sPanel1Path = l_Panel1.CurrentPath;
             string l_sPanel2Path = l_Panel2.CurrentPath;
@@ -936,7 +936,7 @@ public sealed partial class MainForm : Form
 
     private void MoveFiles(object sender, EventArgs e)
     {
-        OnViewSelectedClick(sender, new EventArgs());
+        OnEditClick(sender, new EventArgs());
     }
 
     private void NewFolder(object sender, EventArgs e)

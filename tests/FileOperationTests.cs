@@ -165,7 +165,7 @@ public class FileOperationTests : IDisposable
             d.newNameTextBox.Text = "first";
             d.extensionTextBox.Text = "md";
         });
-        Click("OnRefreshClick");
+        Click("OnRenameClick");
         Assert.Equal(new[] { a, "one", "txt" }, shown);
         Assert.True(File.Exists(a + "first.md"));
         Assert.Equal("first", Pane(true).FileList.FocusedItem.Text);
@@ -248,7 +248,7 @@ public class FileOperationTests : IDisposable
         Write(a, "keep.txt", "k");
         Mark(true, "secret", "secret2");
         Answer(DialogResult.Yes);
-        Click("OnSyncSelectionClick");
+        Click("OnWipeClick");
         Dialogs.WaitFor(() => !File.Exists(a + "secret.txt") && !File.Exists(a + "secret2.txt"));
         Assert.True(File.Exists(a + "keep.txt"));
     }
@@ -284,7 +284,7 @@ public class FileOperationTests : IDisposable
         File.WriteAllBytes(a + "big.bin", data);
         Focus(true, "big");
         Answer(DialogResult.OK, f => ((CopyDialog)f).RecurseBox.Value = 2);
-        Click("OnCopyToOtherPaneClick");
+        Click("OnSplitFileClick");
         Dialogs.WaitFor(() => File.Exists(b + "big.crc") && dialogs.Pending == 0);
         Assert.Equal(new long[] { 2048, 2048, 904 }, new[] { "001", "002", "003" }.Select(n => new FileInfo(b + "big." + n).Length));
 

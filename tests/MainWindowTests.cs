@@ -197,7 +197,7 @@ public class MainWindowTests : IDisposable
         Focus(true, "sub");
         Call(form, "OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Return));
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
-        Click("OnTryRefreshClick");
+        Click("OnBackClick");
         Assert.Equal(data, Pane(true).CurrentPath);
         Assert.Contains("new.txt", Names(true));
         Call(form, "OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Right | Keys.Alt));
@@ -210,7 +210,7 @@ public class MainWindowTests : IDisposable
     {
         Start(data, right);
         TabControl tabs = Field<TabControl>(form, "LeftTabs");
-        Click("OnOpenActivePaneClick");
+        Click("OnNewTabMenuClick");
         Answer(Path.Combine(data, "sub"));
         Click("GoToDirectory");
         Click("ShowFolderTree"); // the tab strip's menu: new tab
@@ -222,13 +222,13 @@ public class MainWindowTests : IDisposable
         Assert.Equal(data, Pane(true).CurrentPath);
         Assert.Equal(data + ">", Field<Label>(form, "PathLabel").Text);
 
-        Click("OnShowActivePaneMenuClick");
+        Click("OnCloseTabMenuClick");
         Assert.Equal(2, tabs.TabCount);
         Assert.True(tabs.SelectedTab.Visible);
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
         Call(form, "OnLeftPaneMouseUp", tabs, new MouseEventArgs(MouseButtons.Middle, 1, 0, 0, 0));
         Assert.Equal(1, tabs.TabCount);
-        Click("OnShowActivePaneMenuClick");
+        Click("OnCloseTabMenuClick");
         Assert.Equal(1, tabs.TabCount);
     }
 
@@ -241,13 +241,13 @@ public class MainWindowTests : IDisposable
         Assert.Equal(View.LargeIcon, pane.FileList.View);
         Click("OnDetailsViewClick");
         Assert.Equal(View.Details, pane.FileList.View);
-        Click("OnListLayoutClick");
+        Click("OnSplitLayoutClick");
         Assert.Equal(FilePane.IconSize.Left, pane.IconMode);
         Assert.True(pane.TreePanel.Visible);
-        Click("OnSplitLayoutClick");
+        Click("OnTreeLayoutClick");
         Assert.Equal(FilePane.IconSize.Right, pane.IconMode);
         Assert.False(pane.FileList.Visible);
-        Click("OnOpenClick");
+        Click("OnListLayoutClick");
         Assert.False(pane.TreePanel.Visible);
         Assert.True(pane.FileList.Visible);
         SplitContainer split = Field<SplitContainer>(form, "MainSplitter");
@@ -309,9 +309,9 @@ public class MainWindowTests : IDisposable
 
         Click("OnInvertMarksClick");
         Assert.Equal(new[] { "a", "b", "big", "c", "sub" }, Marked(true).OrderBy(n => n));
-        Click("OnRefreshClick2");
+        Click("OnUnmarkAllClick");
         Assert.Empty(Marked(true));
-        Click("OnMarkInvalidClick");
+        Click("OnMarkAllClick");
         Assert.Equal(6, Marked(true).Length);
     }
 
@@ -346,7 +346,7 @@ public class MainWindowTests : IDisposable
         AnswerFile(lst);
         Click("DeselectAll");
         Assert.Equal(new[] { data + "a.txt", data + "c.txt", data + "e.TXT" }, File.ReadAllLines(lst));
-        Click("OnRefreshClick2");
+        Click("OnUnmarkAllClick");
         AnswerFile(lst);
         Click("ImportMarkedFiles");
         Assert.Equal(new[] { "a", "c", "e" }, Marked(true));
@@ -357,10 +357,10 @@ public class MainWindowTests : IDisposable
     public void SaveNowAndExitKeepTheTabsWithFolderLayoutSortAndFilterForTheNextStart()
     {
         Start(data, right);
-        Click("OnOpenActivePaneClick");
+        Click("OnNewTabMenuClick");
         Answer(Path.Combine(data, "sub"));
         Click("GoToDirectory");
-        Click("OnListLayoutClick");
+        Click("OnSplitLayoutClick");
         Pane(true).SortColumn = 3;
         Pane(true).ShowHidden = true;
         Click("OnTabsChanged");

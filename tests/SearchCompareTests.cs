@@ -88,7 +88,7 @@ public class SearchCompareTests : IDisposable
     [Fact]
     public void AltF7SearchesTheActiveFolderAndLocateGoesToTheFile()
     {
-        Call(form, "OnPaneRefresh", null, EventArgs.Empty);
+        Call(form, "OnSearchClick", null, EventArgs.Empty);
         SearchForm search = Opened<SearchForm>();
         Assert.Equal(a, search.SearchFolder);
 

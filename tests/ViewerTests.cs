@@ -120,7 +120,7 @@ public class ViewerTests : IDisposable
     {
         FilePane pane = Start();
         ListViewItem item = Focus(pane, "cp1250");
-        Call(form, "OnViewSelectedClick", null, EventArgs.Empty);
+        Call(form, "OnEditClick", null, EventArgs.Empty);
         kViewers.kView viewer = Viewer();
         TextBox text = Control<TextBox>(viewer, "textBox");
         Assert.False(text.ReadOnly);
