@@ -211,7 +211,7 @@ public sealed partial class MainForm : Form
             }
             else if (pane.Kind == FilePane.PaneKind.Remote)
             {
-                if (LoadDirectory(left, pane.RemotePath)) ShowTabLocation(left, ref pane);
+                if (LoadRemoteDirectory(left, pane.RemotePath)) ShowTabLocation(left, ref pane);
             }
             else OpenPath(left);
 
@@ -399,7 +399,7 @@ public sealed partial class MainForm : Form
                         if (item.ImageIndex == AppSettings.FolderIconIndex || item.ImageIndex == AppSettings.HiddenFolderIconIndex || item.ImageIndex == AppSettings.UpIconIndex)
                         {
                             if (!target.EndsWith(StringTable.Get(-2119122381))) target += StringTable.Get(-2119122381);
-                            if (LoadDirectory(left, target)) pane.RemotePath = target;
+                            if (LoadRemoteDirectory(left, target)) pane.RemotePath = target;
                             ShowTabLocation(left, ref pane);
                             bool found = false;
                             foreach (ListViewItem entry in pane.FileList.Items)

@@ -534,7 +534,7 @@ public sealed partial class MainForm : Form
 				pane.ToolEnabled = entry.IsEnabled;
 				pane.Kind = FilePane.PaneKind.Remote;
 				pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
-				pane.SetCloseHandler(new FilePane.CloseHandler(this.RemoveTab));
+				pane.SetCloseHandler(new FilePane.CloseHandler(this.DropConnection));
 				FolderItem2 folder = new FolderItem2(entry.Description, entry.ExecutablePath, entry.Arguments, entry.IsDefault, entry.IsHidden);
 				if (entry.IsInstalled)
 				{
@@ -554,7 +554,7 @@ public sealed partial class MainForm : Form
 				{
 					pane.Connection = folder;
 					string text = FileUtils.AddSlash(entry.Checksum);
-					if (this.LoadDirectory(this.leftPaneActive, text))
+					if (this.LoadRemoteDirectory(this.leftPaneActive, text))
 					{
 						this.openFolders.Add(folder);
 						pane.HideBusyPanel();
@@ -578,7 +578,7 @@ public sealed partial class MainForm : Form
 					}
 					else
 					{
-						this.RemoveTab(ref folder);
+						this.DropConnection(ref folder);
 						pane.BusyPanel.Visible = false;
 					}
 				}
@@ -1041,7 +1041,7 @@ public sealed partial class MainForm : Form
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
 			pane.Connection = folder;
 		}
-		if (this.LoadDirectory(true, pane.RemotePath))
+		if (this.LoadRemoteDirectory(true, pane.RemotePath))
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
@@ -1053,7 +1053,7 @@ public sealed partial class MainForm : Form
 			this.driveListReady = true;
 			return;
 		}
-		this.RemoveTab(ref folder);
+		this.DropConnection(ref folder);
 		pane.BusyPanel.Visible = false;
 	}
 
@@ -1082,7 +1082,7 @@ public sealed partial class MainForm : Form
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
 			pane.Connection = folder;
 		}
-		if (this.LoadDirectory(false, pane.RemotePath))
+		if (this.LoadRemoteDirectory(false, pane.RemotePath))
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
@@ -1094,7 +1094,7 @@ public sealed partial class MainForm : Form
 			this.driveListReady = true;
 			return;
 		}
-		this.RemoveTab(ref folder);
+		this.DropConnection(ref folder);
 		pane.BusyPanel.Visible = false;
 	}
 

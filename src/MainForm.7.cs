@@ -595,7 +595,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 		}
 	}
 	void OnRenameClick (object sender , System.EventArgs e) {
-		RefreshAll ( sender , e );
+		OnRenameButtonClick ( sender , e );
 	}
 	void OnMarkAllClick (object sender , System.EventArgs e) {
 		MarkAllItems ( leftPaneActive );

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 public sealed partial class MainForm : Form
 {
-    private void DeleteSelectedFiles(object sender, EventArgs e)
+    private void OpenMultiRename(object sender, EventArgs e)
     {
         try
         {
@@ -16,8 +16,8 @@ public sealed partial class MainForm : Form
             ListView l_ListViewTemp = l_McPanel.FileList;
             if (l_McPanel.IsReady && l_McPanel.Kind != FilePane.PaneKind.Remote && l_McPanel.Kind != FilePane.PaneKind.Archive)
             {
-                RenameForm l_SelectionController = new RenameForm();
-                l_SelectionController.BaseDirectory = l_McPanel.CurrentPath;
+                RenameForm l_RenameForm = new RenameForm();
+                l_RenameForm.BaseDirectory = l_McPanel.CurrentPath;
                 string l_sFilename;
                 for (int n = 0; n < l_ListViewTemp.Items.Count; n++)
                 {
@@ -25,21 +25,21 @@ public sealed partial class MainForm : Form
                     {
                         l_sFilename = l_ListViewTemp.Items[n].Text;
                         if (l_ListViewTemp.Items[n].SubItems.Count > 1 && l_ListViewTemp.Items[n].SubItems[1].Text.Length > 0) l_sFilename += StringTable.GetString(-2119122181) + l_ListViewTemp.Items[n].SubItems[1].Text;
-                        l_SelectionController.AddFile(l_sFilename);
+                        l_RenameForm.AddFile(l_sFilename);
                     }
                 }
-                if (l_SelectionController.GetFileCount() == 0)
+                if (l_RenameForm.GetFileCount() == 0)
                 {
                     foreach (ListViewItem l_ListViewItemTemp in l_ListViewTemp.SelectedItems)
                     {
                         l_sFilename = l_ListViewItemTemp.Text;
                         if (l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.Length > 0) l_sFilename += StringTable.GetString(-2119122181) + l_ListViewItemTemp.SubItems[1].Text;
-                        if (l_sFilename != StringTable.GetString(-2119114443)) l_SelectionController.AddFile(l_sFilename);
+                        if (l_sFilename != StringTable.GetString(-2119114443)) l_RenameForm.AddFile(l_sFilename);
                     }
                 }
-                if (l_SelectionController.GetFileCount() > 0)
+                if (l_RenameForm.GetFileCount() > 0)
                 {
-                    l_SelectionController.ShowDialog();
+                    l_RenameForm.ShowDialog();
                     RefreshPanes();
                 }
             }
@@ -138,29 +138,29 @@ public sealed partial class MainForm : Form
             string l_sPath = FileUtils.AddTrailingSlash(System.IO.Path.GetDirectoryName(l_sFilepath));
             l_Panel.CurrentPath = l_sPath;
             OpenPath(leftPaneActive);
-            Boolean l_bPathAlreadyNavigated = false;
+            Boolean l_bFound = false;
             foreach (ListViewItem l_ListViewItemTemp in l_Panel.FileList.Items)
             {
                 if (l_ListViewItemTemp.Text == l_sName)
                 {
                     if (l_sExt.Length > 0)
                     {
-                        string l_sTemp = string.Empty;
-                        if (l_ListViewItemTemp.SubItems.Count > 1) l_sTemp = StringTable.GetString(-2119122181) + l_ListViewItemTemp.SubItems[1].Text.ToLower();
-                        if (l_sExt == l_sTemp)
+                        string l_sItemExt = string.Empty;
+                        if (l_ListViewItemTemp.SubItems.Count > 1) l_sItemExt = StringTable.GetString(-2119122181) + l_ListViewItemTemp.SubItems[1].Text.ToLower();
+                        if (l_sExt == l_sItemExt)
                         {
-                            l_bPathAlreadyNavigated = true;
+                            l_bFound = true;
                         }
-                        else if (l_sTemp.Length == 0)
+                        else if (l_sItemExt.Length == 0)
                         {
-                            l_bPathAlreadyNavigated = true;
+                            l_bFound = true;
                         }
                     }
                     else
                     {
-                        l_bPathAlreadyNavigated = true;
+                        l_bFound = true;
                     }
-                    if (l_bPathAlreadyNavigated)
+                    if (l_bFound)
                     {
                         l_Panel.Focus();
                         l_ListViewItemTemp.Selected = true;
@@ -173,20 +173,20 @@ public sealed partial class MainForm : Form
         }
     }
     
-    private void OpenSearchDialog(object sender, EventArgs e)
+    private void ShowProcesses(object sender, EventArgs e)
     {
         try
         {
             FilePane l_Panel = GetActiveTab(leftPaneActive);
             if (l_Panel == null) return;
-            SearchDialog l_FindFileForm = new SearchDialog();
-            l_FindFileForm.SetLocateCallback(LocateFile);
-            int l_iLeft=(this.Width - l_FindFileForm.Width)/2;
-            int l_iTop=( this.Height - l_FindFileForm.Height) /2;
-            l_FindFileForm.StartPosition = FormStartPosition.Manual;
-            l_FindFileForm.Left = this.Left + l_iLeft;
-            l_FindFileForm.Top = this.Top + l_iTop;
-            l_FindFileForm.Show();
+            SearchDialog l_ProcessesDialog = new SearchDialog();
+            l_ProcessesDialog.SetLocateCallback(LocateFile);
+            int l_iLeft=(this.Width - l_ProcessesDialog.Width)/2;
+            int l_iTop=( this.Height - l_ProcessesDialog.Height) /2;
+            l_ProcessesDialog.StartPosition = FormStartPosition.Manual;
+            l_ProcessesDialog.Left = this.Left + l_iLeft;
+            l_ProcessesDialog.Top = this.Top + l_iTop;
+            l_ProcessesDialog.Show();
         }
         catch (Exception exc)
         {
@@ -214,17 +214,17 @@ public sealed partial class MainForm : Form
         SortByColumn(leftPaneActive, 3);
     }
 
-    private void SortByType(object sender, EventArgs e)
+    private void SortByAttributes(object sender, EventArgs e)
     {
         SortByColumn(leftPaneActive, 4);
     }
 
-    private void SortByStoredColumn(object sender, EventArgs e)
+    private void InvertSortOrder(object sender, EventArgs e)
     {
         SortByColumn(leftPaneActive, (leftPaneActive ? leftSortColumn : rightSortColumn));
     }
 
-    private void ViewFile(object sender, EventArgs e)
+    private void OpenMultiEdit(object sender, EventArgs e)
     {
         try
         {
@@ -239,7 +239,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void PackSelection(object sender, EventArgs e)
+    private void CompareFiles(object sender, EventArgs e)
     {
         try
         {
@@ -247,7 +247,7 @@ public sealed partial class MainForm : Form
             List<string> l_RightSelectedFiles = CollectSelectedPaths(false, true, false, true);
             string l_sFile1=string.Empty;
             string l_sFile2=string.Empty;
-            bool l_bThereIsError=false;
+            bool l_bNotAPair=false;
             if (leftPaneActive)
             {
                 if (l_LeftSelectedFiles.Count == 2 && l_RightSelectedFiles.Count == 0)
@@ -260,7 +260,7 @@ public sealed partial class MainForm : Form
                     l_sFile1 = l_LeftSelectedFiles[0];
                     l_sFile2 = l_RightSelectedFiles[0];
                 }
-                else l_bThereIsError = true;
+                else l_bNotAPair = true;
             }
             else
             {
@@ -274,10 +274,10 @@ public sealed partial class MainForm : Form
                     l_sFile1 = l_LeftSelectedFiles[0];
                     l_sFile2 = l_RightSelectedFiles[0];
                 }
-                else l_bThereIsError = true;
+                else l_bNotAPair = true;
             }
             FileCompareForm l_DiffForm;
-            if (l_bThereIsError) l_DiffForm = new FileCompareForm(l_LeftSelectedFiles, l_RightSelectedFiles);
+            if (l_bNotAPair) l_DiffForm = new FileCompareForm(l_LeftSelectedFiles, l_RightSelectedFiles);
             else l_DiffForm = new FileCompareForm(l_sFile1, l_sFile2);
             l_DiffForm.Show();
             ClearMarks(true);
@@ -289,19 +289,19 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void SelectAllItems(object sender, EventArgs e)
+    private void CopyMarkedNames(object sender, EventArgs e)
     {
         ExportSelection(true, false);
         OnUnmarkAllClick(sender, new EventArgs());
     }
 
-    private void DeselectAll(object sender, EventArgs e)
+    private void SaveMarkedPaths(object sender, EventArgs e)
     {
         ExportSelection(false, true);
         UpdateSelectionStatus(leftPaneActive);
     }
 
-    private void ToggleSelection(object sender, EventArgs e)
+    private void SaveMarkedNames(object sender, EventArgs e)
     {
         ExportSelection(false, false);
         UpdateSelectionStatus(leftPaneActive);
@@ -312,7 +312,7 @@ public sealed partial class MainForm : Form
         if (changed) RefreshPanes();
     }
 
-    private void CompareFolders(object sender, EventArgs e)
+    private void SynchronizeFolders(object sender, EventArgs e)
     {
         try
         {
@@ -321,11 +321,11 @@ public sealed partial class MainForm : Form
             if (l_Panel1 == null || l_Panel2 == null || !l_Panel1.IsReady || !l_Panel2.IsReady) return;
             if (l_Panel1.Kind != FilePane.PaneKind.Archive && l_Panel2.Kind != FilePane.PaneKind.Archive && l_Panel1.Kind != FilePane.PaneKind.Remote && l_Panel2.Kind != FilePane.PaneKind.Remote)
             {
-                CompareDialog l_MoveDirectoryForm = new CompareDialog();
-                l_MoveDirectoryForm.LeftPathBox.Text = l_Panel1.CurrentPath;
-                l_MoveDirectoryForm.RightPathBox.Text = l_Panel2.CurrentPath;
-                l_MoveDirectoryForm.SetCompletedCallback(RefreshIfNeeded);
-                l_MoveDirectoryForm.Show();
+                CompareDialog l_SyncDialog = new CompareDialog();
+                l_SyncDialog.LeftPathBox.Text = l_Panel1.CurrentPath;
+                l_SyncDialog.RightPathBox.Text = l_Panel2.CurrentPath;
+                l_SyncDialog.SetCompletedCallback(RefreshIfNeeded);
+                l_SyncDialog.Show();
             }
         }
         catch (Exception exc)
@@ -480,7 +480,7 @@ public sealed partial class MainForm : Form
                 if (l_WNetShare != null)
                 {
                     l_ShareDirForm.DescriptionBox.Text = l_WNetShare.GetDescription();
-                    l_ShareDirForm.MaxUsersBox.Value = new decimal((uint)l_WNetShare.GetMaxUsers());
+                    l_ShareDirForm.MaxUsersBox.Value = new decimal(l_WNetShare.GetMaxUsers());
                 }
                 if (l_ShareDirForm.ShowDialog() == DialogResult.OK)
                 {
@@ -567,7 +567,7 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(exc);
         }
     }
-    private void RemoveTab(ref FolderItem2 folder)
+    private void DropConnection(ref FolderItem2 folder)
     {
         try
         {
@@ -577,7 +577,7 @@ public sealed partial class MainForm : Form
             {
                 if (openFolders.Count > 0)
                 {
-                    if (CountTabReferences(ref folder) <= 1)
+                    if (CountConnectionUsers(ref folder) <= 1)
                     {
                         openFolders.Remove(folder);
                         ReloadDriveList();
@@ -595,10 +595,10 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(exc);
         }
     }
-    private int CountTabReferences(ref FolderItem2 folder)
+    private int CountConnectionUsers(ref FolderItem2 folder)
     {
         int l_iCount = 0;
-        FilePane l_CPanelTemp = null;
+        FilePane l_PanelTemp = null;
         if (LeftTabs == null || RightTabs == null) return l_iCount;
         try
         {
@@ -607,8 +607,8 @@ public sealed partial class MainForm : Form
             {
                 if (LeftTabs.TabPages[leftTabIndex].Controls[n] is FilePane)
                 {
-                    l_CPanelTemp = (FilePane)LeftTabs.TabPages[leftTabIndex].Controls[n];
-                    if (l_CPanelTemp.Connection == folder)
+                    l_PanelTemp = (FilePane)LeftTabs.TabPages[leftTabIndex].Controls[n];
+                    if (l_PanelTemp.Connection == folder)
                     {
                         l_iCount++;
                     }
@@ -619,8 +619,8 @@ public sealed partial class MainForm : Form
             {
                 if (RightTabs.TabPages[rightTabIndex].Controls[n] is FilePane)
                 {
-                    l_CPanelTemp = (FilePane)RightTabs.TabPages[rightTabIndex].Controls[n];
-                    if (l_CPanelTemp.Connection == folder)
+                    l_PanelTemp = (FilePane)RightTabs.TabPages[rightTabIndex].Controls[n];
+                    if (l_PanelTemp.Connection == folder)
                     {
                         l_iCount++;
                     }
@@ -634,7 +634,7 @@ public sealed partial class MainForm : Form
         return l_iCount;
     }
 
-    private bool LoadDirectory(bool left, string path)
+    private bool LoadRemoteDirectory(bool left, string path)
     {
         try
         {
@@ -642,7 +642,7 @@ public sealed partial class MainForm : Form
             if (l_Panel == null) return false;
             if (l_Panel.Kind == FilePane.PaneKind.Remote)
             {
-                System.Windows.Forms.Cursor l_OpigCursorState = System.Windows.Forms.Cursor.Current;
+                System.Windows.Forms.Cursor l_OrigCursorState = System.Windows.Forms.Cursor.Current;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 ListViewItem l_ListViewItemUpLevel = null;
                 l_ListViewItemUpLevel = new ListViewItem(StringTable.GetString(-2119114443), AppSettings.UpIconIndex);
@@ -652,43 +652,43 @@ public sealed partial class MainForm : Form
                 l_ListViewItemUpLevel.SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_UP + StringTable.GetString(-2119153871));
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
-                FileEntry2[] l_MyClassArray = l_Panel.Connection.ListDirectory(path);
-                EntryList l_ClassList = new EntryList();
-                foreach (FileEntry2 l_ClassItemTemp in l_MyClassArray)
+                FileEntry2[] l_Entries = l_Panel.Connection.ListDirectory(path);
+                EntryList l_EntryList = new EntryList();
+                foreach (FileEntry2 l_EntryTemp in l_Entries)
                 {
-                    if (l_ClassItemTemp.GetName() != StringTable.GetString(-2119122181) && l_ClassItemTemp.GetName() != StringTable.GetString(-2119114443))
+                    if (l_EntryTemp.GetName() != StringTable.GetString(-2119122181) && l_EntryTemp.GetName() != StringTable.GetString(-2119114443))
                     {
-                        l_ClassList.Add(l_ClassItemTemp);
+                        l_EntryList.Add(l_EntryTemp);
                     }
                 }
                 ListViewItem[] l_ListViewItemTemp = null;
-                int l_iFileNameLength = 0;
-                if (l_ClassList.Count > 0)
+                int l_iAttributesLength = 0;
+                if (l_EntryList.Count > 0)
                 {
-                    l_ListViewItemTemp = new ListViewItem[l_ClassList.Count];
+                    l_ListViewItemTemp = new ListViewItem[l_EntryList.Count];
                 }
-                for (int l_nListViewItemTempIndex = 0; l_nListViewItemTempIndex < l_ClassList.Count; l_nListViewItemTempIndex++)
+                for (int l_nListViewItemTempIndex = 0; l_nListViewItemTempIndex < l_EntryList.Count; l_nListViewItemTempIndex++)
                 {
-                    if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.Directory)
+                    if (l_EntryList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.Directory)
                     {
                         // Drawing a directory icon
-                        l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetName(), AppSettings.FolderIconIndex);
+                        l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_EntryList[l_nListViewItemTempIndex].GetName(), AppSettings.FolderIconIndex);
                         l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].Tag = string.Empty;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(string.Empty);
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_DIR + StringTable.GetString(-2119153871));
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetAttributes());
-                        if (l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length > l_iFileNameLength) l_iFileNameLength = l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length;
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetAttributes());
+                        if (l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length > l_iAttributesLength) l_iAttributesLength = l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length;
                     }
-                    else if (l_ClassList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.File)
+                    else if (l_EntryList[l_nListViewItemTempIndex].GetKind() == FileEntry2.EntryKind.File)
                     {
                         // Drawing a file icon
-                        l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_ClassList[l_nListViewItemTempIndex].GetBaseName(), AppSettings.FileIconOffset);
+                        l_ListViewItemTemp[l_nListViewItemTempIndex] = new ListViewItem(l_EntryList[l_nListViewItemTempIndex].GetBaseName(), AppSettings.FileIconOffset);
                         l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].Tag = string.Empty;
-                        string l_sExt = l_ClassList[l_nListViewItemTempIndex].GetExtension().ToLower();
-                        int l_iAssociatedIconFound = 1;
+                        string l_sExt = l_EntryList[l_nListViewItemTempIndex].GetExtension().ToLower();
+                        int l_iIconIndex = 1;
                         if (l_sExt.Length > 0 && l_sExt[0] == '.') l_sExt = l_sExt.Remove(0, 1);
                         if (l_sExt.Length == 0)
                         {
@@ -708,71 +708,71 @@ public sealed partial class MainForm : Form
                         }
                         else
                         {
-                            l_iAssociatedIconFound = -1;
-                            if (l_iAssociatedIconFound == -1)
+                            l_iIconIndex = -1;
+                            if (l_iIconIndex == -1)
                             {
                                 try
                                 {
-                                    l_iAssociatedIconFound = FileUtils.IconCache.GetFileIcon(l_ClassList[l_nListViewItemTempIndex].GetFullPath(), l_sExt, ref smallIcons, ref largeIcons);
+                                    l_iIconIndex = FileUtils.IconCache.GetFileIcon(l_EntryList[l_nListViewItemTempIndex].GetFullPath(), l_sExt, ref smallIcons, ref largeIcons);
                                 }
                                 catch(Exception)
                                 {
-                                    l_iAssociatedIconFound = -1;
+                                    l_iIconIndex = -1;
                                 }
                             }
-                            if (l_iAssociatedIconFound == -1)
+                            if (l_iIconIndex == -1)
                             {
-                                l_iAssociatedIconFound = FileUtils.IconCache.GetExtensionIcon(l_sExt, ref smallIcons, ref largeIcons);
+                                l_iIconIndex = FileUtils.IconCache.GetExtensionIcon(l_sExt, ref smallIcons, ref largeIcons);
                             }
-                            if (l_iAssociatedIconFound == -1)
+                            if (l_iIconIndex == -1)
                             {
                                 // Nothing found
                                 l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.UnknownIconIndex;
                             }
                             else
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = l_iAssociatedIconFound + AppSettings.FileIconOffset;
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = l_iIconIndex + AppSettings.FileIconOffset;
                             }
                         }
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetExtension());
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetExtension());
                         if (AppSettings.ActiveOptions.SizeUnit == 0)
                         {
                             // Auto Unit
-                            if (l_ClassList[l_nListViewItemTempIndex].GetSize() >= 1048576)
+                            if (l_EntryList[l_nListViewItemTempIndex].GetSize() >= 1048576)
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
                             }
-                            else if (l_ClassList[l_nListViewItemTempIndex].GetSize() >= 1024)
+                            else if (l_EntryList[l_nListViewItemTempIndex].GetSize() >= 1024)
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
                             }
                             else
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
                             }
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 1)
                         {
                             // Bytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 2)
                         {
                             // KBytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 3)
                         {
                             // MBytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_ClassList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
                         }
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_ClassList[l_nListViewItemTempIndex].GetAttributes());
-                        if (l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length > l_iFileNameLength) l_iFileNameLength = l_ClassList[l_nListViewItemTempIndex].GetAttributes().Length;
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetAttributes());
+                        if (l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length > l_iAttributesLength) l_iAttributesLength = l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length;
                     }
                 }
                 ListView l_ListViewTemp = l_Panel.FileList;
-                if (l_Panel.FileList.Columns.Count >= 5 && l_iFileNameLength > 4) l_Panel.FileList.Columns[4].Width = 80;
+                if (l_Panel.FileList.Columns.Count >= 5 && l_iAttributesLength > 4) l_Panel.FileList.Columns[4].Width = 80;
                 l_ListViewTemp.Items.Clear();
                 if (l_ListViewItemUpLevel != null) l_ListViewTemp.Items.Add(l_ListViewItemUpLevel);
                 if (l_ListViewItemTemp != null) l_ListViewTemp.Items.AddRange(l_ListViewItemTemp);
@@ -784,7 +784,7 @@ public sealed partial class MainForm : Form
                     l_Panel.FileList.Items[0].Focused = true;
                     l_Panel.FileList.Items[0].EnsureVisible();
                 }
-                System.Windows.Forms.Cursor.Current = l_OpigCursorState;
+                System.Windows.Forms.Cursor.Current = l_OrigCursorState;
                 return true;
             }
         }
@@ -800,16 +800,16 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            FilePane CPanel = GetActiveTab(leftPaneActive);
-            if (CPanel == null) return;
+            FilePane l_Panel = GetActiveTab(leftPaneActive);
+            if (l_Panel == null) return;
             ConnectDialog connectDialog = new ConnectDialog();
-            bool l_bTransparent = false;
-            bool l_bLocalMachineRead = false;
+            bool l_bSsl = false;
+            bool l_bKeepAlive = false;
             if (connectDialog.ShowDialog() == DialogResult.OK)
             {
-                l_bTransparent = connectDialog.sslCheck.Checked;
-                l_bLocalMachineRead = connectDialog.keepAliveCheck.Checked;
-                CPanel.ShowBusyPanel();
+                l_bSsl = connectDialog.sslCheck.Checked;
+                l_bKeepAlive = connectDialog.keepAliveCheck.Checked;
+                l_Panel.ShowBusyPanel();
                 string l_sUsername = StringTable.GetString(-2119113502);
                 string l_sPassword = StringTable.GetString(-2119113486);
                 PasswordDialog passwordDialog;
@@ -823,15 +823,15 @@ public sealed partial class MainForm : Form
                     }
                     else
                     {
-                        CPanel.BusyPanel.Visible=false;
+                        l_Panel.BusyPanel.Visible=false;
                         return;
                     }
                 }
-                CPanel.IsAnonymous = connectDialog.anonymousCheck.Checked;
-                CPanel.Kind = FilePane.PaneKind.Remote;
-                CPanel.SetCloseHandler(RemoveTab);
+                l_Panel.IsAnonymous = connectDialog.anonymousCheck.Checked;
+                l_Panel.Kind = FilePane.PaneKind.Remote;
+                l_Panel.SetCloseHandler(DropConnection);
                 AppSettings.AddRecentConnection(connectDialog.nameCombo.Text); // Insert it in the connections list
-                FolderItem2 l_Connection = new FolderItem2(connectDialog.nameCombo.Text, l_sUsername, l_sPassword, l_bTransparent, l_bLocalMachineRead);
+                FolderItem2 l_Connection = new FolderItem2(connectDialog.nameCombo.Text, l_sUsername, l_sPassword, l_bSsl, l_bKeepAlive);
                 string l_sProxyAddress=null;
                 string l_sProxyUsername=null;
                 string l_sProxyPassword=null;
@@ -841,35 +841,35 @@ public sealed partial class MainForm : Form
                     if( l_sProxyUsername.Length > 0 || l_sProxyPassword.Length > 0) l_Connection.Proxy.Credentials = new System.Net.NetworkCredential(l_sProxyUsername, l_sProxyPassword);
                     l_Connection.EnableProxy(true);
                 }
-                System.Windows.Forms.Cursor l_OpigCursorState = System.Windows.Forms.Cursor.Current;
+                System.Windows.Forms.Cursor l_OrigCursorState = System.Windows.Forms.Cursor.Current;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 if (l_Connection != null)
                 {
-                    CPanel.Connection = l_Connection;
+                    l_Panel.Connection = l_Connection;
                     string l_sPath = StringTable.GetString(-2119122381);
-                    if (LoadDirectory(leftPaneActive, l_sPath))
+                    if (LoadRemoteDirectory(leftPaneActive, l_sPath))
                     {
                         openFolders.Add(l_Connection);
-                        CPanel.HideBusyPanel();
-                        CPanel.RemotePath = l_sPath;
-                        CPanel.Connection.ChangeDirectory(CPanel.RemotePath);
+                        l_Panel.HideBusyPanel();
+                        l_Panel.RemotePath = l_sPath;
+                        l_Panel.Connection.ChangeDirectory(l_Panel.RemotePath);
                         ReloadDriveList();
-                        int l_iDrivesCount = openFolders.IndexOf(l_Connection);
-                        string l_sDrivesCount = StringTable.GetString(-2119153793) + Convert.ToString(l_iDrivesCount);
+                        int l_iConnectionIndex = openFolders.IndexOf(l_Connection);
+                        string l_sDriveKey = StringTable.GetString(-2119153793) + Convert.ToString(l_iConnectionIndex);
                         driveListReady = false;
-                        if (leftPaneActive) leftDriveBox.SelectedIndex = leftDriveBox.FindString(l_sDrivesCount);
-                        else rightDriveBox.SelectedIndex = rightDriveBox.FindString(l_sDrivesCount);
-                        ShowTabLocation(leftPaneActive, ref CPanel);
+                        if (leftPaneActive) leftDriveBox.SelectedIndex = leftDriveBox.FindString(l_sDriveKey);
+                        else rightDriveBox.SelectedIndex = rightDriveBox.FindString(l_sDriveKey);
+                        ShowTabLocation(leftPaneActive, ref l_Panel);
                         ReloadPane(!leftPaneActive);
                         driveListReady = true;
                     }
                     else
                     {
-                        RemoveTab(ref l_Connection);
-                        CPanel.BusyPanel.Visible = false;
+                        DropConnection(ref l_Connection);
+                        l_Panel.BusyPanel.Visible = false;
                     }
                 }
-                System.Windows.Forms.Cursor.Current = l_OpigCursorState;
+                System.Windows.Forms.Cursor.Current = l_OrigCursorState;
             }
         }
         catch (Exception exc)
@@ -882,13 +882,13 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            AboutDialog l_LoginForm = new AboutDialog();
-            l_LoginForm.ShowDialog();
+            AboutDialog l_AboutDialog = new AboutDialog();
+            l_AboutDialog.ShowDialog();
         }
         catch { }
     }
 
-    private void RefreshAll(object sender, EventArgs e)
+    private void OnRenameButtonClick(object sender, EventArgs e)
     {
         RenameFocusedItem();
     }
@@ -934,42 +934,42 @@ public sealed partial class MainForm : Form
         ReloadPane(left);
     }
 
-    private void MoveFiles(object sender, EventArgs e)
+    private void OnEditButtonClick(object sender, EventArgs e)
     {
         OnEditClick(sender, new EventArgs());
     }
 
-    private void NewFolder(object sender, EventArgs e)
+    private void OnViewButtonClick(object sender, EventArgs e)
     {
         OnViewClick(sender, new EventArgs());
     }
 
-    private void RenameItem(object sender, EventArgs e)
+    private void OnCopyButtonClick(object sender, EventArgs e)
     {
         OnCopyClick(sender, new EventArgs());
     }
 
-    private void ShowProperties(object sender, EventArgs e)
+    private void OnMoveButtonClick(object sender, EventArgs e)
     {
         OnMoveClick(sender, new EventArgs());
     }
 
-    private void ExecuteItem(object sender, EventArgs e)
+    private void OnNewFolderButtonClick(object sender, EventArgs e)
     {
         OnNewFolderClick(sender, new EventArgs());
     }
 
-    private void OpenWithItem(object sender, EventArgs e)
+    private void OnDeleteButtonClick(object sender, EventArgs e)
     {
         OnDeleteClick(sender, new EventArgs());
     }
 
-    private void CalculateSize(object sender, EventArgs e)
+    private void OnExitButtonClick(object sender, EventArgs e)
     {
         OnExitClick(sender, new EventArgs());
     }
 
-    private void ActivateLeftPanel(object sender, EventArgs e)
+    private void LeftGoUp(object sender, EventArgs e)
     {
         leftPaneActive = true;
         FilePane l_Panel = GetActiveTab(leftPaneActive);
@@ -982,7 +982,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void ActivateRightPanel(object sender, EventArgs e)
+    private void RightGoUp(object sender, EventArgs e)
     {
         leftPaneActive = false;
         FilePane l_Panel = GetActiveTab(leftPaneActive);

@@ -173,7 +173,7 @@ public class FileOperationTests : IDisposable
         var seen = new List<string>();
         Answer(DialogResult.OK, f => { ((RenameDialog)f).newNameTextBox.Text = "two"; ((RenameDialog)f).extensionTextBox.Text = "txt"; });
         AnswerMessage(seen);
-        Click("RefreshAll");
+        Click("OnRenameButtonClick");
         Assert.Contains("MessageBox", seen.Single());
         Assert.True(File.Exists(a + "first.md") && File.ReadAllText(a + "two.txt") == "2");
 
@@ -213,7 +213,7 @@ public class FileOperationTests : IDisposable
             Find<Button>(f, "undoBtn").PerformClick();
             afterUndo = Directory.GetFiles(a).Select(Path.GetFileName).OrderBy(n => n).ToArray();
         });
-        Click("DeleteSelectedFiles");
+        Click("OpenMultiRename");
         Assert.Equal(new[] { "p1001.txt", "p2002.txt", "Year_Endreport003.docx" }, preview);
         Assert.Equal(preview, renamed);
         Assert.Equal(new[] { "p1.txt", "p2.txt", "report.docx" }, afterUndo);

@@ -257,7 +257,7 @@ public class MainWindowTests : IDisposable
 
         Click("SortBySize");
         Assert.Equal(new[] { "..", "sub", "a.txt", "b.log", "c.txt", "big.dat" }, Names(true));
-        Click("SortByStoredColumn");
+        Click("InvertSortOrder");
         Assert.Equal(new[] { "..", "sub", "big.dat", "c.txt", "b.log", "a.txt" }, Names(true));
         Call(form, "OnLeftColumnClick", pane.FileList, new ColumnClickEventArgs(1));
         Assert.Equal(new[] { "..", "sub", "big.dat", "b.log" }, Names(true).Take(4));
@@ -335,7 +335,7 @@ public class MainWindowTests : IDisposable
             item.Focused = true;
             Call(form, "OnLeftListKeyDown", list, new KeyEventArgs(Keys.Insert));
         }
-        Click("SelectAllItems");
+        Click("CopyMarkedNames");
         Assert.Equal("a.txt\r\nc.txt\r\ne.TXT\r\n", Clipboard.GetText());
         Assert.Empty(Marked(true));
 
@@ -344,7 +344,7 @@ public class MainWindowTests : IDisposable
         Call(form, "OnLeftListKeyDown", list, new KeyEventArgs(Keys.Subtract)); // numpad minus: unmark a group
         string lst = Path.Combine(root, "marked.lst");
         AnswerFile(lst);
-        Click("DeselectAll");
+        Click("SaveMarkedPaths");
         Assert.Equal(new[] { data + "a.txt", data + "c.txt", data + "e.TXT" }, File.ReadAllLines(lst));
         Click("OnUnmarkAllClick");
         AnswerFile(lst);

@@ -165,7 +165,7 @@ public class SearchCompareTests : IDisposable
         {
             try
             {
-                Call(form, "OpenSearchDialog", null, EventArgs.Empty);
+                Call(form, "ShowProcesses", null, EventArgs.Empty);
                 SearchDialog dialog = Opened<SearchDialog>();
                 ListView list = Field<ListView>(dialog, "processListView");
                 ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == sleeper.Id.ToString());
@@ -187,7 +187,7 @@ public class SearchCompareTests : IDisposable
     {
         Mark(Pane(true), "x");
         Mark(Pane(false), "x");
-        Call(form, "PackSelection", null, EventArgs.Empty);
+        Call(form, "CompareFiles", null, EventArgs.Empty);
         FileCompareForm compare = Opened<FileCompareForm>();
         Assert.Equal(kControls.McMsg.LBL_CMPDIFFFILES, Field<Label>(compare, "statusLabel").Text);
         ListView right = Field<ListView>(compare, "rightListView");
@@ -224,7 +224,7 @@ public class SearchCompareTests : IDisposable
         Assert.Equal(new[] { "big.bin", "note.txt", "x.txt" }, Marked(Pane(true)));
         Assert.Equal(new[] { "onlyb.txt", "x.txt" }, Marked(Pane(false)));
 
-        Call(form, "CompareFolders", null, EventArgs.Empty);
+        Call(form, "SynchronizeFolders", null, EventArgs.Empty);
         CompareDialog sync = Opened<CompareDialog>();
         Call(sync, "compareButton_Click", null, EventArgs.Empty);
         Call(sync, "syncButton_Click", null, EventArgs.Empty);

@@ -141,7 +141,7 @@ public class ViewerTests : IDisposable
     public void ShiftF10OpensAnEmptyEditorOnTheFolder()
     {
         FilePane pane = Start();
-        Call(form, "ViewFile", null, EventArgs.Empty);
+        Call(form, "OpenMultiEdit", null, EventArgs.Empty);
         kViewers.kView viewer = Viewer();
         Assert.Equal("", Control<TextBox>(viewer, "textBox").Text);
         Assert.Equal(pane.CurrentPath, Field<ToolStripStatusLabel>(viewer, "statusPathLabel").Text);
