@@ -14,7 +14,7 @@ using kControls;
 public sealed partial class MainForm : Form
 {
 	#region Common
-	public void ApplyViewSettings(bool i, bool x)
+	public void ApplyViewSettings(bool reloadLanguage, bool reloadDrives)
 	{
 		try
 		{
@@ -22,7 +22,7 @@ public sealed partial class MainForm : Form
 		}
 		catch{}
 		
-		if (i == true)
+		if (reloadLanguage == true)
 		{
 			McMsg.SetLang(AppSettings.ActiveOptions.LanguageFile);
 		}
@@ -82,175 +82,175 @@ public sealed partial class MainForm : Form
 		mainToolStrip.Size = new System.Drawing.Size(mainToolStrip.Size.Width,AppSettings.ActiveOptions.ToolBarIconSize+7);
 		secondaryToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
 		navigationToolStrip.Visible = AppSettings.ActiveOptions.ShowDriveBar;
-		FilePane cvi = null;
+		FilePane pane = null;
 		if (LeftTabs != null && RightTabs != null)
 		{
-			FontStyle fsf = FontStyle.Regular;
+			FontStyle listStyle = FontStyle.Regular;
 			if (AppSettings.ActiveOptions.ListFontBold == true)
 			{
-				fsf |= FontStyle.Bold;
+				listStyle |= FontStyle.Bold;
 			}
 			if (AppSettings.ActiveOptions.ListFontItalic == true)
 			{
-				fsf |= FontStyle.Italic;
+				listStyle |= FontStyle.Italic;
 			}
 			if (AppSettings.ActiveOptions.ListFontUnderline == true)
 			{
-				fsf |= FontStyle.Underline;
+				listStyle |= FontStyle.Underline;
 			}
-			FontStyle fss = FontStyle.Regular;
+			FontStyle treeStyle = FontStyle.Regular;
 			if (AppSettings.ActiveOptions.TreeFontBold == true)
 			{
-				fss |= FontStyle.Bold;
+				treeStyle |= FontStyle.Bold;
 			}
 			if (AppSettings.ActiveOptions.TreeFontItalic == true)
 			{
-				fss |= FontStyle.Italic;
+				treeStyle |= FontStyle.Italic;
 			}
 			if (AppSettings.ActiveOptions.TreeFontUnderline == true)
 			{
-				fss |= FontStyle.Underline;
+				treeStyle |= FontStyle.Underline;
 			}
-			FontStyle fsb = FontStyle.Regular;
+			FontStyle menuStyle = FontStyle.Regular;
 			if (AppSettings.ActiveOptions.MenuFontBold == true)
 			{
-				fsb |=  FontStyle.Bold;
+				menuStyle |=  FontStyle.Bold;
 			}
 			if (AppSettings.ActiveOptions.MenuFontItalic == true)
 			{
-				fsb |= FontStyle.Italic;
+				menuStyle |= FontStyle.Italic;
 			}
 			if (AppSettings.ActiveOptions.MenuFontUnderline == true)
 			{
-				fsb |= FontStyle.Underline;
+				menuStyle |= FontStyle.Underline;
 			}
-			FontStyle fst = FontStyle.Regular;
+			FontStyle shortcutStyle = FontStyle.Regular;
 			if (AppSettings.ActiveOptions.ShortcutFontBold == true)
 			{
-				fst |= FontStyle.Bold;
+				shortcutStyle |= FontStyle.Bold;
 			}
 			if (AppSettings.ActiveOptions.ShortcutFontItalic == true)
 			{
-				fst |= FontStyle.Italic;
+				shortcutStyle |= FontStyle.Italic;
 			}
 			if (AppSettings.ActiveOptions.ShortcutFontUnderline == true)
 			{
-				fst |= FontStyle.Underline;
+				shortcutStyle |= FontStyle.Underline;
 			}
-			FontStyle fsm = FontStyle.Regular;
+			FontStyle driveListStyle = FontStyle.Regular;
 			if (AppSettings.ActiveOptions.DriveListFontBold == true)
 			{
-				fsm |= FontStyle.Bold;
+				driveListStyle |= FontStyle.Bold;
 			}
 			if (AppSettings.ActiveOptions.DriveListFontItalic == true)
 			{
-				fsm |= FontStyle.Italic;
+				driveListStyle |= FontStyle.Italic;
 			}
 			if (AppSettings.ActiveOptions.DriveListFontUnderline == true)
 			{
-				fsm |= FontStyle.Underline;
+				driveListStyle |= FontStyle.Underline;
 			}
 			try
 			{
 				for (int t = 0; t < LeftTabs.TabCount; t++)
 				{
-					foreach (Control pc in LeftTabs.TabPages[t].Controls)
+					foreach (Control control in LeftTabs.TabPages[t].Controls)
 					{
-						if (pc is FilePane)
+						if (control is FilePane)
 						{
-							cvi = (FilePane)pc;
-							cvi.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
-							cvi.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
-							cvi.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
-							cvi.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
-							cvi.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
-							cvi.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
-							cvi.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
-							cvi.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
+							pane = (FilePane)control;
+							pane.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
+							pane.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
+							pane.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
+							pane.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
+							pane.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
+							pane.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
+							pane.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
+							pane.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
 							if (AppSettings.ActiveOptions.ShowColumnHeaders == true)
 							{
-								cvi.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
+								pane.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
 							}
 							else
 							{
-								cvi.FileList.HeaderStyle = ColumnHeaderStyle.None;
+								pane.FileList.HeaderStyle = ColumnHeaderStyle.None;
 							}
-							cvi.BackColor = AppSettings.ActiveOptions.MainBackColor;
-							cvi.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
-							cvi.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
-							cvi.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
-							cvi.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
-							cvi.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
-							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
-							if (cvi.TreePanel.Controls[0] is TreeView)
+							pane.BackColor = AppSettings.ActiveOptions.MainBackColor;
+							pane.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
+							pane.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
+							pane.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							pane.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							pane.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							pane.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							if (pane.TreePanel.Controls[0] is TreeView)
 							{
-								cvi.TreePanel.Controls[0].Dispose();
-								cvi.TreePanel.Controls.Clear();
-								cvi.TreePanel.Controls.Add(CreateFolderTree());
+								pane.TreePanel.Controls[0].Dispose();
+								pane.TreePanel.Controls.Clear();
+								pane.TreePanel.Controls.Add(CreateFolderTree());
 							}
-							cvi.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, fsf);
-							cvi.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, fss);
+							pane.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, listStyle);
+							pane.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, treeStyle);
 							if (AppSettings.ActiveOptions.UseListBackgroundImages == true)
 							{
-								cvi.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.LeftBackgroundImage);
+								pane.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.LeftBackgroundImage);
 							}
 							else
 							{
-								cvi.FileList.BackgroundImage = null;
+								pane.FileList.BackgroundImage = null;
 							}
-							cvi.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
-							cvi.ApplyColumns();
+							pane.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
+							pane.ApplyColumns();
 						}
 					}
 				}
 				for (int t = 0; t < RightTabs.TabCount; t++)
 				{
-					foreach (Control pc in RightTabs.TabPages[t].Controls)
+					foreach (Control control in RightTabs.TabPages[t].Controls)
 					{
-						if (pc is FilePane)
+						if (control is FilePane)
 						{
-							cvi = (FilePane)pc;
-							cvi.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
-							cvi.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
-							cvi.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
-							cvi.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
-							cvi.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
-							cvi.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
-							cvi.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
-							cvi.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
+							pane = (FilePane)control;
+							pane.PathBar.Visible = AppSettings.ActiveOptions.ShowPathBar;
+							pane.BackButton.Visible = AppSettings.ActiveOptions.ShowBackButton;
+							pane.NavigationSeparator.Visible = AppSettings.ActiveOptions.ShowBackButton && (AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton);
+							pane.ForwardButton.Visible = AppSettings.ActiveOptions.ShowForwardButton;
+							pane.UpButton.Visible = AppSettings.ActiveOptions.ShowUpButton;
+							pane.RefreshButton.Visible = AppSettings.ActiveOptions.ShowRefreshButton;
+							pane.HomeButton.Visible = AppSettings.ActiveOptions.ShowHomeButton;
+							pane.ToolSeparator.Visible = (AppSettings.ActiveOptions.ShowBackButton || AppSettings.ActiveOptions.ShowForwardButton || AppSettings.ActiveOptions.ShowUpButton) && (AppSettings.ActiveOptions.ShowRefreshButton || AppSettings.ActiveOptions.ShowHomeButton);
 							if (AppSettings.ActiveOptions.ShowColumnHeaders == true)
 							{
-								cvi.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
+								pane.FileList.HeaderStyle = ColumnHeaderStyle.Clickable;
 							}
 							else
 							{
-								cvi.FileList.HeaderStyle = ColumnHeaderStyle.None;
+								pane.FileList.HeaderStyle = ColumnHeaderStyle.None;
 							}
-							cvi.BackColor = AppSettings.ActiveOptions.MainBackColor;
-							cvi.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
-							cvi.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
-							cvi.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
-							cvi.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
-							cvi.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
-							cvi.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
-							if (cvi.TreePanel.Controls[0] is TreeView)
+							pane.BackColor = AppSettings.ActiveOptions.MainBackColor;
+							pane.FileList.BackColor = AppSettings.ActiveOptions.ListBackColor;
+							pane.TreePanel.BackColor = AppSettings.ActiveOptions.TreeBackColor;
+							pane.PathLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							pane.PathLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							pane.StatusLabel.ForeColor = AppSettings.ActiveOptions.CurrentPathTextColor;
+							pane.StatusLabel.BackColor = AppSettings.ActiveOptions.CurrentPathBackColor;
+							if (pane.TreePanel.Controls[0] is TreeView)
 							{
-								cvi.TreePanel.Controls[0].Dispose();
-								cvi.TreePanel.Controls.Clear();
-								cvi.TreePanel.Controls.Add(CreateFolderTree());
+								pane.TreePanel.Controls[0].Dispose();
+								pane.TreePanel.Controls.Clear();
+								pane.TreePanel.Controls.Add(CreateFolderTree());
 							}
-							cvi.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, fsf);
-							cvi.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, fss);
+							pane.FileList.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ListFontName, AppSettings.ActiveOptions.ListFontSize, listStyle);
+							pane.TreePanel.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.TreeFontName, AppSettings.ActiveOptions.TreeFontSize, treeStyle);
 							if (AppSettings.ActiveOptions.UseListBackgroundImages == true)
 							{
-								cvi.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.RightBackgroundImage);
+								pane.FileList.BackgroundImage = FileUtils.LoadImage(AppSettings.ActiveOptions.RightBackgroundImage);
 							}
 							else
 							{
-								cvi.FileList.BackgroundImage = null;
+								pane.FileList.BackgroundImage = null;
 							}
-							cvi.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
-							cvi.ApplyColumns();
+							pane.FileList.GridLines = AppSettings.ActiveOptions.ShowGridLines;
+							pane.ApplyColumns();
 						}
 					}
 				}
@@ -262,13 +262,13 @@ public sealed partial class MainForm : Form
 				secondaryStatusStrip.BackColor = AppSettings.ActiveOptions.MainBackColor;
 				mainMenu.BackColor = AppSettings.ActiveOptions.MenuStripBKColor;
 				mainMenu.ForeColor = AppSettings.ActiveOptions.MenuColor;
-				mainMenu.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.MenuFontName, AppSettings.ActiveOptions.MenuFontSize, fsb);
+				mainMenu.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.MenuFontName, AppSettings.ActiveOptions.MenuFontSize, menuStyle);
 				LeftDriveToolStrip.BackColor = AppSettings.ActiveOptions.DriveListBkColor;
 				LeftDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
 				RightDriveToolStrip.BackColor = AppSettings.ActiveOptions.DriveListBkColor;
 				RightDriveToolStrip.ForeColor = AppSettings.ActiveOptions.DriveListTextColor;
-				LeftDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
-				RightDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, fsm);
+				LeftDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, driveListStyle);
+				RightDriveToolStrip.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.DriveListFontName, AppSettings.ActiveOptions.DriveListFontSize, driveListStyle);
 				secondaryToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
 				secondaryToolStrip.ForeColor = AppSettings.ActiveOptions.DriveBarTextColor;
 				navigationToolStrip.BackColor = AppSettings.ActiveOptions.StatusStripBKColor;
@@ -282,10 +282,10 @@ public sealed partial class MainForm : Form
 				addressBox.ForeColor = AppSettings.ActiveOptions.CommandLineColor;
 				StatusBar.ForeColor = AppSettings.ActiveOptions.ShortcutText;
 				StatusBar.BackColor = AppSettings.ActiveOptions.ShortcutBKColor;
-				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, fst);
+				StatusBar.Font = FileUtils.CreateFont(AppSettings.ActiveOptions.ShortcutFontName, AppSettings.ActiveOptions.ShortcutFontSize, shortcutStyle);
 				StatusBar.Refresh();
 				RefreshPanes();
-				if (x == true)
+				if (reloadDrives == true)
 				{
 					ReloadDriveList();
 				}
@@ -450,123 +450,123 @@ public sealed partial class MainForm : Form
 	#endregion
 	
 	#region CreateHashSums
-	private void CreateChecksumFiles(object i, EventArgs x)
+	private void CreateChecksumFiles(object sender, EventArgs e)
 	{
 		try
 		{
-			FilePane cvi = GetActiveTab(leftPaneActive);
-			if (cvi != null)
+			FilePane pane = GetActiveTab(leftPaneActive);
+			if (pane != null)
 			{
-				if (cvi.IsReady == true)
+				if (pane.IsReady == true)
 				{
-					if (cvi.Kind == FilePane.PaneKind.Local || cvi.Kind == FilePane.PaneKind.Network)
+					if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
 					{
-						List<string> lstr = GetSelectedPaths(true);
+						List<string> files = GetSelectedPaths(true);
 						string filename = StringTable.abg(-2119154261);
-						if(lstr.Count > 1)
+						if(files.Count > 1)
 						{
-							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(cvi.CurrentPath)) + StringTable.abg(-2119154244);
+							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(pane.CurrentPath)) + StringTable.abg(-2119154244);
 						}
-						else if(lstr.Count > 0)
+						else if(files.Count > 0)
 						{
-							filename = Path.ChangeExtension(lstr[0],StringTable.abg(-2119154244));
-							if (lstr[0].ToLower() == filename.ToLower())
+							filename = Path.ChangeExtension(files[0],StringTable.abg(-2119154244));
+							if (files[0].ToLower() == filename.ToLower())
 							{
-								filename =  lstr[0] + StringTable.abg(-2119154244);
+								filename =  files[0] + StringTable.abg(-2119154244);
 							}
 						}
-						if(lstr.Count > 0)
+						if(files.Count > 0)
 						{
-							using ChecksumDialog bvs = new ChecksumDialog();
-							string resfile = Path.Combine(cvi.CurrentPath,filename);
-							bool utf8 = false;
-							bool txt = false;
-							bvs.ChecksumName = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(cvi.CurrentPath));
-							bvs.FilePathBox.Text = resfile;
-							if(bvs.ShowDialog() == DialogResult.OK)
+							using ChecksumDialog dialog = new ChecksumDialog();
+							string resfile = Path.Combine(pane.CurrentPath,filename);
+							bool separateFiles = false;
+							bool useMd5 = false;
+							dialog.ChecksumName = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(pane.CurrentPath));
+							dialog.FilePathBox.Text = resfile;
+							if(dialog.ShowDialog() == DialogResult.OK)
 							{
-								resfile = bvs.FilePathBox.Text;
-								utf8 = bvs.SeparateFilesBox.Checked;
-								txt = bvs.UseMd5Box.Checked;
+								resfile = dialog.FilePathBox.Text;
+								separateFiles = dialog.SeparateFilesBox.Checked;
+								useMd5 = dialog.UseMd5Box.Checked;
 							}
 							else
 							{
 								return;
 							}
-							Cursor cr = Cursor.Current;
+							Cursor cursor = Cursor.Current;
 							Cursor.Current = Cursors.WaitCursor;
-							StringBuilder res = new StringBuilder();
+							StringBuilder content = new StringBuilder();
 							
-							if(utf8 == false)
+							if(separateFiles == false)
 							{
-								if(txt == false)
+								if(useMd5 == false)
 								{
-									res.Append(StringTable.abg(-2119154255));
-									res.Append("\r\n");
-									foreach(string str in lstr)
+									content.Append(StringTable.abg(-2119154255));
+									content.Append("\r\n");
+									foreach(string file in files)
 									{
-										res.Append(Path.GetFileName(str));
-										res.Append("    ");
-										res.Append(FileUtils.ComputeCrc32(str));
-										res.Append("\r\n");
+										content.Append(Path.GetFileName(file));
+										content.Append("    ");
+										content.Append(FileUtils.ComputeCrc32(file));
+										content.Append("\r\n");
 									}
 									StreamWriter sw = new StreamWriter(resfile);
-									sw.Write(res.ToString());
+									sw.Write(content.ToString());
 									sw.Close();
 								}
 								else
 								{
-									foreach(string str in lstr)
+									foreach(string file in files)
 									{
-										res.Append(FileUtils.ComputeMd5(str));
-										res.Append("  *");
-										res.Append(Path.GetFileName(str));
-										res.Append("\r\n");
+										content.Append(FileUtils.ComputeMd5(file));
+										content.Append("  *");
+										content.Append(Path.GetFileName(file));
+										content.Append("\r\n");
 									}
 									StreamWriter sw = new StreamWriter(resfile);
-									sw.Write(res.ToString());
+									sw.Write(content.ToString());
 									sw.Close();
 								}
 							}
 							else
 							{
 								string resfileMulti = string.Empty;
-								if(txt == false)
+								if(useMd5 == false)
 								{
-									foreach(string str in lstr)
+									foreach(string file in files)
 									{
-										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(str));
+										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(file));
 										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.abg(-2119154244));
-										if (str.ToLower() == resfileMulti.ToLower())
+										if (file.ToLower() == resfileMulti.ToLower())
 										{
-											resfileMulti =  str + StringTable.abg(-2119154244);
+											resfileMulti =  file + StringTable.abg(-2119154244);
 										}
-										string sh = FileUtils.ComputeCrc32(str);
+										string checksum = FileUtils.ComputeCrc32(file);
 										StreamWriter sw = new StreamWriter(resfileMulti);
-										string resh = Path.GetFileName(str) + "    " +  sh + "\r\n";
-										sw.Write(resh);
+										string line = Path.GetFileName(file) + "    " +  checksum + "\r\n";
+										sw.Write(line);
 										sw.Close();
 									}
 								}
 								else
 								{
-									foreach(string str in lstr)
+									foreach(string file in files)
 									{
-										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(str));
+										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(file));
 										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.abg(-2119155110));
-										if (str.ToLower() == resfileMulti.ToLower())
+										if (file.ToLower() == resfileMulti.ToLower())
 										{
-											resfileMulti =  str + StringTable.abg(-2119155110);
+											resfileMulti =  file + StringTable.abg(-2119155110);
 										}
-										string sh = FileUtils.ComputeMd5(str);
+										string checksum = FileUtils.ComputeMd5(file);
 										StreamWriter sw = new StreamWriter(resfileMulti);
-										string resh = sh + "  *" + Path.GetFileName(str) + "\r\n";
-										sw.Write(resh);
+										string line = checksum + "  *" + Path.GetFileName(file) + "\r\n";
+										sw.Write(line);
 										sw.Close();
 									}
 								}
 							}
-							Cursor.Current = cr;
+							Cursor.Current = cursor;
 							RefreshPanes();
 						}
 					}
@@ -585,19 +585,19 @@ public sealed partial class MainForm : Form
 	{
 		try
 		{
-			Ping p = new Ping();
-			PingOptions po = new PingOptions();
-			po.DontFragment = true;
-			byte[] b = new byte[32];
-			int Timeout = 120;
+			Ping ping = new Ping();
+			PingOptions options = new PingOptions();
+			options.DontFragment = true;
+			byte[] buffer = new byte[32];
+			int timeout = 120;
 			string host = string.Empty;
-			OptionPickerDialog h = new OptionPickerDialog();
-			h.StartPosition = FormStartPosition.CenterScreen;
-			h.Text = StringTable.abg(-2119155153);
-			h.PromptLabel.Text = McMsg.LBL_ADDSVR + StringTable.abg(-2119117868);
-			if (h.ShowDialog() == DialogResult.OK)
+			OptionPickerDialog dialog = new OptionPickerDialog();
+			dialog.StartPosition = FormStartPosition.CenterScreen;
+			dialog.Text = StringTable.abg(-2119155153);
+			dialog.PromptLabel.Text = McMsg.LBL_ADDSVR + StringTable.abg(-2119117868);
+			if (dialog.ShowDialog() == DialogResult.OK)
 			{
-				host = h.SelectionCombo.Text;
+				host = dialog.SelectionCombo.Text;
 			}
 			else
 			{
@@ -630,33 +630,33 @@ public sealed partial class MainForm : Form
 			}
 			else
 			{
-				int bc = 0;
-				int tc = 0;
+				int byteCount = 0;
+				int ttlTotal = 0;
 				for (int i = 0; i < 4; i++)
 				{
-					PingReply pr = p.Send(ip, Timeout, b, po);
-					if (pr.Status == IPStatus.Success)
+					PingReply reply = ping.Send(ip, timeout, buffer, options);
+					if (reply.Status == IPStatus.Success)
 					{
 						sb.Append("    ");
 						sb.Append(Convert.ToString(i));
 						sb.Append(": " + McMsg.LBL_BYTES + ": ");
-						if (pr.Buffer != null)
+						if (reply.Buffer != null)
 						{
-							sb.Append(pr.Buffer.Length);
-							bc = bc + pr.Buffer.Length;
+							sb.Append(reply.Buffer.Length);
+							byteCount = byteCount + reply.Buffer.Length;
 						}
 						else
 						{
 							sb.Append(StringTable.abg(-2119155150));
 						}
 						sb.Append("    " + McMsg.LBL_TIME + ": ");
-						sb.Append(pr.RoundtripTime);
+						sb.Append(reply.RoundtripTime);
 						sb.Append(StringTable.abg(-2119155194));
 						sb.Append(StringTable.abg(-2119155174));
-						if (pr.Options != null)
+						if (reply.Options != null)
 						{
-							sb.Append(pr.Options.Ttl);
-							tc = tc + pr.Options.Ttl;
+							sb.Append(reply.Options.Ttl);
+							ttlTotal = ttlTotal + reply.Options.Ttl;
 						}
 						else
 						{
@@ -683,13 +683,13 @@ public sealed partial class MainForm : Form
 			ExMsgBox.Show(ex);
 		}
 	}
-	private void StartPingInBackground(object i, EventArgs x)
+	private void StartPingInBackground(object sender, EventArgs e)
 	{
 		try
 		{
-			Thread iptrcker = new Thread(new ThreadStart(RunPingTest));
-			iptrcker.SetApartmentState(ApartmentState.STA);
-			iptrcker.Start();
+			Thread pingThread = new Thread(new ThreadStart(RunPingTest));
+			pingThread.SetApartmentState(ApartmentState.STA);
+			pingThread.Start();
 		}
 		catch (Exception ex)
 		{
