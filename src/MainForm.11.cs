@@ -16,12 +16,12 @@ public sealed partial class MainForm : Form
             {
                 var line = string.Empty;
                 var fname = string.Empty;
-                var ecrc = string.Empty;
-                var extn = Path.GetExtension(listFile).ToLower();
-                using var sr = new StreamReader(listFile);
-                while (!sr.EndOfStream)
+                var result = string.Empty;
+                var extension = Path.GetExtension(listFile).ToLower();
+                using var reader = new StreamReader(listFile);
+                while (!reader.EndOfStream)
                 {
-                    line = sr.ReadLine().Trim(new[]
+                    line = reader.ReadLine().Trim(new[]
                     {
                         ' ',
                         '\r',
@@ -34,66 +34,66 @@ public sealed partial class MainForm : Form
                         var parts = line.Split(' ');
                         if (parts.Length > 1)
                         {
-                            if (extn == ".sfv")
+                            if (extension == ".sfv")
                             {
-                                var fcrc = parts[parts.Length - 1];
-                                var fn = string.Empty;
-                                for (int i1 = 0, loopTo = parts.Length - 2; i1 <= loopTo; i1++)
-                                    fn = fn + parts[i1] + " ";
-                                fname = fn.Trim();
+                                var expected = parts[parts.Length - 1];
+                                var joined = string.Empty;
+                                for (int i = 0; i <= parts.Length - 2; i++)
+                                    joined = joined + parts[i] + " ";
+                                fname = joined.Trim();
                                 if (File.Exists(Path.Combine(folder, fname)))
                                 {
-                                    if (fcrc.ToLower() == FileUtils.ComputeCrc32(Path.Combine(folder, fname)).ToLower())
+                                    if (expected.ToLower() == FileUtils.ComputeCrc32(Path.Combine(folder, fname)).ToLower())
                                     {
-                                        ecrc = kControls.McMsg.LBL_CRCEQ;
+                                        result = kControls.McMsg.LBL_CRCEQ;
                                     }
                                     else
                                     {
-                                        ecrc = kControls.McMsg.LBL_CRCNEQ;
+                                        result = kControls.McMsg.LBL_CRCNEQ;
                                     }
                                 }
                                 else
                                 {
-                                    ecrc = kControls.McMsg.MSG_FILENOTFOUND;
+                                    result = kControls.McMsg.MSG_FILENOTFOUND;
                                 }
                             }
-                            else if (extn == ".md5")
+                            else if (extension == ".md5")
                             {
-                                var fcrc = parts[0];
-                                var fn = string.Empty;
-                                for (int i1 = 1, loopTo1 = parts.Length - 1; i1 <= loopTo1; i1++)
-                                    fn = fn + " " + parts[i1];
-                                fname = fn.Trim();
+                                var expected = parts[0];
+                                var joined = string.Empty;
+                                for (int i = 1; i <= parts.Length - 1; i++)
+                                    joined = joined + " " + parts[i];
+                                fname = joined.Trim();
                                 if (fname.StartsWith("*"))
                                 {
                                     fname = fname.Remove(0, 1);
                                 }
                                 if (File.Exists(Path.Combine(folder, fname)))
                                 {
-                                    if (fcrc.ToLower() == FileUtils.ComputeMd5(Path.Combine(folder, fname)).ToLower())
+                                    if (expected.ToLower() == FileUtils.ComputeMd5(Path.Combine(folder, fname)).ToLower())
                                     {
-                                        ecrc = kControls.McMsg.LBL_MD5EQ;
+                                        result = kControls.McMsg.LBL_MD5EQ;
                                     }
                                     else
                                     {
-                                        ecrc = kControls.McMsg.LBL_MD5NEQ;
+                                        result = kControls.McMsg.LBL_MD5NEQ;
                                     }
                                 }
                                 else
                                 {
-                                    ecrc = kControls.McMsg.MSG_FILENOTFOUND;
+                                    result = kControls.McMsg.MSG_FILENOTFOUND;
                                 }
                             }
                         }
                         if (fname.Length > 0)
                         {
-                            var lvi = new ListViewItem(fname);
-                            lvi.SubItems.Add(ecrc);
-                            target.Items.Add(lvi);
+                            var item = new ListViewItem(fname);
+                            item.SubItems.Add(result);
+                            target.Items.Add(item);
                         }
                     }
                 }
-                sr.Close();
+                reader.Close();
             }
         }
         catch (Exception ex)
@@ -105,32 +105,32 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var de = GetActiveTab(leftPaneActive);
-            if (de is null || !de.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            if (pane is null || !pane.IsReady)
             {
                 return;
             }
 
-            if (de.Kind == FilePane.PaneKind.Local || de.Kind == FilePane.PaneKind.Network)
+            if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
             {
-                var fl = GetSelectedPaths(true);
-                var nl = new List<string>();
-                foreach (var se in fl)
+                var files = GetSelectedPaths(true);
+                var lists = new List<string>();
+                foreach (var file in files)
                 {
-                    var fe = Path.GetExtension(se).ToLower();
-                    if (fe == ".sfv" || fe == ".md5")
+                    var extension = Path.GetExtension(file).ToLower();
+                    if (extension == ".sfv" || extension == ".md5")
                     {
-                        nl.Add(se);
+                        lists.Add(file);
                     }
                 }
 
-                if (nl.Count == 0)
+                if (lists.Count == 0)
                 {
                     _ = MessageBox.Show(kControls.McMsg.LBL_VERCRCFTYPE, kControls.McMsg.LBL_INFO, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
-                ShowChecksumReport(de.CurrentPath, nl);
+                ShowChecksumReport(pane.CurrentPath, lists);
                 ClearMarks(leftPaneActive);
             }
         }
@@ -142,13 +142,13 @@ public sealed partial class MainForm : Form
 
     private void ShowChecksumReport(string folder, List<string> files)
     {
-        var da = new ChecksumVerifyDialog();
-        var fa = Cursor.Current;
+        var dialog = new ChecksumVerifyDialog();
+        var cursor = Cursor.Current;
         Cursor.Current = Cursors.WaitCursor;
-        foreach (var var in files)
-            ReadChecksumFile(folder, var, da.FileListView);
-        Cursor.Current = fa;
-        _ = da.ShowDialog();
+        foreach (var listFile in files)
+            ReadChecksumFile(folder, listFile, dialog.FileListView);
+        Cursor.Current = cursor;
+        _ = dialog.ShowDialog();
     }
     private void ResetWatchers(object sender, EventArgs e)
     {
@@ -168,42 +168,36 @@ public sealed partial class MainForm : Form
         BatchMode = false;
         try
         {
-            var ba = GetActiveTab(leftPaneActive);
-            var sa = GetActiveTab(!leftPaneActive);
-            if (ba is null || sa is null)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            if (pane is null || other is null)
             {
                 return;
             }
 
-            if (Directory.Exists(ba.CurrentPath))
+            if (Directory.Exists(pane.CurrentPath))
             {
                 if (leftWatcher is null)
                 {
-                    leftWatcher = new FileSystemWatcher(ba.CurrentPath);
+                    leftWatcher = new FileSystemWatcher(pane.CurrentPath);
                     // Specify what is done when a file is changed, created, or deleted.
-                    {
-                        ref var withBlock = ref leftWatcher;
-                        withBlock.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite;
-                        withBlock.Changed += OnWatchedItemChanged;
-                        withBlock.Created += OnWatchedItemChanged;
-                        withBlock.Deleted += OnWatchedItemChanged;
-                        withBlock.Renamed += OnWatchedItemRenamed;
-                        withBlock.EnableRaisingEvents = true;
-                    }
+                    leftWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite;
+                    leftWatcher.Changed += OnWatchedItemChanged;
+                    leftWatcher.Created += OnWatchedItemChanged;
+                    leftWatcher.Deleted += OnWatchedItemChanged;
+                    leftWatcher.Renamed += OnWatchedItemRenamed;
+                    leftWatcher.EnableRaisingEvents = true;
                 }
                 if (rightWatcher is null)
                 {
-                    rightWatcher = new FileSystemWatcher(sa.CurrentPath);
+                    rightWatcher = new FileSystemWatcher(other.CurrentPath);
                     // Specify what is done when a file is changed, created, or deleted.
-                    {
-                        ref var withBlock1 = ref rightWatcher;
-                        withBlock1.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite;
-                        withBlock1.Changed += OnWatchedItemChanged;
-                        withBlock1.Created += OnWatchedItemChanged;
-                        withBlock1.Deleted += OnWatchedItemChanged;
-                        withBlock1.Renamed += OnWatchedItemRenamed;
-                        withBlock1.EnableRaisingEvents = true;
-                    }
+                    rightWatcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite;
+                    rightWatcher.Changed += OnWatchedItemChanged;
+                    rightWatcher.Created += OnWatchedItemChanged;
+                    rightWatcher.Deleted += OnWatchedItemChanged;
+                    rightWatcher.Renamed += OnWatchedItemRenamed;
+                    rightWatcher.EnableRaisingEvents = true;
                 }
             }
         }
@@ -228,7 +222,7 @@ public sealed partial class MainForm : Form
     {
         isDragging = true;
     }
-    private void OpenSystemTool(object sender, EventArgs e)
+    private void OpenRegistryEditor(object sender, EventArgs e)
     {
         try
         {
@@ -254,49 +248,49 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void CopySelectedFiles(object sender, EventArgs e)
+    private void ConvertCodePage(object sender, EventArgs e)
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            var ms = GetActiveTab(!leftPaneActive);
-            if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            if (pane is null || other is null || !pane.IsReady || !other.IsReady)
             {
                 return;
             }
 
-            var l = CollectSelectedPaths(leftPaneActive, true, true, false);
-            if (ds.Kind == FilePane.PaneKind.Local || ds.Kind == FilePane.PaneKind.Network)
+            var names = CollectSelectedPaths(leftPaneActive, true, true, false);
+            if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
             {
-                if (l.Count > 0)
+                if (names.Count > 0)
                 {
-                    if (ms.Kind == FilePane.PaneKind.Local || ms.Kind == FilePane.PaneKind.Network)
+                    if (other.Kind == FilePane.PaneKind.Local || other.Kind == FilePane.PaneKind.Network)
                     {
-                        var fs = new CopyOptionsDialog();
-                        fs.TargetBox.Text = ms.CurrentPath;
-                        int iSize, iCluster;
-                        if (fs.ShowDialog() == DialogResult.OK)
+                        var dialog = new CopyOptionsDialog();
+                        dialog.TargetBox.Text = other.CurrentPath;
+                        int sourcePage, targetPage;
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
-                            iSize = fs.BlockSize;
-                            iCluster = fs.BlockCount;
+                            sourcePage = dialog.BlockSize;
+                            targetPage = dialog.BlockCount;
                         }
                         else
                         {
                             return;
                         }
 
-                        if (iSize > 0 && iCluster > 0)
+                        if (sourcePage > 0 && targetPage > 0)
                         {
-                            var mouse = Cursor.Current;
+                            var cursor = Cursor.Current;
                             Cursor.Current = Cursors.WaitCursor;
-                            foreach (var fl in l)
+                            foreach (var name in names)
                             {
-                                var src = Path.Combine(ds.CurrentPath, fl);
-                                var dst = Path.Combine(ms.CurrentPath, fl);
-                                FileUtils.CopyFile(src, dst, iSize, iCluster);
+                                var src = Path.Combine(pane.CurrentPath, name);
+                                var dst = Path.Combine(other.CurrentPath, name);
+                                FileUtils.CopyFile(src, dst, sourcePage, targetPage);
                             }
                             ReloadPane(true);
-                            Cursor.Current = mouse;
+                            Cursor.Current = cursor;
                         }
                     }
                 }
@@ -307,7 +301,7 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnToolbarIdle(object sender, EventArgs e)
+    private void OnMainFormLeave(object sender, EventArgs e)
     {
     }
     private bool ResolveFileConflict(string source, ref string target, ref bool append, out bool skip, bool multiple)
@@ -362,28 +356,28 @@ public sealed partial class MainForm : Form
                 {
                     do
                     {
-                        var fs = new OptionPickerDialog();
-                        var offsetX = (Width - fs.Width) / 2;
-                        var offsetY = (Height - fs.Height) / 2;
-                        fs.StartPosition = FormStartPosition.Manual;
-                        fs.Left = Left + offsetX;
-                        fs.Top = Top + offsetY;
-                        fs.Text = kControls.McMsg.LBL_RENFILE;
-                        fs.PromptLabel.Text = kControls.McMsg.LBL_DIFNAME + kControls.Constants.vbCrLf;
-                        var name = Path.GetDirectoryName(target);
-                        var dname = Path.GetFileName(target);
+                        var dialog = new OptionPickerDialog();
+                        var offsetX = (Width - dialog.Width) / 2;
+                        var offsetY = (Height - dialog.Height) / 2;
+                        dialog.StartPosition = FormStartPosition.Manual;
+                        dialog.Left = Left + offsetX;
+                        dialog.Top = Top + offsetY;
+                        dialog.Text = kControls.McMsg.LBL_RENFILE;
+                        dialog.PromptLabel.Text = kControls.McMsg.LBL_DIFNAME + kControls.Constants.vbCrLf;
+                        var folder = Path.GetDirectoryName(target);
+                        var fileName = Path.GetFileName(target);
 
-                        fs.SelectionCombo.Text = dname;
-                        if (fs.ShowDialog() == DialogResult.OK)
+                        dialog.SelectionCombo.Text = fileName;
+                        if (dialog.ShowDialog() == DialogResult.OK)
                         {
-                            if (File.Exists(Path.Combine(name, fs.SelectionCombo.Text)))
+                            if (File.Exists(Path.Combine(folder, dialog.SelectionCombo.Text)))
                             {
                                 _ = MessageBox.Show(kControls.McMsg.LBL_DIFNAMETOO, kControls.McMsg.LBL_RENFILE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             else
                             {
-                                target = Path.Combine(name, fs.SelectionCombo.Text);
-                                if (fs.SelectionCombo.Text.Length == 0)
+                                target = Path.Combine(folder, dialog.SelectionCombo.Text);
+                                if (dialog.SelectionCombo.Text.Length == 0)
                                 {
                                     skip = true;
                                     return true;
@@ -423,37 +417,37 @@ public sealed partial class MainForm : Form
                     if (dragActive)
                     {
                         dragActive = false;
-                        var fl = string.Empty;
-                        foreach (var @in in files)
+                        var sources = string.Empty;
+                        foreach (var file in files)
                         {
-                            fl += FileUtils.TrimTrailingSlash(@in);
-                            fl += kControls.Constants.vbCrLf;
+                            sources += FileUtils.TrimTrailingSlash(file);
+                            sources += kControls.Constants.vbCrLf;
                         }
 
-                        if (fl.Length > 0)
+                        if (sources.Length > 0)
                         {
-                            fl += kControls.Constants.vbCrLf;
+                            sources += kControls.Constants.vbCrLf;
                             if (move)
                             {
-                                var dl = new FileOperation();
-                                dl.Caption = kControls.McMsg.LBL_APP;
-                                dl.Mode = AppOptions.OverwriteMode.Move;
-                                dl.Target = FileUtils.TrimTrailingSlash(target);
-                                dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                                dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                                var th = new Thread(dl.Run);
-                                th.Start();
+                                var operation = new FileOperation();
+                                operation.Caption = kControls.McMsg.LBL_APP;
+                                operation.Mode = AppOptions.OverwriteMode.Move;
+                                operation.Target = FileUtils.TrimTrailingSlash(target);
+                                operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                                operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                                var thread = new Thread(operation.Run);
+                                thread.Start();
                             }
                             else
                             {
-                                var dl = new FileOperation();
-                                dl.Caption = kControls.McMsg.LBL_APP;
-                                dl.Mode = AppOptions.OverwriteMode.Copy;
-                                dl.Target = FileUtils.TrimTrailingSlash(target);
-                                dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                                dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                                var th = new Thread(dl.Run);
-                                th.Start();
+                                var operation = new FileOperation();
+                                operation.Caption = kControls.McMsg.LBL_APP;
+                                operation.Mode = AppOptions.OverwriteMode.Copy;
+                                operation.Target = FileUtils.TrimTrailingSlash(target);
+                                operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                                operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                                var thread = new Thread(operation.Run);
+                                thread.Start();
                             }
                         }
                     }
@@ -470,59 +464,59 @@ public sealed partial class MainForm : Form
                         {
                             if (dropItem is not null)
                             {
-                                var dname = dropItem.Text;
+                                var name = dropItem.Text;
                                 if (dropItem.SubItems.Count > 1 && dropItem.SubItems[1].Text.Length > 0)
                                 {
-                                    dname = dname + StringTable.Get(-2119122181) + dropItem.SubItems[1].Text;
+                                    name = name + StringTable.Get(-2119122181) + dropItem.SubItems[1].Text;
                                 }
-                                var src = Path.Combine(target, dname);
-                                var fl = string.Empty;
-                                foreach (var @in in files)
+                                var destination = Path.Combine(target, name);
+                                var sources = string.Empty;
+                                foreach (var file in files)
                                 {
-                                    fl += FileUtils.TrimTrailingSlash(@in);
-                                    fl += kControls.Constants.vbCrLf;
+                                    sources += FileUtils.TrimTrailingSlash(file);
+                                    sources += kControls.Constants.vbCrLf;
                                 }
 
-                                if (fl.Length > 0)
+                                if (sources.Length > 0)
                                 {
-                                    fl += kControls.Constants.vbCrLf;
-                                    var fs = new OptionPickerDialog(false);
-                                    fs.SelectionCombo.Items.Clear();
-                                    _ = fs.SelectionCombo.Items.Add(src);
-                                    fs.SelectionCombo.Text = src;
+                                    sources += kControls.Constants.vbCrLf;
+                                    var dialog = new OptionPickerDialog(false);
+                                    dialog.SelectionCombo.Items.Clear();
+                                    _ = dialog.SelectionCombo.Items.Add(destination);
+                                    dialog.SelectionCombo.Text = destination;
                                     if (move)
                                     {
-                                        fs.PromptLabel.Text = kControls.McMsg.LBL_MOVEFILES;
+                                        dialog.PromptLabel.Text = kControls.McMsg.LBL_MOVEFILES;
                                     }
                                     else
                                     {
-                                        fs.PromptLabel.Text = kControls.McMsg.LBL_COPYFILES;
+                                        dialog.PromptLabel.Text = kControls.McMsg.LBL_COPYFILES;
                                     }
 
-                                    if (fs.ShowDialog() == DialogResult.OK)
+                                    if (dialog.ShowDialog() == DialogResult.OK)
                                     {
-                                        src = fs.SelectionCombo.Text;
+                                        destination = dialog.SelectionCombo.Text;
                                         if (move)
                                         {
-                                            var dl = new FileOperation();
-                                            dl.Caption = kControls.McMsg.LBL_APP;
-                                            dl.Mode = AppOptions.OverwriteMode.Move;
-                                            dl.Target = FileUtils.TrimTrailingSlash(src);
-                                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                                            var th = new Thread(dl.Run);
-                                            th.Start();
+                                            var operation = new FileOperation();
+                                            operation.Caption = kControls.McMsg.LBL_APP;
+                                            operation.Mode = AppOptions.OverwriteMode.Move;
+                                            operation.Target = FileUtils.TrimTrailingSlash(destination);
+                                            operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                                            operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                                            var thread = new Thread(operation.Run);
+                                            thread.Start();
                                         }
                                         else
                                         {
-                                            var dl = new FileOperation();
-                                            dl.Caption = kControls.McMsg.LBL_APP;
-                                            dl.Mode = AppOptions.OverwriteMode.Copy;
-                                            dl.Target = FileUtils.TrimTrailingSlash(src);
-                                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                                            var th = new Thread(dl.Run);
-                                            th.Start();
+                                            var operation = new FileOperation();
+                                            operation.Caption = kControls.McMsg.LBL_APP;
+                                            operation.Mode = AppOptions.OverwriteMode.Copy;
+                                            operation.Target = FileUtils.TrimTrailingSlash(destination);
+                                            operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                                            operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                                            var thread = new Thread(operation.Run);
+                                            thread.Start();
                                         }
                                     }
                                 }
@@ -533,36 +527,36 @@ public sealed partial class MainForm : Form
                 else
                 {
                     BringToFront();
-                    var fl = string.Empty;
-                    foreach (var @in1 in files)
+                    var sources = string.Empty;
+                    foreach (var file in files)
                     {
-                        fl += FileUtils.TrimTrailingSlash(@in1);
-                        fl += kControls.Constants.vbCrLf;
+                        sources += FileUtils.TrimTrailingSlash(file);
+                        sources += kControls.Constants.vbCrLf;
                     }
-                    if (fl.Length > 0)
+                    if (sources.Length > 0)
                     {
-                        fl += kControls.Constants.vbCrLf;
+                        sources += kControls.Constants.vbCrLf;
                         if (move)
                         {
-                            var dl = new FileOperation();
-                            dl.Caption = kControls.McMsg.LBL_APP;
-                            dl.Mode = AppOptions.OverwriteMode.Move;
-                            dl.Target = FileUtils.TrimTrailingSlash(target);
-                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                            var th = new Thread(dl.Run);
-                            th.Start();
+                            var operation = new FileOperation();
+                            operation.Caption = kControls.McMsg.LBL_APP;
+                            operation.Mode = AppOptions.OverwriteMode.Move;
+                            operation.Target = FileUtils.TrimTrailingSlash(target);
+                            operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                            operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                            var thread = new Thread(operation.Run);
+                            thread.Start();
                         }
                         else
                         {
-                            var dl = new FileOperation();
-                            dl.Caption = kControls.McMsg.LBL_APP;
-                            dl.Mode = AppOptions.OverwriteMode.Copy;
-                            dl.Target = FileUtils.TrimTrailingSlash(target);
-                            dl.Sources = FileUtils.TrimTrailingSlash(fl);
-                            dl.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
-                            var th = new Thread(dl.Run);
-                            th.Start();
+                            var operation = new FileOperation();
+                            operation.Caption = kControls.McMsg.LBL_APP;
+                            operation.Mode = AppOptions.OverwriteMode.Copy;
+                            operation.Target = FileUtils.TrimTrailingSlash(target);
+                            operation.Sources = FileUtils.TrimTrailingSlash(sources);
+                            operation.SetCallback(new FileOperation.FileOperationCallback(OnTaskFinished));
+                            var thread = new Thread(operation.Run);
+                            thread.Start();
                         }
                     }
                 }
@@ -587,20 +581,20 @@ public sealed partial class MainForm : Form
         StartFileOperation((string[])e.Data.GetData(DataFormats.FileDrop), GetActiveTab(lv == GetActiveTab(true).FileList).CurrentPath, e.Effect == DragDropEffects.Move, item is not null, item);
     }
 
-    private void ShowFolderProperties(object sender, EventArgs e)
+    private void ShowDownloadDialog(object sender, EventArgs e)
     {
         try
         {
-            var de = GetActiveTab(leftPaneActive);
-            if (de is null)
+            var pane = GetActiveTab(leftPaneActive);
+            if (pane is null)
             {
                 return;
             }
 
-            var new_di = new FolderPropertiesForm();
-            new_di.FolderPath = de.CurrentPath;
-            FileUtils.CenterForm(this, new_di);
-            new_di.Show();
+            var dialog = new FolderPropertiesForm();
+            dialog.FolderPath = pane.CurrentPath;
+            FileUtils.CenterForm(this, dialog);
+            dialog.Show();
         }
         catch (Exception ex)
         {
@@ -608,15 +602,15 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void ShowFolderTree(object sender, EventArgs e)
+    private void OnTabMenuNewTabClick(object sender, EventArgs e)
     {
         AddTab(leftPaneActive);
     }
-    private void ActivatePaneItem(object sender, EventArgs e)
+    private void OnTabMenuCloseTabClick(object sender, EventArgs e)
     {
         RemoveTab(leftPaneActive);
     }
-    private void OnLeftPaneMouseUp(object sender, MouseEventArgs e)
+    private void OnLeftTabsMouseClick(object sender, MouseEventArgs e)
     {
         try
         {
@@ -641,18 +635,18 @@ public sealed partial class MainForm : Form
         {
         }
     }
-    private void OnRightPaneMouseUp(object sender, MouseEventArgs e)
+    private void OnRightTabsMouseClick(object sender, MouseEventArgs e)
     {
         try
         {
             leftPaneActive = false;
-            var de = GetActiveTab(leftPaneActive);
-            if (de is null)
+            var pane = GetActiveTab(leftPaneActive);
+            if (pane is null)
             {
                 return;
             }
 
-            _ = de.Focus();
+            _ = pane.Focus();
             if (e.Button == MouseButtons.Right)
             {
                 contextMenu.Show(Cursor.Position);
@@ -667,74 +661,74 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void CompressSelectedItems(object sender, EventArgs e)
+    private void CreateIsoImage(object sender, EventArgs e)
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            var ms = GetActiveTab(!leftPaneActive);
-            var lvl = ds?.FileList;
-            if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            var list = pane?.FileList;
+            if (pane is null || other is null || !pane.IsReady || !other.IsReady)
             {
                 return;
             }
 
-            if (ds.Kind != FilePane.PaneKind.Remote && ms.Kind != FilePane.PaneKind.Remote && ds.Kind != FilePane.PaneKind.Archive && ms.Kind != FilePane.PaneKind.Archive)
+            if (pane.Kind != FilePane.PaneKind.Remote && other.Kind != FilePane.PaneKind.Remote && pane.Kind != FilePane.PaneKind.Archive && other.Kind != FilePane.PaneKind.Archive)
             {
-                var q = 0;
-                for (int i1 = 0, loopTo = lvl.Items.Count - 1; i1 <= loopTo; i1++)
+                var markedCount = 0;
+                for (int i = 0; i <= list.Items.Count - 1; i++)
                 {
-                    if (FileUtils.IsMarked(lvl.Items[i1]))
-                        q += 1;
+                    if (FileUtils.IsMarked(list.Items[i]))
+                        markedCount += 1;
                 }
 
-                var filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(ds.CurrentPath));
-                if (q <= 0)
+                var filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(pane.CurrentPath));
+                if (markedCount <= 0)
                 {
-                    if (lvl.FocusedItem is not null)
+                    if (list.FocusedItem is not null)
                     {
-                        if (lvl.FocusedItem.Text.Length > 0)
+                        if (list.FocusedItem.Text.Length > 0)
                         {
-                            filename = lvl.FocusedItem.Text;
+                            filename = list.FocusedItem.Text;
                         }
                     }
                 }
 
-                var rs = new Asn1ExportDialog();
-                rs.PathBox.Text = Path.Combine(ms.CurrentPath, filename) + ".iso";
-                rs.NameBox.Text = filename.ToUpper();
+                var dialog = new Asn1ExportDialog();
+                dialog.PathBox.Text = Path.Combine(other.CurrentPath, filename) + ".iso";
+                dialog.NameBox.Text = filename.ToUpper();
 
-                if (rs.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     var task = new OperationForm(FileUtils.ImageKind.Asn1);
                     FileUtils.CenterForm(this, task);
                     task.SetCallback(new OperationForm.ItemCallback(OnTaskFinished));
-                    task.TargetPath = rs.PathBox.Text;
-                    task.VolumeName = rs.NameBox.Text;
-                    task.SourcePath = ds.CurrentPath;
-                    for (int i1 = 0, loopTo1 = lvl.Items.Count - 1; i1 <= loopTo1; i1++)
+                    task.TargetPath = dialog.PathBox.Text;
+                    task.VolumeName = dialog.NameBox.Text;
+                    task.SourcePath = pane.CurrentPath;
+                    for (int i = 0; i <= list.Items.Count - 1; i++)
                     {
-                        if (FileUtils.IsMarked(lvl.Items[i1]))
+                        if (FileUtils.IsMarked(list.Items[i]))
                         {
-                            var fname = lvl.Items[i1].Text;
-                            if (lvl.Items[i1].SubItems.Count > 1 && lvl.Items[i1].SubItems[1].Text.Length > 0)
-                                fname = fname + StringTable.Get(-2119122181) + lvl.Items[i1].SubItems[1].Text;
-                            var filebase = Path.Combine(ds.CurrentPath, fname);
-                            task.AddItem(filebase);
+                            var name = list.Items[i].Text;
+                            if (list.Items[i].SubItems.Count > 1 && list.Items[i].SubItems[1].Text.Length > 0)
+                                name = name + StringTable.Get(-2119122181) + list.Items[i].SubItems[1].Text;
+                            var path = Path.Combine(pane.CurrentPath, name);
+                            task.AddItem(path);
                         }
                     }
 
                     if (task.ItemCount() == 0)
                     {
-                        foreach (ListViewItem li in lvl.SelectedItems)
+                        foreach (ListViewItem item in list.SelectedItems)
                         {
-                            var fname = li.Text;
-                            if (li.SubItems.Count > 1 && li.SubItems[1].Text.Length > 0)
-                                fname = fname + StringTable.Get(-2119122181) + li.SubItems[1].Text;
-                            if (fname != StringTable.Get(-2119114443))
+                            var name = item.Text;
+                            if (item.SubItems.Count > 1 && item.SubItems[1].Text.Length > 0)
+                                name = name + StringTable.Get(-2119122181) + item.SubItems[1].Text;
+                            if (name != StringTable.Get(-2119114443))
                             {
-                                var filebase = Path.Combine(ds.CurrentPath, fname);
-                                task.AddItem(filebase);
+                                var path = Path.Combine(pane.CurrentPath, name);
+                                task.AddItem(path);
                             }
                         }
                     }
@@ -755,20 +749,20 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            if (ds is null || !ds.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            if (pane is null || !pane.IsReady)
             {
                 return;
             }
-            if (ds.Kind != FilePane.PaneKind.Archive && ds.Kind != FilePane.PaneKind.Remote)
+            if (pane.Kind != FilePane.PaneKind.Archive && pane.Kind != FilePane.PaneKind.Remote)
             {
-                var di = new DriveInfo(Path.GetPathRoot(ds.CurrentPath));
-                var sa = new OptionPickerDialog();
-                sa.PromptLabel.Text = kControls.McMsg.LBL_LABELEDIT + kControls.Constants.vbCrLf;
-                sa.SelectionCombo.Text = di.VolumeLabel;
-                if (sa.ShowDialog() == DialogResult.OK)
+                var drive = new DriveInfo(Path.GetPathRoot(pane.CurrentPath));
+                var dialog = new OptionPickerDialog();
+                dialog.PromptLabel.Text = kControls.McMsg.LBL_LABELEDIT + kControls.Constants.vbCrLf;
+                dialog.SelectionCombo.Text = drive.VolumeLabel;
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    di.VolumeLabel = sa.SelectionCombo.Text;
+                    drive.VolumeLabel = dialog.SelectionCombo.Text;
                     RefreshPanes();
                 }
             }
@@ -787,29 +781,28 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            var ms = GetActiveTab(!leftPaneActive);
-            _ = ds?.FileList;
-            if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            if (pane is null || other is null || !pane.IsReady || !other.IsReady)
             {
                 return;
             }
-            if (ds.Kind != FilePane.PaneKind.Remote && ms.Kind != FilePane.PaneKind.Remote && ds.Kind != FilePane.PaneKind.Archive && ms.Kind != FilePane.PaneKind.Archive)
+            if (pane.Kind != FilePane.PaneKind.Remote && other.Kind != FilePane.PaneKind.Remote && pane.Kind != FilePane.PaneKind.Archive && other.Kind != FilePane.PaneKind.Archive)
             {
-                var l = CollectSelectedPaths(leftPaneActive, true, true, false);
-                if (l.Count > 0)
+                var files = CollectSelectedPaths(leftPaneActive, true, true, false);
+                if (files.Count > 0)
                 {
-                    var sa = new OptionPickerDialog();
-                    sa.PromptLabel.Text = kControls.McMsg.LBL_COPYTO + kControls.Constants.vbCrLf;
-                    sa.Text = kControls.McMsg.LBL_EXPORTASN1;
-                    sa.SelectionCombo.Text = FileUtils.AddTrailingSlash(ms.CurrentPath);
-                    sa.SelectionCombo.Items.Clear();
-                    _ = sa.SelectionCombo.Items.Add(ds.CurrentPath);
-                    _ = sa.SelectionCombo.Items.Add(ms.CurrentPath);
-                    if (sa.ShowDialog() == DialogResult.OK)
+                    var dialog = new OptionPickerDialog();
+                    dialog.PromptLabel.Text = kControls.McMsg.LBL_COPYTO + kControls.Constants.vbCrLf;
+                    dialog.Text = kControls.McMsg.LBL_EXPORTASN1;
+                    dialog.SelectionCombo.Text = FileUtils.AddTrailingSlash(other.CurrentPath);
+                    dialog.SelectionCombo.Items.Clear();
+                    _ = dialog.SelectionCombo.Items.Add(pane.CurrentPath);
+                    _ = dialog.SelectionCombo.Items.Add(other.CurrentPath);
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        foreach (var fl in l)
-                            FileUtils.ExportAsn1(fl, ds.CurrentPath, sa.SelectionCombo.Text);
+                        foreach (var file in files)
+                            FileUtils.ExportAsn1(file, pane.CurrentPath, dialog.SelectionCombo.Text);
                         RefreshPanes();
                     }
                 }
@@ -820,7 +813,7 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(ex);
         }
     }
-    private void LaunchHelpTool(object sender, EventArgs e)
+    private void OpenManagementConsole(object sender, EventArgs e)
     {
         try
         {
@@ -831,21 +824,21 @@ public sealed partial class MainForm : Form
             kControls.ExMsgBox.Show(ex);
         }
     }
-    private void OnSplitterMoved(object sender, EventArgs e)
+    private void OnHelpMenuClick(object sender, EventArgs e)
     {
     }
-    private void OnSplitterDragged(object sender, EventArgs e)
+    private void OnLeftDriveTextChanged(object sender, EventArgs e)
     {
     }
-    private void OnSplitterReleased(object sender, EventArgs e)
+    private void OnRightDriveTextChanged(object sender, EventArgs e)
     {
     }
-    private void ShowOptionsDialog(object sender, EventArgs e)
+    private void ShowLicence(object sender, EventArgs e)
     {
         try
         {
-            var options = new OptionsForm();
-            _ = options.ShowDialog();
+            var licence = new OptionsForm();
+            _ = licence.ShowDialog();
         }
         catch (Exception ex)
         {
@@ -856,48 +849,47 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            var ms = GetActiveTab(!leftPaneActive);
-            _ = ds?.FileList;
-            if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            if (pane is null || other is null || !pane.IsReady || !other.IsReady)
             {
                 return;
             }
 
-            if (ds.Kind == FilePane.PaneKind.Local)
+            if (pane.Kind == FilePane.PaneKind.Local)
             {
-                var l = CollectSelectedPaths(leftPaneActive, false, true, true);
-                if (l.Count > 0)
+                var paths = CollectSelectedPaths(leftPaneActive, false, true, true);
+                if (paths.Count > 0)
                 {
-                    var sa = new OptionPickerDialog();
-                    sa.Text = kControls.McMsg.LBL_FILE_LINK;
-                    sa.PromptLabel.Text = kControls.McMsg.LBL_CREATE_IN + kControls.Constants.vbCrLf;
-                    sa.SelectionCombo.Text = FileUtils.AddTrailingSlash(ms.CurrentPath);
-                    sa.SelectionCombo.Items.Clear();
-                    _ = sa.SelectionCombo.Items.Add(ds.CurrentPath);
-                    _ = sa.SelectionCombo.Items.Add(ms.CurrentPath);
-                    if (sa.ShowDialog() == DialogResult.OK)
+                    var dialog = new OptionPickerDialog();
+                    dialog.Text = kControls.McMsg.LBL_FILE_LINK;
+                    dialog.PromptLabel.Text = kControls.McMsg.LBL_CREATE_IN + kControls.Constants.vbCrLf;
+                    dialog.SelectionCombo.Text = FileUtils.AddTrailingSlash(other.CurrentPath);
+                    dialog.SelectionCombo.Items.Clear();
+                    _ = dialog.SelectionCombo.Items.Add(pane.CurrentPath);
+                    _ = dialog.SelectionCombo.Items.Add(other.CurrentPath);
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        foreach (var fl in l)
+                        foreach (var path in paths)
                         {
-                            if (Directory.Exists(fl))
+                            if (Directory.Exists(path))
                             {
-                                var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text);
+                                var linkPath = FileUtils.AddTrailingSlash(dialog.SelectionCombo.Text);
 
-                                if (FileUtils.AddTrailingSlash(ms.CurrentPath).ToLower() == FileUtils.AddTrailingSlash(sa.SelectionCombo.Text).ToLower())
+                                if (FileUtils.AddTrailingSlash(other.CurrentPath).ToLower() == FileUtils.AddTrailingSlash(dialog.SelectionCombo.Text).ToLower())
                                 {
-                                    fulldn += Path.GetFileName(fl);
+                                    linkPath += Path.GetFileName(path);
                                 }
 
-                                NativeMethods.CreateSymbolicLink(FileUtils.AddTrailingSlash(fulldn), FileUtils.AddTrailingSlash(fl), 1);
+                                NativeMethods.CreateSymbolicLink(FileUtils.AddTrailingSlash(linkPath), FileUtils.AddTrailingSlash(path), 1);
                                 ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
-                            else if (File.Exists(fl))
+                            else if (File.Exists(path))
                             {
-                                var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text) + Path.GetFileName(fl);
+                                var linkPath = FileUtils.AddTrailingSlash(dialog.SelectionCombo.Text) + Path.GetFileName(path);
 
-                                NativeMethods.CreateSymbolicLink(fulldn, fl, 0);
+                                NativeMethods.CreateSymbolicLink(linkPath, path, 0);
                                 ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
@@ -915,37 +907,36 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            var ms = GetActiveTab(!leftPaneActive);
-            _ = ds?.FileList;
-            if (ds is null || ms is null || !ds.IsReady || !ms.IsReady)
+            var pane = GetActiveTab(leftPaneActive);
+            var other = GetActiveTab(!leftPaneActive);
+            if (pane is null || other is null || !pane.IsReady || !other.IsReady)
             {
                 return;
             }
 
-            if (ds.Kind == FilePane.PaneKind.Local)
+            if (pane.Kind == FilePane.PaneKind.Local)
             {
-                var l = CollectSelectedPaths(leftPaneActive, true, true, true);
-                if (l.Count > 0)
+                var files = CollectSelectedPaths(leftPaneActive, true, true, true);
+                if (files.Count > 0)
                 {
-                    var sa = new OptionPickerDialog();
-                    sa.Text = kControls.McMsg.LBL_FILE_SHORTCUT;
-                    sa.PromptLabel.Text = kControls.McMsg.LBL_CREATE_IN + kControls.Constants.vbCrLf;
-                    sa.SelectionCombo.Text = FileUtils.AddTrailingSlash(ms.CurrentPath);
-                    sa.SelectionCombo.Items.Clear();
-                    _ = sa.SelectionCombo.Items.Add(ds.CurrentPath);
-                    _ = sa.SelectionCombo.Items.Add(ms.CurrentPath);
-                    if (sa.ShowDialog() == DialogResult.OK)
+                    var dialog = new OptionPickerDialog();
+                    dialog.Text = kControls.McMsg.LBL_FILE_SHORTCUT;
+                    dialog.PromptLabel.Text = kControls.McMsg.LBL_CREATE_IN + kControls.Constants.vbCrLf;
+                    dialog.SelectionCombo.Text = FileUtils.AddTrailingSlash(other.CurrentPath);
+                    dialog.SelectionCombo.Items.Clear();
+                    _ = dialog.SelectionCombo.Items.Add(pane.CurrentPath);
+                    _ = dialog.SelectionCombo.Items.Add(other.CurrentPath);
+                    if (dialog.ShowDialog() == DialogResult.OK)
                     {
-                        foreach (var fl in l)
+                        foreach (var file in files)
                         {
-                            if (File.Exists(fl))
+                            if (File.Exists(file))
                             {
-                                var fulldn = FileUtils.AddTrailingSlash(sa.SelectionCombo.Text) + Path.GetFileNameWithoutExtension(fl) + ".lnk";
-                                var sh = new kControls.ShellShortcut(fulldn);
-                                sh.Path = fl;
-                                sh.WorkingDirectory = Path.GetDirectoryName(fl);
-                                sh.Save();
+                                var linkPath = FileUtils.AddTrailingSlash(dialog.SelectionCombo.Text) + Path.GetFileNameWithoutExtension(file) + ".lnk";
+                                var shortcut = new kControls.ShellShortcut(linkPath);
+                                shortcut.Path = file;
+                                shortcut.WorkingDirectory = Path.GetDirectoryName(file);
+                                shortcut.Save();
                                 ClearMarks(leftPaneActive);
                                 driveNotFound = true;
                             }
@@ -963,61 +954,61 @@ public sealed partial class MainForm : Form
     {
         try
         {
-            var ds = GetActiveTab(leftPaneActive);
-            if (ds is null)
+            var pane = GetActiveTab(leftPaneActive);
+            if (pane is null)
             {
                 return;
             }
-            var OpenFileDialog1 = new OpenFileDialog();
-            OpenFileDialog1.InitialDirectory = ds.CurrentPath;
-            OpenFileDialog1.DefaultExt = ".lst";
-            OpenFileDialog1.Filter = kControls.McMsg.LBL_FILTERLST;
-            OpenFileDialog1.FilterIndex = 0;
-            if (OpenFileDialog1.ShowDialog() == DialogResult.OK)
+            var openDialog = new OpenFileDialog();
+            openDialog.InitialDirectory = pane.CurrentPath;
+            openDialog.DefaultExt = ".lst";
+            openDialog.Filter = kControls.McMsg.LBL_FILTERLST;
+            openDialog.FilterIndex = 0;
+            if (openDialog.ShowDialog() == DialogResult.OK)
             {
-                var sl = File.ReadAllLines(OpenFileDialog1.FileName);
-                foreach (var s in sl)
+                var lines = File.ReadAllLines(openDialog.FileName);
+                foreach (var line in lines)
                 {
-                    var dname = Path.GetDirectoryName(s);
-                    string fname = null;
-                    if (dname is null)
+                    var folder = Path.GetDirectoryName(line);
+                    string name = null;
+                    if (folder is null)
                     {
-                        fname = s;
+                        name = line;
                     }
-                    else if (dname.Length > 0)
+                    else if (folder.Length > 0)
                     {
-                        if (FileUtils.TrimTrailingSlash(dname).ToLower() == FileUtils.TrimTrailingSlash(ds.CurrentPath).ToLower())
+                        if (FileUtils.TrimTrailingSlash(folder).ToLower() == FileUtils.TrimTrailingSlash(pane.CurrentPath).ToLower())
                         {
-                            fname = Path.GetFileName(s);
+                            name = Path.GetFileName(line);
                         }
                     }
                     else
                     {
-                        fname = s;
+                        name = line;
                     }
 
-                    if (fname is object)
+                    if (name is object)
                     {
-                        var ext = Path.GetExtension(fname);
-                        var bn = Path.GetFileNameWithoutExtension(fname);
-                        var lvl = (ListView)ds.FileList;
-                        foreach (ListViewItem li in lvl.Items)
+                        var extension = Path.GetExtension(name);
+                        var baseName = Path.GetFileNameWithoutExtension(name);
+                        var list = pane.FileList;
+                        foreach (ListViewItem item in list.Items)
                         {
                             var found = false;
-                            if (li.Text == bn)
+                            if (item.Text == baseName)
                             {
-                                if (ext.Length > 0)
+                                if (extension.Length > 0)
                                 {
-                                    var li_ext = string.Empty;
-                                    if (li.SubItems.Count > 1)
+                                    var itemExtension = string.Empty;
+                                    if (item.SubItems.Count > 1)
                                     {
-                                        li_ext = "." + li.SubItems[1].Text.ToLower();
+                                        itemExtension = "." + item.SubItems[1].Text.ToLower();
                                     }
-                                    if (ext.ToLower() == li_ext)
+                                    if (extension.ToLower() == itemExtension)
                                     {
                                         found = true;
                                     }
-                                    else if (li_ext.Length == 0)
+                                    else if (itemExtension.Length == 0)
                                     {
                                         found = true;
                                     }
@@ -1029,8 +1020,8 @@ public sealed partial class MainForm : Form
 
                                 if (found)
                                 {
-                                    li.ForeColor = AppSettings.ActiveOptions.MarkedColor;
-                                    li.Tag = kControls.GlobalConstants.K_ESCAPEDELIM_STD;
+                                    item.ForeColor = AppSettings.ActiveOptions.MarkedColor;
+                                    item.Tag = kControls.GlobalConstants.K_ESCAPEDELIM_STD;
                                 }
                             }
                         }
@@ -1059,57 +1050,57 @@ public sealed partial class MainForm : Form
 
     private void ShowHelpFile()
     {
-        var lang = kControls.GlobalConstants.K_HELP_EN;
+        var helpFile = kControls.GlobalConstants.K_HELP_EN;
         if (AppSettings.ActiveOptions.LanguageFile is not null)
         {
             if (AppSettings.ActiveOptions.LanguageFile.ToLower().StartsWith("es"))
             {
-                lang = kControls.GlobalConstants.K_HELP_ES;
+                helpFile = kControls.GlobalConstants.K_HELP_ES;
             }
             else if (AppSettings.ActiveOptions.LanguageFile.ToLower().StartsWith("catala"))
             {
-                lang = kControls.GlobalConstants.K_HELP_CA;
+                helpFile = kControls.GlobalConstants.K_HELP_CA;
             }
         }
         else
         {
-            lang = kControls.GlobalConstants.K_HELP_ES;
+            helpFile = kControls.GlobalConstants.K_HELP_ES;
         }
 
         var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-        var hp = Path.Combine(dir, lang);
-        if (File.Exists(hp))
+        var helpPath = Path.Combine(dir, helpFile);
+        if (File.Exists(helpPath))
         {
-            Help.ShowHelp(this, hp);
+            Help.ShowHelp(this, helpPath);
             return;
         }
-        lang = kControls.GlobalConstants.K_HELP_EN;
-        hp = Path.Combine(dir, lang);
-        if (File.Exists(hp))
+        helpFile = kControls.GlobalConstants.K_HELP_EN;
+        helpPath = Path.Combine(dir, helpFile);
+        if (File.Exists(helpPath))
         {
-            Help.ShowHelp(this, hp);
+            Help.ShowHelp(this, helpPath);
         }
     }
-    private void OnPaneGotFocus(object sender, EventArgs e)
+    private void OnLeftDriveDropDown(object sender, EventArgs e)
     {
     }
-    private void OnPaneLostFocus(object sender, EventArgs e)
+    private void OnRightDriveDropDown(object sender, EventArgs e)
     {
     }
-    private void OnDirectoryClosing(object sender, CancelEventArgs e)
+    private void OnTabMenuOpening(object sender, CancelEventArgs e)
     {
     }
-    private void OnLeftComboEnter(object sender, EventArgs e)
+    private void OnLeftDriveDropDownClosed(object sender, EventArgs e)
     {
         if (altKeyNavigating)
         {
             SelectDrive(true);
         }
     }
-    private void OnComboMouseDown(object sender, MouseEventArgs e)
+    private void OnMainFormMouseClick(object sender, MouseEventArgs e)
     {
     }
-    private void OnRightComboEnter(object sender, EventArgs e)
+    private void OnRightDriveDropDownClosed(object sender, EventArgs e)
     {
         if (altKeyNavigating)
         {
@@ -1117,7 +1108,7 @@ public sealed partial class MainForm : Form
         }
     }
 
-    private void OnLeftKeyDown(object sender, KeyEventArgs e)
+    private void OnLeftDriveKeyDown(object sender, KeyEventArgs e)
     {
         try
         {
@@ -1130,32 +1121,32 @@ public sealed partial class MainForm : Form
                 return;
             }
 
-            var dm = GetActiveTab(true);
-            if (dm is null)
+            var pane = GetActiveTab(true);
+            if (pane is null)
             {
                 return;
             }
 
-            var finder = string.Empty;
-            finder = finder + Convert.ToChar(e.KeyValue);
-            if (e.KeyValue == 220)
+            var prefix = string.Empty;
+            prefix = prefix + Convert.ToChar(e.KeyValue);
+            if (e.KeyCode == Keys.OemPipe)
             {
-                finder = @"\";
+                prefix = @"\";
             }
 
-            var ndx = leftDriveBox.FindString(finder);
-            if (ndx >= 0)
+            var index = leftDriveBox.FindString(prefix);
+            if (index >= 0)
             {
                 altKeyNavigating = false;
-                leftDriveBox.SelectedIndex = ndx;
-                leftDriveBox.Text = (string)leftDriveBox.Items[ndx];
+                leftDriveBox.SelectedIndex = index;
+                leftDriveBox.Text = (string)leftDriveBox.Items[index];
             }
         }
         catch
         {
         }
     }
-    private void OnRightKeyDown(object sender, KeyEventArgs e)
+    private void OnRightDriveKeyDown(object sender, KeyEventArgs e)
     {
         try
         {
@@ -1168,25 +1159,25 @@ public sealed partial class MainForm : Form
                 return;
             }
 
-            var dm = GetActiveTab(false);
-            if (dm is null)
+            var pane = GetActiveTab(false);
+            if (pane is null)
             {
                 return;
             }
 
-            var finder = string.Empty;
-            finder = finder + Convert.ToChar(e.KeyValue);
-            if (e.KeyValue == 220)
+            var prefix = string.Empty;
+            prefix = prefix + Convert.ToChar(e.KeyValue);
+            if (e.KeyCode == Keys.OemPipe)
             {
-                finder = @"\";
+                prefix = @"\";
             }
 
-            var ndx = rightDriveBox.FindString(finder);
-            if (ndx >= 0)
+            var index = rightDriveBox.FindString(prefix);
+            if (index >= 0)
             {
                 altKeyNavigating = false;
-                rightDriveBox.SelectedIndex = ndx;
-                rightDriveBox.Text = (string)rightDriveBox.Items[ndx];
+                rightDriveBox.SelectedIndex = index;
+                rightDriveBox.Text = (string)rightDriveBox.Items[index];
             }
         }
         catch

@@ -194,7 +194,7 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	}
 	// the viewer's File > Download a file...: the download-from-URL dialog
 	void DownloadFromViewer () {
-		ShowFolderProperties ( this , new System.EventArgs ( ) );
+		ShowDownloadDialog ( this , new System.EventArgs ( ) );
 	}
 	// the viewer's File > Show in panel: the file's folder in the active pane (an archive or FTP pane turns local), the file focused
 	void LocateFromViewer (string path) {

@@ -300,7 +300,7 @@ public class ArchiveTests : IDisposable
         {
             Key(form, pane, "sub", Keys.Insert);
             Key(form, pane, "a.txt", Keys.Insert);
-            Run(() => Call(form, "CompressSelectedItems", null, EventArgs.Empty), dialog =>
+            Run(() => Call(form, "CreateIsoImage", null, EventArgs.Empty), dialog =>
             {
                 Asn1ExportDialog iso = (Asn1ExportDialog)dialog;
                 messages.Add(iso.PathBox.Text + " " + iso.NameBox.Text);

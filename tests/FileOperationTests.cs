@@ -323,7 +323,7 @@ public class FileOperationTests : IDisposable
             from.SelectedIndex = from.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("1250 "));
             target = ((CopyOptionsDialog)f).TargetBox.Text;
         });
-        Click("CopySelectedFiles");
+        Click("ConvertCodePage");
         Assert.Equal(b, target);
         Assert.Equal("zażółć", File.ReadAllText(b + "pl.txt", Encoding.UTF8));
         Assert.Equal("gęślą", File.ReadAllText(b + "pl2.txt", Encoding.UTF8));

@@ -55,7 +55,7 @@ public class HelpSystemTests : IDisposable
     [Fact]
     public void LicenceMenuShowsTheLicenceText()
     {
-        RunModal<OptionsForm>(() => Call(form, "ShowOptionsDialog", null, EventArgs.Empty), dialog =>
+        RunModal<OptionsForm>(() => Call(form, "ShowLicence", null, EventArgs.Empty), dialog =>
         {
             Assert.Equal(kControls.McMsg.MNU_HELP_LICENCE.Replace("&", ""), dialog.Text);
             Assert.Contains("kCommander", Field<TextBox>(dialog, "licenceTextBox").Text);

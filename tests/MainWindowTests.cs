@@ -124,7 +124,7 @@ public class MainWindowTests : IDisposable
 
         // the drive both panes are on: the pane takes the other pane's folder (as on Windows)
         combo.SelectedIndex = 0;
-        Click("OnLeftComboEnter"); // the drop-down closed on the chosen drive
+        Click("OnLeftDriveDropDownClosed"); // the drop-down closed on the chosen drive
         Assert.Equal(data, Pane(true).CurrentPath);
         Focus(true, "sub");
         Call(form, "OnLeftListKeyDown", Pane(true).FileList, new KeyEventArgs(Keys.Return));
@@ -213,7 +213,7 @@ public class MainWindowTests : IDisposable
         Click("OnNewTabMenuClick");
         Answer(Path.Combine(data, "sub"));
         Click("GoToDirectory");
-        Click("ShowFolderTree"); // the tab strip's menu: new tab
+        Click("OnTabMenuNewTabClick"); // the tab strip's menu: new tab
         Assert.Equal(3, tabs.TabCount);
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
         form.SetLeftActive(false);
@@ -226,7 +226,7 @@ public class MainWindowTests : IDisposable
         Assert.Equal(2, tabs.TabCount);
         Assert.True(tabs.SelectedTab.Visible);
         Assert.Equal(Path.Combine(data, "sub") + "/", Pane(true).CurrentPath);
-        Call(form, "OnLeftPaneMouseUp", tabs, new MouseEventArgs(MouseButtons.Middle, 1, 0, 0, 0));
+        Call(form, "OnLeftTabsMouseClick", tabs, new MouseEventArgs(MouseButtons.Middle, 1, 0, 0, 0));
         Assert.Equal(1, tabs.TabCount);
         Click("OnCloseTabMenuClick");
         Assert.Equal(1, tabs.TabCount);

@@ -270,7 +270,7 @@ public class NetworkTests
             Process http = StartServer("-m http.server --bind 127.0.0.1 " + httpPort + " --directory " + web, httpPort);
             try
             {
-                Call(form, "ShowFolderProperties", form, EventArgs.Empty);
+                Call(form, "ShowDownloadDialog", form, EventArgs.Empty);
                 FolderPropertiesForm dialog = Application.OpenForms.OfType<FolderPropertiesForm>().Single();
                 Field<TextBox>(dialog, "urlTextBox").Text = "http://127.0.0.1:" + httpPort + "/readme.md";
                 Call(dialog, "downloadButton_Click", dialog, EventArgs.Empty);
