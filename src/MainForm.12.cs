@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using kControls;
 
 public sealed partial class MainForm : Form {
-    private void OpenHelpLink(Object sender, EventArgs e) {
+    private void OpenDonateLink(Object sender, EventArgs e) {
         try {
             String url = StringTable.Get(-2119154877);
             if (AppSettings.ActiveOptions.LanguageFile != null) {
@@ -29,29 +29,28 @@ public sealed partial class MainForm : Form {
     private void StartBurn() {
         try {
             FilePane tab = GetActiveTab(leftPaneActive);
-            var location = tab?.Location;
 
             if (tab == null || !tab.IsReady) {
                 return;
             }
 
             if (tab.Kind != FilePane.PaneKind.Archive && tab.Kind != FilePane.PaneKind.Remote) { //ISO sau 7z
-                List<String> folders = CollectSelectedPaths(leftPaneActive, false, false, true);
-                BurnUtils.BurnFrm bbfrm = new BurnUtils.BurnFrm();
+                List<String> paths = CollectSelectedPaths(leftPaneActive, false, false, true);
+                BurnUtils.BurnFrm burnForm = new BurnUtils.BurnFrm();
 
-                if (folders.Count > 0) {
-                    foreach (String item in folders) {
+                if (paths.Count > 0) {
+                    foreach (String item in paths) {
                         if (System.IO.File.Exists(item)) {
-                            bbfrm.AddFile(item);
+                            burnForm.AddFile(item);
                         } else if (System.IO.Directory.Exists(item)) {
-                            bbfrm.AddDirectory(item);
+                            burnForm.AddDirectory(item);
                         }
                     }
                 }
 
-                FileUtils.CenterForm(this, bbfrm);
+                FileUtils.CenterForm(this, burnForm);
 
-                bbfrm.Show();
+                burnForm.Show();
 
                 ClearActivePaneMarks();
             }
@@ -67,11 +66,11 @@ public sealed partial class MainForm : Form {
         StartBurn();
     }
 
-    private void OnCommandTwoClick(Object sender, EventArgs e) {
+    private void OnFtpListClick(Object sender, EventArgs e) {
         OpenToolConnection();
     }
 
-    private void OnCommandThreeClick(Object sender, EventArgs e) {
+    private void OnIpInfoClick(Object sender, EventArgs e) {
         try {
             ShowNetworkInfo();
         } catch (Exception exc) {
@@ -84,9 +83,9 @@ public sealed partial class MainForm : Form {
         public String Label;
 
 
-        public DriveComboItem(String val, String disp) {
-            Key = val;
-            Label = disp;
+        public DriveComboItem(String key, String label) {
+            Key = key;
+            Label = label;
         }
 
         public override String ToString() {
@@ -95,8 +94,8 @@ public sealed partial class MainForm : Form {
     }
 
     private struct NavigationEntry {
-        public String First;
-        public String Second;
+        public String Root;
+        public String LastPath;
     }
 
     public delegate void VoidAction();

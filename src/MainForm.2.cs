@@ -68,7 +68,7 @@ public sealed partial class MainForm : Form {
 		string sRoot = Path.GetPathRoot(FileUtils.AddTrailingSlash(i_Path)).ToLower();
 		for(int i = 0; i < navigationHistory.Count; i++) {
 			NavigationEntry entry = navigationHistory[i];
-			string sEntryRoot = FileUtils.AddTrailingSlash(entry.First).ToLower();
+			string sEntryRoot = FileUtils.AddTrailingSlash(entry.Root).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -78,15 +78,15 @@ public sealed partial class MainForm : Form {
 			navigationHistory.RemoveAt(iFound);
 		}
 		NavigationEntry newEntry = new NavigationEntry();
-		newEntry.First = Path.GetPathRoot(i_Path);
-		newEntry.Second = i_Path;
+		newEntry.Root = Path.GetPathRoot(i_Path);
+		newEntry.LastPath = i_Path;
 		navigationHistory.Add(newEntry);
 	}
 	private string ResolveRootPath(string i_Path) {
 		int iFound = -1;
 		string sRoot = FileUtils.AddTrailingSlash(i_Path).ToLower();
 		for(int i = 0; i < navigationHistory.Count; i++) {
-			string sEntryRoot = FileUtils.AddTrailingSlash(navigationHistory[i].First).ToLower();
+			string sEntryRoot = FileUtils.AddTrailingSlash(navigationHistory[i].Root).ToLower();
 			if(sRoot == sEntryRoot) {
 				iFound = i;
 				break;
@@ -94,8 +94,8 @@ public sealed partial class MainForm : Form {
 		}
 		if(iFound >= 0) {
 			try {
-				if(Directory.Exists(navigationHistory[iFound].Second)) {
-					i_Path = navigationHistory[iFound].Second;
+				if(Directory.Exists(navigationHistory[iFound].LastPath)) {
+					i_Path = navigationHistory[iFound].LastPath;
 				}
 			}
 			catch {

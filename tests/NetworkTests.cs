@@ -221,7 +221,7 @@ public class NetworkTests
                 }),
                 On<ItemListDialog>(d => Field<Button>(d, "btnApply").PerformClick())))
             {
-                Call(form, "OnCommandTwoClick", form, EventArgs.Empty);
+                Call(form, "OnFtpListClick", form, EventArgs.Empty);
             }
             FilePane pane = (FilePane)Call(form, "GetActiveTab", true);
             Assert.Equal(FilePane.PaneKind.Remote, pane.Kind);
@@ -313,7 +313,7 @@ public class NetworkTests
             Assert.Contains(kControls.McMsg.LBL_HOSTIP + ": 127.0.0.1", answer);
             Assert.Contains("nosuchhost.invalid", error);
 
-            Call(form, "OnCommandThreeClick", form, EventArgs.Empty);
+            Call(form, "OnIpInfoClick", form, EventArgs.Empty);
             NetworkInfoForm info = Application.OpenForms.OfType<NetworkInfoForm>().Single();
             Assert.NotEmpty(Field<TreeView>(info, "addressesTreeView").Nodes);
             Assert.NotEmpty(Field<TreeView>(info, "adaptersTreeView").Nodes);
