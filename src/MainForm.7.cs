@@ -208,7 +208,6 @@ sealed public partial class MainForm : System.Windows.Forms.Form {
 	void OnViewClick (object sender , System.EventArgs e) {
 		try {
 			FilePane pane = GetActiveTab ( leftPaneActive );
-			ListView list = pane?.FileList;
 			if (pane != null && pane.IsReady) {
 				List<string> files = null;
 				if (pane.Kind == PaneKind.Archive) {
