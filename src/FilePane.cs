@@ -148,7 +148,7 @@ public class FilePane : UserControl
         busyPanel.Controls.Add(busyLabel);
 
         // Docked from the last control to the first: the list takes its edge first, the splitter lies beside it,
-        // the tree panel fills the rest (the layouts of MainForm.8.cs move these three).
+        // the tree panel fills the rest (the layouts of MainForm.MarksAndLayouts.cs move these three).
         contentPanel.Dock = DockStyle.Fill;
         contentPanel.Layout += new LayoutEventHandler(OnContentLayout);
         contentPanel.Controls.Add(busyPanel);
@@ -187,7 +187,7 @@ public class FilePane : UserControl
     public bool ShowHidden { get; set; }
     public int SortColumn { get; set; }
     public bool SortDescending { get; set; }
-    /// <summary>The layout (list, list and tree, tree); MainForm.8.cs applies it.</summary>
+    /// <summary>The layout (list, list and tree, tree); MainForm.MarksAndLayouts.cs applies it.</summary>
     public IconSize IconMode { get; set; }
     /// <summary>The style of the file list.</summary>
     public View ViewMode
