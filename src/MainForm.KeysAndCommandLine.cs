@@ -121,7 +121,7 @@ public sealed partial class MainForm : Form
 				case Keys.Left:
 					if (e.Alt)
 					{
-						this.TryRefreshActivePane();
+						this.GoBack();
 					}
 					break;
 				case Keys.Up:
@@ -138,7 +138,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.Alt)
 					{
-						this.TryRefreshActivePaneState();
+						this.GoForward();
 					}
 					break;
 				case Keys.C:
@@ -223,7 +223,7 @@ public sealed partial class MainForm : Form
 				case Keys.F4:
 					if (e.Shift && leftPane.IsReady)
 					{
-						this.CreateNewFolder(leftPane.CurrentPath);
+						this.CreateNewFile(leftPane.CurrentPath);
 					}
 					break;
 				default:
@@ -231,7 +231,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnMarkInvalidClick(sender, new EventArgs());
+							this.OnMarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -243,7 +243,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnRefreshClick2(sender, new EventArgs());
+							this.OnUnmarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -257,7 +257,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.KeyCode == Keys.Divide)
 					{
-						this.OnRefreshClick2(sender, new EventArgs());
+						this.OnUnmarkAllClick(sender, new EventArgs());
 					}
 					break;
 			}
@@ -367,7 +367,7 @@ public sealed partial class MainForm : Form
 				case Keys.Left:
 					if (e.Alt)
 					{
-						this.TryRefreshActivePane();
+						this.GoBack();
 					}
 					break;
 				case Keys.Up:
@@ -384,7 +384,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.Alt)
 					{
-						this.TryRefreshActivePaneState();
+						this.GoForward();
 					}
 					break;
 				case Keys.C:
@@ -469,7 +469,7 @@ public sealed partial class MainForm : Form
 				case Keys.F4:
 					if (e.Shift && rightPane.IsReady)
 					{
-						this.CreateNewFolder(rightPane.CurrentPath);
+						this.CreateNewFile(rightPane.CurrentPath);
 					}
 					break;
 				default:
@@ -477,7 +477,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnMarkInvalidClick(sender, new EventArgs());
+							this.OnMarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -489,7 +489,7 @@ public sealed partial class MainForm : Form
 					{
 						if (e.Control)
 						{
-							this.OnRefreshClick2(sender, new EventArgs());
+							this.OnUnmarkAllClick(sender, new EventArgs());
 							e.Handled = true;
 						}
 						else
@@ -503,7 +503,7 @@ public sealed partial class MainForm : Form
 					}
 					else if (e.KeyCode == Keys.Divide)
 					{
-						this.OnRefreshClick2(sender, new EventArgs());
+						this.OnUnmarkAllClick(sender, new EventArgs());
 					}
 					break;
 			}
@@ -534,7 +534,7 @@ public sealed partial class MainForm : Form
 				pane.ToolEnabled = entry.IsEnabled;
 				pane.Kind = FilePane.PaneKind.Remote;
 				pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
-				pane.SetCloseHandler(new FilePane.CloseHandler(this.RemoveTab));
+				pane.SetCloseHandler(new FilePane.CloseHandler(this.DropConnection));
 				FtpConnection folder = new FtpConnection(entry.Description, entry.ExecutablePath, entry.Arguments, entry.IsDefault, entry.IsHidden);
 				if (entry.IsInstalled)
 				{
@@ -554,7 +554,7 @@ public sealed partial class MainForm : Form
 				{
 					pane.Connection = folder;
 					string remotePath = FileUtils.AddSlash(entry.Checksum);
-					if (this.LoadDirectory(this.leftPaneActive, remotePath))
+					if (this.LoadRemoteDirectory(this.leftPaneActive, remotePath))
 					{
 						this.openFolders.Add(folder);
 						pane.HideBusyPanel();
@@ -578,7 +578,7 @@ public sealed partial class MainForm : Form
 					}
 					else
 					{
-						this.RemoveTab(ref folder);
+						this.DropConnection(ref folder);
 						pane.BusyPanel.Visible = false;
 					}
 				}
@@ -1041,7 +1041,7 @@ public sealed partial class MainForm : Form
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
 			pane.Connection = folder;
 		}
-		if (this.LoadDirectory(true, pane.RemotePath))
+		if (this.LoadRemoteDirectory(true, pane.RemotePath))
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
@@ -1053,7 +1053,7 @@ public sealed partial class MainForm : Form
 			this.driveListReady = true;
 			return;
 		}
-		this.RemoveTab(ref folder);
+		this.DropConnection(ref folder);
 		pane.BusyPanel.Visible = false;
 	}
 
@@ -1082,7 +1082,7 @@ public sealed partial class MainForm : Form
 			pane.ResetSource(new FilePane.PaneChangedHandler(this.OnPaneChanged));
 			pane.Connection = folder;
 		}
-		if (this.LoadDirectory(false, pane.RemotePath))
+		if (this.LoadRemoteDirectory(false, pane.RemotePath))
 		{
 			pane.HideBusyPanel();
 			pane.Connection.ChangeDirectory(pane.RemotePath);
@@ -1094,7 +1094,7 @@ public sealed partial class MainForm : Form
 			this.driveListReady = true;
 			return;
 		}
-		this.RemoveTab(ref folder);
+		this.DropConnection(ref folder);
 		pane.BusyPanel.Visible = false;
 	}
 

@@ -274,7 +274,7 @@ public sealed partial class MainForm : Form
                 lv.Click += OnLeftItemClick;
                 lv.BeforeLabelEdit += OnLeftBeforeLabelEdit;
                 lv.AfterLabelEdit += OnLeftAfterLabelEdit;
-                pane.PathLabel.Click += OnLeftPaneActivated2;
+                pane.PathLabel.Click += OnLeftPathLabelClick;
             }
             else
             {
@@ -287,10 +287,10 @@ public sealed partial class MainForm : Form
                 lv.Click += OnRightItemClick;
                 lv.BeforeLabelEdit += OnRightBeforeLabelEdit;
                 lv.AfterLabelEdit += OnRightAfterLabelEdit;
-                pane.PathLabel.Click += OnRightPaneActivated2;
+                pane.PathLabel.Click += OnRightPathLabelClick;
             }
             lv.KeyUp += OnFileListKeyUp;
-            lv.MouseClick += OnFileListMouseUp;
+            lv.MouseClick += OnFileListMouseClick;
             lv.MouseDown += OnFileListMouseDown;
             lv.MouseUp += OnListMouseUp;
             lv.AllowDrop = true;
@@ -454,7 +454,7 @@ public sealed partial class MainForm : Form
             if (state.IconMode == FilePane.IconSize.Left)
                 ApplySplitLayout(ref pane);
             else if (state.IconMode == FilePane.IconSize.Right)
-                ApplyPreviewLayout(ref pane);
+                ApplyTreeLayout(ref pane);
             OpenPath(left);
         }
         if (selected < 0 || selected >= tabs.TabCount)

@@ -165,7 +165,7 @@ public class FileOperationTests : IDisposable
             d.newNameTextBox.Text = "first";
             d.extensionTextBox.Text = "md";
         });
-        Click("OnRefreshClick");
+        Click("OnRenameClick");
         Assert.Equal(new[] { a, "one", "txt" }, shown);
         Assert.True(File.Exists(a + "first.md"));
         Assert.Equal("first", Pane(true).FileList.FocusedItem.Text);
@@ -173,7 +173,7 @@ public class FileOperationTests : IDisposable
         var seen = new List<string>();
         Answer(DialogResult.OK, f => { ((RenameDialog)f).newNameTextBox.Text = "two"; ((RenameDialog)f).extensionTextBox.Text = "txt"; });
         AnswerMessage(seen);
-        Click("RefreshAll");
+        Click("OnRenameButtonClick");
         Assert.Contains("MessageBox", seen.Single());
         Assert.True(File.Exists(a + "first.md") && File.ReadAllText(a + "two.txt") == "2");
 
@@ -213,7 +213,7 @@ public class FileOperationTests : IDisposable
             Find<Button>(f, "undoBtn").PerformClick();
             afterUndo = Directory.GetFiles(a).Select(Path.GetFileName).OrderBy(n => n).ToArray();
         });
-        Click("DeleteSelectedFiles");
+        Click("OpenMultiRename");
         Assert.Equal(new[] { "p1001.txt", "p2002.txt", "Year_Endreport003.docx" }, preview);
         Assert.Equal(preview, renamed);
         Assert.Equal(new[] { "p1.txt", "p2.txt", "report.docx" }, afterUndo);
@@ -248,7 +248,7 @@ public class FileOperationTests : IDisposable
         Write(a, "keep.txt", "k");
         Mark(true, "secret", "secret2");
         Answer(DialogResult.Yes);
-        Click("OnSyncSelectionClick");
+        Click("OnWipeClick");
         Dialogs.WaitFor(() => !File.Exists(a + "secret.txt") && !File.Exists(a + "secret2.txt"));
         Assert.True(File.Exists(a + "keep.txt"));
     }
@@ -284,7 +284,7 @@ public class FileOperationTests : IDisposable
         File.WriteAllBytes(a + "big.bin", data);
         Focus(true, "big");
         Answer(DialogResult.OK, f => ((CopyDialog)f).PieceSizeBox.Value = 2);
-        Click("OnCopyToOtherPaneClick");
+        Click("OnSplitFileClick");
         Dialogs.WaitFor(() => File.Exists(b + "big.crc") && dialogs.Pending == 0);
         Assert.Equal(new long[] { 2048, 2048, 904 }, new[] { "001", "002", "003" }.Select(n => new FileInfo(b + "big." + n).Length));
 
@@ -323,7 +323,7 @@ public class FileOperationTests : IDisposable
             from.SelectedIndex = from.Items.Cast<string>().ToList().FindIndex(s => s.StartsWith("1250 "));
             target = ((CopyOptionsDialog)f).TargetBox.Text;
         });
-        Click("CopySelectedFiles");
+        Click("ConvertCodePage");
         Assert.Equal(b, target);
         Assert.Equal("zażółć", File.ReadAllText(b + "pl.txt", Encoding.UTF8));
         Assert.Equal("gęślą", File.ReadAllText(b + "pl2.txt", Encoding.UTF8));

@@ -221,7 +221,7 @@ public class NetworkTests
                 }),
                 On<ItemListDialog>(d => Field<Button>(d, "btnApply").PerformClick())))
             {
-                Call(form, "OnCommandTwoClick", form, EventArgs.Empty);
+                Call(form, "OnFtpListClick", form, EventArgs.Empty);
             }
             FilePane pane = (FilePane)Call(form, "GetActiveTab", true);
             Assert.Equal(FilePane.PaneKind.Remote, pane.Kind);
@@ -270,7 +270,7 @@ public class NetworkTests
             Process http = StartServer("-m http.server --bind 127.0.0.1 " + httpPort + " --directory " + web, httpPort);
             try
             {
-                Call(form, "ShowFolderProperties", form, EventArgs.Empty);
+                Call(form, "ShowDownloadDialog", form, EventArgs.Empty);
                 FolderPropertiesForm dialog = Application.OpenForms.OfType<FolderPropertiesForm>().Single();
                 Field<TextBox>(dialog, "urlTextBox").Text = "http://127.0.0.1:" + httpPort + "/readme.md";
                 Call(dialog, "downloadButton_Click", dialog, EventArgs.Empty);
@@ -313,7 +313,7 @@ public class NetworkTests
             Assert.Contains(kControls.McMsg.LBL_HOSTIP + ": 127.0.0.1", answer);
             Assert.Contains("nosuchhost.invalid", error);
 
-            Call(form, "OnCommandThreeClick", form, EventArgs.Empty);
+            Call(form, "OnIpInfoClick", form, EventArgs.Empty);
             NetworkInfoForm info = Application.OpenForms.OfType<NetworkInfoForm>().Single();
             Assert.NotEmpty(Field<TreeView>(info, "addressesTreeView").Nodes);
             Assert.NotEmpty(Field<TreeView>(info, "adaptersTreeView").Nodes);
