@@ -60,27 +60,27 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
         this.gbxCompressors.Controls.Add(this.lblRarPath);
         this.gbxCompressors.Dock = System.Windows.Forms.DockStyle.Fill;
         this.gbxCompressors.Location = new System.Drawing.Point(0, 0);
-        this.gbxCompressors.Name = StringTable.GetString(-2119117265);
+        this.gbxCompressors.Name = StringTable.Get(-2119117265);
         this.gbxCompressors.Size = new System.Drawing.Size(390, 370);
         this.gbxCompressors.TabIndex = 3;
         this.gbxCompressors.TabStop = false;
-        this.gbxCompressors.Text = StringTable.GetString(-2119114980);
+        this.gbxCompressors.Text = StringTable.Get(-2119114980);
         // 
         // btnBrowseZip
         // 
         this.btnBrowseZip.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.btnBrowseZip.Location = new System.Drawing.Point(342, 80);
-        this.btnBrowseZip.Name = StringTable.GetString(-2119114773);
+        this.btnBrowseZip.Name = StringTable.Get(-2119114773);
         this.btnBrowseZip.Size = new System.Drawing.Size(38, 23);
         this.btnBrowseZip.TabIndex = 18;
-        this.btnBrowseZip.Text = StringTable.GetString(-2119114754);
+        this.btnBrowseZip.Text = StringTable.Get(-2119114754);
         this.btnBrowseZip.UseVisualStyleBackColor = true;
         this.btnBrowseZip.Click += new System.EventHandler(this.btnBrowseZip_Click);
         // 
         // zipPathTextBox
         // 
         this.zipPathTextBox.Location = new System.Drawing.Point(10, 83);
-        this.zipPathTextBox.Name = StringTable.GetString(-2119114764);
+        this.zipPathTextBox.Name = StringTable.Get(-2119114764);
         this.zipPathTextBox.Size = new System.Drawing.Size(329, 20);
         this.zipPathTextBox.TabIndex = 17;
         // 
@@ -88,26 +88,26 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
         // 
         this.lblZipPath.AutoSize = true;
         this.lblZipPath.Location = new System.Drawing.Point(7, 67);
-        this.lblZipPath.Name = StringTable.GetString(-2119114809);
+        this.lblZipPath.Name = StringTable.Get(-2119114809);
         this.lblZipPath.Size = new System.Drawing.Size(90, 13);
         this.lblZipPath.TabIndex = 16;
-        this.lblZipPath.Text = StringTable.GetString(-2119114795);
+        this.lblZipPath.Text = StringTable.Get(-2119114795);
         // 
         // btnBrowseRar
         // 
         this.btnBrowseRar.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.btnBrowseRar.Location = new System.Drawing.Point(342, 35);
-        this.btnBrowseRar.Name = StringTable.GetString(-2119114868);
+        this.btnBrowseRar.Name = StringTable.Get(-2119114868);
         this.btnBrowseRar.Size = new System.Drawing.Size(38, 23);
         this.btnBrowseRar.TabIndex = 15;
-        this.btnBrowseRar.Text = StringTable.GetString(-2119114754);
+        this.btnBrowseRar.Text = StringTable.Get(-2119114754);
         this.btnBrowseRar.UseVisualStyleBackColor = true;
         this.btnBrowseRar.Click += new System.EventHandler(this.btnBrowseRar_Click);
         // 
         // rarPathTextBox
         // 
         this.rarPathTextBox.Location = new System.Drawing.Point(10, 38);
-        this.rarPathTextBox.Name = StringTable.GetString(-2119114852);
+        this.rarPathTextBox.Name = StringTable.Get(-2119114852);
         this.rarPathTextBox.Size = new System.Drawing.Size(329, 20);
         this.rarPathTextBox.TabIndex = 14;
         // 
@@ -115,17 +115,17 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
         // 
         this.lblRarPath.AutoSize = true;
         this.lblRarPath.Location = new System.Drawing.Point(7, 22);
-        this.lblRarPath.Name = StringTable.GetString(-2119114864);
+        this.lblRarPath.Name = StringTable.Get(-2119114864);
         this.lblRarPath.Size = new System.Drawing.Size(108, 13);
         this.lblRarPath.TabIndex = 13;
-        this.lblRarPath.Text = StringTable.GetString(-2119115649);
+        this.lblRarPath.Text = StringTable.Get(-2119115649);
         // 
         // CompressorPathPanel
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Controls.Add(this.gbxCompressors);
-        this.Name = StringTable.GetString(-2119115692);
+        this.Name = StringTable.Get(-2119115692);
         this.Size = new System.Drawing.Size(390, 370);
         this.Load += new System.EventHandler(this.CompressorPathPanel_Load);
         this.gbxCompressors.ResumeLayout(false);
@@ -184,7 +184,7 @@ public sealed class CompressorPathPanel : System.Windows.Forms.UserControl
     private void RefreshTexts()
     {
         this.gbxCompressors.Text = McMsg.LBL_COMPRESSORS;
-        this.lblRarPath.Text = McMsg.LBL_PATHRAR + StringTable.GetString(-2119117868);
-        this.lblZipPath.Text = McMsg.LBL_PATHSZIP + StringTable.GetString(-2119117868);
+        this.lblRarPath.Text = McMsg.LBL_PATHRAR + StringTable.Get(-2119117868);
+        this.lblZipPath.Text = McMsg.LBL_PATHSZIP + StringTable.Get(-2119117868);
     }
 }

@@ -159,23 +159,23 @@ public sealed class ConnectDialog : Form
         this.btn_cancel.Name = "btn_cancel";
         this.btn_cancel.Size = new System.Drawing.Size(75, 23);
         this.btn_cancel.TabIndex = 2;
-        this.btn_cancel.Text = StringTable.GetString(-2119118644);
+        this.btn_cancel.Text = StringTable.Get(-2119118644);
         this.btn_cancel.UseVisualStyleBackColor = true;
         // 
         // lb_connect
         // 
         this.lb_connect.AutoSize = true;
         this.lb_connect.Location = new System.Drawing.Point(12, 9);
-        this.lb_connect.Name = StringTable.GetString(-2119117908);
+        this.lb_connect.Name = StringTable.Get(-2119117908);
         this.lb_connect.Size = new System.Drawing.Size(159, 13);
         this.lb_connect.TabIndex = 8;
-        this.lb_connect.Text = StringTable.GetString(-2119115713);
+        this.lb_connect.Text = StringTable.Get(-2119115713);
         // 
         // nameCombo
         // 
         this.nameCombo.FormattingEnabled = true;
         this.nameCombo.Location = new System.Drawing.Point(15, 25);
-        this.nameCombo.Name = StringTable.GetString(-2119115526);
+        this.nameCombo.Name = StringTable.Get(-2119115526);
         this.nameCombo.Size = new System.Drawing.Size(364, 21);
         this.nameCombo.TabIndex = 0;
         // 
@@ -185,20 +185,20 @@ public sealed class ConnectDialog : Form
         this.anonymousCheck.Checked = true;
         this.anonymousCheck.CheckState = System.Windows.Forms.CheckState.Checked;
         this.anonymousCheck.Location = new System.Drawing.Point(15, 52);
-        this.anonymousCheck.Name = StringTable.GetString(-2119115570);
+        this.anonymousCheck.Name = StringTable.Get(-2119115570);
         this.anonymousCheck.Size = new System.Drawing.Size(137, 17);
         this.anonymousCheck.TabIndex = 1;
-        this.anonymousCheck.Text = StringTable.GetString(-2119115553);
+        this.anonymousCheck.Text = StringTable.Get(-2119115553);
         this.anonymousCheck.UseVisualStyleBackColor = true;
         // 
         // proxyCheck
         // 
         this.proxyCheck.AutoSize = true;
         this.proxyCheck.Location = new System.Drawing.Point(15, 75);
-        this.proxyCheck.Name = StringTable.GetString(-2119117297);
+        this.proxyCheck.Name = StringTable.Get(-2119117297);
         this.proxyCheck.Size = new System.Drawing.Size(114, 17);
         this.proxyCheck.TabIndex = 9;
-        this.proxyCheck.Text = StringTable.GetString(-2119117312);
+        this.proxyCheck.Text = StringTable.Get(-2119117312);
         this.proxyCheck.UseVisualStyleBackColor = true;
         this.proxyCheck.CheckedChanged += new System.EventHandler(this.cb_useproxy_CheckedChanged);
         // 
@@ -208,7 +208,7 @@ public sealed class ConnectDialog : Form
         this.cb_proxyselect.Enabled = false;
         this.cb_proxyselect.FormattingEnabled = true;
         this.cb_proxyselect.Location = new System.Drawing.Point(15, 98);
-        this.cb_proxyselect.Name = StringTable.GetString(-2119115600);
+        this.cb_proxyselect.Name = StringTable.Get(-2119115600);
         this.cb_proxyselect.Size = new System.Drawing.Size(283, 21);
         this.cb_proxyselect.TabIndex = 10;
         this.cb_proxyselect.SelectedIndexChanged += new System.EventHandler(this.cb_proxyselect_SelectedIndexChanged);
@@ -217,7 +217,7 @@ public sealed class ConnectDialog : Form
         // 
         this.btn_proxyedit.Enabled = false;
         this.btn_proxyedit.Location = new System.Drawing.Point(304, 98);
-        this.btn_proxyedit.Name = StringTable.GetString(-2119115646);
+        this.btn_proxyedit.Name = StringTable.Get(-2119115646);
         this.btn_proxyedit.Size = new System.Drawing.Size(75, 23);
         this.btn_proxyedit.TabIndex = 11;
         this.btn_proxyedit.Text = "&Edit";
@@ -228,20 +228,20 @@ public sealed class ConnectDialog : Form
         // 
         this.sslCheck.AutoSize = true;
         this.sslCheck.Location = new System.Drawing.Point(223, 52);
-        this.sslCheck.Name = StringTable.GetString(-2119115629);
+        this.sslCheck.Name = StringTable.Get(-2119115629);
         this.sslCheck.Size = new System.Drawing.Size(46, 17);
         this.sslCheck.TabIndex = 12;
-        this.sslCheck.Text = StringTable.GetString(-2119115418);
+        this.sslCheck.Text = StringTable.Get(-2119115418);
         this.sslCheck.UseVisualStyleBackColor = true;
         // 
         // keepAliveCheck
         // 
         this.keepAliveCheck.AutoSize = true;
         this.keepAliveCheck.Location = new System.Drawing.Point(223, 75);
-        this.keepAliveCheck.Name = StringTable.GetString(-2119115396);
+        this.keepAliveCheck.Name = StringTable.Get(-2119115396);
         this.keepAliveCheck.Size = new System.Drawing.Size(122, 17);
         this.keepAliveCheck.TabIndex = 13;
-        this.keepAliveCheck.Text = StringTable.GetString(-2119115444);
+        this.keepAliveCheck.Text = StringTable.Get(-2119115444);
         this.keepAliveCheck.UseVisualStyleBackColor = true;
         // 
         // ConnectDialog
@@ -262,13 +262,13 @@ public sealed class ConnectDialog : Form
         this.Controls.Add(this.btn_ok);
         this.Controls.Add(this.btn_cancel);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetString(-2119118626))));
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Get(-2119118626))));
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringTable.GetString(-2119115457);
+        this.Name = StringTable.Get(-2119115457);
         this.ShowInTaskbar = false;
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = StringTable.GetString(-2119115506);
+        this.Text = StringTable.Get(-2119115506);
         this.Load += new System.EventHandler(this.ConnectDialog_Load);
         this.ResumeLayout(false);
         this.PerformLayout();

@@ -165,11 +165,11 @@ public sealed partial class EncryptionDialog : Form
     /// </summary>
     void SetSomeTextProperties()
     {
-        destinationLabel.Text = kControls.McMsg.LBL_DSTDIR + StringTable.abg(-2119117868);
-        algorithmLabel.Text = McMsg.LBL_CIPHALG + StringTable.abg(-2119117868);
+        destinationLabel.Text = kControls.McMsg.LBL_DSTDIR + StringTable.Get(-2119117868);
+        algorithmLabel.Text = McMsg.LBL_CIPHALG + StringTable.Get(-2119117868);
         decryptByExtensionCheck.Text = McMsg.LBL_DECRYPTBYEXT;
-        passwordLabel.Text = McMsg.LBL_PASSWORD + StringTable.abg(-2119117868);
-        verifyPasswordLabel.Text = McMsg.LBL_PASSWORDVER + StringTable.abg(-2119117868);
+        passwordLabel.Text = McMsg.LBL_PASSWORD + StringTable.Get(-2119117868);
+        verifyPasswordLabel.Text = McMsg.LBL_PASSWORDVER + StringTable.Get(-2119117868);
         cancelButton.Text = McMsg.BTN_CANCEL;
         okButton.Text = McMsg.BTN_OK;
     }
@@ -181,7 +181,7 @@ public sealed partial class EncryptionDialog : Form
     void BrowseButton_Click(Object sender, EventArgs e)
     {
         FolderBrowserDialog dialogFolderBrowse = new FolderBrowserDialog();
-        dialogFolderBrowse.Description = McMsg.LBL_SHOWNEWLOC + StringTable.abg(-2119117868);
+        dialogFolderBrowse.Description = McMsg.LBL_SHOWNEWLOC + StringTable.Get(-2119117868);
         dialogFolderBrowse.SelectedPath = FileUtils.TrimTrailingSlash(destinationBox.Text);
         if (dialogFolderBrowse.ShowDialog() == DialogResult.OK)
         {
@@ -197,7 +197,7 @@ public sealed partial class EncryptionDialog : Form
         try
         {
             Byte[] bytesFileData = null;
-            String file_Dest = Path.Combine(destinationBox.Text, p_fileSource) + StringTable.abg(-2119122181) + AppSettings.Base64Extension;
+            String file_Dest = Path.Combine(destinationBox.Text, p_fileSource) + StringTable.Get(-2119122181) + AppSettings.Base64Extension;
             String file_Source = Path.Combine(this.sourceDirectory, p_fileSource);
             bytesFileData = File.ReadAllBytes(file_Source);
             String strFileData = Convert.ToBase64String(bytesFileData);
@@ -249,7 +249,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoDES.Mode = CipherMode.CBC;
                 _keySize = cryptoDES.KeySize / 8;
                 _blockSize = cryptoDES.BlockSize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.DesExtension;
+                ext = StringTable.Get(-2119122181) + AppSettings.DesExtension;
             }
             else if (alg == CipherAlgorithm.TripleDes)
             {
@@ -258,7 +258,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoTDES.Mode = CipherMode.CBC;
                 _keySize = cryptoTDES.KeySize / 8;
                 _blockSize = cryptoTDES.BlockSize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.TripleDesExtension;
+                ext = StringTable.Get(-2119122181) + AppSettings.TripleDesExtension;
             }
             else if (alg == CipherAlgorithm.RijndaelAES128)
             {
@@ -269,7 +269,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoAES.BlockSize = 128;
                 _keySize = cryptoAES.KeySize / 8;
                 _blockSize = cryptoAES.KeySize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.Aes128Extension;
+                ext = StringTable.Get(-2119122181) + AppSettings.Aes128Extension;
             }
             else if (alg == CipherAlgorithm.RijndaelAES256)
             {
@@ -280,7 +280,7 @@ public sealed partial class EncryptionDialog : Form
                 cryptoAES.BlockSize = 256;
                 _keySize = cryptoAES.KeySize / 8;
                 _blockSize = cryptoAES.KeySize / 8;
-                ext = StringTable.abg(-2119122181) + AppSettings.Aes256Extension;
+                ext = StringTable.Get(-2119122181) + AppSettings.Aes256Extension;
             }
             String path = Path.Combine(destinationBox.Text, p_fileSource) + ext;
 
@@ -660,90 +660,90 @@ public sealed partial class EncryptionDialog : Form
 		this.SuspendLayout();
 		this.destinationLabel.AutoSize = true;
 		this.destinationLabel.Location = new System.Drawing.Point(12, 9);
-		this.destinationLabel.Name = StringTable.abg(-2119107657);
+		this.destinationLabel.Name = StringTable.Get(-2119107657);
 		this.destinationLabel.Size = new System.Drawing.Size(87, 13);
 		this.destinationLabel.TabIndex = 0;
-		this.destinationLabel.Text = StringTable.abg(-2119107705);
+		this.destinationLabel.Text = StringTable.Get(-2119107705);
 		this.destinationBox.Location = new System.Drawing.Point(15, 25);
-		this.destinationBox.Name = StringTable.abg(-2119107696);
+		this.destinationBox.Name = StringTable.Get(-2119107696);
 		this.destinationBox.Size = new System.Drawing.Size(400, 20);
 		this.destinationBox.TabIndex = 1;
 		this.algorithmLabel.AutoSize = true;
 		this.algorithmLabel.Location = new System.Drawing.Point(12, 57);
-		this.algorithmLabel.Name = StringTable.abg(-2119108511);
+		this.algorithmLabel.Name = StringTable.Get(-2119108511);
 		this.algorithmLabel.Size = new System.Drawing.Size(108, 13);
 		this.algorithmLabel.TabIndex = 2;
-		this.algorithmLabel.Text = StringTable.abg(-2119108492);
+		this.algorithmLabel.Text = StringTable.Get(-2119108492);
 		this.algorithmBox.DropDownStyle = ComboBoxStyle.DropDownList;
 		this.algorithmBox.FormattingEnabled = true;
 		this.algorithmBox.Items.AddRange(new object[] {
-		StringTable.abg(-2119108520),
-		StringTable.abg(-2119108565),
-		StringTable.abg(-2119108575),
-		StringTable.abg(-2119108559),
-		StringTable.abg(-2119108604)});
+		StringTable.Get(-2119108520),
+		StringTable.Get(-2119108565),
+		StringTable.Get(-2119108575),
+		StringTable.Get(-2119108559),
+		StringTable.Get(-2119108604)});
 		this.algorithmBox.Location = new System.Drawing.Point(15, 73);
-		this.algorithmBox.Name = StringTable.abg(-2119108585);
+		this.algorithmBox.Name = StringTable.Get(-2119108585);
 		this.algorithmBox.Size = new System.Drawing.Size(216, 21);
 		this.algorithmBox.TabIndex = 3;
 		this.algorithmBox.SelectedIndexChanged += new System.EventHandler(this.AlgorithmBox_SelectedIndexChanged);
 		this.cancelButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		this.cancelButton.DialogResult = DialogResult.Cancel;
 		this.cancelButton.Location = new System.Drawing.Point(387, 164);
-		this.cancelButton.Name = StringTable.abg(-2119118596);
+		this.cancelButton.Name = StringTable.Get(-2119118596);
 		this.cancelButton.Size = new System.Drawing.Size(75, 23);
 		this.cancelButton.TabIndex = 4;
-		this.cancelButton.Text = StringTable.abg(-2119118644);
+		this.cancelButton.Text = StringTable.Get(-2119118644);
 		this.cancelButton.UseVisualStyleBackColor = true;
 		this.okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
 		this.okButton.Location = new System.Drawing.Point(306, 164);
-		this.okButton.Name = StringTable.abg(-2119115125);
+		this.okButton.Name = StringTable.Get(-2119115125);
 		this.okButton.Size = new System.Drawing.Size(75, 23);
 		this.okButton.TabIndex = 5;
-		this.okButton.Text = StringTable.abg(-2119115105);
+		this.okButton.Text = StringTable.Get(-2119115105);
 		this.okButton.UseVisualStyleBackColor = true;
 		this.okButton.Click += new System.EventHandler(this.OkButton_Click);
 		this.passwordLabel.AutoSize = true;
 		this.passwordLabel.Location = new System.Drawing.Point(12, 112);
-		this.passwordLabel.Name = StringTable.abg(-2119108373);
+		this.passwordLabel.Name = StringTable.Get(-2119108373);
 		this.passwordLabel.Size = new System.Drawing.Size(39, 13);
 		this.passwordLabel.TabIndex = 6;
-		this.passwordLabel.Text = StringTable.abg(-2119108354);
+		this.passwordLabel.Text = StringTable.Get(-2119108354);
 		this.passwordTextBox.Enabled = false;
 		this.passwordTextBox.Location = new System.Drawing.Point(15, 128);
-		this.passwordTextBox.Name = StringTable.abg(-2119108405);
+		this.passwordTextBox.Name = StringTable.Get(-2119108405);
 		this.passwordTextBox.PasswordChar = '*';
 		this.passwordTextBox.Size = new System.Drawing.Size(216, 20);
 		this.passwordTextBox.TabIndex = 7;
 		this.verifyPasswordTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		this.verifyPasswordTextBox.Enabled = false;
 		this.verifyPasswordTextBox.Location = new System.Drawing.Point(244, 128);
-		this.verifyPasswordTextBox.Name = StringTable.abg(-2119108386);
+		this.verifyPasswordTextBox.Name = StringTable.Get(-2119108386);
 		this.verifyPasswordTextBox.PasswordChar = '*';
 		this.verifyPasswordTextBox.Size = new System.Drawing.Size(216, 20);
 		this.verifyPasswordTextBox.TabIndex = 8;
 		this.verifyPasswordLabel.AutoSize = true;
 		this.verifyPasswordLabel.Location = new System.Drawing.Point(241, 112);
-		this.verifyPasswordLabel.Name = StringTable.abg(-2119108400);
+		this.verifyPasswordLabel.Name = StringTable.Get(-2119108400);
 		this.verifyPasswordLabel.Size = new System.Drawing.Size(96, 13);
 		this.verifyPasswordLabel.TabIndex = 9;
-		this.verifyPasswordLabel.Text = StringTable.abg(-2119108446);
+		this.verifyPasswordLabel.Text = StringTable.Get(-2119108446);
 		this.browseButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 		this.browseButton.Location = new System.Drawing.Point(421, 22);
-		this.browseButton.Name = StringTable.abg(-2119114868);
+		this.browseButton.Name = StringTable.Get(-2119114868);
 		this.browseButton.Size = new System.Drawing.Size(38, 23);
 		this.browseButton.TabIndex = 12;
-		this.browseButton.Text = StringTable.abg(-2119114754);
+		this.browseButton.Text = StringTable.Get(-2119114754);
 		this.browseButton.UseVisualStyleBackColor = true;
 		this.browseButton.Click += new System.EventHandler(this.BrowseButton_Click);
 		this.decryptByExtensionCheck.AutoSize = true;
 		this.decryptByExtensionCheck.Checked = true;
 		this.decryptByExtensionCheck.CheckState = CheckState.Checked;
 		this.decryptByExtensionCheck.Location = new System.Drawing.Point(244, 77);
-		this.decryptByExtensionCheck.Name = StringTable.abg(-2119108457);
+		this.decryptByExtensionCheck.Name = StringTable.Get(-2119108457);
 		this.decryptByExtensionCheck.Size = new System.Drawing.Size(196, 17);
 		this.decryptByExtensionCheck.TabIndex = 13;
-		this.decryptByExtensionCheck.Text = StringTable.abg(-2119108245);
+		this.decryptByExtensionCheck.Text = StringTable.Get(-2119108245);
 		this.decryptByExtensionCheck.UseVisualStyleBackColor = true;
 		this.decryptByExtensionCheck.CheckedChanged += new System.EventHandler(this.DecryptByExtensionCheck_CheckedChanged);
 		this.AcceptButton = this.okButton;
@@ -766,10 +766,10 @@ public sealed partial class EncryptionDialog : Form
 		this.FormBorderStyle = FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
-		this.Name = StringTable.abg(-2119108287);
+		this.Name = StringTable.Get(-2119108287);
 		this.ShowInTaskbar = false;
 		this.StartPosition = FormStartPosition.CenterParent;
-		this.Text = StringTable.abg(-2119108271);
+		this.Text = StringTable.Get(-2119108271);
 		this.Load += new System.EventHandler(this.EncryptionDialog_Load);
 		this.ResumeLayout(false);
 		this.PerformLayout();

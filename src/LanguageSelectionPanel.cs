@@ -54,11 +54,11 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         this.gbxLanguage.Controls.Add(this.btnDownload);
         this.gbxLanguage.Dock = System.Windows.Forms.DockStyle.Fill;
         this.gbxLanguage.Location = new System.Drawing.Point(0, 0);
-        this.gbxLanguage.Name = StringTable.GetString(-2119117265);
+        this.gbxLanguage.Name = StringTable.Get(-2119117265);
         this.gbxLanguage.Size = new System.Drawing.Size(390, 370);
         this.gbxLanguage.TabIndex = 2;
         this.gbxLanguage.TabStop = false;
-        this.gbxLanguage.Text = StringTable.GetString(-2119119096);
+        this.gbxLanguage.Text = StringTable.Get(-2119119096);
         // 
         // lsvLanguages
         // 
@@ -69,7 +69,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         this.lsvLanguages.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
         this.lsvLanguages.Location = new System.Drawing.Point(9, 22);
         this.lsvLanguages.MultiSelect = false;
-        this.lsvLanguages.Name = StringTable.GetString(-2119118881);
+        this.lsvLanguages.Name = StringTable.Get(-2119118881);
         this.lsvLanguages.Size = new System.Drawing.Size(366, 304);
         this.lsvLanguages.TabIndex = 32;
         this.lsvLanguages.UseCompatibleStateImageBehavior = false;
@@ -78,26 +78,26 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         // 
         // colLanguage
         // 
-        this.colLanguage.Text = StringTable.GetString(-2119118895);
+        this.colLanguage.Text = StringTable.Get(-2119118895);
         this.colLanguage.Width = 260;
         // 
         // btnEdit
         // 
         this.btnEdit.Location = new System.Drawing.Point(300, 332);
-        this.btnEdit.Name = StringTable.GetString(-2119118765);
+        this.btnEdit.Name = StringTable.Get(-2119118765);
         this.btnEdit.Size = new System.Drawing.Size(75, 23);
         this.btnEdit.TabIndex = 3;
-        this.btnEdit.Text = StringTable.GetString(-2119118940);
+        this.btnEdit.Text = StringTable.Get(-2119118940);
         this.btnEdit.UseVisualStyleBackColor = true;
         this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
         // 
         // btnDownload
         // 
         this.btnDownload.Location = new System.Drawing.Point(9, 332);
-        this.btnDownload.Name = StringTable.GetString(-2119115368);
+        this.btnDownload.Name = StringTable.Get(-2119115368);
         this.btnDownload.Size = new System.Drawing.Size(75, 23);
         this.btnDownload.TabIndex = 2;
-        this.btnDownload.Text = StringTable.GetString(-2119118922);
+        this.btnDownload.Text = StringTable.Get(-2119118922);
         this.btnDownload.UseVisualStyleBackColor = true;
         this.btnDownload.Visible = false;
         // 
@@ -106,7 +106,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.Controls.Add(this.gbxLanguage);
-        this.Name = StringTable.GetString(-2119118969);
+        this.Name = StringTable.Get(-2119118969);
         this.Size = new System.Drawing.Size(390, 370);
         this.Load += new System.EventHandler(this.LanguageSelectionPanel_Load);
         this.gbxLanguage.ResumeLayout(false);
@@ -130,7 +130,7 @@ public sealed class LanguageSelectionPanel : System.Windows.Forms.UserControl
     {
         ListViewItem lvi = this.lsvLanguages.FocusedItem;
         string strAppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-        string strLngDir = Path.Combine(strAppDir, StringTable.GetString(-2119118954));
+        string strLngDir = Path.Combine(strAppDir, StringTable.Get(-2119118954));
         if ((lvi != null) && (lvi.Tag != null))
         {
             string strFile = Path.Combine(strLngDir, (string)lvi.Tag);

@@ -86,7 +86,7 @@ internal sealed class ListViewItemComparer : IComparer
 				leftPath = this.basePath + ((ListViewItem)x).SubItems[0].Text;
 				if (((ListViewItem)x).SubItems[1].Text.Length > 0)
 				{
-					leftPath = leftPath + StringTable.abg(-2119122181) + ((ListViewItem)x).SubItems[1].Text;
+					leftPath = leftPath + StringTable.Get(-2119122181) + ((ListViewItem)x).SubItems[1].Text;
 				}
 				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(leftPath)) && (System.IO.File.GetAttributes(leftPath) & System.IO.FileAttributes.Directory) != 0)
 				{
@@ -105,7 +105,7 @@ internal sealed class ListViewItemComparer : IComparer
 				rightPath = this.basePath + ((ListViewItem)y).SubItems[0].Text;
 				if (((ListViewItem)y).SubItems[1].Text.Length > 0)
 				{
-					rightPath = rightPath + StringTable.abg(-2119122181) + ((ListViewItem)y).SubItems[1].Text;
+					rightPath = rightPath + StringTable.Get(-2119122181) + ((ListViewItem)y).SubItems[1].Text;
 				}
 				if (System.IO.Directory.Exists(FileUtils.TrimTrailingSlash(rightPath)) && (System.IO.File.GetAttributes(rightPath) & System.IO.FileAttributes.Directory) != 0)
 				{
@@ -114,11 +114,11 @@ internal sealed class ListViewItemComparer : IComparer
 			}
 			if (leftIsFolder && rightIsFolder)
 			{
-				if (((ListViewItem)x).SubItems[0].Text == StringTable.abg(-2119114443))
+				if (((ListViewItem)x).SubItems[0].Text == StringTable.Get(-2119114443))
 				{
 					result = -1;
 				}
-				else if (((ListViewItem)y).SubItems[0].Text == StringTable.abg(-2119114443))
+				else if (((ListViewItem)y).SubItems[0].Text == StringTable.Get(-2119114443))
 				{
 					result = 1;
 				}
@@ -180,50 +180,50 @@ internal sealed class ListViewItemComparer : IComparer
 				{
 					ulong leftFactor = 1uL;
 					ulong rightFactor = 1uL;
-					if (leftText.Contains(StringTable.abg(-2119110979)))
+					if (leftText.Contains(StringTable.Get(-2119110979)))
 					{
 						leftFactor = 1024uL;
 					}
-					else if (leftText.Contains(StringTable.abg(-2119111830)))
+					else if (leftText.Contains(StringTable.Get(-2119111830)))
 					{
 						leftFactor = 1048576uL;
 					}
-					else if (leftText.Contains(StringTable.abg(-2119133823)))
+					else if (leftText.Contains(StringTable.Get(-2119133823)))
 					{
 						leftFactor = 1073741824uL;
 					}
-					else if (leftText.Contains(StringTable.abg(-2119133800)))
+					else if (leftText.Contains(StringTable.Get(-2119133800)))
 					{
 						leftFactor = 1099511627776uL;
 					}
-					if (rightText.Contains(StringTable.abg(-2119110979)))
+					if (rightText.Contains(StringTable.Get(-2119110979)))
 					{
 						rightFactor = 1024uL;
 					}
-					else if (rightText.Contains(StringTable.abg(-2119111830)))
+					else if (rightText.Contains(StringTable.Get(-2119111830)))
 					{
 						rightFactor = 1048576uL;
 					}
-					else if (rightText.Contains(StringTable.abg(-2119133823)))
+					else if (rightText.Contains(StringTable.Get(-2119133823)))
 					{
 						rightFactor = 1073741824uL;
 					}
-					else if (rightText.Contains(StringTable.abg(-2119133800)))
+					else if (rightText.Contains(StringTable.Get(-2119133800)))
 					{
 						rightFactor = 1099511627776uL;
 					}
-					leftText = leftText.Replace(StringTable.abg(-2119122063), string.Empty);
-					leftText = leftText.Replace(StringTable.abg(-2119133800), string.Empty);
-					leftText = leftText.Replace(StringTable.abg(-2119133823), string.Empty);
-					leftText = leftText.Replace(StringTable.abg(-2119111830), string.Empty);
-					leftText = leftText.Replace(StringTable.abg(-2119110979), string.Empty);
-					leftText = leftText.Replace(StringTable.abg(-2119110988), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119122063), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119133800), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119133823), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119111830), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119110979), string.Empty);
-					rightText = rightText.Replace(StringTable.abg(-2119110988), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119122063), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119133800), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119133823), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119111830), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119110979), string.Empty);
+					leftText = leftText.Replace(StringTable.Get(-2119110988), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119122063), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119133800), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119133823), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119111830), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119110979), string.Empty);
+					rightText = rightText.Replace(StringTable.Get(-2119110988), string.Empty);
 					leftSize = System.Convert.ToUInt64(leftText) * leftFactor;
 					rightSize = System.Convert.ToUInt64(rightText) * rightFactor;
 					if (leftSize == rightSize)

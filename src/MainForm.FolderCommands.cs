@@ -24,7 +24,7 @@ public sealed partial class MainForm : Form
                     if (FileUtils.IsMarked(l_ListViewTemp.Items[n]))
                     {
                         l_sFilename = l_ListViewTemp.Items[n].Text;
-                        if (l_ListViewTemp.Items[n].SubItems.Count > 1 && l_ListViewTemp.Items[n].SubItems[1].Text.Length > 0) l_sFilename += StringTable.GetString(-2119122181) + l_ListViewTemp.Items[n].SubItems[1].Text;
+                        if (l_ListViewTemp.Items[n].SubItems.Count > 1 && l_ListViewTemp.Items[n].SubItems[1].Text.Length > 0) l_sFilename += StringTable.Get(-2119122181) + l_ListViewTemp.Items[n].SubItems[1].Text;
                         l_RenameForm.AddFile(l_sFilename);
                     }
                 }
@@ -33,8 +33,8 @@ public sealed partial class MainForm : Form
                     foreach (ListViewItem l_ListViewItemTemp in l_ListViewTemp.SelectedItems)
                     {
                         l_sFilename = l_ListViewItemTemp.Text;
-                        if (l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.Length > 0) l_sFilename += StringTable.GetString(-2119122181) + l_ListViewItemTemp.SubItems[1].Text;
-                        if (l_sFilename != StringTable.GetString(-2119114443)) l_RenameForm.AddFile(l_sFilename);
+                        if (l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.Length > 0) l_sFilename += StringTable.Get(-2119122181) + l_ListViewItemTemp.SubItems[1].Text;
+                        if (l_sFilename != StringTable.Get(-2119114443)) l_RenameForm.AddFile(l_sFilename);
                     }
                 }
                 if (l_RenameForm.GetFileCount() > 0)
@@ -58,13 +58,13 @@ public sealed partial class MainForm : Form
             if( l_Panel == null ) return;
             OptionPickerDialog l_GotoPathDialog = new OptionPickerDialog();
             l_GotoPathDialog.Text = kControls.McMsg.LBL_GOTODIR;
-            l_GotoPathDialog.PromptLabel.Text = kControls.McMsg.LBL_ENDIR + StringTable.GetString(-2119117868);
+            l_GotoPathDialog.PromptLabel.Text = kControls.McMsg.LBL_ENDIR + StringTable.Get(-2119117868);
             l_GotoPathDialog.SelectionCombo.Text = string.Empty;
             String l_sPath = string.Empty;
             if (l_GotoPathDialog.ShowDialog() == DialogResult.OK)
             {
                 l_sPath = FileUtils.AddTrailingSlash(l_GotoPathDialog.SelectionCombo.Text);
-                if (FileUtils.TrimTrailingSlash(l_sPath) == StringTable.GetString(-2119114443))
+                if (FileUtils.TrimTrailingSlash(l_sPath) == StringTable.Get(-2119114443))
                 {
                     l_sPath = FileUtils.GetParentPath(l_Panel.CurrentPath);
                 }
@@ -73,7 +73,7 @@ public sealed partial class MainForm : Form
                     kControls.ExMsgBox.Show(kControls.McMsg.MSG_EMPTPATH, true);
                     return;
                 }
-                if (!l_sPath.StartsWith(StringTable.GetString(-2119153681)))
+                if (!l_sPath.StartsWith(StringTable.Get(-2119153681)))
                 {
                     l_sPath = System.IO.Path.GetFullPath(l_sPath);
                     if (!System.IO.Path.IsPathRooted(l_sPath))
@@ -146,7 +146,7 @@ public sealed partial class MainForm : Form
                     if (l_sExt.Length > 0)
                     {
                         string l_sItemExt = string.Empty;
-                        if (l_ListViewItemTemp.SubItems.Count > 1) l_sItemExt = StringTable.GetString(-2119122181) + l_ListViewItemTemp.SubItems[1].Text.ToLower();
+                        if (l_ListViewItemTemp.SubItems.Count > 1) l_sItemExt = StringTable.Get(-2119122181) + l_ListViewItemTemp.SubItems[1].Text.ToLower();
                         if (l_sExt == l_sItemExt)
                         {
                             l_bFound = true;
@@ -385,7 +385,7 @@ public sealed partial class MainForm : Form
                 {
                     string l_sItemName = System.IO.Path.GetFileNameWithoutExtension(l_sItemName1).ToLower();
                     string l_sExt = System.IO.Path.GetExtension(l_sItemName1).ToLower();
-                    if (l_sExt.IndexOf(StringTable.GetString(-2119122181)) == 0)
+                    if (l_sExt.IndexOf(StringTable.Get(-2119122181)) == 0)
                     {
                         l_sExt = l_sExt.Remove(0, 1);
                     }
@@ -394,7 +394,7 @@ public sealed partial class MainForm : Form
                         if (l_ListViewItemTemp != null && l_ListViewItemTemp.Text.ToLower() == l_sItemName && l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.ToLower() == l_sExt)
                         {
                             l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.MarkedColor;
-                            l_ListViewItemTemp.Tag = StringTable.GetString(-2119153897);
+                            l_ListViewItemTemp.Tag = StringTable.Get(-2119153897);
                             l_bThereIsAnyDifference = true;
                         }
                     }
@@ -434,7 +434,7 @@ public sealed partial class MainForm : Form
                 {
                     string l_sItemName = System.IO.Path.GetFileNameWithoutExtension(l_sItemName2).ToLower();
                     string l_sExt = System.IO.Path.GetExtension(l_sItemName2).ToLower();
-                    if (l_sExt.IndexOf(StringTable.GetString(-2119122181)) == 0)
+                    if (l_sExt.IndexOf(StringTable.Get(-2119122181)) == 0)
                     {
                         l_sExt = l_sExt.Remove(0, 1);
                     }
@@ -443,7 +443,7 @@ public sealed partial class MainForm : Form
                         if (l_ListViewItemTemp != null && l_ListViewItemTemp.Text.ToLower() == l_sItemName && l_ListViewItemTemp.SubItems.Count > 1 && l_ListViewItemTemp.SubItems[1].Text.ToLower() == l_sExt)
                         {
                             l_ListViewItemTemp.ForeColor = AppSettings.ActiveOptions.MarkedColor;
-                            l_ListViewItemTemp.Tag = StringTable.GetString(-2119153897);
+                            l_ListViewItemTemp.Tag = StringTable.Get(-2119153897);
                             l_bThereIsAnyDifference = true;
                         }
                     }
@@ -551,7 +551,7 @@ public sealed partial class MainForm : Form
                 }
                 else
                 {
-                    if (l_WShare.GetStatus().ToLower() == StringTable.GetString(-2119154239))
+                    if (l_WShare.GetStatus().ToLower() == StringTable.Get(-2119154239))
                     {
                         SharedFolder.ShareResult l_ErrorCode = l_WShare.Delete();
                         if (l_ErrorCode == SharedFolder.ShareResult.Ok)
@@ -645,18 +645,18 @@ public sealed partial class MainForm : Form
                 System.Windows.Forms.Cursor l_OrigCursorState = System.Windows.Forms.Cursor.Current;
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 ListViewItem l_ListViewItemUpLevel = null;
-                l_ListViewItemUpLevel = new ListViewItem(StringTable.GetString(-2119114443), AppSettings.UpIconIndex);
+                l_ListViewItemUpLevel = new ListViewItem(StringTable.Get(-2119114443), AppSettings.UpIconIndex);
                 l_ListViewItemUpLevel.ForeColor = AppSettings.ActiveOptions.ListForeColor;
                 l_ListViewItemUpLevel.Tag = string.Empty;
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
-                l_ListViewItemUpLevel.SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_UP + StringTable.GetString(-2119153871));
+                l_ListViewItemUpLevel.SubItems.Add(StringTable.Get(-2119154388) + kControls.McMsg.LBL_UP + StringTable.Get(-2119153871));
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
                 l_ListViewItemUpLevel.SubItems.Add(string.Empty);
                 FtpEntry[] l_Entries = l_Panel.Connection.ListDirectory(path);
                 EntryList l_EntryList = new EntryList();
                 foreach (FtpEntry l_EntryTemp in l_Entries)
                 {
-                    if (l_EntryTemp.GetName() != StringTable.GetString(-2119122181) && l_EntryTemp.GetName() != StringTable.GetString(-2119114443))
+                    if (l_EntryTemp.GetName() != StringTable.Get(-2119122181) && l_EntryTemp.GetName() != StringTable.Get(-2119114443))
                     {
                         l_EntryList.Add(l_EntryTemp);
                     }
@@ -676,7 +676,7 @@ public sealed partial class MainForm : Form
                         l_ListViewItemTemp[l_nListViewItemTempIndex].ForeColor = AppSettings.ActiveOptions.ListForeColor;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].Tag = string.Empty;
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(string.Empty);
-                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(StringTable.GetString(-2119154388) + kControls.McMsg.LBL_DIR + StringTable.GetString(-2119153871));
+                        l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(StringTable.Get(-2119154388) + kControls.McMsg.LBL_DIR + StringTable.Get(-2119153871));
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetAttributes());
                         if (l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length > l_iAttributesLength) l_iAttributesLength = l_EntryList[l_nListViewItemTempIndex].GetAttributes().Length;
@@ -698,11 +698,11 @@ public sealed partial class MainForm : Form
                         {
                             l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.SpecialIconIndex;
                         }
-                        else if (l_sExt == StringTable.GetString(-2119153690) || l_sExt == StringTable.GetString(-2119153668) || l_sExt == StringTable.GetString(-2119153720) || l_sExt == StringTable.GetString(-2119153697) || l_sExt == StringTable.GetString(-2119153678) || l_sExt == StringTable.GetString(-2119153707) || FileUtils.IsArchiveExtension(l_sExt))
+                        else if (l_sExt == StringTable.Get(-2119153690) || l_sExt == StringTable.Get(-2119153668) || l_sExt == StringTable.Get(-2119153720) || l_sExt == StringTable.Get(-2119153697) || l_sExt == StringTable.Get(-2119153678) || l_sExt == StringTable.Get(-2119153707) || FileUtils.IsArchiveExtension(l_sExt))
                         {
                             l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.ArchiveIconIndex;
                         }
-                        else if (l_sExt == StringTable.GetString(-2119154564))
+                        else if (l_sExt == StringTable.Get(-2119154564))
                         {
                             l_ListViewItemTemp[l_nListViewItemTempIndex].ImageIndex = AppSettings.ZipIconIndex;
                         }
@@ -740,31 +740,31 @@ public sealed partial class MainForm : Form
                             // Auto Unit
                             if (l_EntryList[l_nListViewItemTempIndex].GetSize() >= 1048576)
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.Get(-2119111830)));
                             }
                             else if (l_EntryList[l_nListViewItemTempIndex].GetSize() >= 1024)
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.Get(-2119110979)));
                             }
                             else
                             {
-                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
+                                l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.Get(-2119110988)));
                             }
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 1)
                         {
                             // Bytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.GetString(-2119110988)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1L, StringTable.Get(-2119110988)));
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 2)
                         {
                             // KBytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.GetString(-2119110979)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1024L, StringTable.Get(-2119110979)));
                         }
                         else if (AppSettings.ActiveOptions.SizeUnit == 3)
                         {
                             // MBytes
-                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.GetString(-2119111830)));
+                            l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(FileUtils.FormatSize(l_EntryList[l_nListViewItemTempIndex].GetSize(), 1048576L, StringTable.Get(-2119111830)));
                         }
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetModified().ToString(AppSettings.DateFormat));
                         l_ListViewItemTemp[l_nListViewItemTempIndex].SubItems.Add(l_EntryList[l_nListViewItemTempIndex].GetAttributes());
@@ -810,8 +810,8 @@ public sealed partial class MainForm : Form
                 l_bSsl = connectDialog.sslCheck.Checked;
                 l_bKeepAlive = connectDialog.keepAliveCheck.Checked;
                 l_Panel.ShowBusyPanel();
-                string l_sUsername = StringTable.GetString(-2119113502);
-                string l_sPassword = StringTable.GetString(-2119113486);
+                string l_sUsername = StringTable.Get(-2119113502);
+                string l_sPassword = StringTable.Get(-2119113486);
                 PasswordDialog passwordDialog;
                 if (!connectDialog.anonymousCheck.Checked)
                 {
@@ -846,7 +846,7 @@ public sealed partial class MainForm : Form
                 if (l_Connection != null)
                 {
                     l_Panel.Connection = l_Connection;
-                    string l_sPath = StringTable.GetString(-2119122381);
+                    string l_sPath = StringTable.Get(-2119122381);
                     if (LoadRemoteDirectory(leftPaneActive, l_sPath))
                     {
                         openFolders.Add(l_Connection);
@@ -855,7 +855,7 @@ public sealed partial class MainForm : Form
                         l_Panel.Connection.ChangeDirectory(l_Panel.RemotePath);
                         ReloadDriveList();
                         int l_iConnectionIndex = openFolders.IndexOf(l_Connection);
-                        string l_sDriveKey = StringTable.GetString(-2119153793) + Convert.ToString(l_iConnectionIndex);
+                        string l_sDriveKey = StringTable.Get(-2119153793) + Convert.ToString(l_iConnectionIndex);
                         driveListReady = false;
                         if (leftPaneActive) leftDriveBox.SelectedIndex = leftDriveBox.FindString(l_sDriveKey);
                         else rightDriveBox.SelectedIndex = rightDriveBox.FindString(l_sDriveKey);
@@ -901,7 +901,7 @@ public sealed partial class MainForm : Form
             FilePane l_Panel = GetActiveTab(leftPaneActive);
             if (l_Panel == null || !l_Panel.IsReady || (l_Panel.Kind != FilePane.PaneKind.Local && l_Panel.Kind != FilePane.PaneKind.Network)) return;
             ListViewItem l_Item = l_Panel.FileList.FocusedItem;
-            if (l_Item == null || l_Item.Text == StringTable.GetString(-2119114443)) return;
+            if (l_Item == null || l_Item.Text == StringTable.Get(-2119114443)) return;
             RenameDialog l_RenameDialog = new RenameDialog();
             l_RenameDialog.pathTextBox.Text = l_Panel.CurrentPath;
             l_RenameDialog.newNameTextBox.Text = l_Item.Text;
@@ -926,7 +926,7 @@ public sealed partial class MainForm : Form
         extension = extension.Trim();
         if (name.Length == 0) return;
         string l_sSource = Path.Combine(l_Panel.CurrentPath, GetItemFileName(item));
-        string l_sTarget = Path.Combine(l_Panel.CurrentPath, extension.Length > 0 ? name + StringTable.GetString(-2119122181) + extension : name);
+        string l_sTarget = Path.Combine(l_Panel.CurrentPath, extension.Length > 0 ? name + StringTable.Get(-2119122181) + extension : name);
         if (Directory.Exists(l_sSource)) Directory.Move(l_sSource, l_sTarget);
         else File.Move(l_sSource, l_sTarget);
         item.Text = name;
@@ -974,7 +974,7 @@ public sealed partial class MainForm : Form
         leftPaneActive = true;
         FilePane l_Panel = GetActiveTab(leftPaneActive);
         if (l_Panel == null || l_Panel.FileList.Items.Count == 0) return;
-        if (l_Panel.FileList.Items[0].Text == StringTable.GetString(-2119114443))
+        if (l_Panel.FileList.Items[0].Text == StringTable.Get(-2119114443))
         {
             l_Panel.FileList.Items[0].Focused = true;
             l_Panel.FileList.Items[0].Selected = true;
@@ -987,7 +987,7 @@ public sealed partial class MainForm : Form
         leftPaneActive = false;
         FilePane l_Panel = GetActiveTab(leftPaneActive);
         if (l_Panel == null || l_Panel.FileList.Items.Count == 0) return;
-        if (l_Panel.FileList.Items[0].Text == StringTable.GetString(-2119114443))
+        if (l_Panel.FileList.Items[0].Text == StringTable.Get(-2119114443))
         {
             l_Panel.FileList.Items[0].Focused = true;
             l_Panel.FileList.Items[0].Selected = true;

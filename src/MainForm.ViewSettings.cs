@@ -18,7 +18,7 @@ public sealed partial class MainForm : Form
 	{
 		try
 		{
-			SevenPath.LibPath = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) , StringTable.abg(-2119154216) );
+			SevenPath.LibPath = Path.Combine( Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) , StringTable.Get(-2119154216) );
 		}
 		catch{}
 		
@@ -462,17 +462,17 @@ public sealed partial class MainForm : Form
 					if (pane.Kind == FilePane.PaneKind.Local || pane.Kind == FilePane.PaneKind.Network)
 					{
 						List<string> files = GetSelectedPaths(true);
-						string filename = StringTable.abg(-2119154261);
+						string filename = StringTable.Get(-2119154261);
 						if(files.Count > 1)
 						{
-							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(pane.CurrentPath)) + StringTable.abg(-2119154244);
+							filename = Path.GetFileNameWithoutExtension(FileUtils.TrimTrailingSlash(pane.CurrentPath)) + StringTable.Get(-2119154244);
 						}
 						else if(files.Count > 0)
 						{
-							filename = Path.ChangeExtension(files[0],StringTable.abg(-2119154244));
+							filename = Path.ChangeExtension(files[0],StringTable.Get(-2119154244));
 							if (files[0].ToLower() == filename.ToLower())
 							{
-								filename =  files[0] + StringTable.abg(-2119154244);
+								filename =  files[0] + StringTable.Get(-2119154244);
 							}
 						}
 						if(files.Count > 0)
@@ -501,7 +501,7 @@ public sealed partial class MainForm : Form
 							{
 								if(useMd5 == false)
 								{
-									content.Append(StringTable.abg(-2119154255));
+									content.Append(StringTable.Get(-2119154255));
 									content.Append("\r\n");
 									foreach(string file in files)
 									{
@@ -535,11 +535,11 @@ public sealed partial class MainForm : Form
 								{
 									foreach(string file in files)
 									{
-										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(file));
-										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.abg(-2119154244));
+										resfileMulti = resfile.Replace(StringTable.Get(-2119139148),Path.GetFileNameWithoutExtension(file));
+										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.Get(-2119154244));
 										if (file.ToLower() == resfileMulti.ToLower())
 										{
-											resfileMulti =  file + StringTable.abg(-2119154244);
+											resfileMulti =  file + StringTable.Get(-2119154244);
 										}
 										string checksum = FileUtils.ComputeCrc32(file);
 										StreamWriter sw = new StreamWriter(resfileMulti);
@@ -552,11 +552,11 @@ public sealed partial class MainForm : Form
 								{
 									foreach(string file in files)
 									{
-										resfileMulti = resfile.Replace(StringTable.abg(-2119139148),Path.GetFileNameWithoutExtension(file));
-										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.abg(-2119155110));
+										resfileMulti = resfile.Replace(StringTable.Get(-2119139148),Path.GetFileNameWithoutExtension(file));
+										resfileMulti = Path.ChangeExtension(resfileMulti,StringTable.Get(-2119155110));
 										if (file.ToLower() == resfileMulti.ToLower())
 										{
-											resfileMulti =  file + StringTable.abg(-2119155110);
+											resfileMulti =  file + StringTable.Get(-2119155110);
 										}
 										string checksum = FileUtils.ComputeMd5(file);
 										StreamWriter sw = new StreamWriter(resfileMulti);
@@ -593,8 +593,8 @@ public sealed partial class MainForm : Form
 			string host = string.Empty;
 			OptionPickerDialog dialog = new OptionPickerDialog();
 			dialog.StartPosition = FormStartPosition.CenterScreen;
-			dialog.Text = StringTable.abg(-2119155153);
-			dialog.PromptLabel.Text = McMsg.LBL_ADDSVR + StringTable.abg(-2119117868);
+			dialog.Text = StringTable.Get(-2119155153);
+			dialog.PromptLabel.Text = McMsg.LBL_ADDSVR + StringTable.Get(-2119117868);
 			if (dialog.ShowDialog() == DialogResult.OK)
 			{
 				host = dialog.SelectionCombo.Text;
@@ -616,14 +616,14 @@ public sealed partial class MainForm : Form
 			sb.Append(McMsg.LBL_HOSTNAME);
 			sb.Append(": ");
 			sb.Append(domain);
-			sb.Append(StringTable.abg(-2119155164));
+			sb.Append(StringTable.Get(-2119155164));
 			sb.Append(McMsg.LBL_HOSTIP);
 			sb.Append(": ");
 			sb.Append(ip);
-			sb.Append(StringTable.abg(-2119155164));
+			sb.Append(StringTable.Get(-2119155164));
 			sb.Append(McMsg.LBL_ANSWER);
 			sb.Append(": ");
-			sb.Append(StringTable.abg(-2119113595));
+			sb.Append(StringTable.Get(-2119113595));
 			if (ip == null || ip.Length == 0)
 			{
 				sb.Append(McMsg.MSG_PINGNOADR);
@@ -647,12 +647,12 @@ public sealed partial class MainForm : Form
 						}
 						else
 						{
-							sb.Append(StringTable.abg(-2119155150));
+							sb.Append(StringTable.Get(-2119155150));
 						}
 						sb.Append("    " + McMsg.LBL_TIME + ": ");
 						sb.Append(reply.RoundtripTime);
-						sb.Append(StringTable.abg(-2119155194));
-						sb.Append(StringTable.abg(-2119155174));
+						sb.Append(StringTable.Get(-2119155194));
+						sb.Append(StringTable.Get(-2119155174));
 						if (reply.Options != null)
 						{
 							sb.Append(reply.Options.Ttl);
@@ -660,7 +660,7 @@ public sealed partial class MainForm : Form
 						}
 						else
 						{
-							sb.Append(StringTable.abg(-2119154963));
+							sb.Append(StringTable.Get(-2119154963));
 						}
 					}
 					else
@@ -672,7 +672,7 @@ public sealed partial class MainForm : Form
 					}
 					if (i < 3)
 					{
-						sb.Append(StringTable.abg(-2119113595));
+						sb.Append(StringTable.Get(-2119113595));
 					}
 				}
 			}

@@ -63,10 +63,10 @@ public sealed class NetworkInfoForm : Form
         this.closeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
         this.closeButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.closeButton.Location = new System.Drawing.Point(309, 427);
-        this.closeButton.Name = StringTable.abg(-2119115125);
+        this.closeButton.Name = StringTable.Get(-2119115125);
         this.closeButton.Size = new System.Drawing.Size(75, 23);
         this.closeButton.TabIndex = 25;
-        this.closeButton.Text = StringTable.abg(-2119113090);
+        this.closeButton.Text = StringTable.Get(-2119113090);
         this.closeButton.Click += new System.EventHandler(this.OnCloseClick);
         // 
         // tabControl
@@ -74,7 +74,7 @@ public sealed class NetworkInfoForm : Form
         this.tabControl.Controls.Add(this.addressesTabPage);
         this.tabControl.Controls.Add(this.adaptersTabPage);
         this.tabControl.Location = new System.Drawing.Point(12, 12);
-        this.tabControl.Name = StringTable.abg(-2119113137);
+        this.tabControl.Name = StringTable.Get(-2119113137);
         this.tabControl.SelectedIndex = 0;
         this.tabControl.Size = new System.Drawing.Size(372, 409);
         this.tabControl.TabIndex = 26;
@@ -83,11 +83,11 @@ public sealed class NetworkInfoForm : Form
         // 
         this.addressesTabPage.Controls.Add(this.addressesTreeView);
         this.addressesTabPage.Location = new System.Drawing.Point(4, 22);
-        this.addressesTabPage.Name = StringTable.abg(-2119113151);
+        this.addressesTabPage.Name = StringTable.Get(-2119113151);
         this.addressesTabPage.Padding = new System.Windows.Forms.Padding(3);
         this.addressesTabPage.Size = new System.Drawing.Size(364, 383);
         this.addressesTabPage.TabIndex = 0;
-        this.addressesTabPage.Text = StringTable.abg(-2119113131);
+        this.addressesTabPage.Text = StringTable.Get(-2119113131);
         this.addressesTabPage.UseVisualStyleBackColor = true;
         // 
         // addressesTreeView
@@ -98,7 +98,7 @@ public sealed class NetworkInfoForm : Form
         this.addressesTreeView.ImageIndex = 0;
         this.addressesTreeView.ImageList = this.imageList;
         this.addressesTreeView.Location = new System.Drawing.Point(3, 3);
-        this.addressesTreeView.Name = StringTable.abg(-2119113179);
+        this.addressesTreeView.Name = StringTable.Get(-2119113179);
         this.addressesTreeView.SelectedImageIndex = 3;
         this.addressesTreeView.Size = new System.Drawing.Size(358, 377);
         this.addressesTreeView.TabIndex = 0;
@@ -108,35 +108,35 @@ public sealed class NetworkInfoForm : Form
         // 
         this.contextMenu.ImageScalingSize = new System.Drawing.Size(18, 18);
         this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.copyMenuItem });
-        this.contextMenu.Name = StringTable.abg(-2119113160);
+        this.contextMenu.Name = StringTable.Get(-2119113160);
         this.contextMenu.Size = new System.Drawing.Size(111, 28);
         // 
         // copyMenuItem
         // 
-        this.copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.abg(-2119113213))));
-        this.copyMenuItem.Name = StringTable.abg(-2119112961);
+        this.copyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.Get(-2119113213))));
+        this.copyMenuItem.Name = StringTable.Get(-2119112961);
         this.copyMenuItem.Size = new System.Drawing.Size(110, 24);
-        this.copyMenuItem.Text = StringTable.abg(-2119113023);
+        this.copyMenuItem.Text = StringTable.Get(-2119113023);
         this.copyMenuItem.Click += new System.EventHandler(this.OnCopyClick);
         // 
         // imageList
         // 
-        this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.abg(-2119113005))));
+        this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.Get(-2119113005))));
         this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-        this.imageList.Images.SetKeyName(0, StringTable.abg(-2119113034));
-        this.imageList.Images.SetKeyName(1, StringTable.abg(-2119113061));
-        this.imageList.Images.SetKeyName(2, StringTable.abg(-2119112847));
-        this.imageList.Images.SetKeyName(3, StringTable.abg(-2119112869));
+        this.imageList.Images.SetKeyName(0, StringTable.Get(-2119113034));
+        this.imageList.Images.SetKeyName(1, StringTable.Get(-2119113061));
+        this.imageList.Images.SetKeyName(2, StringTable.Get(-2119112847));
+        this.imageList.Images.SetKeyName(3, StringTable.Get(-2119112869));
         // 
         // adaptersTabPage
         // 
         this.adaptersTabPage.Controls.Add(this.adaptersTreeView);
         this.adaptersTabPage.Location = new System.Drawing.Point(4, 22);
-        this.adaptersTabPage.Name = StringTable.abg(-2119112925);
+        this.adaptersTabPage.Name = StringTable.Get(-2119112925);
         this.adaptersTabPage.Padding = new System.Windows.Forms.Padding(3);
         this.adaptersTabPage.Size = new System.Drawing.Size(364, 383);
         this.adaptersTabPage.TabIndex = 1;
-        this.adaptersTabPage.Text = StringTable.abg(-2119112908);
+        this.adaptersTabPage.Text = StringTable.Get(-2119112908);
         this.adaptersTabPage.UseVisualStyleBackColor = true;
         // 
         // adaptersTreeView
@@ -147,7 +147,7 @@ public sealed class NetworkInfoForm : Form
         this.adaptersTreeView.ImageIndex = 0;
         this.adaptersTreeView.ImageList = this.imageList;
         this.adaptersTreeView.Location = new System.Drawing.Point(3, 3);
-        this.adaptersTreeView.Name = StringTable.abg(-2119112932);
+        this.adaptersTreeView.Name = StringTable.Get(-2119112932);
         this.adaptersTreeView.SelectedImageIndex = 3;
         this.adaptersTreeView.Size = new System.Drawing.Size(358, 377);
         this.adaptersTreeView.TabIndex = 1;
@@ -156,10 +156,10 @@ public sealed class NetworkInfoForm : Form
         // refreshButton
         // 
         this.refreshButton.Location = new System.Drawing.Point(12, 427);
-        this.refreshButton.Name = StringTable.abg(-2119112722);
+        this.refreshButton.Name = StringTable.Get(-2119112722);
         this.refreshButton.Size = new System.Drawing.Size(75, 23);
         this.refreshButton.TabIndex = 27;
-        this.refreshButton.Text = StringTable.abg(-2119112707);
+        this.refreshButton.Text = StringTable.Get(-2119112707);
         this.refreshButton.UseVisualStyleBackColor = true;
         this.refreshButton.Click += new System.EventHandler(this.OnRefreshClick);
         // 
@@ -174,10 +174,10 @@ public sealed class NetworkInfoForm : Form
         this.Controls.Add(this.tabControl);
         this.Controls.Add(this.closeButton);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.abg(-2119118626))));
-        this.Name = StringTable.abg(-2119112762);
+        this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.Get(-2119118626))));
+        this.Name = StringTable.Get(-2119112762);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        this.Text = StringTable.abg(-2119112746);
+        this.Text = StringTable.Get(-2119112746);
         this.Load += new System.EventHandler(this.OnFormLoad);
         this.tabControl.ResumeLayout(false);
         this.addressesTabPage.ResumeLayout(false);
@@ -212,13 +212,13 @@ public sealed class NetworkInfoForm : Form
                 {
                     if (macBuilder.Length > 0)
                     {
-                        macBuilder.Append(StringTable.abg(-2119117868));
+                        macBuilder.Append(StringTable.Get(-2119117868));
                     }
-                    macBuilder.Append(macBytes[i].ToString(StringTable.abg(-2119112792)));
+                    macBuilder.Append(macBytes[i].ToString(StringTable.Get(-2119112792)));
                 }
                 if (macBuilder.Length > 0)
                 {
-                    adapterNode.Nodes.Add(macBuilder.ToString(), StringTable.abg(-2119112769) + macBuilder.ToString(), 2);
+                    adapterNode.Nodes.Add(macBuilder.ToString(), StringTable.Get(-2119112769) + macBuilder.ToString(), 2);
                 }
                 adapterNode.Nodes.Add(adapter.Id, adapter.Id, 2);
                 if (adapter.SupportsMulticast)
@@ -229,14 +229,14 @@ public sealed class NetworkInfoForm : Form
                 {
                     adapterNode.Nodes.Add(kControls.McMsg.LBL_RECEIVEONLY, kControls.McMsg.LBL_RECEIVEONLY, 2);
                 }
-                string speedText = FileUtils.FormatSize(adapter.Speed, 1, StringTable.abg(-2119112781));
+                string speedText = FileUtils.FormatSize(adapter.Speed, 1, StringTable.Get(-2119112781));
                 if (adapter.Speed >= (1024 * 1024))
                 {
-                    speedText = FileUtils.FormatSize(adapter.Speed, (1024 * 1024), StringTable.abg(-2119112823));
+                    speedText = FileUtils.FormatSize(adapter.Speed, (1024 * 1024), StringTable.Get(-2119112823));
                 }
                 else
                 {
-                    speedText = FileUtils.FormatSize(adapter.Speed, 1024, StringTable.abg(-2119112802));
+                    speedText = FileUtils.FormatSize(adapter.Speed, 1024, StringTable.Get(-2119112802));
                 }
                 adapterNode.Nodes.Add(System.Convert.ToString(adapter.Speed), speedText, 2);
                 var properties = adapter.GetIPProperties();
@@ -245,107 +245,107 @@ public sealed class NetworkInfoForm : Form
                     IPAddress gatewayAddress = gateway.Address;
                     if (gatewayAddress.AddressFamily == AddressFamily.InterNetwork)
                     {
-                        adapterNode.Nodes.Add(gatewayAddress.ToString(), kControls.McMsg.LBL_GATEWAY + StringTable.abg(-2119112813) + gatewayAddress.ToString(), 2);
+                        adapterNode.Nodes.Add(gatewayAddress.ToString(), kControls.McMsg.LBL_GATEWAY + StringTable.Get(-2119112813) + gatewayAddress.ToString(), 2);
                     }
                     else if (gatewayAddress.AddressFamily == AddressFamily.InterNetworkV6)
                     {
-                        adapterNode.Nodes.Add(gatewayAddress.ToString(), kControls.McMsg.LBL_GATEWAY + StringTable.abg(-2119113625) + gatewayAddress.ToString(), 2);
+                        adapterNode.Nodes.Add(gatewayAddress.ToString(), kControls.McMsg.LBL_GATEWAY + StringTable.Get(-2119113625) + gatewayAddress.ToString(), 2);
                     }
                 }
                 if (properties.DnsSuffix.Length > 0)
                 {
-                    adapterNode.Nodes.Add(properties.DnsSuffix, StringTable.abg(-2119113607) + properties.DnsSuffix, 2);
+                    adapterNode.Nodes.Add(properties.DnsSuffix, StringTable.Get(-2119113607) + properties.DnsSuffix, 2);
                 }
                 if (properties.DnsAddresses.Count > 0)
                 {
-                    TreeNode dnsNode = adapterNode.Nodes.Add(StringTable.abg(-2119113658), StringTable.abg(-2119113658), 2);
+                    TreeNode dnsNode = adapterNode.Nodes.Add(StringTable.Get(-2119113658), StringTable.Get(-2119113658), 2);
                     foreach (IPAddress dnsAddress in properties.DnsAddresses)
                     {
                         if (dnsAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            dnsNode.Nodes.Add(dnsAddress.ToString(), StringTable.abg(-2119113636) + dnsAddress.ToString(), 2);
+                            dnsNode.Nodes.Add(dnsAddress.ToString(), StringTable.Get(-2119113636) + dnsAddress.ToString(), 2);
                         }
                         else if (dnsAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            dnsNode.Nodes.Add(dnsAddress.ToString(), StringTable.abg(-2119113647) + dnsAddress.ToString(), 2);
+                            dnsNode.Nodes.Add(dnsAddress.ToString(), StringTable.Get(-2119113647) + dnsAddress.ToString(), 2);
                         }
                     }
                 }
                 if (properties.DhcpServerAddresses.Count > 0)
                 {
-                    TreeNode dhcpNode = adapterNode.Nodes.Add(StringTable.abg(-2119113692), StringTable.abg(-2119113692), 2);
+                    TreeNode dhcpNode = adapterNode.Nodes.Add(StringTable.Get(-2119113692), StringTable.Get(-2119113692), 2);
                     foreach (IPAddress dhcpAddress in properties.DhcpServerAddresses)
                     {
                         if (dhcpAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            dhcpNode.Nodes.Add(dhcpAddress.ToString(), StringTable.abg(-2119113636) + dhcpAddress.ToString(), 2);
+                            dhcpNode.Nodes.Add(dhcpAddress.ToString(), StringTable.Get(-2119113636) + dhcpAddress.ToString(), 2);
                         }
                         else if (dhcpAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            dhcpNode.Nodes.Add(dhcpAddress.ToString(), StringTable.abg(-2119113647) + dhcpAddress.ToString(), 2);
+                            dhcpNode.Nodes.Add(dhcpAddress.ToString(), StringTable.Get(-2119113647) + dhcpAddress.ToString(), 2);
                         }
                     }
                 }
                 if (properties.WinsServersAddresses.Count > 0)
                 {
-                    TreeNode winsNode = adapterNode.Nodes.Add(StringTable.abg(-2119113671), StringTable.abg(-2119113671), 2);
+                    TreeNode winsNode = adapterNode.Nodes.Add(StringTable.Get(-2119113671), StringTable.Get(-2119113671), 2);
                     foreach (IPAddress winsAddress in properties.WinsServersAddresses)
                     {
                         if (winsAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            winsNode.Nodes.Add(winsAddress.ToString(), StringTable.abg(-2119113636) + winsAddress.ToString(), 2);
+                            winsNode.Nodes.Add(winsAddress.ToString(), StringTable.Get(-2119113636) + winsAddress.ToString(), 2);
                         }
                         else if (winsAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            winsNode.Nodes.Add(winsAddress.ToString(), StringTable.abg(-2119113647) + winsAddress.ToString(), 2);
+                            winsNode.Nodes.Add(winsAddress.ToString(), StringTable.Get(-2119113647) + winsAddress.ToString(), 2);
                         }
                     }
                 }
                 if (properties.AnycastAddresses.Count > 0)
                 {
-                    TreeNode anycastNode = adapterNode.Nodes.Add(StringTable.abg(-2119113714), StringTable.abg(-2119113714), 2);
+                    TreeNode anycastNode = adapterNode.Nodes.Add(StringTable.Get(-2119113714), StringTable.Get(-2119113714), 2);
                     foreach (IPAddressInformation anycastInfo in properties.AnycastAddresses)
                     {
                         IPAddress anycastAddress = anycastInfo.Address;
                         if (anycastAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            anycastNode.Nodes.Add(anycastAddress.ToString(), StringTable.abg(-2119113636) + anycastAddress.ToString(), 2);
+                            anycastNode.Nodes.Add(anycastAddress.ToString(), StringTable.Get(-2119113636) + anycastAddress.ToString(), 2);
                         }
                         else if (anycastAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            anycastNode.Nodes.Add(anycastAddress.ToString(), StringTable.abg(-2119113647) + anycastAddress.ToString(), 2);
+                            anycastNode.Nodes.Add(anycastAddress.ToString(), StringTable.Get(-2119113647) + anycastAddress.ToString(), 2);
                         }
                     }
                 }
                 if (properties.MulticastAddresses.Count > 0)
                 {
-                    TreeNode multicastNode = adapterNode.Nodes.Add(StringTable.abg(-2119113728), StringTable.abg(-2119113728), 2);
+                    TreeNode multicastNode = adapterNode.Nodes.Add(StringTable.Get(-2119113728), StringTable.Get(-2119113728), 2);
                     foreach (MulticastIPAddressInformation multicastInfo in properties.MulticastAddresses)
                     {
                         IPAddress multicastAddress = multicastInfo.Address;
                         if (multicastAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            multicastNode.Nodes.Add(multicastAddress.ToString(), StringTable.abg(-2119113636) + multicastAddress.ToString(), 2);
+                            multicastNode.Nodes.Add(multicastAddress.ToString(), StringTable.Get(-2119113636) + multicastAddress.ToString(), 2);
                         }
                         else if (multicastAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            multicastNode.Nodes.Add(multicastAddress.ToString(), StringTable.abg(-2119113647) + multicastAddress.ToString(), 2);
+                            multicastNode.Nodes.Add(multicastAddress.ToString(), StringTable.Get(-2119113647) + multicastAddress.ToString(), 2);
                         }
                     }
                 }
                 if (properties.UnicastAddresses.Count > 0)
                 {
-                    TreeNode unicastNode = adapterNode.Nodes.Add(StringTable.abg(-2119113712), StringTable.abg(-2119113712), 2);
+                    TreeNode unicastNode = adapterNode.Nodes.Add(StringTable.Get(-2119113712), StringTable.Get(-2119113712), 2);
                     foreach (UnicastIPAddressInformation unicastInfo in properties.UnicastAddresses)
                     {
                         IPAddress unicastAddress = unicastInfo.Address;
                         if (unicastAddress.AddressFamily == AddressFamily.InterNetwork)
                         {
-                            unicastNode.Nodes.Add(unicastAddress.ToString(), StringTable.abg(-2119113636) + unicastAddress.ToString(), 2);
+                            unicastNode.Nodes.Add(unicastAddress.ToString(), StringTable.Get(-2119113636) + unicastAddress.ToString(), 2);
                         }
                         else if (unicastAddress.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            unicastNode.Nodes.Add(unicastAddress.ToString(), StringTable.abg(-2119113647) + unicastAddress.ToString(), 2);
+                            unicastNode.Nodes.Add(unicastAddress.ToString(), StringTable.Get(-2119113647) + unicastAddress.ToString(), 2);
                         }
                     }
                 }
@@ -354,9 +354,9 @@ public sealed class NetworkInfoForm : Form
 
                 var statistics = adapter.GetIPv4Statistics();
 
-                string statisticsText = kControls.McMsg.LBL_RECEIVED + StringTable.abg(-2119122372) + FileUtils.FormatSize(statistics.BytesReceived, 1, kControls.McMsg.LBL_BYTES);
+                string statisticsText = kControls.McMsg.LBL_RECEIVED + StringTable.Get(-2119122372) + FileUtils.FormatSize(statistics.BytesReceived, 1, kControls.McMsg.LBL_BYTES);
                 statisticsNode.Nodes.Add(statisticsText, statisticsText, 2, 2);
-                statisticsText = kControls.McMsg.LBL_SENT + StringTable.abg(-2119122372) + FileUtils.FormatSize(statistics.BytesSent, 1, kControls.McMsg.LBL_BYTES);
+                statisticsText = kControls.McMsg.LBL_SENT + StringTable.Get(-2119122372) + FileUtils.FormatSize(statistics.BytesSent, 1, kControls.McMsg.LBL_BYTES);
                 statisticsNode.Nodes.Add(statisticsText, statisticsText, 2, 2);
             }
         }
@@ -379,14 +379,14 @@ public sealed class NetworkInfoForm : Form
             {
                 if (ipv4Address.AddressFamily == AddressFamily.InterNetwork)
                 {
-                    hostNode.Nodes.Add(ipv4Address.ToString(), StringTable.abg(-2119113636) + ipv4Address.ToString(), 2);
+                    hostNode.Nodes.Add(ipv4Address.ToString(), StringTable.Get(-2119113636) + ipv4Address.ToString(), 2);
                 }
             }
             foreach (IPAddress ipv6Address in hostEntry.AddressList)
             {
                 if (ipv6Address.AddressFamily == AddressFamily.InterNetworkV6)
                 {
-                    hostNode.Nodes.Add(ipv6Address.ToString(), StringTable.abg(-2119113647) + ipv6Address.ToString(), 2);
+                    hostNode.Nodes.Add(ipv6Address.ToString(), StringTable.Get(-2119113647) + ipv6Address.ToString(), 2);
                 }
             }
             this.addressesTreeView.ExpandAll();

@@ -83,8 +83,8 @@ public sealed class ProxySettingsControl : UserControl
 		modifyButton.Text	= McMsg.BTN_MODIFY;
 		removeButton.Text	= McMsg.BTN_REMOVE;
 		defaultButton.Text	= McMsg.BTN_DEFAULT;
-		proxyUrlLabel.Text	= McMsg.LBL_PROXYURL + StringTable.abg(-2119117868);
-		usernameLabel.Text	= McMsg.LBL_USERNAME + StringTable.abg(-2119117868);
+		proxyUrlLabel.Text	= McMsg.LBL_PROXYURL + StringTable.Get(-2119117868);
+		usernameLabel.Text	= McMsg.LBL_USERNAME + StringTable.Get(-2119117868);
 		passwordLabel.Text	= McMsg.LBL_PASSWORD;
 	}
 
@@ -213,11 +213,11 @@ public sealed class ProxySettingsControl : UserControl
 		proxyGroupBox.Controls.Add(proxyUrlLabel);
 		proxyGroupBox.Dock						= DockStyle.Fill;
 		proxyGroupBox.Location					= new Point(0, 0);
-		proxyGroupBox.Name						= StringTable.abg(-2119117265);
+		proxyGroupBox.Name						= StringTable.Get(-2119117265);
 		proxyGroupBox.Size						= new Size(390, 370);
 		proxyGroupBox.TabIndex					= 3;
 		proxyGroupBox.TabStop					= false;
-		proxyGroupBox.Text						= StringTable.abg(-2119167567);
+		proxyGroupBox.Text						= StringTable.Get(-2119167567);
 
 		proxyListView.BorderStyle				= BorderStyle.FixedSingle;
 		proxyListView.Columns.AddRange(new ColumnHeader[] { proxyColumnHeader });
@@ -225,92 +225,92 @@ public sealed class ProxySettingsControl : UserControl
 		proxyListView.HeaderStyle				= ColumnHeaderStyle.None;
 		proxyListView.Location					= new Point(9, 19);
 		proxyListView.MultiSelect				= false;
-		proxyListView.Name						= StringTable.abg(-2119167594);
+		proxyListView.Name						= StringTable.Get(-2119167594);
 		proxyListView.Size						= new Size(283, 189);
 		proxyListView.TabIndex					= 31;
 		proxyListView.UseCompatibleStateImageBehavior = false;
 		proxyListView.View						= View.Details;
 		proxyListView.SelectedIndexChanged		+= ProxyListView_SelectedIndexChanged;
 
-		proxyColumnHeader.Text					= StringTable.abg(-2119118895);
+		proxyColumnHeader.Text					= StringTable.Get(-2119118895);
 		proxyColumnHeader.Width					= 260;
 
 		defaultButton.Location					= new Point(298, 106);
-		defaultButton.Name						= StringTable.abg(-2119164314);
+		defaultButton.Name						= StringTable.Get(-2119164314);
 		defaultButton.Size						= new Size(75, 23);
 		defaultButton.TabIndex					= 30;
-		defaultButton.Text						= StringTable.abg(-2119164299);
+		defaultButton.Text						= StringTable.Get(-2119164299);
 		defaultButton.UseVisualStyleBackColor	= true;
 		defaultButton.Click						+= DefaultButton_Click;
 
 		removeButton.Anchor						= AnchorStyles.Bottom | AnchorStyles.Right;
 		removeButton.Location					= new Point(298, 77);
-		removeButton.Name						= StringTable.abg(-2119115356);
+		removeButton.Name						= StringTable.Get(-2119115356);
 		removeButton.Size						= new Size(75, 23);
 		removeButton.TabIndex					= 29;
-		removeButton.Text						= StringTable.abg(-2119118613);
+		removeButton.Text						= StringTable.Get(-2119118613);
 		removeButton.UseVisualStyleBackColor	= true;
 		removeButton.Click						+= RemoveButton_Click;
 
 		modifyButton.Anchor						= AnchorStyles.Bottom | AnchorStyles.Right;
 		modifyButton.Location					= new Point(298, 48);
-		modifyButton.Name						= StringTable.abg(-2119141608);
+		modifyButton.Name						= StringTable.Get(-2119141608);
 		modifyButton.Size						= new Size(75, 23);
 		modifyButton.TabIndex					= 28;
-		modifyButton.Text						= StringTable.abg(-2119141397);
+		modifyButton.Text						= StringTable.Get(-2119141397);
 		modifyButton.UseVisualStyleBackColor	= true;
 		modifyButton.Click						+= ModifyButton_Click;
 
 		addButton.Anchor						= AnchorStyles.Bottom | AnchorStyles.Right;
 		addButton.Location						= new Point(298, 19);
-		addButton.Name							= StringTable.abg(-2119141708);
+		addButton.Name							= StringTable.Get(-2119141708);
 		addButton.Size							= new Size(75, 23);
 		addButton.TabIndex						= 27;
-		addButton.Text							= StringTable.abg(-2119118753);
+		addButton.Text							= StringTable.Get(-2119118753);
 		addButton.UseVisualStyleBackColor		= true;
 		addButton.Click							+= AddButton_Click;
 
 		Password.Location						= new Point(9, 329);
-		Password.Name							= StringTable.abg(-2119108405);
+		Password.Name							= StringTable.Get(-2119108405);
 		Password.PasswordChar					= '*';
 		Password.Size							= new Size(364, 20);
 		Password.TabIndex						= 19;
 
 		passwordLabel.AutoSize					= true;
 		passwordLabel.Location					= new Point(4, 313);
-		passwordLabel.Name						= StringTable.abg(-2119132572);
+		passwordLabel.Name						= StringTable.Get(-2119132572);
 		passwordLabel.Size						= new Size(39, 13);
 		passwordLabel.TabIndex					= 25;
-		passwordLabel.Text						= StringTable.abg(-2119108354);
+		passwordLabel.Text						= StringTable.Get(-2119108354);
 
 		Username.Location						= new Point(9, 283);
-		Username.Name							= StringTable.abg(-2119132510);
+		Username.Name							= StringTable.Get(-2119132510);
 		Username.Size							= new Size(364, 20);
 		Username.TabIndex						= 18;
 
 		usernameLabel.AutoSize					= true;
 		usernameLabel.Location					= new Point(4, 267);
-		usernameLabel.Name						= StringTable.abg(-2119164322);
+		usernameLabel.Name						= StringTable.Get(-2119164322);
 		usernameLabel.Size						= new Size(105, 13);
 		usernameLabel.TabIndex					= 24;
-		usernameLabel.Text						= StringTable.abg(-2119132467);
+		usernameLabel.Text						= StringTable.Get(-2119132467);
 
 		proxyUrlTextBox.Location				= new Point(9, 238);
-		proxyUrlTextBox.Name					= StringTable.abg(-2119141626);
+		proxyUrlTextBox.Name					= StringTable.Get(-2119141626);
 		proxyUrlTextBox.Size					= new Size(364, 20);
 		proxyUrlTextBox.TabIndex				= 17;
 
 		proxyUrlLabel.AutoSize					= true;
 		proxyUrlLabel.Location					= new Point(6, 222);
-		proxyUrlLabel.Name						= StringTable.abg(-2119164372);
+		proxyUrlLabel.Name						= StringTable.Get(-2119164372);
 		proxyUrlLabel.Size						= new Size(229, 13);
 		proxyUrlLabel.TabIndex					= 23;
-		proxyUrlLabel.Text						= StringTable.abg(-2119141540);
+		proxyUrlLabel.Text						= StringTable.Get(-2119141540);
 
 		AutoScaleDimensions						= new SizeF(6F, 13F);
 		AutoScaleMode							= AutoScaleMode.Font;
 		Controls.Add(proxyGroupBox);
-		Name									= StringTable.abg(-2119164358);
+		Name									= StringTable.Get(-2119164358);
 		Size									= new Size(390, 370);
 		Load									+= ProxySettingsControl_Load;
 

@@ -24,16 +24,16 @@ public sealed class SizeInfoParser
 
     static string[] SizePatterns = new string[]
     {
-        StringTable.abg( -2119171803 ),
-        StringTable.abg( -2119171607 ),
-        StringTable.abg( -2119171669 ),
-        StringTable.abg( -2119171689 ),
-        StringTable.abg( -2119168419 ),
-        StringTable.abg( -2119168274 ),
-        StringTable.abg( -2119168310 ),
-        StringTable.abg( -2119168326 ),
-        StringTable.abg( -2119168364 ),
-        StringTable.abg( -2119168184 )
+        StringTable.Get( -2119171803 ),
+        StringTable.Get( -2119171607 ),
+        StringTable.Get( -2119171669 ),
+        StringTable.Get( -2119171689 ),
+        StringTable.Get( -2119168419 ),
+        StringTable.Get( -2119168274 ),
+        StringTable.Get( -2119168310 ),
+        StringTable.Get( -2119168326 ),
+        StringTable.Get( -2119168364 ),
+        StringTable.Get( -2119168184 )
     };
 
     public static Match MatchSizePattern( string s )
@@ -138,15 +138,15 @@ public sealed class SizeInfoParser
                                 Match m = MatchSizePattern( newValue );
                                 if ( m != null )
                                 {
-                                    string description = m.Groups[StringTable.abg( -2119113303 )].Value;
-                                    string val = m.Groups[StringTable.abg( -2119122285 )].Value.ToUpper();
+                                    string description = m.Groups[StringTable.Get( -2119113303 )].Value;
+                                    string val = m.Groups[StringTable.Get( -2119122285 )].Value.ToUpper();
                                     entry.Description = FileUtils.DecodeEscapes( description );
                                     int k1 = val.IndexOf( "MB" );
-                                    int k2 = val.IndexOf( StringTable.abg( -2119111830 ) );
+                                    int k2 = val.IndexOf( StringTable.Get( -2119111830 ) );
                                     if ( k1 >= 0 || k2 >= 0 )
                                     {
                                         val = val.Replace( "MB", string.Empty );
-                                        val = val.Replace( StringTable.abg( -2119111830 ), string.Empty );
+                                        val = val.Replace( StringTable.Get( -2119111830 ), string.Empty );
                                         long ln = 0;
                                         try { ln = Convert.ToInt64( val ); }
                                         catch { }
@@ -155,11 +155,11 @@ public sealed class SizeInfoParser
                                     else
                                     {
                                         k1 = val.IndexOf( "KB" );
-                                        k2 = val.IndexOf( StringTable.abg( -2119171794 ) );
+                                        k2 = val.IndexOf( StringTable.Get( -2119171794 ) );
                                         if ( k1 >= 0 || k2 >= 0 )
                                         {
                                             val = val.Replace( "KB", string.Empty );
-                                            val = val.Replace( StringTable.abg( -2119171794 ), string.Empty );
+                                            val = val.Replace( StringTable.Get( -2119171794 ), string.Empty );
                                             long ln = 0;
                                             try { ln = Convert.ToInt64( val ); }
                                             catch { }

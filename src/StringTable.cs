@@ -20,10 +20,6 @@ internal static class StringTable
 		return table.TryGetValue(id, out text) ? text : string.Empty;
 	}
 
-	public static string abg(int id) { return Get(id); }
-
-	public static string GetString(int id) { return Get(id); }
-
 	private static Dictionary<int, string> Load()
 	{
 		Dictionary<int, string> result = new Dictionary<int, string>();

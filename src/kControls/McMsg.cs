@@ -488,7 +488,7 @@ namespace kControls
 		private static string LanguageFolder()
 		{
 			string strAppDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-			return Path.Combine(strAppDir, StringTable.GetString(-2119118954));
+			return Path.Combine(strAppDir, StringTable.Get(-2119118954));
 		}
 
 		/// <summary>The language files of the language folder, or null when there is none.</summary>
