@@ -227,7 +227,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				default:
-					if (e.KeyCode == Keys.Add)
+					if (e.KeyValue == (int)Keys.Add)
 					{
 						if (e.Control)
 						{
@@ -239,7 +239,7 @@ public sealed partial class MainForm : Form
 							this.OnMarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyCode == Keys.Subtract)
+					else if (e.KeyValue == (int)Keys.Subtract)
 					{
 						if (e.Control)
 						{
@@ -251,11 +251,11 @@ public sealed partial class MainForm : Form
 							this.OnUnmarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyCode == Keys.Multiply)
+					else if (e.KeyValue == (int)Keys.Multiply)
 					{
 						this.OnInvertMarksClick(sender, new EventArgs());
 					}
-					else if (e.KeyCode == Keys.Divide)
+					else if (e.KeyValue == (int)Keys.Divide)
 					{
 						this.OnUnmarkAllClick(sender, new EventArgs());
 					}
@@ -473,7 +473,7 @@ public sealed partial class MainForm : Form
 					}
 					break;
 				default:
-					if (e.KeyCode == Keys.Add)
+					if (e.KeyValue == (int)Keys.Add)
 					{
 						if (e.Control)
 						{
@@ -485,7 +485,7 @@ public sealed partial class MainForm : Form
 							this.OnMarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyCode == Keys.Subtract)
+					else if (e.KeyValue == (int)Keys.Subtract)
 					{
 						if (e.Control)
 						{
@@ -497,11 +497,11 @@ public sealed partial class MainForm : Form
 							this.OnUnmarkByPatternClick(sender, new EventArgs());
 						}
 					}
-					else if (e.KeyCode == Keys.Multiply)
+					else if (e.KeyValue == (int)Keys.Multiply)
 					{
 						this.OnInvertMarksClick(sender, new EventArgs());
 					}
-					else if (e.KeyCode == Keys.Divide)
+					else if (e.KeyValue == (int)Keys.Divide)
 					{
 						this.OnUnmarkAllClick(sender, new EventArgs());
 					}

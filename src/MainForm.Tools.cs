@@ -1129,7 +1129,7 @@ public sealed partial class MainForm : Form
 
             var prefix = string.Empty;
             prefix = prefix + Convert.ToChar(e.KeyValue);
-            if (e.KeyCode == Keys.OemPipe)
+            if (e.KeyValue == (int)Keys.OemPipe)
             {
                 prefix = @"\";
             }
@@ -1167,7 +1167,7 @@ public sealed partial class MainForm : Form
 
             var prefix = string.Empty;
             prefix = prefix + Convert.ToChar(e.KeyValue);
-            if (e.KeyCode == Keys.OemPipe)
+            if (e.KeyValue == (int)Keys.OemPipe)
             {
                 prefix = @"\";
             }
